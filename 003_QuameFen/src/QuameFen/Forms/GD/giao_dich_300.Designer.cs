@@ -1,0 +1,690 @@
+using Cthuvien;
+using Infragistics.Win.UltraWinEditors;
+using System;
+using System.Windows.Forms;
+
+namespace QuameFen.Forms.GD
+{
+    public partial class giao_dich_300 : Cthuvien.fnhap
+    {
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance17 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance18 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance19 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance20 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance21 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance24 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance25 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance26 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance27 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance29 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance30 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance31 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance32 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance33 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance34 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance35 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance36 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance39 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance40 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance41 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance42 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance44 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance45 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance46 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance47 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance48 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance49 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance50 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance51 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance54 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance55 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance56 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance57 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn1 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("stt");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn2 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_hieu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn3 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("bill_dtac");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn4 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("loai_bp");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn5 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_kh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn6 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("phong");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn7 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("dien_thoai");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn8 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_kh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn9 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("dchi");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn10 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tinh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn11 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("quan_huyen");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn12 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("xa_calralix");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn13 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("huyen");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn14 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("kluong");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn15 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("vung_sau");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn16 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cod");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn17 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("kgia");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn18 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_chinh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn19 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_bs");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn20 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("p_phi");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn21 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tong_cuoc");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn22 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("vat");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn23 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("dthu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn24 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ghi_chu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn25 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("pt_tt");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn26 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("kluong_qd");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn27 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ng_nhan");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn28 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ng_phat");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn29 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ch_ct");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn30 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn31 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_dvi");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn32 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_dvi_htai");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn33 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_ctu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn34 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id_ctu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn35 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ngay_ht");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn36 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("nsd");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn37 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("bang_cuoc");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn38 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_phat");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn39 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_phat_bs");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn40 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("c_k");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn41 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_tinh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn42 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("dthu_qd");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn43 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_hx");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn44 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("knoi");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn45 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_cod");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn46 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tien_hd");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn47 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_hd");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn48 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_cod");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn49 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_ct");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn50 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_cod_dtac");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn51 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_ct_dtac");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn52 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_kgia");
+            Infragistics.Win.Appearance appearance58 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance59 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance60 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance61 = new Infragistics.Win.Appearance();
+            this.dr_kh = new Cthuvien.DR_nhapW();
+            this.dr_ten_nhan = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
+            this.dr_dchi_ct = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
+            this.dr_huyen = new Cthuvien.DR_nhapW();
+            this.dr_xa = new Cthuvien.DR_nhapW();
+            this.dr_nvgn = new Cthuvien.DR_nhapW();
+            this.ultraDataSource1 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.cuoc_bs = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.cuoc_chinh = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.tinh = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.kluong = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.vung_sau = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.dchi = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ultraLabel6 = new Infragistics.Win.Misc.UltraLabel();
+            this.ma_bcuoc = new System.Windows.Forms.ComboBox();
+            this.lbl_tp = new Infragistics.Win.Misc.UltraLabel();
+            this.lbl_ct = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_nhap_file = new System.Windows.Forms.Button();
+            this.button2 = new System.Windows.Forms.Button();
+            this.btn_in = new System.Windows.Forms.Button();
+            this.button5 = new System.Windows.Forms.Button();
+            this.ten_kh = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.gr_ctu = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.ultraDataSource2 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.button6 = new System.Windows.Forms.Button();
+            this.ma_kh = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.loai_bp = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ngay_nh = new System.Windows.Forms.MaskedTextBox();
+            this.ret_ma_kh = new System.Windows.Forms.TextBox();
+            this.ret_tinh = new System.Windows.Forms.TextBox();
+            this.lbl_cso = new Infragistics.Win.Misc.UltraLabel();
+            this.ten_huyen = new Infragistics.Win.Misc.UltraLabel();
+            this.dr_kh_cu = new Infragistics.Win.UltraWinGrid.UltraDropDown();
+            this.excel_gd = new System.Windows.Forms.OpenFileDialog();
+            this.dr_phong = new Infragistics.Win.UltraWinGrid.UltraDropDown();
+            this.chk_nt = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.dr_tinh = new Infragistics.Win.UltraWinGrid.UltraDropDown();
+            this.cuoc_tong = new Cthuvien.so();
+            this.bs_tong = new Cthuvien.so();
+            this.cc_tong = new Cthuvien.so();
+            this.kl_tong = new Cthuvien.so();
+            this.tui_so = new Cthuvien.so();
+            this.ret_cod = new System.Windows.Forms.TextBox();
+            this.lbl_nsd = new Infragistics.Win.Misc.UltraLabel();
+            this.nguoi_nhan = new System.Windows.Forms.ComboBox();
+            this.lbl_gnhan = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_in_nhieu = new System.Windows.Forms.Button();
+            this.bill_dtac = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.phong = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.lbl_tg = new Infragistics.Win.Misc.UltraLabel();
+            this.ty_gia = new Infragistics.Win.Misc.UltraLabel();
+            this.chk_vat = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.lbl_nte = new Infragistics.Win.Misc.UltraLabel();
+            this.ma_nt = new Cthuvien.kieu();
+            this.dthu = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ultraLabel3 = new Infragistics.Win.Misc.UltraLabel();
+            this.tu_dvi = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.pt_tt = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ultraToolTipManager1 = new Infragistics.Win.UltraWinToolTip.UltraToolTipManager(this.components);
+            this.dr_ttoan = new Infragistics.Win.UltraWinGrid.UltraDropDown();
+            this.tn_qt = new Cthuvien.kieu();
+            this.ultraLabel7 = new Infragistics.Win.Misc.UltraLabel();
+            this.trang_thai = new Cthuvien.kieu();
+            this.huyen = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ghi_chu = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.chk_bill_td = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.dr_den = new Cthuvien.DR_nhapW();
+            this.btn_ktra_bill = new System.Windows.Forms.Button();
+            this.so_hieu = new System.Windows.Forms.TextBox();
+            this.kluong_qd = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ng_nhan = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ng_phat = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.tinh_gui = new Cthuvien.ma();
+            this.lbl20 = new Infragistics.Win.Misc.UltraLabel();
+            this.knoi = new System.Windows.Forms.ComboBox();
+            this.lbl_knoi = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_mau = new System.Windows.Forms.Button();
+            this.chk_dtac = new System.Windows.Forms.CheckBox();
+            this.ultraLabel8 = new Infragistics.Win.Misc.UltraLabel();
+            this.gio_nh = new Cthuvien.nd();
+            this.ten_ctu = new Cthuvien.DR_nhapW();
+            this.dr_dchi = new Infragistics.Win.UltraWinGrid.UltraDropDown();
+            this.button1 = new System.Windows.Forms.Button();
+            this.thong_tin_chung = new System.Windows.Forms.StatusStrip();
+            this.tong_cuoc = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tong_cuoc_dv = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tong_ppnl = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tong_vat = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tong_dthu = new System.Windows.Forms.ToolStripStatusLabel();
+            this.btn_ngay_bke = new System.Windows.Forms.Button();
+            this.cod = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.btn_excel = new System.Windows.Forms.Button();
+            this.btn_xoa_bill = new System.Windows.Forms.Button();
+            this.so_in = new Cthuvien.DR_nhapE();
+            this.printDialog1 = new System.Windows.Forms.PrintDialog();
+            this.printDocument1 = new System.Drawing.Printing.PrintDocument();
+            this.btnchon = new Cthuvien.nut();
+            this.button3 = new System.Windows.Forms.Button();
+            this.mau_in = new Cthuvien.DR_nhapE();
+            this.button4 = new System.Windows.Forms.Button();
+            this.lbl_den = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_bstt = new System.Windows.Forms.Button();
+            this.chk_ngay = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.gr_lke = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.progressBar1 = new System.Windows.Forms.ProgressBar();
+            this.dr_cbo = new Infragistics.Win.UltraWinGrid.UltraDropDown();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.kgia = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_kh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_ten_nhan)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_dchi_ct)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_huyen)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_xa)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_nvgn)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cuoc_bs)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cuoc_chinh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tinh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.kluong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.vung_sau)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dchi)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ten_kh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_ctu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ma_kh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.loai_bp)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_kh_cu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_phong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chk_nt)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_tinh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cuoc_tong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bs_tong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cc_tong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.kl_tong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tui_so)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bill_dtac)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.phong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chk_vat)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ma_nt)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dthu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tu_dvi)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pt_tt)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_ttoan)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tn_qt)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.trang_thai)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.huyen)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ghi_chu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chk_bill_td)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_den)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.kluong_qd)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ng_nhan)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ng_phat)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tinh_gui)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gio_nh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ten_ctu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_dchi)).BeginInit();
+            this.thong_tin_chung.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.cod)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.so_in)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mau_in)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chk_ngay)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_lke)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_cbo)).BeginInit();
+            this.panel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.kgia)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // dr_kh
+            // 
+            this.dr_kh.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
+            this.dr_kh.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance1.BackColor = System.Drawing.SystemColors.Window;
+            appearance1.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_kh.DisplayLayout.Appearance = appearance1;
+            this.dr_kh.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_kh.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance2.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance2.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance2.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance2.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_kh.DisplayLayout.GroupByBox.Appearance = appearance2;
+            appearance3.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_kh.DisplayLayout.GroupByBox.BandLabelAppearance = appearance3;
+            this.dr_kh.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance4.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance4.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance4.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance4.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_kh.DisplayLayout.GroupByBox.PromptAppearance = appearance4;
+            this.dr_kh.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_kh.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance5.BackColor = System.Drawing.SystemColors.Window;
+            appearance5.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_kh.DisplayLayout.Override.ActiveCellAppearance = appearance5;
+            appearance6.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance6.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_kh.DisplayLayout.Override.ActiveRowAppearance = appearance6;
+            this.dr_kh.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_kh.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance7.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_kh.DisplayLayout.Override.CardAreaAppearance = appearance7;
+            appearance8.BorderColor = System.Drawing.Color.Silver;
+            appearance8.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_kh.DisplayLayout.Override.CellAppearance = appearance8;
+            this.dr_kh.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_kh.DisplayLayout.Override.CellPadding = 0;
+            appearance11.BackColor = System.Drawing.SystemColors.Control;
+            appearance11.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance11.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance11.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance11.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_kh.DisplayLayout.Override.GroupByRowAppearance = appearance11;
+            appearance12.TextHAlignAsString = "Left";
+            this.dr_kh.DisplayLayout.Override.HeaderAppearance = appearance12;
+            this.dr_kh.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_kh.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance9.BackColor = System.Drawing.SystemColors.Window;
+            appearance9.BorderColor = System.Drawing.Color.Silver;
+            this.dr_kh.DisplayLayout.Override.RowAppearance = appearance9;
+            this.dr_kh.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance10.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_kh.DisplayLayout.Override.TemplateAddRowAppearance = appearance10;
+            this.dr_kh.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_kh.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_kh.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_kh.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
+            this.dr_kh.kieu = null;
+            this.dr_kh.Location = new System.Drawing.Point(457, 652);
+            this.dr_kh.Margin = new System.Windows.Forms.Padding(4);
+            this.dr_kh.Name = "dr_kh";
+            this.dr_kh.Size = new System.Drawing.Size(43, 25);
+            this.dr_kh.TabIndex = 213;
+            this.dr_kh.ten = "";
+            this.dr_kh.Visible = false;
+            this.dr_kh.RowSelected += new Infragistics.Win.UltraWinGrid.RowSelectedEventHandler(this.dr_kh_RowSelected);
+            this.dr_kh.Leave += new System.EventHandler(this.dr_kh_Leave);
+            // 
+            // dr_ten_nhan
+            // 
+            this.dr_ten_nhan.DropDownListWidth = 300;
+            this.dr_ten_nhan.Location = new System.Drawing.Point(1235, 607);
+            this.dr_ten_nhan.Margin = new System.Windows.Forms.Padding(4);
+            this.dr_ten_nhan.Name = "dr_ten_nhan";
+            this.dr_ten_nhan.Size = new System.Drawing.Size(96, 24);
+            this.dr_ten_nhan.TabIndex = 202;
+            this.dr_ten_nhan.Visible = false;
+            // 
+            // dr_dchi_ct
+            // 
+            this.dr_dchi_ct.DropDownListWidth = 300;
+            this.dr_dchi_ct.Location = new System.Drawing.Point(636, 654);
+            this.dr_dchi_ct.Margin = new System.Windows.Forms.Padding(4);
+            this.dr_dchi_ct.Name = "dr_dchi_ct";
+            this.dr_dchi_ct.Size = new System.Drawing.Size(121, 24);
+            this.dr_dchi_ct.TabIndex = 200;
+            this.dr_dchi_ct.Visible = false;
+            // 
+            // dr_huyen
+            // 
+            this.dr_huyen.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
+            this.dr_huyen.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance13.BackColor = System.Drawing.SystemColors.Window;
+            appearance13.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_huyen.DisplayLayout.Appearance = appearance13;
+            this.dr_huyen.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_huyen.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance15.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance15.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance15.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance15.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_huyen.DisplayLayout.GroupByBox.Appearance = appearance15;
+            appearance16.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_huyen.DisplayLayout.GroupByBox.BandLabelAppearance = appearance16;
+            this.dr_huyen.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance17.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance17.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance17.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance17.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_huyen.DisplayLayout.GroupByBox.PromptAppearance = appearance17;
+            this.dr_huyen.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_huyen.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance18.BackColor = System.Drawing.SystemColors.Window;
+            appearance18.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_huyen.DisplayLayout.Override.ActiveCellAppearance = appearance18;
+            appearance19.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance19.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_huyen.DisplayLayout.Override.ActiveRowAppearance = appearance19;
+            this.dr_huyen.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_huyen.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance20.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_huyen.DisplayLayout.Override.CardAreaAppearance = appearance20;
+            appearance21.BorderColor = System.Drawing.Color.Silver;
+            appearance21.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_huyen.DisplayLayout.Override.CellAppearance = appearance21;
+            this.dr_huyen.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_huyen.DisplayLayout.Override.CellPadding = 0;
+            appearance24.BackColor = System.Drawing.SystemColors.Control;
+            appearance24.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance24.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance24.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance24.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_huyen.DisplayLayout.Override.GroupByRowAppearance = appearance24;
+            appearance25.TextHAlignAsString = "Left";
+            this.dr_huyen.DisplayLayout.Override.HeaderAppearance = appearance25;
+            this.dr_huyen.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_huyen.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance26.BackColor = System.Drawing.SystemColors.Window;
+            appearance26.BorderColor = System.Drawing.Color.Silver;
+            this.dr_huyen.DisplayLayout.Override.RowAppearance = appearance26;
+            this.dr_huyen.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance27.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_huyen.DisplayLayout.Override.TemplateAddRowAppearance = appearance27;
+            this.dr_huyen.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_huyen.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_huyen.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_huyen.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
+            this.dr_huyen.kieu = null;
+            this.dr_huyen.Location = new System.Drawing.Point(776, 698);
+            this.dr_huyen.Margin = new System.Windows.Forms.Padding(4);
+            this.dr_huyen.Name = "dr_huyen";
+            this.dr_huyen.Size = new System.Drawing.Size(72, 25);
+            this.dr_huyen.TabIndex = 228;
+            this.dr_huyen.ten = "";
+            this.dr_huyen.Visible = false;
+            // 
+            // dr_xa
+            // 
+            this.dr_xa.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
+            this.dr_xa.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance29.BackColor = System.Drawing.SystemColors.Window;
+            appearance29.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_xa.DisplayLayout.Appearance = appearance29;
+            this.dr_xa.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_xa.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance30.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance30.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance30.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance30.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_xa.DisplayLayout.GroupByBox.Appearance = appearance30;
+            appearance31.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_xa.DisplayLayout.GroupByBox.BandLabelAppearance = appearance31;
+            this.dr_xa.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance32.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance32.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance32.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance32.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_xa.DisplayLayout.GroupByBox.PromptAppearance = appearance32;
+            this.dr_xa.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_xa.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance33.BackColor = System.Drawing.SystemColors.Window;
+            appearance33.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_xa.DisplayLayout.Override.ActiveCellAppearance = appearance33;
+            appearance34.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance34.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_xa.DisplayLayout.Override.ActiveRowAppearance = appearance34;
+            this.dr_xa.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_xa.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance35.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_xa.DisplayLayout.Override.CardAreaAppearance = appearance35;
+            appearance36.BorderColor = System.Drawing.Color.Silver;
+            appearance36.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_xa.DisplayLayout.Override.CellAppearance = appearance36;
+            this.dr_xa.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_xa.DisplayLayout.Override.CellPadding = 0;
+            appearance39.BackColor = System.Drawing.SystemColors.Control;
+            appearance39.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance39.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance39.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance39.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_xa.DisplayLayout.Override.GroupByRowAppearance = appearance39;
+            appearance40.TextHAlignAsString = "Left";
+            this.dr_xa.DisplayLayout.Override.HeaderAppearance = appearance40;
+            this.dr_xa.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_xa.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance41.BackColor = System.Drawing.SystemColors.Window;
+            appearance41.BorderColor = System.Drawing.Color.Silver;
+            this.dr_xa.DisplayLayout.Override.RowAppearance = appearance41;
+            this.dr_xa.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance42.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_xa.DisplayLayout.Override.TemplateAddRowAppearance = appearance42;
+            this.dr_xa.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_xa.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_xa.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_xa.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
+            this.dr_xa.kieu = null;
+            this.dr_xa.Location = new System.Drawing.Point(856, 691);
+            this.dr_xa.Margin = new System.Windows.Forms.Padding(4);
+            this.dr_xa.Name = "dr_xa";
+            this.dr_xa.Size = new System.Drawing.Size(72, 25);
+            this.dr_xa.TabIndex = 227;
+            this.dr_xa.ten = "";
+            this.dr_xa.Visible = false;
+            // 
+            // dr_nvgn
+            // 
+            this.dr_nvgn.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
+            this.dr_nvgn.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance44.BackColor = System.Drawing.SystemColors.Window;
+            appearance44.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_nvgn.DisplayLayout.Appearance = appearance44;
+            this.dr_nvgn.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_nvgn.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance45.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance45.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance45.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance45.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_nvgn.DisplayLayout.GroupByBox.Appearance = appearance45;
+            appearance46.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_nvgn.DisplayLayout.GroupByBox.BandLabelAppearance = appearance46;
+            this.dr_nvgn.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance47.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance47.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance47.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance47.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_nvgn.DisplayLayout.GroupByBox.PromptAppearance = appearance47;
+            this.dr_nvgn.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_nvgn.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance48.BackColor = System.Drawing.SystemColors.Window;
+            appearance48.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_nvgn.DisplayLayout.Override.ActiveCellAppearance = appearance48;
+            appearance49.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance49.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_nvgn.DisplayLayout.Override.ActiveRowAppearance = appearance49;
+            this.dr_nvgn.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_nvgn.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance50.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_nvgn.DisplayLayout.Override.CardAreaAppearance = appearance50;
+            appearance51.BorderColor = System.Drawing.Color.Silver;
+            appearance51.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_nvgn.DisplayLayout.Override.CellAppearance = appearance51;
+            this.dr_nvgn.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_nvgn.DisplayLayout.Override.CellPadding = 0;
+            appearance54.BackColor = System.Drawing.SystemColors.Control;
+            appearance54.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance54.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance54.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance54.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_nvgn.DisplayLayout.Override.GroupByRowAppearance = appearance54;
+            appearance55.TextHAlignAsString = "Left";
+            this.dr_nvgn.DisplayLayout.Override.HeaderAppearance = appearance55;
+            this.dr_nvgn.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_nvgn.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance56.BackColor = System.Drawing.SystemColors.Window;
+            appearance56.BorderColor = System.Drawing.Color.Silver;
+            this.dr_nvgn.DisplayLayout.Override.RowAppearance = appearance56;
+            this.dr_nvgn.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance57.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_nvgn.DisplayLayout.Override.TemplateAddRowAppearance = appearance57;
+            this.dr_nvgn.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_nvgn.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_nvgn.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_nvgn.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
+            this.dr_nvgn.kieu = null;
+            this.dr_nvgn.Location = new System.Drawing.Point(944, 690);
+            this.dr_nvgn.Margin = new System.Windows.Forms.Padding(4);
+            this.dr_nvgn.Name = "dr_nvgn";
+            this.dr_nvgn.Size = new System.Drawing.Size(43, 25);
+            this.dr_nvgn.TabIndex = 222;
+            this.dr_nvgn.ten = "";
+            this.dr_nvgn.Visible = false;
+            // 
+            // ultraDataSource1
+            // 
+            this.ultraDataSource1.Band.Columns.AddRange(new object[] {
+            ultraDataColumn1,
+            ultraDataColumn2,
+            ultraDataColumn3,
+            ultraDataColumn4,
+            ultraDataColumn5,
+            ultraDataColumn6,
+            ultraDataColumn7,
+            ultraDataColumn8,
+            ultraDataColumn9,
+            ultraDataColumn10,
+            ultraDataColumn11,
+            ultraDataColumn12,
+            ultraDataColumn13,
+            ultraDataColumn14,
+            ultraDataColumn15,
+            ultraDataColumn16,
+            ultraDataColumn17,
+            ultraDataColumn18,
+            ultraDataColumn19,
+            ultraDataColumn20,
+            ultraDataColumn21,
+            ultraDataColumn22,
+            ultraDataColumn23,
+            ultraDataColumn24,
+            ultraDataColumn25,
+            ultraDataColumn26,
+            ultraDataColumn27,
+            ultraDataColumn28,
+            ultraDataColumn29,
+            ultraDataColumn30,
+            ultraDataColumn31,
+            ultraDataColumn32,
+            ultraDataColumn33,
+            ultraDataColumn34,
+            ultraDataColumn35,
+            ultraDataColumn36,
+            ultraDataColumn37,
+            ultraDataColumn38,
+            ultraDataColumn39,
+            ultraDataColumn40,
+            ultraDataColumn41,
+            ultraDataColumn42,
+            ultraDataColumn43,
+            ultraDataColumn44,
+            ultraDataColumn45,
+            ultraDataColumn46,
+            ultraDataColumn47,
+            ultraDataColumn48,
+            ultraDataColumn49,
+            ultraDataColumn50,
+            ultraDataColumn51,
+            ultraDataColumn52});
+            this.ultraDataSource1.Rows.AddRange(new object[] {new Infragistics.Win.UltraWinDataSource.UltraDataRow(new object[0])});
+            // 
+            // cuoc_bs
+            // 
+            appearance58.FontData.UnderlineAsString = "True";
+            this.cuoc_bs.Appearance = appearance58;
+            this.cuoc_bs.Enabled = false;
+            this.cuoc_bs.Location = new System.Drawing.Point(1175, 108);
+            this.cuoc_bs.Margin = new System.Windows.Forms.Padding(4);
+            this.cuoc_bs.Name = "cuoc_bs";
+            this.cuoc_bs.Size = new System.Drawing.Size(47, 23);
+            this.cuoc_bs.TabIndex = 23;
+            this.cuoc_bs.Text = "12";
+            this.cuoc_bs.CheckedChanged += new System.EventHandler(this.cuoc_bs_CheckedChanged);
+            // 
+            // cuoc_chinh
+            // 
+            appearance59.FontData.UnderlineAsString = "True";
+            this.cuoc_chinh.Appearance = appearance59;
+            this.cuoc_chinh.Enabled = false;
+            this.cuoc_chinh.Location = new System.Drawing.Point(1120, 108);
+            this.cuoc_chinh.Margin = new System.Windows.Forms.Padding(4);
+            this.cuoc_chinh.Name = "cuoc_chinh";
+            this.cuoc_chinh.Size = new System.Drawing.Size(47, 23);
+            this.cuoc_chinh.TabIndex = 22;
+            this.cuoc_chinh.Text = "11";
+            this.cuoc_chinh.CheckedChanged += new System.EventHandler(this.cuoc_chinh_CheckedChanged);
+            // 
+            // tinh
+            // 
+            appearance60.FontData.UnderlineAsString = "True";
+            this.tinh.Appearance = appearance60;
+            this.tinh.Checked = true;
+            this.tinh.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.tinh.Enabled = false;
+            this.tinh.Location = new System.Drawing.Point(448, 110);
+            this.tinh.Margin = new System.Windows.Forms.Padding(4);
+            this.tinh.Name = "tinh";
+            this.tinh.Size = new System.Drawing.Size(41, 23);
+            this.tinh.TabIndex = 18;
+            this.tinh.Text = "4";
+            this.tinh.CheckedChanged += new System.EventHandler(this.tinh_CheckedChanged);
+            // 
+            // kluong
+            // 
+            appearance61.FontData.UnderlineAsString = "True";
+            this.kluong.Appearance = appearance61;
+            this.kluong.Checked = true;
+            this.kluong.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.kluong.Enabled = false;
+            this.kluong.Location = new System.Drawing.Point(879, 108);
+            this.InitializeComponentPart2();
+            this.InitializeComponentPart3();
+            this.InitializeComponentPart4();
+            this.InitializeComponentPart5();
+        }
+    }
+}

@@ -1,0 +1,212 @@
+using System.Data;
+using System.Windows.Forms;
+using Cthuvien;
+using Infragistics.Win.UltraWinGrid;
+
+namespace QuameFen.Forms.GD
+{
+    public partial class giao_dich_300_moi : Cthuvien.fnhap
+    {
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_bs;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_chinh;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor tinh;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor vung_sau;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor dchi;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel6;
+        private System.Windows.Forms.ComboBox ma_bcuoc;
+        private Infragistics.Win.Misc.UltraLabel lbl_tp;
+        private Infragistics.Win.Misc.UltraLabel lbl_ct;
+        private System.Windows.Forms.Button btn_nhap_file;
+        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button btn_in;
+        private System.Windows.Forms.Button button5;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ten_kh;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_ctu;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource2;
+        private System.Windows.Forms.Button button6;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ma_kh;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor loai_bp;
+        private System.Windows.Forms.MaskedTextBox ngay_nh;
+        private System.Windows.Forms.TextBox ret_ma_kh;
+        private System.Windows.Forms.TextBox ret_tinh;
+        private Infragistics.Win.Misc.UltraLabel lbl_cso;
+        private Infragistics.Win.Misc.UltraLabel ten_huyen;
+        private Infragistics.Win.UltraWinGrid.UltraDropDown dr_kh_cu;
+        private System.Windows.Forms.OpenFileDialog excel_gd;
+        private Infragistics.Win.UltraWinGrid.UltraDropDown dr_phong;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_nt;
+        private Infragistics.Win.UltraWinGrid.UltraDropDown dr_tinh;
+        private Cthuvien.so tui_so;
+        private Cthuvien.so cuoc_tong;
+        private Cthuvien.so bs_tong;
+        private Cthuvien.so cc_tong;
+        private Cthuvien.so kl_tong;
+        private System.Windows.Forms.TextBox ret_cod;
+        private Infragistics.Win.Misc.UltraLabel lbl_nsd;
+        private System.Windows.Forms.ComboBox nguoi_nhan;
+        private Infragistics.Win.Misc.UltraLabel lbl_gnhan;
+        private System.Windows.Forms.Button btn_in_nhieu;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor bill_dtac;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor phong;
+        private Infragistics.Win.Misc.UltraLabel lbl_tg;
+        private Infragistics.Win.Misc.UltraLabel ty_gia;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_vat;
+        private Infragistics.Win.Misc.UltraLabel lbl_nte;
+        private Cthuvien.kieu ma_nt;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor dthu;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel3;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor tu_dvi;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor pt_tt;
+        private Infragistics.Win.UltraWinToolTip.UltraToolTipManager ultraToolTipManager1;
+        private Infragistics.Win.UltraWinGrid.UltraDropDown dr_ttoan;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel7;
+        private Cthuvien.kieu trang_thai;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ghi_chu;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor huyen;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_bill_td;
+        private Cthuvien.DR_nhapW dr_den;
+        private System.Windows.Forms.Button btn_ktra_bill;
+        private System.Windows.Forms.TextBox so_hieu;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ng_phat;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ng_nhan;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong_qd;
+        private Cthuvien.ma tinh_gui;
+        private Infragistics.Win.Misc.UltraLabel lbl20;
+        private System.Windows.Forms.ComboBox knoi;
+        private Infragistics.Win.Misc.UltraLabel lbl_knoi;
+        private System.Windows.Forms.Button btn_mau;
+        private System.Windows.Forms.CheckBox chk_dtac;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel8;
+        private Cthuvien.nd gio_nh;
+        private Cthuvien.DR_nhapW ten_ctu;
+        private Infragistics.Win.UltraWinGrid.UltraDropDown dr_dchi;
+        private Infragistics.Win.UltraWinEditors.UltraComboEditor dr_dchi_ct;
+        private System.Windows.Forms.Button button1;
+        private Infragistics.Win.UltraWinEditors.UltraComboEditor dr_ten_nhan;
+        private System.Windows.Forms.StatusStrip thong_tin_chung;
+        private System.Windows.Forms.ToolStripStatusLabel tong_cuoc;
+        private System.Windows.Forms.ToolStripStatusLabel tong_cuoc_dv;
+        private System.Windows.Forms.ToolStripStatusLabel tong_ppnl;
+        private System.Windows.Forms.ToolStripStatusLabel tong_vat;
+        private System.Windows.Forms.ToolStripStatusLabel tong_dthu;
+        private System.Windows.Forms.Button btn_ngay_bke;
+        private Cthuvien.kieu tn_qt;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cod;
+        private System.Windows.Forms.Button btn_excel;
+        private System.Windows.Forms.Button btn_xoa_bill;
+        private Cthuvien.DR_nhapE so_in;
+        private System.Windows.Forms.PrintDialog printDialog1;
+        private System.Drawing.Printing.PrintDocument printDocument1;
+        private Cthuvien.nut btnchon;
+        private System.Windows.Forms.Button button3;
+        private Cthuvien.DR_nhapE mau_in;
+        private System.Windows.Forms.Button button4;
+        private Cthuvien.DR_nhapW dr_kh;
+        private Infragistics.Win.Misc.UltraLabel lbl_den;
+        private System.Windows.Forms.Button btn_bstt;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_ngay;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_lke;
+        private System.Windows.Forms.ProgressBar progressBar1;
+        private Infragistics.Win.UltraWinGrid.UltraDropDown dr_cbo;
+        private System.Windows.Forms.Panel panel1;
+        private Cthuvien.DR_nhapW dr_nvgn;
+        private Cthuvien.DR_nhapW dr_huyen;
+        private Cthuvien.DR_nhapW dr_xa;
+        private Infragistics.Win.UltraWinEditors.UltraCheckEditor kgia;
+        /// <summary>
+        /// Starts at 2; the value is compared as a number, so changing the default changes which
+        /// branch the form takes first.
+        /// </summary>
+        public int b_sua = 2;
+        /// <summary>
+        /// Starts at 28; any code that sizes or loops over columns from this value depends on it
+        /// matching the grid layout.
+        /// </summary>
+        public int b_so_cot = 28;
+        /// <summary>
+        /// Ids are kept as strings starting at "0", not as numbers, so "0" is the starting value a
+        /// comparison has to test for, not an empty string or null.
+        /// </summary>
+        public string b_so_id_ctu = "0";
+        public string b_so_id_sdbs = "0";
+        public string b_ma_vung = "";
+        public double b_phu_phi = 0;
+        public double b_vat = 0;
+        public double b_vat_dv = 0;
+        public double b_cuoc_chinh = 0;
+        public string b_dv = "";
+        public string b_ma_dv = "";
+        public string b_sp = "";
+        public string b_ma_sp = "";
+        public string b_act_so_hieu = "";
+        /// <summary>
+        /// Starts at 1 so that, until another value is set, multiplying an amount by it leaves the
+        /// amount unchanged; a zero here would zero every product.
+        /// </summary>
+        public double b_tg = 1;
+        public bool b_enter = true;
+        /// <summary>
+        /// These tables start as null, so anything reading them before they are filled must check
+        /// for null first.
+        /// </summary>
+        public System.Data.DataTable b_dt_sp = null;
+        public System.Data.DataTable b_dt_dv_cd = null;
+        public System.Data.DataTable b_dt_dv_gt = null;
+        public System.Data.DataTable b_dt_dchi = null;
+        public System.Data.DataTable b_dt_ten_nhan = null;
+        public string b_loi_dv = "";
+        /// <summary>
+        /// Holds "0" as text rather than an empty string, so a check for "nothing entered yet" must
+        /// compare against "0".
+        /// </summary>
+        public string b_so_hieu_enter = "0";
+        /// <summary>
+        /// Several flags below hold single-letter strings ("C", "K") rather than bool, so
+        /// comparisons against them must use the exact same letter and case.
+        /// </summary>
+        public string b_xem_cuoc = "C";
+        public string b_nhap_kh = "K";
+        public string b_so_hieu_cu = "";
+        public string b_cuoc_qt_vnd = "K";
+        public double b_tem_cuoc_dv;
+        public double b_tem_cuoc_dv_dtac;
+        public double b_tem_cuoc_cod;
+        public double b_tem_cuoc_cod_dtac;
+        /// <summary>
+        /// Holds "K" until set otherwise; like the other string flags, any value other than the
+        /// letters compared against elsewhere is simply not matched.
+        /// </summary>
+        public string b_xoa_dong = "K";
+        public string b_excel = "K";
+        /// <summary>
+        /// New-row ids start at 10001 rather than 0 or 1, so any id counting up from here stays
+        /// clear of the small numbers.
+        /// </summary>
+        public int b_id_dong_moi = 10001;
+        /// <summary>
+        /// These counters start at 0 so that the first increment gives 1.
+        /// </summary>
+        public int b_file_bstt = 0;
+        public int b_nhap_file = 0;
+        public int b_xemlai = 0;
+        public string b_ma_kh_spx = "";
+        public string b_kieu_cty = "";
+        public string b_chuyen_hang = "0";
+        /// <summary>
+        /// Stays null unless InitializeComponent creates a container; code that disposes it has to
+        /// check for null first.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// InitializeComponent must run before any other code touches the controls declared above,
+        /// since each of those fields stays null until it is called.
+        /// </summary>
+        public giao_dich_300_moi()
+        {
+            InitializeComponent();
+        }
+    }
+}

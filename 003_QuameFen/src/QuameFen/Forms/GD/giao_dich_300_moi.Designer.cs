@@ -1,0 +1,6 @@
+namespace QuameFen.Forms.GD
+{
+    partial class giao_dich_300_moi
+    {
+    }
+}

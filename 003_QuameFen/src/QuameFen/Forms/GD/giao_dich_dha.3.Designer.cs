@@ -1,0 +1,688 @@
+namespace QuameFen.Forms.GD
+{
+    public partial class giao_dich_dha : Cthuvien.fnhap
+    {
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            Infragistics.Win.Appearance appearance69 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance77 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance79 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance76 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance83 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance80 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance86 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance87 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance88 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance78 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance82 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance81 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance84 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance89 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance109 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance90 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance85 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance145 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance143 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance141 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance163 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance153 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance17 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance18 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance19 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance20 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance21 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance22 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance23 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance24 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance25 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance26 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn42 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("stt");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn43 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_hieu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn44 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("bill_dtac");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn45 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("loai_bp");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn46 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_kh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn47 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("phong");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn48 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("dien_thoai");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn49 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tinh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn50 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("quan_huyen");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn51 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_kh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn52 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("dchi");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn53 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("huyen");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn54 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("kluong");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn55 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_kien");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn56 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("vung_sau");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn57 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cod");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn58 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_chinh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn59 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_bs");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn60 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("p_phi");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn61 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tong_cuoc");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn62 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("vat");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn63 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("dthu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn64 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ghi_chu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn65 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("pt_tt");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn66 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("kluong_qd");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn67 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ng_nhan");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn68 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ng_phat");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn69 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ch_ct");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn70 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn71 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_dvi");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn72 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_dvi_htai");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn73 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_ctu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn74 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id_ctu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn75 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ngay_ht");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn76 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("nsd");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn77 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("bang_cuoc");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn78 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_phat");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn79 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_phat_bs");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn80 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("c_k");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn81 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_tinh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn82 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("dthu_qd");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn83 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_hx");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn84 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("knoi");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn85 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_cod");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn86 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tien_hd");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn87 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_hd");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn88 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_cod");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn89 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_ct");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn90 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_cod_dtac");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn91 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cuoc_ct_dtac");
+            Infragistics.Win.Appearance appearance144 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance140 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance142 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance103 = new Infragistics.Win.Appearance();
+            this.dr_kh = new Cthuvien.DR_nhapW();
+            this.dr_tinh = new Cthuvien.DR_nhapW();
+            this.dr_huyen = new Cthuvien.DR_nhapW();
+            this.dr_ten_nhan = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
+            this.dr_dchi_ct = new Infragistics.Win.UltraWinEditors.UltraComboEditor();
+            this.dr_nvgn = new Cthuvien.DR_nhapW();
+            this.ultraDataSource1 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.cuoc_bs = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.cuoc_chinh = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.tinh = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.kluong = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.vung_sau = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.dchi = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ultraLabel6 = new Infragistics.Win.Misc.UltraLabel();
+            this.ma_bcuoc = new System.Windows.Forms.ComboBox();
+            this.lbl_tp = new Infragistics.Win.Misc.UltraLabel();
+            this.lbl_ct = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_nhap_file = new System.Windows.Forms.Button();
+            this.button2 = new System.Windows.Forms.Button();
+            this.btn_in = new System.Windows.Forms.Button();
+            this.button5 = new System.Windows.Forms.Button();
+            this.ten_kh = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.gr_ctu = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.ultraDataSource2 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.button6 = new System.Windows.Forms.Button();
+            this.ma_kh = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.loai_bp = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ngay_nh = new System.Windows.Forms.MaskedTextBox();
+            this.ret_ma_kh = new System.Windows.Forms.TextBox();
+            this.ret_tinh = new System.Windows.Forms.TextBox();
+            this.lbl_cso = new Infragistics.Win.Misc.UltraLabel();
+            this.ten_huyen = new Infragistics.Win.Misc.UltraLabel();
+            this.dr_kh_cu = new Infragistics.Win.UltraWinGrid.UltraDropDown();
+            this.excel_gd = new System.Windows.Forms.OpenFileDialog();
+            this.dr_phong = new Infragistics.Win.UltraWinGrid.UltraDropDown();
+            this.chk_nt = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.cuoc_tong = new Cthuvien.so();
+            this.bs_tong = new Cthuvien.so();
+            this.cc_tong = new Cthuvien.so();
+            this.kl_tong = new Cthuvien.so();
+            this.tui_so = new Cthuvien.so();
+            this.ret_cod = new System.Windows.Forms.TextBox();
+            this.lbl_nsd = new Infragistics.Win.Misc.UltraLabel();
+            this.nguoi_nhan = new System.Windows.Forms.ComboBox();
+            this.lbl_gnhan = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_in_nhieu = new System.Windows.Forms.Button();
+            this.bill_dtac = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.phong = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.lbl_tg = new Infragistics.Win.Misc.UltraLabel();
+            this.ty_gia = new Infragistics.Win.Misc.UltraLabel();
+            this.chk_vat = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.lbl_nte = new Infragistics.Win.Misc.UltraLabel();
+            this.ma_nt = new Cthuvien.kieu();
+            this.dthu = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ultraLabel3 = new Infragistics.Win.Misc.UltraLabel();
+            this.tu_dvi = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.pt_tt = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ultraToolTipManager1 = new Infragistics.Win.UltraWinToolTip.UltraToolTipManager(this.components);
+            this.dr_ttoan = new Infragistics.Win.UltraWinGrid.UltraDropDown();
+            this.tn_qt = new Cthuvien.kieu();
+            this.ultraLabel7 = new Infragistics.Win.Misc.UltraLabel();
+            this.trang_thai = new Cthuvien.kieu();
+            this.huyen = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ghi_chu = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.chk_bill_td = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.dr_den = new Cthuvien.DR_nhapW();
+            this.btn_ktra_bill = new System.Windows.Forms.Button();
+            this.so_hieu = new System.Windows.Forms.TextBox();
+            this.kluong_qd = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ng_nhan = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ng_phat = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.tinh_gui = new Cthuvien.ma();
+            this.lbl20 = new Infragistics.Win.Misc.UltraLabel();
+            this.knoi = new System.Windows.Forms.ComboBox();
+            this.lbl_knoi = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_mau = new System.Windows.Forms.Button();
+            this.chk_dtac = new System.Windows.Forms.CheckBox();
+            this.ultraLabel8 = new Infragistics.Win.Misc.UltraLabel();
+            this.gio_nh = new Cthuvien.nd();
+            this.ten_ctu = new Cthuvien.DR_nhapW();
+            this.dr_dchi = new Infragistics.Win.UltraWinGrid.UltraDropDown();
+            this.button1 = new System.Windows.Forms.Button();
+            this.gr_lke = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.thong_tin_chung = new System.Windows.Forms.StatusStrip();
+            this.tong_cuoc = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tong_cuoc_dv = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tong_ppnl = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tong_vat = new System.Windows.Forms.ToolStripStatusLabel();
+            this.tong_dthu = new System.Windows.Forms.ToolStripStatusLabel();
+            this.btn_ngay_bke = new System.Windows.Forms.Button();
+            this.cod = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.btn_excel = new System.Windows.Forms.Button();
+            this.btn_xoa_bill = new System.Windows.Forms.Button();
+            this.printDialog1 = new System.Windows.Forms.PrintDialog();
+            this.printDocument1 = new System.Drawing.Printing.PrintDocument();
+            this.btnchon = new Cthuvien.nut();
+            this.button3 = new System.Windows.Forms.Button();
+            this.button4 = new System.Windows.Forms.Button();
+            this.lbl_den = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_bstt = new System.Windows.Forms.Button();
+            this.chk_ngay = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.so_in = new Cthuvien.DR_nhapE();
+            this.mau_in = new Cthuvien.DR_nhapE();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.dien_thoai = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.ten = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            this.progressBar1 = new System.Windows.Forms.ProgressBar();
+            this.so_kien = new Infragistics.Win.UltraWinEditors.UltraCheckEditor();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_kh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_tinh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_huyen)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_ten_nhan)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_dchi_ct)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_nvgn)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cuoc_bs)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cuoc_chinh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tinh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.kluong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.vung_sau)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dchi)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ten_kh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_ctu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ma_kh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.loai_bp)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_kh_cu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_phong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chk_nt)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cuoc_tong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bs_tong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.cc_tong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.kl_tong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tui_so)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.bill_dtac)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.phong)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chk_vat)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ma_nt)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dthu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tu_dvi)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pt_tt)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_ttoan)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tn_qt)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.trang_thai)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.huyen)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ghi_chu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chk_bill_td)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_den)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.kluong_qd)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ng_nhan)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ng_phat)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tinh_gui)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gio_nh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ten_ctu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_dchi)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_lke)).BeginInit();
+            this.thong_tin_chung.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.cod)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chk_ngay)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.so_in)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.mau_in)).BeginInit();
+            this.panel1.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dien_thoai)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ten)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.so_kien)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // dr_kh
+            // 
+            this.dr_kh.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
+            this.dr_kh.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance69.BackColor = System.Drawing.SystemColors.Window;
+            appearance69.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_kh.DisplayLayout.Appearance = appearance69;
+            this.dr_kh.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_kh.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance77.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance77.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance77.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance77.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_kh.DisplayLayout.GroupByBox.Appearance = appearance77;
+            appearance79.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_kh.DisplayLayout.GroupByBox.BandLabelAppearance = appearance79;
+            this.dr_kh.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance76.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance76.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance76.BackGradientStyle = Infragistics.Win.GradientStyle.ForwardDiagonal;
+            appearance76.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_kh.DisplayLayout.GroupByBox.PromptAppearance = appearance76;
+            this.dr_kh.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_kh.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance83.BackColor = System.Drawing.SystemColors.Window;
+            appearance83.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_kh.DisplayLayout.Override.ActiveCellAppearance = appearance83;
+            appearance80.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance80.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_kh.DisplayLayout.Override.ActiveRowAppearance = appearance80;
+            this.dr_kh.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_kh.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance86.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_kh.DisplayLayout.Override.CardAreaAppearance = appearance86;
+            appearance87.BorderColor = System.Drawing.Color.Silver;
+            appearance87.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_kh.DisplayLayout.Override.CellAppearance = appearance87;
+            this.dr_kh.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_kh.DisplayLayout.Override.CellPadding = 0;
+            appearance88.BackColor = System.Drawing.SystemColors.Control;
+            appearance88.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance88.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance88.BackGradientStyle = Infragistics.Win.GradientStyle.ForwardDiagonal;
+            appearance88.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_kh.DisplayLayout.Override.GroupByRowAppearance = appearance88;
+            appearance78.TextHAlignAsString = "Left";
+            this.dr_kh.DisplayLayout.Override.HeaderAppearance = appearance78;
+            this.dr_kh.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_kh.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance82.BackColor = System.Drawing.SystemColors.Window;
+            appearance82.BorderColor = System.Drawing.Color.Silver;
+            this.dr_kh.DisplayLayout.Override.RowAppearance = appearance82;
+            this.dr_kh.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance81.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_kh.DisplayLayout.Override.TemplateAddRowAppearance = appearance81;
+            this.dr_kh.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_kh.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_kh.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_kh.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
+            this.dr_kh.kieu = null;
+            this.dr_kh.Location = new System.Drawing.Point(502, 500);
+            this.dr_kh.Name = "dr_kh";
+            this.dr_kh.Size = new System.Drawing.Size(54, 22);
+            this.dr_kh.TabIndex = 213;
+            this.dr_kh.ten = "";
+            this.dr_kh.Visible = false;
+            this.dr_kh.RowSelected += new Infragistics.Win.UltraWinGrid.RowSelectedEventHandler(this.dr_kh_RowSelected);
+            this.dr_kh.Leave += new System.EventHandler(this.dr_kh_Leave);
+            // 
+            // dr_tinh
+            // 
+            this.dr_tinh.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
+            this.dr_tinh.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance84.BackColor = System.Drawing.SystemColors.Window;
+            appearance84.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_tinh.DisplayLayout.Appearance = appearance84;
+            this.dr_tinh.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_tinh.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance89.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance89.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance89.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance89.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_tinh.DisplayLayout.GroupByBox.Appearance = appearance89;
+            appearance109.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_tinh.DisplayLayout.GroupByBox.BandLabelAppearance = appearance109;
+            this.dr_tinh.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance90.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance90.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance90.BackGradientStyle = Infragistics.Win.GradientStyle.ForwardDiagonal;
+            appearance90.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_tinh.DisplayLayout.GroupByBox.PromptAppearance = appearance90;
+            this.dr_tinh.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_tinh.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance85.BackColor = System.Drawing.SystemColors.Window;
+            appearance85.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_tinh.DisplayLayout.Override.ActiveCellAppearance = appearance85;
+            appearance145.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance145.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_tinh.DisplayLayout.Override.ActiveRowAppearance = appearance145;
+            this.dr_tinh.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_tinh.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance143.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_tinh.DisplayLayout.Override.CardAreaAppearance = appearance143;
+            appearance141.BorderColor = System.Drawing.Color.Silver;
+            appearance141.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_tinh.DisplayLayout.Override.CellAppearance = appearance141;
+            this.dr_tinh.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_tinh.DisplayLayout.Override.CellPadding = 0;
+            appearance163.BackColor = System.Drawing.SystemColors.Control;
+            appearance163.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance163.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance163.BackGradientStyle = Infragistics.Win.GradientStyle.ForwardDiagonal;
+            appearance163.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_tinh.DisplayLayout.Override.GroupByRowAppearance = appearance163;
+            appearance153.TextHAlignAsString = "Left";
+            this.dr_tinh.DisplayLayout.Override.HeaderAppearance = appearance153;
+            this.dr_tinh.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_tinh.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance1.BackColor = System.Drawing.SystemColors.Window;
+            appearance1.BorderColor = System.Drawing.Color.Silver;
+            this.dr_tinh.DisplayLayout.Override.RowAppearance = appearance1;
+            this.dr_tinh.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance2.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_tinh.DisplayLayout.Override.TemplateAddRowAppearance = appearance2;
+            this.dr_tinh.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_tinh.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_tinh.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_tinh.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
+            this.dr_tinh.kieu = null;
+            this.dr_tinh.Location = new System.Drawing.Point(502, 528);
+            this.dr_tinh.Name = "dr_tinh";
+            this.dr_tinh.Size = new System.Drawing.Size(54, 22);
+            this.dr_tinh.TabIndex = 222;
+            this.dr_tinh.ten = "";
+            this.dr_tinh.Visible = false;
+            this.dr_tinh.RowSelected += new Infragistics.Win.UltraWinGrid.RowSelectedEventHandler(this.dr_tinh_RowSelected);
+            // 
+            // dr_huyen
+            // 
+            this.dr_huyen.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
+            this.dr_huyen.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance3.BackColor = System.Drawing.SystemColors.Window;
+            appearance3.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_huyen.DisplayLayout.Appearance = appearance3;
+            this.dr_huyen.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_huyen.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance4.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance4.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance4.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance4.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_huyen.DisplayLayout.GroupByBox.Appearance = appearance4;
+            appearance5.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_huyen.DisplayLayout.GroupByBox.BandLabelAppearance = appearance5;
+            this.dr_huyen.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance6.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance6.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance6.BackGradientStyle = Infragistics.Win.GradientStyle.ForwardDiagonal;
+            appearance6.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_huyen.DisplayLayout.GroupByBox.PromptAppearance = appearance6;
+            this.dr_huyen.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_huyen.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance7.BackColor = System.Drawing.SystemColors.Window;
+            appearance7.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_huyen.DisplayLayout.Override.ActiveCellAppearance = appearance7;
+            appearance8.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance8.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_huyen.DisplayLayout.Override.ActiveRowAppearance = appearance8;
+            this.dr_huyen.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_huyen.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance9.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_huyen.DisplayLayout.Override.CardAreaAppearance = appearance9;
+            appearance10.BorderColor = System.Drawing.Color.Silver;
+            appearance10.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_huyen.DisplayLayout.Override.CellAppearance = appearance10;
+            this.dr_huyen.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_huyen.DisplayLayout.Override.CellPadding = 0;
+            appearance11.BackColor = System.Drawing.SystemColors.Control;
+            appearance11.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance11.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance11.BackGradientStyle = Infragistics.Win.GradientStyle.ForwardDiagonal;
+            appearance11.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_huyen.DisplayLayout.Override.GroupByRowAppearance = appearance11;
+            appearance12.TextHAlignAsString = "Left";
+            this.dr_huyen.DisplayLayout.Override.HeaderAppearance = appearance12;
+            this.dr_huyen.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_huyen.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance13.BackColor = System.Drawing.SystemColors.Window;
+            appearance13.BorderColor = System.Drawing.Color.Silver;
+            this.dr_huyen.DisplayLayout.Override.RowAppearance = appearance13;
+            this.dr_huyen.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance14.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_huyen.DisplayLayout.Override.TemplateAddRowAppearance = appearance14;
+            this.dr_huyen.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_huyen.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_huyen.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_huyen.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
+            this.dr_huyen.kieu = null;
+            this.dr_huyen.Location = new System.Drawing.Point(682, 500);
+            this.dr_huyen.Name = "dr_huyen";
+            this.dr_huyen.Size = new System.Drawing.Size(54, 22);
+            this.dr_huyen.TabIndex = 223;
+            this.dr_huyen.ten = "";
+            this.dr_huyen.Visible = false;
+            this.dr_huyen.RowSelected += new Infragistics.Win.UltraWinGrid.RowSelectedEventHandler(this.dr_huyen_RowSelected);
+            // 
+            // dr_ten_nhan
+            // 
+            this.dr_ten_nhan.DropDownListWidth = 300;
+            this.dr_ten_nhan.Location = new System.Drawing.Point(2, 544);
+            this.dr_ten_nhan.Name = "dr_ten_nhan";
+            this.dr_ten_nhan.Size = new System.Drawing.Size(72, 21);
+            this.dr_ten_nhan.TabIndex = 202;
+            this.dr_ten_nhan.Visible = false;
+            // 
+            // dr_dchi_ct
+            // 
+            this.dr_dchi_ct.DropDownListWidth = 600;
+            this.dr_dchi_ct.Location = new System.Drawing.Point(1276, 473);
+            this.dr_dchi_ct.Name = "dr_dchi_ct";
+            this.dr_dchi_ct.Size = new System.Drawing.Size(44, 21);
+            this.dr_dchi_ct.TabIndex = 200;
+            this.dr_dchi_ct.Visible = false;
+            // 
+            // dr_nvgn
+            // 
+            this.dr_nvgn.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
+            this.dr_nvgn.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance15.BackColor = System.Drawing.SystemColors.Window;
+            appearance15.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_nvgn.DisplayLayout.Appearance = appearance15;
+            this.dr_nvgn.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_nvgn.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance16.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance16.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance16.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance16.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_nvgn.DisplayLayout.GroupByBox.Appearance = appearance16;
+            appearance17.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_nvgn.DisplayLayout.GroupByBox.BandLabelAppearance = appearance17;
+            this.dr_nvgn.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance18.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance18.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance18.BackGradientStyle = Infragistics.Win.GradientStyle.ForwardDiagonal;
+            appearance18.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_nvgn.DisplayLayout.GroupByBox.PromptAppearance = appearance18;
+            this.dr_nvgn.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_nvgn.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance19.BackColor = System.Drawing.SystemColors.Window;
+            appearance19.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_nvgn.DisplayLayout.Override.ActiveCellAppearance = appearance19;
+            appearance20.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance20.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_nvgn.DisplayLayout.Override.ActiveRowAppearance = appearance20;
+            this.dr_nvgn.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_nvgn.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance21.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_nvgn.DisplayLayout.Override.CardAreaAppearance = appearance21;
+            appearance22.BorderColor = System.Drawing.Color.Silver;
+            appearance22.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_nvgn.DisplayLayout.Override.CellAppearance = appearance22;
+            this.dr_nvgn.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_nvgn.DisplayLayout.Override.CellPadding = 0;
+            appearance23.BackColor = System.Drawing.SystemColors.Control;
+            appearance23.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance23.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance23.BackGradientStyle = Infragistics.Win.GradientStyle.ForwardDiagonal;
+            appearance23.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_nvgn.DisplayLayout.Override.GroupByRowAppearance = appearance23;
+            appearance24.TextHAlignAsString = "Left";
+            this.dr_nvgn.DisplayLayout.Override.HeaderAppearance = appearance24;
+            this.dr_nvgn.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_nvgn.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance25.BackColor = System.Drawing.SystemColors.Window;
+            appearance25.BorderColor = System.Drawing.Color.Silver;
+            this.dr_nvgn.DisplayLayout.Override.RowAppearance = appearance25;
+            this.dr_nvgn.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance26.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_nvgn.DisplayLayout.Override.TemplateAddRowAppearance = appearance26;
+            this.dr_nvgn.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_nvgn.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_nvgn.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_nvgn.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
+            this.dr_nvgn.kieu = null;
+            this.dr_nvgn.Location = new System.Drawing.Point(459, 493);
+            this.dr_nvgn.Name = "dr_nvgn";
+            this.dr_nvgn.Size = new System.Drawing.Size(32, 22);
+            this.dr_nvgn.TabIndex = 220;
+            this.dr_nvgn.ten = "";
+            this.dr_nvgn.Visible = false;
+            // 
+            // ultraDataSource1
+            // 
+            ultraDataColumn58.DataType = typeof(double);
+            ultraDataColumn59.DataType = typeof(double);
+            ultraDataColumn60.DataType = typeof(double);
+            ultraDataColumn61.DataType = typeof(double);
+            ultraDataColumn62.DataType = typeof(double);
+            ultraDataColumn63.DataType = typeof(double);
+            this.ultraDataSource1.Band.Columns.AddRange(new object[] {
+            ultraDataColumn42,
+            ultraDataColumn43,
+            ultraDataColumn44,
+            ultraDataColumn45,
+            ultraDataColumn46,
+            ultraDataColumn47,
+            ultraDataColumn48,
+            ultraDataColumn49,
+            ultraDataColumn50,
+            ultraDataColumn51,
+            ultraDataColumn52,
+            ultraDataColumn53,
+            ultraDataColumn54,
+            ultraDataColumn55,
+            ultraDataColumn56,
+            ultraDataColumn57,
+            ultraDataColumn58,
+            ultraDataColumn59,
+            ultraDataColumn60,
+            ultraDataColumn61,
+            ultraDataColumn62,
+            ultraDataColumn63,
+            ultraDataColumn64,
+            ultraDataColumn65,
+            ultraDataColumn66,
+            ultraDataColumn67,
+            ultraDataColumn68,
+            ultraDataColumn69,
+            ultraDataColumn70,
+            ultraDataColumn71,
+            ultraDataColumn72,
+            ultraDataColumn73,
+            ultraDataColumn74,
+            ultraDataColumn75,
+            ultraDataColumn76,
+            ultraDataColumn77,
+            ultraDataColumn78,
+            ultraDataColumn79,
+            ultraDataColumn80,
+            ultraDataColumn81,
+            ultraDataColumn82,
+            ultraDataColumn83,
+            ultraDataColumn84,
+            ultraDataColumn85,
+            ultraDataColumn86,
+            ultraDataColumn87,
+            ultraDataColumn88,
+            ultraDataColumn89,
+            ultraDataColumn90,
+            ultraDataColumn91});
+            this.ultraDataSource1.Rows.AddRange(new object[] {
+            new Infragistics.Win.UltraWinDataSource.UltraDataRow(new object[] {
+                        "so_id",
+                        " "})});
+            // 
+            // cuoc_bs
+            // 
+            appearance144.FontData.UnderlineAsString = "True";
+            this.cuoc_bs.Appearance = appearance144;
+            this.cuoc_bs.Enabled = false;
+            this.cuoc_bs.Location = new System.Drawing.Point(787, 89);
+            this.cuoc_bs.Name = "cuoc_bs";
+            this.cuoc_bs.Size = new System.Drawing.Size(35, 19);
+            this.cuoc_bs.TabIndex = 24;
+            this.cuoc_bs.Text = "13";
+            this.cuoc_bs.CheckedChanged += new System.EventHandler(this.cuoc_bs_CheckedChanged);
+            // 
+            // cuoc_chinh
+            // 
+            appearance140.FontData.UnderlineAsString = "True";
+            this.cuoc_chinh.Appearance = appearance140;
+            this.cuoc_chinh.Enabled = false;
+            this.cuoc_chinh.Location = new System.Drawing.Point(720, 89);
+            this.cuoc_chinh.Name = "cuoc_chinh";
+            this.cuoc_chinh.Size = new System.Drawing.Size(35, 19);
+            this.cuoc_chinh.TabIndex = 22;
+            this.cuoc_chinh.Text = "12";
+            this.cuoc_chinh.CheckedChanged += new System.EventHandler(this.cuoc_chinh_CheckedChanged);
+            // 
+            // tinh
+            // 
+            appearance142.FontData.UnderlineAsString = "True";
+            this.tinh.Appearance = appearance142;
+            this.tinh.Checked = true;
+            this.tinh.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.tinh.Enabled = false;
+            this.tinh.Location = new System.Drawing.Point(368, 89);
+            this.tinh.Name = "tinh";
+            this.tinh.Size = new System.Drawing.Size(31, 19);
+            this.tinh.TabIndex = 18;
+            this.tinh.Text = "5";
+            this.tinh.CheckedChanged += new System.EventHandler(this.tinh_CheckedChanged);
+            // 
+            // kluong
+            // 
+            appearance103.FontData.UnderlineAsString = "True";
+            this.kluong.Appearance = appearance103;
+            this.kluong.Checked = true;
+            this.kluong.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.kluong.Enabled = false;
+            this.kluong.Location = new System.Drawing.Point(576, 89);
+            this.kluong.Name = "kluong";
+            this.kluong.Size = new System.Drawing.Size(35, 19);
+            this.kluong.TabIndex = 20;
+            this.kluong.Text = "8";
+            this.kluong.CheckedChanged += new System.EventHandler(this.kluong_CheckedChanged);
+            this.InitializeComponentPart2();
+            this.InitializeComponentPart3();
+            this.InitializeComponentPart4();
+            this.InitializeComponentPart5();
+        }
+    }
+}

@@ -1,0 +1,623 @@
+namespace QuameFen.Forms
+{
+    partial class xem_bao_cao_sms
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+
+        /// <summary>
+        /// Required method for Designer support - do not modify
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn1 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("stt");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn2 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tinh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn3 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_dvi");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn4 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ngay_ht");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn5 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("chuyen_thu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn6 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tui_so");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn7 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("kluong");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn8 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tui_f");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn9 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ghi_chu");
+            Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand1 = new Infragistics.Win.UltraWinGrid.UltraGridBand("Band 0", -1);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn1 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("stt");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn2 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("tinh");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn3 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ten_dvi");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn4 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ngay_ht");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn5 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("chuyen_thu");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn6 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("tui_so");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn7 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("kluong");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn8 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("tui_f");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn9 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ghi_chu");
+            Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance17 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance18 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance19 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance20 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance21 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance24 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance25 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance26 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance27 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance28 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance29 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance30 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance31 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance32 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance33 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance34 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance35 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance36 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance37 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance38 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance39 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance40 = new Infragistics.Win.Appearance();
+            Infragistics.Win.ValueListItem valueListItem1 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem2 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem3 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem4 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem5 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem6 = new Infragistics.Win.ValueListItem();
+            this.ultraDataSource1 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.btn_excel = new Infragistics.Win.Misc.UltraButton();
+            this.ret_tinh = new System.Windows.Forms.TextBox();
+            this.ret_ma_kh = new System.Windows.Forms.TextBox();
+            this.ultraButton2 = new Infragistics.Win.Misc.UltraButton();
+            this.tt_ct = new Infragistics.Win.Misc.UltraButton();
+            this.gr_bc37 = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.lbl5 = new Infragistics.Win.Misc.UltraLabel();
+            this.lbl4 = new Infragistics.Win.Misc.UltraLabel();
+            this.ngay_c = new System.Windows.Forms.MaskedTextBox();
+            this.ngay_d = new System.Windows.Forms.MaskedTextBox();
+            this.lbl3 = new Infragistics.Win.Misc.UltraLabel();
+            this.lbl2 = new Infragistics.Win.Misc.UltraLabel();
+            this.ultraButton1 = new Infragistics.Win.Misc.UltraButton();
+            this.lbl1 = new Infragistics.Win.Misc.UltraLabel();
+            this.ultraToolTipManager1 = new Infragistics.Win.UltraWinToolTip.UltraToolTipManager(this.components);
+            this.ma_kh = new Cthuvien.DR_nhapW();
+            this.ma_dtac = new Cthuvien.DR_nhapW();
+            this.lbl13 = new System.Windows.Forms.Label();
+            this.dr_mau = new Cthuvien.DR_nhapE();
+            this.lbl_mau = new Infragistics.Win.Misc.UltraLabel();
+            this.kvuc = new Cthuvien.DR_nhapE();
+            this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_bc37)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ma_kh)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ma_dtac)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_mau)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.kvuc)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // ultraDataSource1
+            // 
+            this.ultraDataSource1.Band.Columns.AddRange(new object[] {
+            ultraDataColumn1,
+            ultraDataColumn2,
+            ultraDataColumn3,
+            ultraDataColumn4,
+            ultraDataColumn5,
+            ultraDataColumn6,
+            ultraDataColumn7,
+            ultraDataColumn8,
+            ultraDataColumn9});
+            this.ultraDataSource1.Rows.AddRange(new object[] {
+            new Infragistics.Win.UltraWinDataSource.UltraDataRow(new object[0])});
+            // 
+            // btn_excel
+            // 
+            this.btn_excel.Location = new System.Drawing.Point(156, 168);
+            this.btn_excel.Name = "btn_excel";
+            this.btn_excel.Size = new System.Drawing.Size(70, 23);
+            this.btn_excel.TabIndex = 10;
+            this.btn_excel.Text = "Excel";
+            this.btn_excel.TextRenderingMode = Infragistics.Win.TextRenderingMode.GDI;
+            this.btn_excel.Visible = false;
+            this.btn_excel.Click += new System.EventHandler(this.btn_excel_Click);
+            // 
+            // ret_tinh
+            // 
+            this.ret_tinh.Location = new System.Drawing.Point(284, 170);
+            this.ret_tinh.Name = "ret_tinh";
+            this.ret_tinh.Size = new System.Drawing.Size(100, 20);
+            this.ret_tinh.TabIndex = 147;
+            this.ret_tinh.Visible = false;
+            // 
+            // ret_ma_kh
+            // 
+            this.ret_ma_kh.Location = new System.Drawing.Point(284, 196);
+            this.ret_ma_kh.Name = "ret_ma_kh";
+            this.ret_ma_kh.Size = new System.Drawing.Size(100, 20);
+            this.ret_ma_kh.TabIndex = 146;
+            this.ret_ma_kh.Visible = false;
+            this.ret_ma_kh.TextChanged += new System.EventHandler(this.ret_ma_kh_TextChanged);
+            // 
+            // ultraButton2
+            // 
+            this.ultraButton2.Location = new System.Drawing.Point(12, 350);
+            this.ultraButton2.Name = "ultraButton2";
+            this.ultraButton2.Size = new System.Drawing.Size(64, 23);
+            this.ultraButton2.TabIndex = 78;
+            this.ultraButton2.Text = "Lưu";
+            this.ultraButton2.Visible = false;
+            this.ultraButton2.Click += new System.EventHandler(this.ultraButton2_Click);
+            // 
+            // tt_ct
+            // 
+            this.tt_ct.Location = new System.Drawing.Point(81, 350);
+            this.tt_ct.Name = "tt_ct";
+            this.tt_ct.Size = new System.Drawing.Size(48, 23);
+            this.tt_ct.TabIndex = 77;
+            this.tt_ct.Text = "Thông tin";
+            this.tt_ct.Visible = false;
+            this.tt_ct.Click += new System.EventHandler(this.tt_ct_Click);
+            // 
+            // gr_bc37
+            // 
+            this.gr_bc37.DataSource = this.ultraDataSource1;
+            appearance10.BackColor = System.Drawing.SystemColors.Window;
+            appearance10.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.gr_bc37.DisplayLayout.Appearance = appearance10;
+            ultraGridColumn1.Header.VisiblePosition = 0;
+            ultraGridColumn2.Header.VisiblePosition = 1;
+            ultraGridColumn3.Header.VisiblePosition = 2;
+            ultraGridColumn4.Header.VisiblePosition = 3;
+            ultraGridColumn5.Header.VisiblePosition = 4;
+            ultraGridColumn6.Header.VisiblePosition = 5;
+            ultraGridColumn7.Header.VisiblePosition = 6;
+            ultraGridColumn8.Header.VisiblePosition = 7;
+            ultraGridColumn9.Header.VisiblePosition = 8;
+            ultraGridBand1.Columns.AddRange(new object[] {
+            ultraGridColumn1,
+            ultraGridColumn2,
+            ultraGridColumn3,
+            ultraGridColumn4,
+            ultraGridColumn5,
+            ultraGridColumn6,
+            ultraGridColumn7,
+            ultraGridColumn8,
+            ultraGridColumn9});
+            this.gr_bc37.DisplayLayout.BandsSerializer.Add(ultraGridBand1);
+            this.gr_bc37.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.gr_bc37.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance11.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance11.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance11.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance11.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_bc37.DisplayLayout.GroupByBox.Appearance = appearance11;
+            appearance12.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_bc37.DisplayLayout.GroupByBox.BandLabelAppearance = appearance12;
+            this.gr_bc37.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance13.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance13.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance13.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance13.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_bc37.DisplayLayout.GroupByBox.PromptAppearance = appearance13;
+            appearance14.BackColor = System.Drawing.SystemColors.Window;
+            appearance14.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.gr_bc37.DisplayLayout.Override.ActiveCellAppearance = appearance14;
+            appearance15.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance15.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.gr_bc37.DisplayLayout.Override.ActiveRowAppearance = appearance15;
+            this.gr_bc37.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.gr_bc37.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance16.BackColor = System.Drawing.SystemColors.Window;
+            this.gr_bc37.DisplayLayout.Override.CardAreaAppearance = appearance16;
+            appearance17.BorderColor = System.Drawing.Color.Silver;
+            appearance17.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.gr_bc37.DisplayLayout.Override.CellAppearance = appearance17;
+            this.gr_bc37.DisplayLayout.Override.CellPadding = 0;
+            appearance18.BackColor = System.Drawing.SystemColors.Control;
+            appearance18.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance18.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance18.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance18.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_bc37.DisplayLayout.Override.GroupByRowAppearance = appearance18;
+            appearance19.TextHAlignAsString = "Left";
+            this.gr_bc37.DisplayLayout.Override.HeaderAppearance = appearance19;
+            this.gr_bc37.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance20.BackColor = System.Drawing.SystemColors.Window;
+            appearance20.BorderColor = System.Drawing.Color.Silver;
+            this.gr_bc37.DisplayLayout.Override.RowAppearance = appearance20;
+            appearance21.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.gr_bc37.DisplayLayout.Override.TemplateAddRowAppearance = appearance21;
+            this.gr_bc37.Location = new System.Drawing.Point(12, 353);
+            this.gr_bc37.Name = "gr_bc37";
+            this.gr_bc37.Size = new System.Drawing.Size(207, 83);
+            this.gr_bc37.TabIndex = 76;
+            this.gr_bc37.Visible = false;
+            // 
+            // lbl5
+            // 
+            this.lbl5.Location = new System.Drawing.Point(179, 75);
+            this.lbl5.Name = "lbl5";
+            this.lbl5.Size = new System.Drawing.Size(83, 23);
+            this.lbl5.TabIndex = 74;
+            this.lbl5.Text = "Mã đtac";
+            this.lbl5.Visible = false;
+            // 
+            // lbl4
+            // 
+            this.lbl4.Location = new System.Drawing.Point(7, 74);
+            this.lbl4.Name = "lbl4";
+            this.lbl4.Size = new System.Drawing.Size(83, 23);
+            this.lbl4.TabIndex = 72;
+            this.lbl4.Text = "Mã KH";
+            this.lbl4.Visible = false;
+            // 
+            // ngay_c
+            // 
+            this.ngay_c.Location = new System.Drawing.Point(251, 46);
+            this.ngay_c.Mask = "00/00/0000";
+            this.ngay_c.Name = "ngay_c";
+            this.ngay_c.Size = new System.Drawing.Size(141, 20);
+            this.ngay_c.TabIndex = 2;
+            this.ngay_c.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.ngay_c.ValidatingType = typeof(System.DateTime);
+            // 
+            // ngay_d
+            // 
+            this.ngay_d.Location = new System.Drawing.Point(56, 46);
+            this.ngay_d.Mask = "00/00/0000";
+            this.ngay_d.Name = "ngay_d";
+            this.ngay_d.Size = new System.Drawing.Size(107, 20);
+            this.ngay_d.TabIndex = 1;
+            this.ngay_d.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.ngay_d.ValidatingType = typeof(System.DateTime);
+            // 
+            // lbl3
+            // 
+            this.lbl3.Location = new System.Drawing.Point(179, 46);
+            this.lbl3.Name = "lbl3";
+            this.lbl3.Size = new System.Drawing.Size(72, 23);
+            this.lbl3.TabIndex = 67;
+            this.lbl3.Text = "Đến ngày";
+            // 
+            // lbl2
+            // 
+            this.lbl2.Location = new System.Drawing.Point(7, 46);
+            this.lbl2.Name = "lbl2";
+            this.lbl2.Size = new System.Drawing.Size(89, 23);
+            this.lbl2.TabIndex = 65;
+            this.lbl2.Text = "Từ ngày";
+            // 
+            // ultraButton1
+            // 
+            this.ultraButton1.Location = new System.Drawing.Point(7, 209);
+            this.ultraButton1.Name = "ultraButton1";
+            this.ultraButton1.Size = new System.Drawing.Size(70, 23);
+            this.ultraButton1.TabIndex = 9;
+            this.ultraButton1.Text = "Xem ";
+            this.ultraButton1.Visible = false;
+            this.ultraButton1.Click += new System.EventHandler(this.ultraButton1_Click);
+            // 
+            // lbl1
+            // 
+            appearance24.TextHAlignAsString = "Center";
+            this.lbl1.Appearance = appearance24;
+            this.lbl1.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbl1.Location = new System.Drawing.Point(21, 1);
+            this.lbl1.Name = "lbl1";
+            this.lbl1.Size = new System.Drawing.Size(354, 23);
+            this.lbl1.TabIndex = 53;
+            this.lbl1.Text = "Sản lượng nhắn tin sms";
+            this.lbl1.Click += new System.EventHandler(this.lbl1_Click);
+            // 
+            // ultraToolTipManager1
+            // 
+            this.ultraToolTipManager1.ContainingControl = this;
+            // 
+            // ma_kh
+            // 
+            this.ma_kh.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
+            this.ma_kh.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance2.BackColor = System.Drawing.SystemColors.Window;
+            appearance2.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.ma_kh.DisplayLayout.Appearance = appearance2;
+            this.ma_kh.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.ma_kh.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance3.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance3.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance3.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance3.BorderColor = System.Drawing.SystemColors.Window;
+            this.ma_kh.DisplayLayout.GroupByBox.Appearance = appearance3;
+            appearance4.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.ma_kh.DisplayLayout.GroupByBox.BandLabelAppearance = appearance4;
+            this.ma_kh.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance5.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance5.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance5.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance5.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.ma_kh.DisplayLayout.GroupByBox.PromptAppearance = appearance5;
+            this.ma_kh.DisplayLayout.MaxColScrollRegions = 1;
+            this.ma_kh.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance6.BackColor = System.Drawing.SystemColors.Window;
+            appearance6.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ma_kh.DisplayLayout.Override.ActiveCellAppearance = appearance6;
+            appearance7.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance7.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.ma_kh.DisplayLayout.Override.ActiveRowAppearance = appearance7;
+            this.ma_kh.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.ma_kh.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance8.BackColor = System.Drawing.SystemColors.Window;
+            this.ma_kh.DisplayLayout.Override.CardAreaAppearance = appearance8;
+            appearance9.BorderColor = System.Drawing.Color.Silver;
+            appearance9.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.ma_kh.DisplayLayout.Override.CellAppearance = appearance9;
+            this.ma_kh.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.CellSelect;
+            this.ma_kh.DisplayLayout.Override.CellPadding = 0;
+            appearance25.BackColor = System.Drawing.SystemColors.Control;
+            appearance25.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance25.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance25.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance25.BorderColor = System.Drawing.SystemColors.Window;
+            this.ma_kh.DisplayLayout.Override.GroupByRowAppearance = appearance25;
+            appearance26.TextHAlignAsString = "Left";
+            this.ma_kh.DisplayLayout.Override.HeaderAppearance = appearance26;
+            this.ma_kh.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortSingle;
+            this.ma_kh.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance27.BackColor = System.Drawing.SystemColors.Window;
+            appearance27.BorderColor = System.Drawing.Color.Silver;
+            this.ma_kh.DisplayLayout.Override.RowAppearance = appearance27;
+            this.ma_kh.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance28.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.ma_kh.DisplayLayout.Override.TemplateAddRowAppearance = appearance28;
+            this.ma_kh.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.ma_kh.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.ma_kh.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.ma_kh.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.OnMouseEnter;
+            this.ma_kh.kieu = null;
+            this.ma_kh.Location = new System.Drawing.Point(56, 71);
+            this.ma_kh.Name = "ma_kh";
+            this.ma_kh.Size = new System.Drawing.Size(106, 22);
+            this.ma_kh.TabIndex = 3;
+            this.ma_kh.ten = "";
+            this.ma_kh.Visible = false;
+            this.ma_kh.Leave += new System.EventHandler(this.ma_kh_Leave);
+            // 
+            // ma_dtac
+            // 
+            this.ma_dtac.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
+            this.ma_dtac.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance29.BackColor = System.Drawing.SystemColors.Window;
+            appearance29.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.ma_dtac.DisplayLayout.Appearance = appearance29;
+            this.ma_dtac.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.ma_dtac.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance30.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance30.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance30.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance30.BorderColor = System.Drawing.SystemColors.Window;
+            this.ma_dtac.DisplayLayout.GroupByBox.Appearance = appearance30;
+            appearance31.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.ma_dtac.DisplayLayout.GroupByBox.BandLabelAppearance = appearance31;
+            this.ma_dtac.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance32.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance32.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance32.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance32.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.ma_dtac.DisplayLayout.GroupByBox.PromptAppearance = appearance32;
+            this.ma_dtac.DisplayLayout.MaxColScrollRegions = 1;
+            this.ma_dtac.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance33.BackColor = System.Drawing.SystemColors.Window;
+            appearance33.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ma_dtac.DisplayLayout.Override.ActiveCellAppearance = appearance33;
+            appearance34.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance34.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.ma_dtac.DisplayLayout.Override.ActiveRowAppearance = appearance34;
+            this.ma_dtac.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.ma_dtac.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance35.BackColor = System.Drawing.SystemColors.Window;
+            this.ma_dtac.DisplayLayout.Override.CardAreaAppearance = appearance35;
+            appearance36.BorderColor = System.Drawing.Color.Silver;
+            appearance36.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.ma_dtac.DisplayLayout.Override.CellAppearance = appearance36;
+            this.ma_dtac.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.CellSelect;
+            this.ma_dtac.DisplayLayout.Override.CellPadding = 0;
+            appearance37.BackColor = System.Drawing.SystemColors.Control;
+            appearance37.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance37.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance37.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance37.BorderColor = System.Drawing.SystemColors.Window;
+            this.ma_dtac.DisplayLayout.Override.GroupByRowAppearance = appearance37;
+            appearance38.TextHAlignAsString = "Left";
+            this.ma_dtac.DisplayLayout.Override.HeaderAppearance = appearance38;
+            this.ma_dtac.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortSingle;
+            this.ma_dtac.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance39.BackColor = System.Drawing.SystemColors.Window;
+            appearance39.BorderColor = System.Drawing.Color.Silver;
+            this.ma_dtac.DisplayLayout.Override.RowAppearance = appearance39;
+            this.ma_dtac.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance40.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.ma_dtac.DisplayLayout.Override.TemplateAddRowAppearance = appearance40;
+            this.ma_dtac.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.ma_dtac.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.ma_dtac.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.ma_dtac.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.OnMouseEnter;
+            this.ma_dtac.kieu = null;
+            this.ma_dtac.Location = new System.Drawing.Point(251, 71);
+            this.ma_dtac.Name = "ma_dtac";
+            this.ma_dtac.Size = new System.Drawing.Size(141, 22);
+            this.ma_dtac.TabIndex = 4;
+            this.ma_dtac.ten = "";
+            this.ma_dtac.Visible = false;
+            // 
+            // lbl13
+            // 
+            this.lbl13.AutoSize = true;
+            this.lbl13.Location = new System.Drawing.Point(57, 91);
+            this.lbl13.Name = "lbl13";
+            this.lbl13.Size = new System.Drawing.Size(0, 13);
+            this.lbl13.TabIndex = 156;
+            this.lbl13.Visible = false;
+            // 
+            // dr_mau
+            // 
+            this.dr_mau.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
+            this.dr_mau.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            valueListItem1.CheckState = System.Windows.Forms.CheckState.Checked;
+            valueListItem1.DataValue = "";
+            valueListItem1.DisplayText = "Bản kê";
+            valueListItem2.DataValue = "1";
+            valueListItem2.DisplayText = "Bản kê người nhận, COD";
+            valueListItem3.DataValue = "2";
+            valueListItem3.DisplayText = "Bản kê quận/huyện";
+            this.dr_mau.Items.AddRange(new Infragistics.Win.ValueListItem[] {
+            valueListItem1,
+            valueListItem2,
+            valueListItem3});
+            this.dr_mau.kieu = null;
+            this.dr_mau.Location = new System.Drawing.Point(56, 127);
+            this.dr_mau.Name = "dr_mau";
+            this.dr_mau.Size = new System.Drawing.Size(336, 25);
+            this.dr_mau.TabIndex = 6;
+            this.dr_mau.ten = "";
+            this.dr_mau.Visible = false;
+            // 
+            // lbl_mau
+            // 
+            this.lbl_mau.Location = new System.Drawing.Point(9, 134);
+            this.lbl_mau.Name = "lbl_mau";
+            this.lbl_mau.Size = new System.Drawing.Size(41, 23);
+            this.lbl_mau.TabIndex = 175;
+            this.lbl_mau.Text = "Mẫu in";
+            this.lbl_mau.Visible = false;
+            // 
+            // kvuc
+            // 
+            this.kvuc.DisplayMember = "";
+            this.kvuc.DropDownStyle = Infragistics.Win.DropDownStyle.DropDownList;
+            this.kvuc.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            valueListItem4.CheckState = System.Windows.Forms.CheckState.Checked;
+            valueListItem4.DataValue = "0";
+            valueListItem4.DisplayText = "Toàn bộ";
+            valueListItem5.DataValue = "1";
+            valueListItem5.DisplayText = "Trong nước";
+            valueListItem6.DataValue = "2";
+            valueListItem6.DisplayText = "Quốc tế";
+            this.kvuc.Items.AddRange(new Infragistics.Win.ValueListItem[] {
+            valueListItem4,
+            valueListItem5,
+            valueListItem6});
+            this.kvuc.kieu = null;
+            this.kvuc.Location = new System.Drawing.Point(251, 98);
+            this.kvuc.Name = "kvuc";
+            this.kvuc.Size = new System.Drawing.Size(141, 25);
+            this.kvuc.TabIndex = 5;
+            this.kvuc.ten = "";
+            this.kvuc.Visible = false;
+            // 
+            // ultraLabel1
+            // 
+            this.ultraLabel1.Location = new System.Drawing.Point(179, 98);
+            this.ultraLabel1.Name = "ultraLabel1";
+            this.ultraLabel1.Size = new System.Drawing.Size(83, 23);
+            this.ultraLabel1.TabIndex = 177;
+            this.ultraLabel1.Text = "Khu vực";
+            this.ultraLabel1.Visible = false;
+            // 
+            // xem_bao_cao_sms
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(402, 244);
+            this.Controls.Add(this.kvuc);
+            this.Controls.Add(this.ultraLabel1);
+            this.Controls.Add(this.dr_mau);
+            this.Controls.Add(this.lbl_mau);
+            this.Controls.Add(this.ngay_c);
+            this.Controls.Add(this.lbl13);
+            this.Controls.Add(this.ma_dtac);
+            this.Controls.Add(this.ma_kh);
+            this.Controls.Add(this.ngay_d);
+            this.Controls.Add(this.btn_excel);
+            this.Controls.Add(this.ret_tinh);
+            this.Controls.Add(this.ret_ma_kh);
+            this.Controls.Add(this.ultraButton2);
+            this.Controls.Add(this.tt_ct);
+            this.Controls.Add(this.gr_bc37);
+            this.Controls.Add(this.lbl5);
+            this.Controls.Add(this.lbl4);
+            this.Controls.Add(this.lbl3);
+            this.Controls.Add(this.lbl2);
+            this.Controls.Add(this.ultraButton1);
+            this.Controls.Add(this.lbl1);
+            this.DoubleBuffered = true;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.KeyPreview = true;
+            this.MaximizeBox = false;
+            this.Name = "xem_bao_cao_sms";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "xem_bao_cao";
+            this.Load += new System.EventHandler(this.xem_bao_cao_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_bc37)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ma_kh)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ma_dtac)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_mau)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.kvuc)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        #endregion
+
+        private Infragistics.Win.Misc.UltraLabel lbl1;
+        private Infragistics.Win.Misc.UltraButton ultraButton1;
+        private Infragistics.Win.Misc.UltraLabel lbl2;
+        private Infragistics.Win.Misc.UltraLabel lbl3;
+        private System.Windows.Forms.MaskedTextBox ngay_d;
+        private System.Windows.Forms.MaskedTextBox ngay_c;
+        private Infragistics.Win.Misc.UltraLabel lbl4;
+        private Infragistics.Win.Misc.UltraLabel lbl5;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_bc37;
+        private Infragistics.Win.Misc.UltraButton tt_ct;
+        private Infragistics.Win.Misc.UltraButton ultraButton2;
+        private System.Windows.Forms.TextBox ret_ma_kh;
+        private System.Windows.Forms.TextBox ret_tinh;
+        private Infragistics.Win.Misc.UltraButton btn_excel;
+        private Infragistics.Win.UltraWinToolTip.UltraToolTipManager ultraToolTipManager1;
+        private Cthuvien.DR_nhapW ma_kh;
+        private Cthuvien.DR_nhapW ma_dtac;
+        private System.Windows.Forms.Label lbl13;
+        private Cthuvien.DR_nhapE dr_mau;
+        private Infragistics.Win.Misc.UltraLabel lbl_mau;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel1;
+        private Cthuvien.DR_nhapE kvuc;
+    }
+}

@@ -1,0 +1,1602 @@
+using System;
+using System.Windows.Forms;
+using Cthuvien;
+
+namespace transporter.Forms.KT
+{
+	// tiếp nhận bảng kê đến
+	public class bke_den_830 : fnhap
+	{
+		private Infragistics.Win.UltraWinGrid.UltraGrid gr_lke;
+		private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
+		private Infragistics.Win.UltraWinGrid.UltraGrid gr_ctu;
+		private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource2;
+		private Infragistics.Win.Misc.UltraLabel ultraLabel1;
+		private Infragistics.Win.Misc.UltraButton btn_xn;
+		private System.Windows.Forms.ComboBox ma_dtac;
+		private Infragistics.Win.Misc.UltraLabel lbl_ct;
+		private Infragistics.Win.Misc.UltraButton btn_moi;
+		private Infragistics.Win.Misc.UltraButton ultraButton3;
+		private Infragistics.Win.Misc.UltraLabel ultraLabel5;
+		private so tui_so;
+		private Infragistics.Win.UltraWinGrid.UltraGrid gr_ctu_xn;
+		private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource3;
+		private ngay ngay_ht;
+		private nut btnchon;
+		private nut btn_bo;
+		private System.Windows.Forms.TextBox so_hieu;
+		private Infragistics.Win.Misc.UltraLabel ultraLabel3;
+		private Infragistics.Win.Misc.UltraLabel ultraLabel7;
+		private nd ten_ctu;
+		private Infragistics.Win.Misc.UltraButton btn_ton;
+		private System.Windows.Forms.CheckBox chk_lactuyen;
+		private Infragistics.Win.Misc.UltraLabel ultraLabel2;
+		private nd gio;
+		private Infragistics.Win.Misc.UltraLabel ultraLabel4;
+		private ma so_id_ctu;
+		/// <summary>
+		/// Full manifest id, or "0" when none is open. so_id_ctu shows only its six-character
+		/// slice.
+		/// </summary>
+		public string b_so_id_ctu = "0";
+		public string b_so_id_sdbs = "0";
+		public string b_so_hieu_enter = "0";
+		private Infragistics.Win.Misc.UltraButton btn_excel;
+
+		private System.ComponentModel.IContainer components = null;
+
+		public bke_den_830()
+		{
+			InitializeComponent();
+		}
+
+		//Load form
+		private void nhan_bke_Load(object sender, System.EventArgs e)
+		{
+			form.P_KTHUOC(this, 1366, 768);
+
+			// The dd/MM/yyyy format matches the date box mask. Every text change reloads the
+			// confirmed list through ngay_ht_TextChanged.
+			ngay_ht.Text = DateTime.Now.ToString("dd/MM/yyyy");
+			gio.Text = DateTime.Now.ToString("HH:mm");
+
+			System.Data.DataTable dt_dtac = dbsql.Fdt_LKE("CPN_DVI_LKE");
+			ma_dtac.DataSource = dt_dtac;
+			ma_dtac.DisplayMember = "ten";
+			ma_dtac.ValueMember = "ma";
+
+			P_LKE_XN();
+			// A timestamp name keeps the field from being empty. For example, 5 March at 14:07:09
+			// gives "03/05/140709".
+			if (ten_ctu.Text.Trim() == "")
+			{
+				ten_ctu.Text = DateTime.Now.ToString("MM/dd/HHmmss");
+			}
+		}
+
+		private void P_LKE()//tìm dữ liệu bill tồn
+		{
+			// Listing outstanding parcels detaches the form from any open manifest.
+			b_so_id_ctu = "0";
+			// SelectedValue is null when the partner list is empty, and ToString then throws.
+			string ma_dtac_1 = ma_dtac.SelectedValue.ToString();
+			int d_ngay_ht = chuyen.CNG_SO(ngay_ht.Text);
+			System.Data.DataTable dt2 = dbsql.Fdt_LKE(new object[] { ma_dtac_1, d_ngay_ht }, "CPN_BP_DEN_TON");
+			bang.bang_ultra(ref ultraDataSource1, dt2, 0);
+			gr_lke.DataSource = ultraDataSource1;
+		}
+
+		// tìm dữ liệu đã xn
+		private void P_LKE_XN()
+		{
+			string ngay_ht1 = chuyen.CNG_CSO(ngay_ht.Text);
+			System.Data.DataTable dt2 = dbsql.Fdt_LKE(new object[] { ngay_ht1 }, "CPN_BP_DEN_XN_LKE_1");
+			gr_ctu_xn.DataSource = dt2;
+		}
+
+		private void CHUYEN_HANG(string b_so_id_ct)
+		{
+			// Set the full id before CHUNG_TU_DEN runs, because that method finds the header row
+			// in gr_ctu_xn by b_so_id_ctu, not by its argument.
+			b_so_id_ctu = b_so_id_ct;
+			// b_so_id_ct must be at least 14 characters or Substring throws. The six characters
+			// from index 8 are the manifest code shown in so_id_ctu, so an id "ABCDEFGH123456"
+			// shows "123456".
+			so_id_ctu.Text = b_so_id_ct.Substring(8, 6);
+			CHUNG_TU_DEN(so_id_ctu.Text);
+			System.Data.DataTable dt_ct = grid2.Fdt_GRID_BANG(gr_ctu_xn);
+			int n = bang.Fi_TIM_ROW(dt_ct, "so_id_ctu", b_so_id_ctu);
+			// If the lookup gives no usable row index, the indexer throws. The catch then keeps
+			// the header fields as they were.
+			try
+			{
+				System.Data.DataRow dr = dt_ct.Rows[n];
+				form.P_ROW_TEXT(this, dr, "ten_ctu,ma_dtac,ngay_ht,tui_so,gio");
+			}
+			catch { }
+		}
+
+		//đọc chứng từ đến
+		private void CHUNG_TU_DEN(string b_so_id_ct)
+		{
+			string ma_dtac_1 = ma_dtac.SelectedValue.ToString();			
+			var nsd1 = se.Fse_KTRA();
+			object[] m_mang1 = new object[] { b_so_id_ct, ma_dtac_1 };
+			string p_tenpro1 = "CPN_CTU_DEN_CT_830_1";
+			// When the chosen partner is the user's own unit, a different procedure reads the
+			// manifest. btn_xn_Click applies the same rule when saving.
+			if(ma_dtac_1==nsd1.ma_dvi) p_tenpro1 = "CPN_CTU_GD_DEN_CT";
+
+
+			System.Data.DataTable dt_ct =
+
+				dbsql.Fdt_LKE(m_mang1, p_tenpro1);
+			bang.bang_ultra(ref ultraDataSource1, dt_ct);
+			gr_lke.DataSource = ultraDataSource1;
+
+			System.Data.DataTable dt_ctu = grid2.Fdt_GRID_BANG(gr_ctu_xn);
+			int n = bang.Fi_TIM_ROW(dt_ctu, "so_id_ctu", b_so_id_ctu);
+			try
+			{
+				System.Data.DataRow dr = dt_ctu.Rows[n];
+				form.P_ROW_TEXT(this, dr, "ten_ctu,ma_dtac,ngay_ht,tui_so,gio");
+				so_id_ctu.ReadOnly = true;
+			}
+			catch { }
+		}
+
+		private void gr_ctu_ClickCell(object sender, Infragistics.Win.UltraWinGrid.ClickCellEventArgs e)
+		{
+			b_so_id_ctu = gr_ctu_xn.ActiveRow.Cells["so_id_ctu"].Value.ToString().Trim();
+			CHUYEN_HANG(b_so_id_ctu);
+		}
+
+		private void ngay_kh_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+		}
+
+		//xác nhận số liệu đến
+		private void btn_xn_Click(object sender, System.EventArgs e)
+		{
+			// Saving is blocked while lost-route search is on.
+			if (chk_lactuyen.Checked)
+			{
+				MessageBox.Show("loi: che do tim lac tuyen");
+				return;
+			}
+
+			var nsd1 = se.Fse_KTRA();
+
+			System.Data.DataTable dt_bphat = grid2.Fdt_GRID_BANG(gr_lke);
+			// btn_bo_Click calls this with "X" and this call uses an empty mark, so the table sent
+			// here keeps the ticked rows.
+			bang.P_BO_HANG(ref dt_bphat, "xac_nhan", "");
+			bang.P_TENCOL_LOW(ref dt_bphat);
+			dt_bphat.TableName = "bp";
+
+			if (dt_bphat.Rows.Count > 0)
+			{
+				// Arrival dates are converted row by row. One unreadable date cancels the whole
+				// confirm, and the message counts rows from 1.
+				for (int n = 0; n < dt_bphat.Rows.Count; n++)
+				{
+					// kiểm tra ngày đến
+					if (dt_bphat.Rows[n]["ngay_den"].ToString() == "")// mặc định ngày hiện tại
+						dt_bphat.Rows[n]["ngay_den"] = DateTime.Now.ToString("yyyyMMdd");
+					else
+					{
+						try
+						{
+							dt_bphat.Rows[n]["ngay_den"] = chuyen.CNG_SO(dt_bphat.Rows[n]["ngay_den"].ToString());
+						}
+						catch(Exception ex)
+						{
+							MessageBox.Show("Lỗi: Ngày đến theo định dạng dd/MM/yyyy stt " + (n + 1).ToString());
+							return;
+                        }
+					}
+					// kiểm tra giờ đến
+					if (dt_bphat.Rows[n]["gio_den"].ToString() == "")// mặc định giờ hiện tại
+						dt_bphat.Rows[n]["gio_den"] = DateTime.Now.ToString("HH:mm");
+				}
+			}
+			string bp_code = bang.bang_xml(dt_bphat);
+
+
+			int ngay_ht1 = chuyen.CNG_SO(ngay_ht.Text);
+			if (ngay_ht1 == 30000101)
+			{
+				MessageBox.Show("Lỗi: ngày nhận");
+				return;
+			}
+			// The manifest code must be exactly the six characters cut from the full id. Any other
+			// length stops the save before any database call.
+			if (so_id_ctu.Text.Length != 6)
+			{
+				MessageBox.Show("Lỗi: Chưa xác định bảng kê đến");
+				return;
+			}
+			object[] m_mang1 = new object[] { bp_code, ngay_ht1, chuyen.OBJ_S(ma_dtac.SelectedValue),
+			so_id_ctu.Text, ten_ctu.Text ,chuyen.OBJ_S(tui_so.Value), gio.Text};
+			try
+			{
+				string p_tenpro1 = "CPN_KT_XN_BP_DEN_830";
+				if(nsd1.ma_dvi== ma_dtac.SelectedValue.ToString()) p_tenpro1 = "CPN_KT_XN_BP_GD_DEN";
+					dbsql.P_GOIHAM(m_mang1, p_tenpro1);
+
+				P_LKE_XN();
+				// After a successful save the parcel grid is emptied and the confirmed list for
+				// the date is read again.
+				ultraDataSource1.Rows.Clear();
+				MessageBox.Show("Xác nhận số liệu đến thành công");
+			}
+			catch (System.Data.SqlClient.SqlException ex)
+			{
+				MessageBox.Show("loi: " + ex.Message);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show("loi: " + ex.Message);
+			}
+		}
+
+		private void ngay_nh_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+		{
+			if (e.KeyCode == System.Windows.Forms.Keys.Return)
+			{
+				// gọi hàm tìm bill tồn
+				this.P_LKE();
+			}
+		}
+
+		private void ultraButton1_Click(object sender, System.EventArgs e)
+		{
+			P_MOI();
+			P_LKE_XN();
+		}
+
+		//click tung bill
+		private void gr_ctu_xn_ClickCell(object sender, Infragistics.Win.UltraWinGrid.ClickCellEventArgs e)
+		{
+			try
+			{
+				b_so_id_ctu = gr_ctu_xn.ActiveRow.Cells["so_id_ctu"].Value.ToString().Trim();
+				CHUYEN_HANG(b_so_id_ctu);
+			}
+			catch (Exception ex)
+			{
+			}
+		}
+
+		private void btnchon_Click(object sender, System.EventArgs e)
+		{
+			System.Data.DataTable dt_bphat = grid2.Fdt_GRID_BANG(gr_lke);
+			bang.P_DON(ref dt_bphat, "xac_nhan");
+
+			bang.bang_ultra(ref ultraDataSource1, dt_bphat);
+			gr_lke.DataSource = ultraDataSource1;
+			gr_lke.Focus();
+
+		}
+
+		private void btn_bo_Click(object sender, System.EventArgs e)
+		{
+			System.Data.DataTable dt_bphat = grid2.Fdt_GRID_BANG(gr_lke);
+			bang.P_BO_HANG(ref dt_bphat, "xac_nhan", "X");
+			bang.bang_ultra(ref ultraDataSource1, dt_bphat);
+			gr_lke.DataSource = ultraDataSource1;
+			gr_lke.Focus();
+		}
+
+		private void ultraButton3_Click(object sender, System.EventArgs e)
+		{
+			if (MessageBox.Show("Lưu ý: Xóa toàn bộ bưu phẩm trong chứng từ", "Xóa Chứng từ",
+				MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
+			{
+				// Deletion uses the full id held in b_so_id_ctu, not the six-character code in the
+				// text box.
+				object[] m_mang1 = new object[]{b_so_id_ctu};
+				try
+				{
+					dbsql.P_GOIHAM(m_mang1, "CPN_XN_DEN_XOA");
+					ultraDataSource1.Rows.Clear();
+					gr_lke.DataSource = ultraDataSource1;
+					btn_moi.Focus();
+					P_LKE_XN();
+				}
+				catch (System.Data.SqlClient.SqlException ex)
+				{
+					MessageBox.Show("loi: " + ex.Message);
+				}
+				catch (Exception ex)
+				{
+					MessageBox.Show("loi: " + ex.Message);
+				}
+			}
+		}
+
+		private void btn_moi_Click(object sender, System.EventArgs e)
+		{
+            P_MOI();
+		}
+
+		private void P_MOI()
+		{
+			b_so_id_ctu = "0";
+			so_id_ctu.Text = "";
+			so_id_ctu.ReadOnly = false;
+			ten_ctu.Text = "";
+			ultraDataSource1.Rows.Clear();
+			gr_lke.DataSource = ultraDataSource1;
+			so_hieu.Focus();
+		}
+
+		private void gr_lke_ClickCell(object sender, Infragistics.Win.UltraWinGrid.ClickCellEventArgs e)
+		{
+			if(gr_lke.ActiveCell!=null)
+            {
+				int n = grid2.Fi_TIM_ROW(gr_lke);
+				string so_cot = gr_lke.ActiveCell.Column.Key;
+				if (so_cot == "xac_nhan")
+				{
+					// The column is NoEdit, so a click toggles between "" and "X". Any other value
+					// is left as it is.
+					if (gr_lke.Rows[n].Cells["xac_nhan"].Value.ToString() == "")
+						gr_lke.Rows[n].Cells["xac_nhan"].Value = "X";
+					else if (gr_lke.Rows[n].Cells["xac_nhan"].Value.ToString() == "X")
+						gr_lke.Rows[n].Cells["xac_nhan"].Value = "";
+
+				}
+			}
+		}
+
+		private void ngay_ht_Leave(object sender, EventArgs e)
+		{
+			P_LKE_XN();
+		}
+
+		private void ma_dtac_SelectedIndexChanged(object sender, EventArgs e)
+		{
+		}
+
+		private void so_hieu_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == System.Windows.Forms.Keys.Return)
+			{
+				BILL_CT();
+				so_hieu.Text = "";
+				so_hieu.Focus();
+				// Enter sets the flag so that the next Leave pulls focus back to the scan box
+				// once. Any other key clears it.
+				b_so_hieu_enter = "1";
+            }
+            else
+			{
+				b_so_hieu_enter = "0";
+			}
+		}
+
+		private void BILL_CT()
+		{
+			// Scanned numbers are upper-cased before matching against so_hieu in the grid and the
+			// database.
+			string so_hieu_bill = so_hieu.Text.ToUpper();
+			// A bill already in the loaded list is only ticked, with no database call.
+			int n_dong = grid2.Fi_TIM_ROW(gr_lke, "so_hieu", so_hieu_bill);
+			if (n_dong >= 0)
+			{
+				gr_lke.Rows[n_dong].Cells["so_hieu"].Activate();
+				gr_lke.Rows[n_dong].Cells["xac_nhan"].Value = "X";
+				return;
+			}
+
+			string ma_dtaci = ma_dtac.SelectedValue.ToString();
+			object[] m_mang1 = new object[] { so_hieu_bill, ma_dtaci };
+			System.Data.DataTable dt_bill1 = dbsql.Fdt_LKE(m_mang1, "CPN_SO_HIEU_DEN_CTU");
+			if (dt_bill1.Rows.Count <= 0)
+			{
+				MessageBox.Show("loi: Bill khong ton tai :loi");
+				so_hieu.Focus();
+				return;
+			}
+
+			string d_so_id_bill = dt_bill1.Rows[0]["so_id"].ToString();
+			string d_so_id_bph = dt_bill1.Rows[0]["so_id_ctu"].ToString();
+			// Both "0" and "" mean no manifest is open, since P_MOI leaves the field empty. The
+			// first scanned bill then opens its own manifest.
+			if ((so_id_ctu.Text == "0" || so_id_ctu.Text == ""))
+			{
+				so_id_ctu.Text = d_so_id_bph.Substring(8, 6);
+				ten_ctu.Text = dt_bill1.Rows[0]["ten_ctu"].ToString();
+				b_so_id_ctu = d_so_id_bph;
+				so_id_ctu.ReadOnly = true;
+				// Load the whole manifest first, then tick the scanned bill inside it.
+				CHUNG_TU_DEN(so_id_ctu.Text);
+				int n = grid2.Fi_TIM_ROW(gr_lke, "so_hieu", so_hieu_bill);
+				if (n >= 0)
+				{
+					gr_lke.Rows[n].Cells["so_hieu"].Activate();
+					gr_lke.Rows[n].Cells["xac_nhan"].Value = "X";
+					return;
+				}
+			}
+			else
+			{
+				// A scanned bill from a manifest other than the open one is refused, so parcels
+				// from two manifests are never mixed in one save.
+				if ((so_id_ctu.Text != "0" || so_id_ctu.Text != "") && (so_id_ctu.Text != d_so_id_bph.Substring(8, 6)))
+				{
+					MessageBox.Show("Loi: Bill " + so_hieu_bill + " khác bảng kê đến");
+					return;
+				}
+			}
+
+			object[] m_mang2 = new object[] { d_so_id_bill, ma_dtaci };
+			System.Data.DataTable dt_bill2 = new System.Data.DataTable();
+			if (!chk_lactuyen.Checked)
+			{
+				dt_bill2 = dbsql.Fdt_LKE(m_mang2, "CPN_BILL_DEN_CT");
+				if (dt_bill2.Rows.Count > 0)
+				{
+					bang.bang_ultra(ref ultraDataSource1, dt_bill2, 1);
+					gr_lke.DataSource = ultraDataSource1;
+				}
+				else
+				{
+					MessageBox.Show("Loi: Bill " + so_hieu_bill + " đã khai thác");
+				}
+			}
+			else
+			{
+				// tim lac tuyen
+				dt_bill2 = dbsql.Fdt_LKE(m_mang2, "CPN_BILL_DI_TIM");
+				b_so_id_ctu = dt_bill2.Rows[0]["so_id_ctu"].ToString();
+				string ngay_ht1 = dt_bill2.Rows[0]["ngay_ht"].ToString();
+				ngay_ht.Text = chuyen.CSO_CNG(ngay_ht1);
+				CHUYEN_HANG(b_so_id_ctu);
+				int n = grid2.Fi_TIM_ROW(gr_lke, "so_hieu", so_hieu.Text);
+				gr_lke.Rows[n].Activate();
+			}
+		}
+
+		private void so_hieu_Leave(object sender, System.EventArgs e)
+		{
+			if (b_so_hieu_enter == "1")
+			{
+				so_hieu.Focus();
+				b_so_hieu_enter = "0";
+			}
+		}
+
+		private void btn_ton_Click(object sender, System.EventArgs e)
+		{
+			P_LKE();
+		}
+
+		private void ten_ctu_Leave(object sender, System.EventArgs e)
+		{
+			if (ten_ctu.Text.Trim() == "")
+			{
+				ten_ctu.Text = DateTime.Now.ToString("MM/dd/HHmmss");
+			}
+		}
+
+		private void ngay_ht_TextChanged(object sender, System.EventArgs e)
+		{
+			P_LKE_XN();
+		}
+
+		private void so_id_ctu_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == System.Windows.Forms.Keys.Return)
+			{
+				try
+				{
+					CHUNG_TU_DEN(so_id_ctu.Text);
+				}
+				catch { }
+			}
+		}
+
+		private void btn_excel_Click(object sender, EventArgs e)
+		{
+			bd3_doitac("E", 1, so_id_ctu.Text);
+		}
+		private void bd3_doitac(string b_kieu_in, int b_so_cot, string b_so_bke)
+		{
+			var nsd1 = se.Fse_KTRA();
+			System.Data.DataSet ds1 = new System.Data.DataSet();
+			System.Data.DataSet ds2 = new System.Data.DataSet();
+			System.Data.DataTable d_mabc = new System.Data.DataTable();
+			System.Data.DataTable m_bc = new System.Data.DataTable();
+			// tìm dữ liệu chứng từ
+			string ma_dtac1 = ma_dtac.SelectedValue.ToString();
+			object[] m_mang1 = new object[] { so_id_ctu.Text, ma_dtac1};
+			try
+			{
+				string p_pro = "CPN_CTU_DEN_CT";
+				// These two units read the export rows from their own procedure, and that
+				// procedure must return bill_dtac, dchi, ttdn and dvu.
+				if (nsd1.ma_dvi == "650" || nsd1.ma_dvi == "651")
+					p_pro = "CPN_CTU_DEN_CT_excel";
+				ds2 = dbsql.Fds_LKE(m_mang1, p_pro);
+				d_mabc = ds2.Tables[0];
+				if (d_mabc.Rows.Count == 0)
+				{
+					MessageBox.Show("Không có số liệu");
+					return;
+				}
+			}
+			catch (Exception ex2)
+			{
+				MessageBox.Show("Lỗi: " + ex2.Message);
+				return;
+			}
+			m_bc = new System.Data.DataTable();
+			m_bc.Columns.Add("stt", typeof(System.String));
+			m_bc.Columns.Add("so_hieu", typeof(System.String));
+			m_bc.Columns.Add("ma_kh", typeof(System.String));
+			m_bc.Columns.Add("kluong", typeof(System.String));
+			m_bc.Columns.Add("tinh", typeof(System.String));
+			m_bc.Columns.Add("ghi_chu", typeof(System.String));
+			// Extra columns are appended after the six fixed ones, so the row fill below writes
+			// them by position from index 6.
+			if ((nsd1.ma_dvi == "141" || nsd1.ma_dvi == "148" || nsd1.ma_dvi == "142" || nsd1.ma_dvi == "530" || nsd1.ma_dvi == "531" || nsd1.ma_dvi == "210" || nsd1.ma_dvi == "230" || nsd1.ma_dvi == "250" || nsd1.ma_dvi == "251"
+				 ||nsd1.ma_dvi == "252" || nsd1.ma_dvi == "253" || nsd1.ma_dvi == "254" || nsd1.ma_dvi == "255" || nsd1.ma_dvi=="200" || nsd1.ma_dvi=="630" || nsd1.ma_dvi=="631" )  && b_so_cot == 1)
+			{
+				m_bc.Columns.Add("bill_dtac", typeof(System.String));
+				m_bc.Columns.Add("dchi", typeof(System.String));
+			}
+			if((nsd1.ma_dvi == "650" || nsd1.ma_dvi == "651") && b_so_cot == 1)
+            {
+				m_bc.Columns.Add("bill_dtac", typeof(System.String));
+				m_bc.Columns.Add("dchi", typeof(System.String));
+				m_bc.Columns.Add("ttdn", typeof(Int32));
+				m_bc.Columns.Add("dvu", typeof(System.String));
+			}
+			int n1 = d_mabc.Rows.Count;
+			for (int n = 0; n < n1; n++)
+			{
+				System.Data.DataRow dr = m_bc.NewRow();
+				// The row number starts at 1 and is stored as a string.
+				dr[0] = n + 1;
+				dr[1] = d_mabc.Rows[n]["so_hieu"].ToString();
+				dr[2] = d_mabc.Rows[n]["ten_kh"].ToString();
+				dr[3] = d_mabc.Rows[n]["kluong"].ToString();
+				dr[4] = d_mabc.Rows[n]["tinh"].ToString();
+				dr[5] = d_mabc.Rows[n]["ghi_chu"].ToString();
+				if ((nsd1.ma_dvi == "141" || nsd1.ma_dvi == "148" || nsd1.ma_dvi == "142" || nsd1.ma_dvi == "530" || nsd1.ma_dvi == "531" || nsd1.ma_dvi == "210" || nsd1.ma_dvi == "230" || nsd1.ma_dvi == "250" || nsd1.ma_dvi == "251"
+				 || nsd1.ma_dvi == "252" || nsd1.ma_dvi == "253" || nsd1.ma_dvi == "254" || nsd1.ma_dvi == "255" || nsd1.ma_dvi=="200" || nsd1.ma_dvi == "630"  || nsd1.ma_dvi=="631"))
+                {
+					dr[6] = d_mabc.Rows[n]["bill_dtac"].ToString();
+					dr[7] = d_mabc.Rows[n]["dchi"].ToString();
+				}
+				if ((nsd1.ma_dvi == "650" || nsd1.ma_dvi == "651"))
+                {
+					dr[6] = d_mabc.Rows[n]["bill_dtac"].ToString();
+					dr[7] = d_mabc.Rows[n]["dchi"].ToString();
+					dr[8] = d_mabc.Rows[n]["ttdn"].ToString();
+					dr[9] = d_mabc.Rows[n]["dvu"].ToString();
+				}
+				
+					m_bc.Rows.Add(dr);
+				m_bc.AcceptChanges();
+			}
+
+			// For this unit the built table is replaced by a renumbered copy of the procedure
+			// result, with its own column set.
+			if (nsd1.ma_dvi == "560")
+			{
+				for (int n = 0; n < d_mabc.Rows.Count; n++)
+				{
+					d_mabc.Rows[n][0] = (n + 1).ToString();
+				}
+				m_bc = d_mabc.Copy();
+
+			}
+			m_bc.TableName = "BK";
+			ds1.Tables.Add(m_bc);
+			// them bieu chi tiêu
+			string tencty = ma_dtac.Text;
+			System.Data.DataTable tct = new System.Data.DataTable();
+			tct.TableName = "CH";
+			tct.Columns.Add("tinh", typeof(System.String));
+			tct.Columns.Add("tong", typeof(System.String));
+			tct.Columns.Add("ngay_ht", typeof(System.String));
+			tct.Columns.Add("ten_dvi", typeof(System.String));
+			tct.Columns.Add("ten_bc", typeof(System.String));
+			if(nsd1.ma_dvi=="200" || nsd1.ma_dvi=="210")
+            {
+				tct.Columns.Add("nv_phat", typeof(System.String));
+				tct.Columns.Add("dtac", typeof(System.String));
+			}
+            
+				if ((nsd1.ma_dvi == "560" || nsd1.ma_dvi == "141" || nsd1.ma_dvi == "148" || nsd1.ma_dvi == "142" || nsd1.ma_dvi == "531" || nsd1.ma_dvi == "530"
+				 || nsd1.ma_dvi == "230" || nsd1.ma_dvi == "250" || nsd1.ma_dvi == "251"
+				 || nsd1.ma_dvi == "252" || nsd1.ma_dvi == "253" || nsd1.ma_dvi == "254" || nsd1.ma_dvi == "255" || nsd1.ma_dvi == "630" || nsd1.ma_dvi == "631" || nsd1.ma_dvi == "650" || nsd1.ma_dvi == "651") && b_so_cot == 1)
+				{
+					tct.Columns.Add("so_bke", typeof(System.String));
+					tct.Columns.Add("tong_kl", typeof(System.String));
+					tct.Columns.Add("tong_sl", typeof(System.String));
+					tct.Columns.Add("dtac", typeof(System.String));
+					tct.Columns.Add("barcode", typeof(System.String));
+				}
+			tct.Rows.Add();
+			tct.Rows[0][0] = tencty;
+			tct.Rows[0][1] = d_mabc.Rows.Count;
+			tct.Rows[0][2] = ngay_ht.Text;
+			tct.Rows[0][3] = nsd1.ten_dvi;
+			tct.Rows[0][4] = "BẢN KÊ ĐỐI TÁC";
+			if ((nsd1.ma_dvi == "560" || nsd1.ma_dvi == "141" || nsd1.ma_dvi == "230" || nsd1.ma_dvi == "148" || nsd1.ma_dvi == "142" || nsd1.ma_dvi == "251" || nsd1.ma_dvi == "250" || nsd1.ma_dvi == "252" || nsd1.ma_dvi == "253" 
+				|| nsd1.ma_dvi == "254" || nsd1.ma_dvi == "255" || nsd1.ma_dvi == "530" || nsd1.ma_dvi == "531" || nsd1.ma_dvi == "630" || nsd1.ma_dvi == "631" || nsd1.ma_dvi == "650" || nsd1.ma_dvi == "651") && b_so_cot == 1)
+			{
+				tct.Rows[0][5] = b_so_bke;
+				// Total weight is summed over all source rows, and the count is the source row
+				// count.
+				tct.Rows[0][6] = bang.Fn_TIM_TONG(d_mabc, "kluong");
+				tct.Rows[0][7] = d_mabc.Rows.Count;
+				tct.Rows[0][8] = tencty;
+                // The code is wrapped in asterisks for the barcode field: "123456" becomes
+                // "*123456*".
+                tct.Rows[0][9] = "*" + b_so_bke + "*";
+            }
+			ds1.Tables.Add(tct);
+			// lay ten bao cao
+			string ten_bc = "bd3_dtac";
+			// If the report-name lookup fails or returns no row, ten_bc stays "bd3_dtac".
+			try
+			{
+				if(nsd1.ma_dvi== "250" || nsd1.ma_dvi == "251"
+				|| nsd1.ma_dvi == "252" || nsd1.ma_dvi == "253" || nsd1.ma_dvi == "254" || nsd1.ma_dvi == "255")
+                {
+					System.Data.DataTable tk111 = dbsql.Fdt_LKE("BD3_DTAC_DEN", "PBP_KIEU_BC");
+					ten_bc = tk111.Rows[0]["ten_bc"].ToString();
+
+				}    
+				else
+                {
+					System.Data.DataTable tktq = dbsql.Fdt_LKE("BD3_DTAC", "PBP_KIEU_BC");
+					ten_bc = tktq.Rows[0]["ten_bc"].ToString();
+				}
+					
+			}
+			catch
+			{
+			}
+			string filename = "";
+			// "E" writes an Excel file and returns. Any other kind opens the Crystal Reports view
+			// with the same data set.
+			if (b_kieu_in == "E")
+			{
+                try
+                {
+					// lay phan le do
+					float d_do = 0; float d_do_o = 0;
+					// An unreadable value leaves its offset at 0. A failure on the first parse
+					// skips the second.
+					try
+					{
+						d_do = float.Parse(nsd1.ten_db);
+						d_do_o = float.Parse(nsd1.ten_dbo);
+					}
+                    catch { }
+					c_excelmau.InputExcel(ds1, ten_bc + ".xml", "output/", ref filename, nsd1.ten_sv, d_do, d_do_o, 0f, 0f);
+					
+				}
+				catch (Exception ex1)
+				{
+					MessageBox.Show(ex1.Message);
+					return;
+				}
+				return;
+			}
+			QuameFen.BC_KT baocao1 = new QuameFen.BC_KT(ds1, ten_bc + ".rpt", "");
+			baocao1.Show();
+		}
+
+		/// <summary>
+		/// Xóa toàn bộ thành phần sử dụng.
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				if (components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Designer generated code
+
+		/// <summary>
+		/// Phương thức yêu cầu cho Designer hỗ trợ - không được sửa
+		/// nội dung của phương thức bằng code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+
+			this.components = new System.ComponentModel.Container();
+			Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand1 = new Infragistics.Win.UltraWinGrid.UltraGridBand("Band 0", -1);
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn1 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("stt");
+			Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn2 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ma_dvi");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn3 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_id");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn4 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ngay_ht");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn5 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_hieu");
+			Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn6 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("loai_bp");
+			Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn7 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ten_kh");
+			Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn8 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("kluong");
+			Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn9 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("tinh");
+			Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn10 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("huyen");
+			Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn11 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("vung_sau");
+			Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn12 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ghi_chu");
+			Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn13 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("xac_nhan");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn14 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("bill_dtac");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn15 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("dchi");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn16 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ngay_den");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn17 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("gio_den");
+			Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance17 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance18 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance19 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance20 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance21 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance22 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance23 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn1 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("stt");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn2 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_dvi");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn3 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn4 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ngay_ht");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn5 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_hieu");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn6 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("loai_bp");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn7 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_kh");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn8 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("kluong");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn9 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tinh");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn10 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("huyen");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn11 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("vung_sau");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn12 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ghi_chu");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn13 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("xac_nhan");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn14 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("bill_dtac");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn15 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("dchi");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn16 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ngay_den");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn17 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("gio_den");
+			Infragistics.Win.Appearance appearance24 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand2 = new Infragistics.Win.UltraWinGrid.UltraGridBand("Band 0", -1);
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn18 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ten_ctu");
+			Infragistics.Win.Appearance appearance25 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance56 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn19 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("sluong", -1, null, 0, Infragistics.Win.UltraWinGrid.SortIndicator.None, false);
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn20 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("xac_nhan");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn21 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_id_ctu");
+			Infragistics.Win.Appearance appearance26 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance27 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance28 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance29 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance30 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance31 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance32 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance33 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance34 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance35 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn18 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_ctu");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn19 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("sluong");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn20 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("xac_nhan");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn21 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id_ctu");
+			Infragistics.Win.Appearance appearance36 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance37 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand3 = new Infragistics.Win.UltraWinGrid.UltraGridBand("Band 0", -1);
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn22 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_id_ctu");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn23 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ten_ctu");
+			Infragistics.Win.Appearance appearance38 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn24 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ngay_ht");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn25 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ma_dtac");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn26 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("tui_so");
+			Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn27 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("gio");
+			Infragistics.Win.Appearance appearance39 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance40 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance41 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance42 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance43 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance44 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance45 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance46 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance47 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance48 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance49 = new Infragistics.Win.Appearance();
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn22 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id_ctu");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn23 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_ctu");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn24 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ngay_ht");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn25 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_dtac");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn26 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tui_so");
+			Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn27 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("gio");
+			Infragistics.Win.Appearance appearance50 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance57 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance51 = new Infragistics.Win.Appearance();
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(bke_den_830));
+			Infragistics.Win.Appearance appearance52 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance53 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance54 = new Infragistics.Win.Appearance();
+			Infragistics.Win.Appearance appearance55 = new Infragistics.Win.Appearance();
+			this.gr_lke = new Infragistics.Win.UltraWinGrid.UltraGrid();
+			this.ultraDataSource1 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+			this.gr_ctu = new Infragistics.Win.UltraWinGrid.UltraGrid();
+			this.ultraDataSource2 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+			this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
+			this.btn_xn = new Infragistics.Win.Misc.UltraButton();
+			this.ma_dtac = new System.Windows.Forms.ComboBox();
+			this.lbl_ct = new Infragistics.Win.Misc.UltraLabel();
+			this.btn_moi = new Infragistics.Win.Misc.UltraButton();
+			this.ultraButton3 = new Infragistics.Win.Misc.UltraButton();
+			this.ultraLabel5 = new Infragistics.Win.Misc.UltraLabel();
+			this.tui_so = new Cthuvien.so();
+			this.gr_ctu_xn = new Infragistics.Win.UltraWinGrid.UltraGrid();
+			this.ultraDataSource3 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+			this.ngay_ht = new Cthuvien.ngay();
+			this.btnchon = new Cthuvien.nut();
+			this.btn_bo = new Cthuvien.nut();
+			this.so_hieu = new System.Windows.Forms.TextBox();
+			this.ultraLabel3 = new Infragistics.Win.Misc.UltraLabel();
+			this.ultraLabel7 = new Infragistics.Win.Misc.UltraLabel();
+			this.ten_ctu = new Cthuvien.nd();
+			this.btn_ton = new Infragistics.Win.Misc.UltraButton();
+			this.chk_lactuyen = new System.Windows.Forms.CheckBox();
+			this.ultraLabel2 = new Infragistics.Win.Misc.UltraLabel();
+			this.gio = new Cthuvien.nd();
+			this.ultraLabel4 = new Infragistics.Win.Misc.UltraLabel();
+			this.so_id_ctu = new Cthuvien.ma();
+			this.btn_excel = new Infragistics.Win.Misc.UltraButton();
+			((System.ComponentModel.ISupportInitialize)(this.gr_lke)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.ultraDataSource1)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.gr_ctu)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.ultraDataSource2)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.tui_so)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.gr_ctu_xn)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.ultraDataSource3)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.ten_ctu)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.gio)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.so_id_ctu)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// gr_lke
+			// 
+			this.gr_lke.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
+			this.gr_lke.DataSource = this.ultraDataSource1;
+			appearance1.BackColor = System.Drawing.SystemColors.Window;
+			appearance1.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+			this.gr_lke.DisplayLayout.Appearance = appearance1;
+			appearance2.TextHAlignAsString = "Center";
+			ultraGridColumn1.CellAppearance = appearance2;
+			appearance3.TextHAlignAsString = "Center";
+			ultraGridColumn1.Header.Appearance = appearance3;
+			ultraGridColumn1.Header.VisiblePosition = 0;
+			ultraGridColumn1.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn1.Width = 40;
+			ultraGridColumn2.Header.Caption = "Đơn vị";
+			ultraGridColumn2.Header.VisiblePosition = 1;
+			ultraGridColumn2.Hidden = true;
+			ultraGridColumn2.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn3.Header.VisiblePosition = 14;
+			ultraGridColumn3.Hidden = true;
+			ultraGridColumn4.Header.Caption = "Ngày K.hành";
+			ultraGridColumn4.Header.VisiblePosition = 2;
+			ultraGridColumn4.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn4.Width = 83;
+			appearance4.TextHAlignAsString = "Center";
+			ultraGridColumn5.CellAppearance = appearance4;
+			appearance5.TextHAlignAsString = "Center";
+			ultraGridColumn5.Header.Appearance = appearance5;
+			ultraGridColumn5.Header.Caption = "Số bill";
+			ultraGridColumn5.Header.VisiblePosition = 3;
+			ultraGridColumn5.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn5.Width = 100;
+			ultraGridColumn6.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			appearance6.TextHAlignAsString = "Center";
+			ultraGridColumn6.CellAppearance = appearance6;
+			appearance7.TextHAlignAsString = "Center";
+			ultraGridColumn6.Header.Appearance = appearance7;
+			ultraGridColumn6.Header.Caption = "Loại bp";
+			ultraGridColumn6.Header.VisiblePosition = 4;
+			ultraGridColumn6.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn6.Width = 70;
+			ultraGridColumn7.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			appearance8.TextHAlignAsString = "Left";
+			ultraGridColumn7.CellAppearance = appearance8;
+			ultraGridColumn7.Header.Caption = "Tên khách hàng";
+			ultraGridColumn7.Header.VisiblePosition = 5;
+			ultraGridColumn7.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn7.Width = 145;
+			ultraGridColumn8.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			appearance9.TextHAlignAsString = "Center";
+			ultraGridColumn8.Header.Appearance = appearance9;
+			ultraGridColumn8.Header.Caption = "K.lượng";
+			ultraGridColumn8.Header.VisiblePosition = 6;
+			ultraGridColumn8.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn8.Width = 60;
+			ultraGridColumn9.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			appearance10.TextHAlignAsString = "Center";
+			ultraGridColumn9.Header.Appearance = appearance10;
+			ultraGridColumn9.Header.Caption = "Đến";
+			ultraGridColumn9.Header.VisiblePosition = 7;
+			ultraGridColumn9.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn9.Width = 90;
+			ultraGridColumn10.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			appearance11.TextHAlignAsString = "Center";
+			ultraGridColumn10.Header.Appearance = appearance11;
+			ultraGridColumn10.Header.Caption = "H/X";
+			ultraGridColumn10.Header.VisiblePosition = 8;
+			ultraGridColumn10.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn10.Width = 50;
+			ultraGridColumn11.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			appearance12.TextHAlignAsString = "Center";
+			ultraGridColumn11.Header.Appearance = appearance12;
+			ultraGridColumn11.Header.Caption = "Dịch vụ";
+			ultraGridColumn11.Header.VisiblePosition = 9;
+			ultraGridColumn11.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn11.Width = 90;
+			ultraGridColumn12.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			appearance13.TextHAlignAsString = "Center";
+			ultraGridColumn12.Header.Appearance = appearance13;
+			ultraGridColumn12.Header.Caption = "Ghi chú";
+			ultraGridColumn12.Header.VisiblePosition = 10;
+			ultraGridColumn12.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn12.Width = 144;
+			ultraGridColumn13.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			ultraGridColumn13.DefaultCellValue = "False";
+			ultraGridColumn13.Header.Caption = "Chọn";
+			ultraGridColumn13.Header.CheckBoxAlignment = Infragistics.Win.UltraWinGrid.HeaderCheckBoxAlignment.Middle;
+			ultraGridColumn13.Header.CheckBoxSynchronization = Infragistics.Win.UltraWinGrid.HeaderCheckBoxSynchronization.Band;
+			ultraGridColumn13.Header.CheckBoxVisibility = Infragistics.Win.UltraWinGrid.HeaderCheckBoxVisibility.Never;
+			ultraGridColumn13.Header.VisiblePosition = 13;
+			ultraGridColumn13.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn13.Width = 40;
+			ultraGridColumn14.Header.VisiblePosition = 15;
+			ultraGridColumn14.Hidden = true;
+			ultraGridColumn15.Header.VisiblePosition = 16;
+			ultraGridColumn15.Hidden = true;
+			ultraGridColumn16.Header.Caption = "Ngày đến";
+			ultraGridColumn16.Header.VisiblePosition = 11;
+			ultraGridColumn17.Header.Caption = "Giờ đến";
+			ultraGridColumn17.Header.VisiblePosition = 12;
+			ultraGridColumn17.Width = 60;
+			ultraGridBand1.Columns.AddRange(new object[] {
+            ultraGridColumn1,
+            ultraGridColumn2,
+            ultraGridColumn3,
+            ultraGridColumn4,
+            ultraGridColumn5,
+            ultraGridColumn6,
+            ultraGridColumn7,
+            ultraGridColumn8,
+            ultraGridColumn9,
+            ultraGridColumn10,
+            ultraGridColumn11,
+            ultraGridColumn12,
+            ultraGridColumn13,
+            ultraGridColumn14,
+            ultraGridColumn15,
+            ultraGridColumn16,
+            ultraGridColumn17});
+			this.gr_lke.DisplayLayout.BandsSerializer.Add(ultraGridBand1);
+			this.gr_lke.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+			this.gr_lke.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+			this.gr_lke.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
+			appearance14.BackColor = System.Drawing.SystemColors.ActiveBorder;
+			appearance14.BackColor2 = System.Drawing.SystemColors.ControlDark;
+			appearance14.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+			appearance14.BorderColor = System.Drawing.SystemColors.Window;
+			this.gr_lke.DisplayLayout.GroupByBox.Appearance = appearance14;
+			appearance15.ForeColor = System.Drawing.SystemColors.GrayText;
+			this.gr_lke.DisplayLayout.GroupByBox.BandLabelAppearance = appearance15;
+			this.gr_lke.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+			appearance16.BackColor = System.Drawing.SystemColors.ControlLightLight;
+			appearance16.BackColor2 = System.Drawing.SystemColors.Control;
+			appearance16.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+			appearance16.ForeColor = System.Drawing.SystemColors.GrayText;
+			this.gr_lke.DisplayLayout.GroupByBox.PromptAppearance = appearance16;
+			this.gr_lke.DisplayLayout.MaxColScrollRegions = 1;
+			this.gr_lke.DisplayLayout.MaxRowScrollRegions = 1;
+			appearance17.BackColor = System.Drawing.SystemColors.Window;
+			appearance17.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.gr_lke.DisplayLayout.Override.ActiveCellAppearance = appearance17;
+			appearance18.BackColor = System.Drawing.SystemColors.Highlight;
+			appearance18.ForeColor = System.Drawing.SystemColors.HighlightText;
+			this.gr_lke.DisplayLayout.Override.ActiveRowAppearance = appearance18;
+			this.gr_lke.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+			this.gr_lke.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+			appearance19.BackColor = System.Drawing.SystemColors.Window;
+			this.gr_lke.DisplayLayout.Override.CardAreaAppearance = appearance19;
+			appearance20.BorderColor = System.Drawing.Color.Silver;
+			appearance20.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+			this.gr_lke.DisplayLayout.Override.CellAppearance = appearance20;
+			this.gr_lke.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+			this.gr_lke.DisplayLayout.Override.CellPadding = 0;
+			appearance21.BackColor = System.Drawing.SystemColors.Control;
+			appearance21.BackColor2 = System.Drawing.SystemColors.ControlDark;
+			appearance21.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+			appearance21.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+			appearance21.BorderColor = System.Drawing.SystemColors.Window;
+			this.gr_lke.DisplayLayout.Override.GroupByRowAppearance = appearance21;
+			appearance22.TextHAlignAsString = "Left";
+			this.gr_lke.DisplayLayout.Override.HeaderAppearance = appearance22;
+			this.gr_lke.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+			this.gr_lke.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsVista;
+			appearance23.BackColor = System.Drawing.SystemColors.Window;
+			appearance23.BorderColor = System.Drawing.Color.Silver;
+			this.gr_lke.DisplayLayout.Override.RowAppearance = appearance23;
+			this.gr_lke.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+			appearance24.BackColor = System.Drawing.SystemColors.ControlLight;
+			this.gr_lke.DisplayLayout.Override.TemplateAddRowAppearance = appearance24;
+			this.gr_lke.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+			this.gr_lke.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+			this.gr_lke.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+			this.gr_lke.Location = new System.Drawing.Point(3, 61);
+			this.gr_lke.Name = "gr_lke";
+			this.gr_lke.RowUpdateCancelAction = Infragistics.Win.UltraWinGrid.RowUpdateCancelAction.RetainDataAndActivation;
+			this.gr_lke.Size = new System.Drawing.Size(1111, 363);
+			this.gr_lke.TabIndex = 6;
+			this.gr_lke.ClickCell += new Infragistics.Win.UltraWinGrid.ClickCellEventHandler(this.gr_lke_ClickCell);
+			// 
+			// ultraDataSource1
+			// 
+			this.ultraDataSource1.Band.Columns.AddRange(new object[] {
+            ultraDataColumn1,
+            ultraDataColumn2,
+            ultraDataColumn3,
+            ultraDataColumn4,
+            ultraDataColumn5,
+            ultraDataColumn6,
+            ultraDataColumn7,
+            ultraDataColumn8,
+            ultraDataColumn9,
+            ultraDataColumn10,
+            ultraDataColumn11,
+            ultraDataColumn12,
+            ultraDataColumn13,
+            ultraDataColumn14,
+            ultraDataColumn15,
+            ultraDataColumn16,
+            ultraDataColumn17});
+			// 
+			// gr_ctu
+			// 
+			this.gr_ctu.DataSource = this.ultraDataSource2;
+			appearance25.BackColor = System.Drawing.SystemColors.Window;
+			appearance25.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+			this.gr_ctu.DisplayLayout.Appearance = appearance25;
+			ultraGridColumn18.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Suggest;
+			appearance56.TextHAlignAsString = "Center";
+			ultraGridColumn18.Header.Appearance = appearance56;
+			ultraGridColumn18.Header.Caption = "Bản kê đến";
+			ultraGridColumn18.Header.VisiblePosition = 0;
+			ultraGridColumn18.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn18.Width = 114;
+			ultraGridColumn19.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			ultraGridColumn19.Header.Caption = "SL";
+			ultraGridColumn19.Header.VisiblePosition = 2;
+			ultraGridColumn19.Width = 50;
+			ultraGridColumn20.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			ultraGridColumn20.Header.Caption = "XN";
+			ultraGridColumn20.Header.VisiblePosition = 3;
+			ultraGridColumn20.Width = 50;
+			ultraGridColumn21.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			ultraGridColumn21.Header.VisiblePosition = 1;
+			ultraGridColumn21.Hidden = true;
+			ultraGridBand2.Columns.AddRange(new object[] {
+            ultraGridColumn18,
+            ultraGridColumn19,
+            ultraGridColumn20,
+            ultraGridColumn21});
+			this.gr_ctu.DisplayLayout.BandsSerializer.Add(ultraGridBand2);
+			this.gr_ctu.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+			this.gr_ctu.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+			this.gr_ctu.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
+			appearance26.BackColor = System.Drawing.SystemColors.ActiveBorder;
+			appearance26.BackColor2 = System.Drawing.SystemColors.ControlDark;
+			appearance26.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+			appearance26.BorderColor = System.Drawing.SystemColors.Window;
+			this.gr_ctu.DisplayLayout.GroupByBox.Appearance = appearance26;
+			appearance27.ForeColor = System.Drawing.SystemColors.GrayText;
+			this.gr_ctu.DisplayLayout.GroupByBox.BandLabelAppearance = appearance27;
+			this.gr_ctu.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+			appearance28.BackColor = System.Drawing.SystemColors.ControlLightLight;
+			appearance28.BackColor2 = System.Drawing.SystemColors.Control;
+			appearance28.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+			appearance28.ForeColor = System.Drawing.SystemColors.GrayText;
+			this.gr_ctu.DisplayLayout.GroupByBox.PromptAppearance = appearance28;
+			this.gr_ctu.DisplayLayout.MaxColScrollRegions = 1;
+			this.gr_ctu.DisplayLayout.MaxRowScrollRegions = 1;
+			appearance29.BackColor = System.Drawing.SystemColors.Window;
+			appearance29.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.gr_ctu.DisplayLayout.Override.ActiveCellAppearance = appearance29;
+			appearance30.BackColor = System.Drawing.SystemColors.Highlight;
+			appearance30.ForeColor = System.Drawing.SystemColors.HighlightText;
+			this.gr_ctu.DisplayLayout.Override.ActiveRowAppearance = appearance30;
+			this.gr_ctu.DisplayLayout.Override.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
+			this.gr_ctu.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+			this.gr_ctu.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+			appearance31.BackColor = System.Drawing.SystemColors.Window;
+			this.gr_ctu.DisplayLayout.Override.CardAreaAppearance = appearance31;
+			appearance32.BorderColor = System.Drawing.Color.Silver;
+			appearance32.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+			this.gr_ctu.DisplayLayout.Override.CellAppearance = appearance32;
+			this.gr_ctu.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+			this.gr_ctu.DisplayLayout.Override.CellPadding = 0;
+			appearance33.BackColor = System.Drawing.SystemColors.Control;
+			appearance33.BackColor2 = System.Drawing.SystemColors.ControlDark;
+			appearance33.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+			appearance33.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+			appearance33.BorderColor = System.Drawing.SystemColors.Window;
+			this.gr_ctu.DisplayLayout.Override.GroupByRowAppearance = appearance33;
+			appearance34.TextHAlignAsString = "Left";
+			this.gr_ctu.DisplayLayout.Override.HeaderAppearance = appearance34;
+			this.gr_ctu.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+			this.gr_ctu.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsVista;
+			appearance35.BackColor = System.Drawing.SystemColors.Window;
+			appearance35.BorderColor = System.Drawing.Color.Silver;
+			this.gr_ctu.DisplayLayout.Override.RowAppearance = appearance35;
+			this.gr_ctu.DisplayLayout.Override.RowSelectorHeaderStyle = Infragistics.Win.UltraWinGrid.RowSelectorHeaderStyle.ColumnChooserButton;
+			this.gr_ctu.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+			this.gr_ctu.DisplayLayout.Override.SelectTypeCell = Infragistics.Win.UltraWinGrid.SelectType.Single;
+			this.gr_ctu.DisplayLayout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Extended;
+			appearance36.BackColor = System.Drawing.SystemColors.ControlLight;
+			this.gr_ctu.DisplayLayout.Override.TemplateAddRowAppearance = appearance36;
+			this.gr_ctu.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+			this.gr_ctu.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+			this.gr_ctu.DisplayLayout.TabNavigation = Infragistics.Win.UltraWinGrid.TabNavigation.NextControl;
+			this.gr_ctu.Font = new System.Drawing.Font("Times New Roman", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+			this.gr_ctu.Location = new System.Drawing.Point(822, 100);
+			this.gr_ctu.Name = "gr_ctu";
+			this.gr_ctu.Size = new System.Drawing.Size(246, 195);
+			this.gr_ctu.TabIndex = 132;
+			this.gr_ctu.Text = "gr_bp";
+			this.gr_ctu.Visible = false;
+			this.gr_ctu.ClickCell += new Infragistics.Win.UltraWinGrid.ClickCellEventHandler(this.gr_ctu_ClickCell);
+			// 
+			// ultraDataSource2
+			// 
+			this.ultraDataSource2.Band.Columns.AddRange(new object[] {
+            ultraDataColumn18,
+            ultraDataColumn19,
+            ultraDataColumn20,
+            ultraDataColumn21});
+			// 
+			// ultraLabel1
+			// 
+			this.ultraLabel1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+			this.ultraLabel1.Location = new System.Drawing.Point(47, 6);
+			this.ultraLabel1.Name = "ultraLabel1";
+			this.ultraLabel1.Size = new System.Drawing.Size(55, 25);
+			this.ultraLabel1.TabIndex = 138;
+			this.ultraLabel1.Text = "Ngày đến";
+			// 
+			// btn_xn
+			// 
+			this.btn_xn.Location = new System.Drawing.Point(333, 448);
+			this.btn_xn.Name = "btn_xn";
+			this.btn_xn.Size = new System.Drawing.Size(58, 25);
+			this.btn_xn.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+			this.btn_xn.TabIndex = 7;
+			this.btn_xn.Text = "Lưu";
+			this.btn_xn.Click += new System.EventHandler(this.btn_xn_Click);
+			// 
+			// ma_dtac
+			// 
+			this.ma_dtac.DisplayMember = "ten";
+			this.ma_dtac.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+			this.ma_dtac.FormattingEnabled = true;
+			this.ma_dtac.Location = new System.Drawing.Point(373, 4);
+			this.ma_dtac.Name = "ma_dtac";
+			this.ma_dtac.Size = new System.Drawing.Size(115, 23);
+			this.ma_dtac.TabIndex = 2;
+			this.ma_dtac.ValueMember = "ma";
+			this.ma_dtac.SelectedIndexChanged += new System.EventHandler(this.ma_dtac_SelectedIndexChanged);
+			// 
+			// lbl_ct
+			// 
+			this.lbl_ct.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+			this.lbl_ct.Location = new System.Drawing.Point(688, 1);
+			this.lbl_ct.Name = "lbl_ct";
+			this.lbl_ct.Size = new System.Drawing.Size(94, 25);
+			this.lbl_ct.TabIndex = 157;
+			this.lbl_ct.Text = "Tên bảng kê";
+			// 
+			// btn_moi
+			// 
+			this.btn_moi.Location = new System.Drawing.Point(396, 448);
+			this.btn_moi.Name = "btn_moi";
+			this.btn_moi.Size = new System.Drawing.Size(58, 25);
+			this.btn_moi.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+			this.btn_moi.TabIndex = 8;
+			this.btn_moi.Text = "Mới";
+			this.btn_moi.Click += new System.EventHandler(this.btn_moi_Click);
+			// 
+			// ultraButton3
+			// 
+			this.ultraButton3.Location = new System.Drawing.Point(545, 448);
+			this.ultraButton3.Name = "ultraButton3";
+			this.ultraButton3.Size = new System.Drawing.Size(137, 25);
+			this.ultraButton3.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+			this.ultraButton3.TabIndex = 9;
+			this.ultraButton3.Text = "Xóa toàn bộ chứng từ";
+			this.ultraButton3.Click += new System.EventHandler(this.ultraButton3_Click);
+			// 
+			// ultraLabel5
+			// 
+			this.ultraLabel5.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+			this.ultraLabel5.Location = new System.Drawing.Point(501, 5);
+			this.ultraLabel5.Name = "ultraLabel5";
+			this.ultraLabel5.Size = new System.Drawing.Size(78, 25);
+			this.ultraLabel5.TabIndex = 161;
+			this.ultraLabel5.Text = "Chuyến thư";
+			// 
+			// tui_so
+			// 
+			appearance37.TextHAlignAsString = "Right";
+			this.tui_so.Appearance = appearance37;
+			this.tui_so.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.tui_so.gchu = "";
+			this.tui_so.Location = new System.Drawing.Point(585, 1);
+			this.tui_so.MaskInput = "{LOC}n,nnn,nnn,nnn,nnn";
+			this.tui_so.Name = "tui_so";
+			this.tui_so.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Integer;
+			this.tui_so.PromptChar = ' ';
+			this.tui_so.Size = new System.Drawing.Size(77, 29);
+			this.tui_so.so_nguyen = 13;
+			this.tui_so.TabIndex = 3;
+			// 
+			// gr_ctu_xn
+			// 
+			this.gr_ctu_xn.DataSource = this.ultraDataSource3;
+			appearance38.BackColor = System.Drawing.SystemColors.Window;
+			appearance38.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+			this.gr_ctu_xn.DisplayLayout.Appearance = appearance38;
+			ultraGridColumn22.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			ultraGridColumn22.Header.VisiblePosition = 1;
+			ultraGridColumn22.Hidden = true;
+			ultraGridColumn23.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Suggest;
+			ultraGridColumn23.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			appearance39.TextHAlignAsString = "Center";
+			ultraGridColumn23.Header.Appearance = appearance39;
+			ultraGridColumn23.Header.Caption = "Tên bảng kê";
+			ultraGridColumn23.Header.VisiblePosition = 0;
+			ultraGridColumn23.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Descending;
+			ultraGridColumn23.Width = 190;
+			ultraGridColumn24.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+			ultraGridColumn24.Header.Caption = "Ngày KT";
+			ultraGridColumn24.Header.VisiblePosition = 2;
+			ultraGridColumn24.Hidden = true;
+			ultraGridColumn24.Width = 80;
+			ultraGridColumn25.Header.VisiblePosition = 3;
+			ultraGridColumn25.Hidden = true;
+			ultraGridColumn26.Header.VisiblePosition = 4;
+			ultraGridColumn26.Hidden = true;
+			ultraGridColumn27.Header.VisiblePosition = 5;
+			ultraGridColumn27.Hidden = true;
+			ultraGridBand3.Columns.AddRange(new object[] {
+            ultraGridColumn22,
+            ultraGridColumn23,
+            ultraGridColumn24,
+            ultraGridColumn25,
+            ultraGridColumn26,
+            ultraGridColumn27});
+			this.gr_ctu_xn.DisplayLayout.BandsSerializer.Add(ultraGridBand3);
+			this.gr_ctu_xn.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+			this.gr_ctu_xn.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+			this.gr_ctu_xn.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
+			appearance40.BackColor = System.Drawing.SystemColors.ActiveBorder;
+			appearance40.BackColor2 = System.Drawing.SystemColors.ControlDark;
+			appearance40.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+			appearance40.BorderColor = System.Drawing.SystemColors.Window;
+			this.gr_ctu_xn.DisplayLayout.GroupByBox.Appearance = appearance40;
+			appearance41.ForeColor = System.Drawing.SystemColors.GrayText;
+			this.gr_ctu_xn.DisplayLayout.GroupByBox.BandLabelAppearance = appearance41;
+			this.gr_ctu_xn.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+			appearance42.BackColor = System.Drawing.SystemColors.ControlLightLight;
+			appearance42.BackColor2 = System.Drawing.SystemColors.Control;
+			appearance42.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+			appearance42.ForeColor = System.Drawing.SystemColors.GrayText;
+			this.gr_ctu_xn.DisplayLayout.GroupByBox.PromptAppearance = appearance42;
+			this.gr_ctu_xn.DisplayLayout.MaxColScrollRegions = 1;
+			this.gr_ctu_xn.DisplayLayout.MaxRowScrollRegions = 1;
+			appearance43.BackColor = System.Drawing.SystemColors.Window;
+			appearance43.ForeColor = System.Drawing.SystemColors.ControlText;
+			this.gr_ctu_xn.DisplayLayout.Override.ActiveCellAppearance = appearance43;
+			appearance44.BackColor = System.Drawing.SystemColors.Highlight;
+			appearance44.ForeColor = System.Drawing.SystemColors.HighlightText;
+			this.gr_ctu_xn.DisplayLayout.Override.ActiveRowAppearance = appearance44;
+			this.gr_ctu_xn.DisplayLayout.Override.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
+			this.gr_ctu_xn.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+			this.gr_ctu_xn.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+			appearance45.BackColor = System.Drawing.SystemColors.Window;
+			this.gr_ctu_xn.DisplayLayout.Override.CardAreaAppearance = appearance45;
+			appearance46.BorderColor = System.Drawing.Color.Silver;
+			appearance46.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+			this.gr_ctu_xn.DisplayLayout.Override.CellAppearance = appearance46;
+			this.gr_ctu_xn.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+			this.gr_ctu_xn.DisplayLayout.Override.CellPadding = 0;
+			appearance47.BackColor = System.Drawing.SystemColors.Control;
+			appearance47.BackColor2 = System.Drawing.SystemColors.ControlDark;
+			appearance47.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+			appearance47.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+			appearance47.BorderColor = System.Drawing.SystemColors.Window;
+			this.gr_ctu_xn.DisplayLayout.Override.GroupByRowAppearance = appearance47;
+			appearance48.TextHAlignAsString = "Left";
+			this.gr_ctu_xn.DisplayLayout.Override.HeaderAppearance = appearance48;
+			this.gr_ctu_xn.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+			this.gr_ctu_xn.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsVista;
+			appearance49.BackColor = System.Drawing.SystemColors.Window;
+			appearance49.BorderColor = System.Drawing.Color.Silver;
+			this.gr_ctu_xn.DisplayLayout.Override.RowAppearance = appearance49;
+			this.gr_ctu_xn.DisplayLayout.Override.RowSelectorHeaderStyle = Infragistics.Win.UltraWinGrid.RowSelectorHeaderStyle.ColumnChooserButton;
+			this.gr_ctu_xn.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+			this.gr_ctu_xn.DisplayLayout.Override.SelectTypeCell = Infragistics.Win.UltraWinGrid.SelectType.Single;
+			this.gr_ctu_xn.DisplayLayout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Extended;
+			appearance50.BackColor = System.Drawing.SystemColors.ControlLight;
+			this.gr_ctu_xn.DisplayLayout.Override.TemplateAddRowAppearance = appearance50;
+			this.gr_ctu_xn.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+			this.gr_ctu_xn.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+			this.gr_ctu_xn.DisplayLayout.TabNavigation = Infragistics.Win.UltraWinGrid.TabNavigation.NextControl;
+			this.gr_ctu_xn.Font = new System.Drawing.Font("Times New Roman", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+			this.gr_ctu_xn.Location = new System.Drawing.Point(1120, 61);
+			this.gr_ctu_xn.Name = "gr_ctu_xn";
+			this.gr_ctu_xn.Size = new System.Drawing.Size(212, 363);
+			this.gr_ctu_xn.TabIndex = 12;
+			this.gr_ctu_xn.Text = "gr_bp";
+			this.gr_ctu_xn.ClickCell += new Infragistics.Win.UltraWinGrid.ClickCellEventHandler(this.gr_ctu_xn_ClickCell);
+			// 
+			// ultraDataSource3
+			// 
+			this.ultraDataSource3.Band.Columns.AddRange(new object[] {
+            ultraDataColumn22,
+            ultraDataColumn23,
+            ultraDataColumn24,
+            ultraDataColumn25,
+            ultraDataColumn26,
+            ultraDataColumn27});
+			// 
+			// ngay_ht
+			// 
+			appearance57.TextHAlignAsString = "Center";
+			this.ngay_ht.Appearance = appearance57;
+			this.ngay_ht.ClipMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.Raw;
+			this.ngay_ht.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.DateTime;
+			this.ngay_ht.f_sht_tkhao = "";
+			this.ngay_ht.f_tkhao = "";
+			this.ngay_ht.InputMask = "{LOC}dd/mm/yyyy";
+			this.ngay_ht.kieu_date = false;
+			this.ngay_ht.ktra = false;
+			this.ngay_ht.Location = new System.Drawing.Point(107, 5);
+			this.ngay_ht.Name = "ngay_ht";
+			this.ngay_ht.PromptChar = ' ';
+			this.ngay_ht.Size = new System.Drawing.Size(65, 23);
+			this.ngay_ht.TabIndex = 1;
+			this.ngay_ht.ten = "";
+			this.ngay_ht.Text = "27/10/2021";
+			this.ngay_ht.TextChanged += new System.EventHandler(this.ngay_ht_TextChanged);
+			this.ngay_ht.Leave += new System.EventHandler(this.ngay_ht_Leave);
+			// 
+			// btnchon
+			// 
+			appearance51.Image = ((object)(resources.GetObject("appearance24.Image")));
+			this.btnchon.Appearance = appearance51;
+			this.btnchon.ButtonStyle = Infragistics.Win.UIElementButtonStyle.WindowsVista;
+			this.btnchon.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			appearance52.Image = ((object)(resources.GetObject("appearance25.Image")));
+			this.btnchon.HotTrackAppearance = appearance52;
+			this.btnchon.ImageSize = new System.Drawing.Size(14, 12);
+			this.btnchon.Location = new System.Drawing.Point(868, 422);
+			this.btnchon.Margin = new System.Windows.Forms.Padding(0);
+			this.btnchon.Name = "btnchon";
+			this.btnchon.ShowOutline = false;
+			this.btnchon.Size = new System.Drawing.Size(20, 25);
+			this.btnchon.TabIndex = 10;
+			this.btnchon.Click += new System.EventHandler(this.btnchon_Click);
+			// 
+			// btn_bo
+			// 
+			appearance53.BackColor = System.Drawing.SystemColors.ButtonFace;
+			appearance53.Image = ((object)(resources.GetObject("appearance23.Image")));
+			this.btn_bo.Appearance = appearance53;
+			this.btn_bo.ButtonStyle = Infragistics.Win.UIElementButtonStyle.WindowsVista;
+			this.btn_bo.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			appearance54.Image = ((object)(resources.GetObject("appearance22.Image")));
+			this.btn_bo.HotTrackAppearance = appearance54;
+			this.btn_bo.ImageSize = new System.Drawing.Size(14, 12);
+			this.btn_bo.Location = new System.Drawing.Point(888, 422);
+			this.btn_bo.Margin = new System.Windows.Forms.Padding(0);
+			this.btn_bo.Name = "btn_bo";
+			this.btn_bo.ShowOutline = false;
+			this.btn_bo.Size = new System.Drawing.Size(20, 25);
+			this.btn_bo.TabIndex = 11;
+			this.btn_bo.Click += new System.EventHandler(this.btn_bo_Click);
+			// 
+			// so_hieu
+			// 
+			this.so_hieu.Location = new System.Drawing.Point(373, 32);
+			this.so_hieu.Name = "so_hieu";
+			this.so_hieu.Size = new System.Drawing.Size(115, 23);
+			this.so_hieu.TabIndex = 5;
+			this.so_hieu.KeyDown += new System.Windows.Forms.KeyEventHandler(this.so_hieu_KeyDown);
+			this.so_hieu.Leave += new System.EventHandler(this.so_hieu_Leave);
+			// 
+			// ultraLabel3
+			// 
+			this.ultraLabel3.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+			this.ultraLabel3.Location = new System.Drawing.Point(320, 8);
+			this.ultraLabel3.Name = "ultraLabel3";
+			this.ultraLabel3.Size = new System.Drawing.Size(59, 25);
+			this.ultraLabel3.TabIndex = 189;
+			this.ultraLabel3.Text = "Đơn vị";
+			// 
+			// ultraLabel7
+			// 
+			this.ultraLabel7.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+			this.ultraLabel7.Location = new System.Drawing.Point(320, 36);
+			this.ultraLabel7.Name = "ultraLabel7";
+			this.ultraLabel7.Size = new System.Drawing.Size(59, 25);
+			this.ultraLabel7.TabIndex = 190;
+			this.ultraLabel7.Text = "Bill tồn";
+			// 
+			// ten_ctu
+			// 
+			this.ten_ctu.f_sht_tkhao = "";
+			this.ten_ctu.f_tkhao = "";
+			this.ten_ctu.ktc = "C";
+			this.ten_ctu.Location = new System.Drawing.Point(788, 4);
+			this.ten_ctu.Name = "ten_ctu";
+			this.ten_ctu.Size = new System.Drawing.Size(100, 24);
+			this.ten_ctu.TabIndex = 4;
+			this.ten_ctu.Leave += new System.EventHandler(this.ten_ctu_Leave);
+			// 
+			// btn_ton
+			// 
+			this.btn_ton.Location = new System.Drawing.Point(181, 30);
+			this.btn_ton.Name = "btn_ton";
+			this.btn_ton.Size = new System.Drawing.Size(117, 25);
+			this.btn_ton.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+			this.btn_ton.TabIndex = 191;
+			this.btn_ton.Text = "Lấy bill tồn";
+			this.btn_ton.Click += new System.EventHandler(this.btn_ton_Click);
+			// 
+			// chk_lactuyen
+			// 
+			this.chk_lactuyen.AutoSize = true;
+			this.chk_lactuyen.Location = new System.Drawing.Point(13, 34);
+			this.chk_lactuyen.Name = "chk_lactuyen";
+			this.chk_lactuyen.Size = new System.Drawing.Size(109, 20);
+			this.chk_lactuyen.TabIndex = 192;
+			this.chk_lactuyen.Text = "Tìm lạc tuyến";
+			this.chk_lactuyen.UseVisualStyleBackColor = true;
+			this.chk_lactuyen.Visible = false;
+			// 
+			// ultraLabel2
+			// 
+			this.ultraLabel2.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+			this.ultraLabel2.Location = new System.Drawing.Point(182, 4);
+			this.ultraLabel2.Name = "ultraLabel2";
+			this.ultraLabel2.Size = new System.Drawing.Size(59, 25);
+			this.ultraLabel2.TabIndex = 193;
+			this.ultraLabel2.Text = "Giờ";
+			// 
+			// gio
+			// 
+			this.gio.f_sht_tkhao = "";
+			this.gio.f_tkhao = "";
+			this.gio.ktc = "C";
+			this.gio.Location = new System.Drawing.Point(229, 4);
+			this.gio.Name = "gio";
+			this.gio.Size = new System.Drawing.Size(67, 24);
+			this.gio.TabIndex = 194;
+			// 
+			// ultraLabel4
+			// 
+			this.ultraLabel4.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+			this.ultraLabel4.Location = new System.Drawing.Point(501, 32);
+			this.ultraLabel4.Name = "ultraLabel4";
+			this.ultraLabel4.Size = new System.Drawing.Size(94, 25);
+			this.ultraLabel4.TabIndex = 195;
+			this.ultraLabel4.Text = "Mã bảng kê";
+			// 
+			// so_id_ctu
+			// 
+			appearance55.ForeColor = System.Drawing.Color.MediumBlue;
+			appearance55.TextHAlignAsString = "Center";
+			this.so_id_ctu.Appearance = appearance55;
+			this.so_id_ctu.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+			this.so_id_ctu.f_sht_tkhao = "";
+			this.so_id_ctu.f_tkhao = "";
+			this.so_id_ctu.gchu = "";
+			this.so_id_ctu.kt_loc = "/:";
+			this.so_id_ctu.ktra = "";
+			this.so_id_ctu.lke = "";
+			this.so_id_ctu.Location = new System.Drawing.Point(585, 30);
+			this.so_id_ctu.Name = "so_id_ctu";
+			this.so_id_ctu.Size = new System.Drawing.Size(77, 24);
+			this.so_id_ctu.TabIndex = 196;
+			this.so_id_ctu.ten = "";
+			this.so_id_ctu.KeyDown += new System.Windows.Forms.KeyEventHandler(this.so_id_ctu_KeyDown);
+			// 
+			// btn_excel
+			// 
+			this.btn_excel.Location = new System.Drawing.Point(460, 448);
+			this.btn_excel.Name = "btn_excel";
+			this.btn_excel.Size = new System.Drawing.Size(79, 25);
+			this.btn_excel.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+			this.btn_excel.TabIndex = 198;
+			this.btn_excel.Text = "Excel";
+			this.btn_excel.Click += new System.EventHandler(this.btn_excel_Click);
+			// 
+			// bke_den_830
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.AutoSize = true;
+			this.ClientSize = new System.Drawing.Size(1344, 491);
+			this.Controls.Add(this.btn_excel);
+			this.Controls.Add(this.so_id_ctu);
+			this.Controls.Add(this.ultraLabel4);
+			this.Controls.Add(this.ma_dtac);
+			this.Controls.Add(this.so_hieu);
+			this.Controls.Add(this.gio);
+			this.Controls.Add(this.ultraLabel2);
+			this.Controls.Add(this.chk_lactuyen);
+			this.Controls.Add(this.btn_ton);
+			this.Controls.Add(this.gr_lke);
+			this.Controls.Add(this.ultraLabel7);
+			this.Controls.Add(this.ultraLabel3);
+			this.Controls.Add(this.btn_bo);
+			this.Controls.Add(this.btnchon);
+			this.Controls.Add(this.ngay_ht);
+			this.Controls.Add(this.ten_ctu);
+			this.Controls.Add(this.gr_ctu_xn);
+			this.Controls.Add(this.tui_so);
+			this.Controls.Add(this.ultraLabel5);
+			this.Controls.Add(this.ultraButton3);
+			this.Controls.Add(this.btn_moi);
+			this.Controls.Add(this.lbl_ct);
+			this.Controls.Add(this.ultraLabel1);
+			this.Controls.Add(this.gr_ctu);
+			this.Controls.Add(this.btn_xn);
+			this.DoubleBuffered = true;
+			this.Font = new System.Drawing.Font("Times New Roman", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+			this.KeyPreview = true;
+			this.MaximizeBox = false;
+			this.Name = "bke_den_830";
+			this.Text = "Xác nhận số liệu đến";
+			this.Load += new System.EventHandler(this.nhan_bke_Load);
+			((System.ComponentModel.ISupportInitialize)(this.gr_lke)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.ultraDataSource1)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.gr_ctu)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.ultraDataSource2)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.tui_so)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.gr_ctu_xn)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.ultraDataSource3)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.ten_ctu)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.gio)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.so_id_ctu)).EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,768 @@
+namespace transporter.Forms.KT
+{
+    partial class bke_hoan
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand1 = new Infragistics.Win.UltraWinGrid.UltraGridBand("Band 0", -1);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn1 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("stt");
+            Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn2 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ma_dvi");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn3 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_id");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn4 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ngay_ht");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn5 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_hieu");
+            Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn6 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("loai_bp");
+            Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn7 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ten_kh");
+            Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn8 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("kluong");
+            Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn9 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("tinh");
+            Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn10 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("huyen");
+            Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn11 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("vung_sau");
+            Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn12 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ghi_chu");
+            Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn13 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("cod");
+            Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance17 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance18 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance19 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance20 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance21 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance22 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance23 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance24 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn1 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("stt");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn2 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_dvi");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn3 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn4 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ngay_ht");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn5 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_hieu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn6 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("loai_bp");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn7 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_kh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn8 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("kluong");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn9 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tinh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn10 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("huyen");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn11 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("vung_sau");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn12 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ghi_chu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn13 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("cod");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn14 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_ctu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn15 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("sluong");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn16 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("xac_nhan");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn17 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id_ctu");
+            Infragistics.Win.Appearance appearance25 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand2 = new Infragistics.Win.UltraWinGrid.UltraGridBand("Band 0", -1);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn14 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_id_ctu");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn15 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ten_ctu");
+            Infragistics.Win.Appearance appearance26 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn16 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ngay_ht");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn17 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ma_dtac");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn18 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("tui_so");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn19 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("gio");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn20 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ngay_dk_den");
+            Infragistics.Win.Appearance appearance27 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance28 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance29 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance30 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance31 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance32 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance33 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance34 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance35 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance36 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance37 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn18 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id_ctu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn19 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_ctu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn20 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ngay_ht");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn21 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_dtac");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn22 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tui_so");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn23 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("gio");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn24 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ngay_dk_den");
+            Infragistics.Win.Appearance appearance38 = new Infragistics.Win.Appearance();
+            Infragistics.Win.ValueListItem valueListItem1 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem2 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.Appearance appearance39 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance40 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance41 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance42 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance43 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance44 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance45 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance46 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance47 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance48 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance49 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance50 = new Infragistics.Win.Appearance();
+            this.gr_lke = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.ultraDataSource1 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.ultraDataSource2 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_xn = new Infragistics.Win.Misc.UltraButton();
+            this.lbl_ct = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_moi = new Infragistics.Win.Misc.UltraButton();
+            this.ultraButton3 = new Infragistics.Win.Misc.UltraButton();
+            this.gr_ctu_xn = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.ultraDataSource3 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.ngay_ht = new Cthuvien.ngay();
+            this.so_hieu = new System.Windows.Forms.TextBox();
+            this.ultraLabel7 = new Infragistics.Win.Misc.UltraLabel();
+            this.ten_ctu = new Cthuvien.nd();
+            this.ultraLabel2 = new Infragistics.Win.Misc.UltraLabel();
+            this.gio = new Cthuvien.nd();
+            this.btn_excel = new Infragistics.Win.Misc.UltraButton();
+            this.dr_hoan = new Cthuvien.DR_nhapE();
+            this.ma_dtac = new Cthuvien.DR_nhapW();
+            this.lbl_ma_dtac = new Infragistics.Win.Misc.UltraLabel();
+            this.nut3 = new Cthuvien.nut();
+            this.nut2 = new Cthuvien.nut();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_lke)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_ctu_xn)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ten_ctu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gio)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_hoan)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ma_dtac)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // gr_lke
+            // 
+            this.gr_lke.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
+            this.gr_lke.DataSource = this.ultraDataSource1;
+            appearance1.BackColor = System.Drawing.SystemColors.Window;
+            appearance1.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.gr_lke.DisplayLayout.Appearance = appearance1;
+            appearance2.TextHAlignAsString = "Center";
+            ultraGridColumn1.CellAppearance = appearance2;
+            appearance3.TextHAlignAsString = "Center";
+            ultraGridColumn1.Header.Appearance = appearance3;
+            ultraGridColumn1.Header.VisiblePosition = 0;
+            ultraGridColumn1.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn1.Width = 40;
+            ultraGridColumn2.Header.Caption = "Đơn vị";
+            ultraGridColumn2.Header.VisiblePosition = 1;
+            ultraGridColumn2.Hidden = true;
+            ultraGridColumn2.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn3.Header.VisiblePosition = 11;
+            ultraGridColumn3.Hidden = true;
+            ultraGridColumn4.Header.Caption = "Ngày đến";
+            ultraGridColumn4.Header.VisiblePosition = 2;
+            ultraGridColumn4.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn4.Width = 65;
+            ultraGridColumn5.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance4.TextHAlignAsString = "Center";
+            ultraGridColumn5.CellAppearance = appearance4;
+            appearance5.TextHAlignAsString = "Center";
+            ultraGridColumn5.Header.Appearance = appearance5;
+            ultraGridColumn5.Header.Caption = "Số bill";
+            ultraGridColumn5.Header.VisiblePosition = 3;
+            ultraGridColumn5.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn5.Width = 89;
+            ultraGridColumn6.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance6.TextHAlignAsString = "Center";
+            ultraGridColumn6.CellAppearance = appearance6;
+            appearance7.TextHAlignAsString = "Center";
+            ultraGridColumn6.Header.Appearance = appearance7;
+            ultraGridColumn6.Header.Caption = "Loại bp";
+            ultraGridColumn6.Header.VisiblePosition = 4;
+            ultraGridColumn6.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn6.Width = 64;
+            ultraGridColumn7.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance8.TextHAlignAsString = "Left";
+            ultraGridColumn7.CellAppearance = appearance8;
+            ultraGridColumn7.Header.Caption = "Tên khách hàng";
+            ultraGridColumn7.Header.VisiblePosition = 5;
+            ultraGridColumn7.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn7.Width = 145;
+            ultraGridColumn8.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance9.TextHAlignAsString = "Center";
+            ultraGridColumn8.Header.Appearance = appearance9;
+            ultraGridColumn8.Header.Caption = "K.lượng";
+            ultraGridColumn8.Header.VisiblePosition = 6;
+            ultraGridColumn8.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn8.Width = 60;
+            ultraGridColumn9.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance10.TextHAlignAsString = "Center";
+            ultraGridColumn9.Header.Appearance = appearance10;
+            ultraGridColumn9.Header.Caption = "Đến";
+            ultraGridColumn9.Header.VisiblePosition = 7;
+            ultraGridColumn9.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn9.Width = 90;
+            ultraGridColumn10.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance11.TextHAlignAsString = "Center";
+            ultraGridColumn10.Header.Appearance = appearance11;
+            ultraGridColumn10.Header.Caption = "H/X";
+            ultraGridColumn10.Header.VisiblePosition = 8;
+            ultraGridColumn10.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn10.Width = 42;
+            ultraGridColumn11.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance12.TextHAlignAsString = "Center";
+            ultraGridColumn11.Header.Appearance = appearance12;
+            ultraGridColumn11.Header.Caption = "Dịch vụ";
+            ultraGridColumn11.Header.VisiblePosition = 9;
+            ultraGridColumn11.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn11.Width = 81;
+            appearance13.TextHAlignAsString = "Center";
+            ultraGridColumn12.Header.Appearance = appearance13;
+            ultraGridColumn12.Header.Caption = "Lý do không phát được";
+            ultraGridColumn12.Header.VisiblePosition = 10;
+            ultraGridColumn12.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn12.Width = 190;
+            ultraGridColumn13.Header.Caption = "Cod thu được";
+            ultraGridColumn13.Header.VisiblePosition = 12;
+            ultraGridColumn13.MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
+            ultraGridColumn13.MaskInput = "nn,nnn,nnn";
+            ultraGridColumn13.PromptChar = ' ';
+            ultraGridColumn13.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn13.Width = 103;
+            ultraGridBand1.Columns.AddRange(new object[] {
+            ultraGridColumn1,
+            ultraGridColumn2,
+            ultraGridColumn3,
+            ultraGridColumn4,
+            ultraGridColumn5,
+            ultraGridColumn6,
+            ultraGridColumn7,
+            ultraGridColumn8,
+            ultraGridColumn9,
+            ultraGridColumn10,
+            ultraGridColumn11,
+            ultraGridColumn12,
+            ultraGridColumn13});
+            this.gr_lke.DisplayLayout.BandsSerializer.Add(ultraGridBand1);
+            this.gr_lke.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.gr_lke.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            this.gr_lke.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
+            appearance14.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance14.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance14.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance14.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_lke.DisplayLayout.GroupByBox.Appearance = appearance14;
+            appearance15.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_lke.DisplayLayout.GroupByBox.BandLabelAppearance = appearance15;
+            this.gr_lke.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance16.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance16.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance16.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance16.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_lke.DisplayLayout.GroupByBox.PromptAppearance = appearance16;
+            this.gr_lke.DisplayLayout.MaxColScrollRegions = 1;
+            this.gr_lke.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance17.BackColor = System.Drawing.SystemColors.Window;
+            appearance17.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.gr_lke.DisplayLayout.Override.ActiveCellAppearance = appearance17;
+            appearance18.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance18.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.gr_lke.DisplayLayout.Override.ActiveRowAppearance = appearance18;
+            this.gr_lke.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.gr_lke.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance19.BackColor = System.Drawing.SystemColors.Window;
+            this.gr_lke.DisplayLayout.Override.CardAreaAppearance = appearance19;
+            appearance20.BorderColor = System.Drawing.Color.Silver;
+            appearance20.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.gr_lke.DisplayLayout.Override.CellAppearance = appearance20;
+            this.gr_lke.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.gr_lke.DisplayLayout.Override.CellPadding = 0;
+            appearance21.BackColor = System.Drawing.SystemColors.Control;
+            appearance21.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance21.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance21.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance21.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_lke.DisplayLayout.Override.GroupByRowAppearance = appearance21;
+            appearance22.TextHAlignAsString = "Left";
+            this.gr_lke.DisplayLayout.Override.HeaderAppearance = appearance22;
+            this.gr_lke.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.gr_lke.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance23.BackColor = System.Drawing.SystemColors.Window;
+            appearance23.BorderColor = System.Drawing.Color.Silver;
+            this.gr_lke.DisplayLayout.Override.RowAppearance = appearance23;
+            this.gr_lke.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance24.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.gr_lke.DisplayLayout.Override.TemplateAddRowAppearance = appearance24;
+            this.gr_lke.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.gr_lke.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.gr_lke.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.gr_lke.Location = new System.Drawing.Point(3, 58);
+            this.gr_lke.Name = "gr_lke";
+            this.gr_lke.RowUpdateCancelAction = Infragistics.Win.UltraWinGrid.RowUpdateCancelAction.RetainDataAndActivation;
+            this.gr_lke.Size = new System.Drawing.Size(996, 363);
+            this.gr_lke.TabIndex = 7;
+            this.gr_lke.ClickCell += new Infragistics.Win.UltraWinGrid.ClickCellEventHandler(this.gr_lke_ClickCell);
+            // 
+            // ultraDataSource1
+            // 
+            this.ultraDataSource1.Band.Columns.AddRange(new object[] {
+            ultraDataColumn1,
+            ultraDataColumn2,
+            ultraDataColumn3,
+            ultraDataColumn4,
+            ultraDataColumn5,
+            ultraDataColumn6,
+            ultraDataColumn7,
+            ultraDataColumn8,
+            ultraDataColumn9,
+            ultraDataColumn10,
+            ultraDataColumn11,
+            ultraDataColumn12,
+            ultraDataColumn13});
+            // 
+            // ultraDataSource2
+            // 
+            this.ultraDataSource2.Band.Columns.AddRange(new object[] {
+            ultraDataColumn14,
+            ultraDataColumn15,
+            ultraDataColumn16,
+            ultraDataColumn17});
+            // 
+            // ultraLabel1
+            // 
+            this.ultraLabel1.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.ultraLabel1.Location = new System.Drawing.Point(103, 6);
+            this.ultraLabel1.Name = "ultraLabel1";
+            this.ultraLabel1.Size = new System.Drawing.Size(86, 25);
+            this.ultraLabel1.TabIndex = 138;
+            this.ultraLabel1.Text = "Ngày HT";
+            // 
+            // btn_xn
+            // 
+            this.btn_xn.Location = new System.Drawing.Point(269, 441);
+            this.btn_xn.Name = "btn_xn";
+            this.btn_xn.Size = new System.Drawing.Size(58, 25);
+            this.btn_xn.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+            this.btn_xn.TabIndex = 8;
+            this.btn_xn.Text = "Lưu";
+            this.btn_xn.Click += new System.EventHandler(this.btn_xn_Click);
+            // 
+            // lbl_ct
+            // 
+            this.lbl_ct.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_ct.Location = new System.Drawing.Point(340, 5);
+            this.lbl_ct.Name = "lbl_ct";
+            this.lbl_ct.Size = new System.Drawing.Size(94, 25);
+            this.lbl_ct.TabIndex = 157;
+            this.lbl_ct.Text = "Tên BKE";
+            // 
+            // btn_moi
+            // 
+            this.btn_moi.Location = new System.Drawing.Point(333, 442);
+            this.btn_moi.Name = "btn_moi";
+            this.btn_moi.Size = new System.Drawing.Size(58, 25);
+            this.btn_moi.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+            this.btn_moi.TabIndex = 9;
+            this.btn_moi.Text = "Mới";
+            this.btn_moi.Click += new System.EventHandler(this.btn_moi_Click);
+            // 
+            // ultraButton3
+            // 
+            this.ultraButton3.Location = new System.Drawing.Point(489, 442);
+            this.ultraButton3.Name = "ultraButton3";
+            this.ultraButton3.Size = new System.Drawing.Size(140, 25);
+            this.ultraButton3.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+            this.ultraButton3.TabIndex = 11;
+            this.ultraButton3.Text = "Xóa ";
+            this.ultraButton3.Click += new System.EventHandler(this.ultraButton3_Click);
+            // 
+            // gr_ctu_xn
+            // 
+            this.gr_ctu_xn.DataSource = this.ultraDataSource3;
+            appearance25.BackColor = System.Drawing.SystemColors.Window;
+            appearance25.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.gr_ctu_xn.DisplayLayout.Appearance = appearance25;
+            ultraGridColumn14.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn14.Header.VisiblePosition = 1;
+            ultraGridColumn14.Hidden = true;
+            ultraGridColumn15.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Append;
+            ultraGridColumn15.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance26.TextHAlignAsString = "Center";
+            ultraGridColumn15.Header.Appearance = appearance26;
+            ultraGridColumn15.Header.Caption = "Tên bảng kê";
+            ultraGridColumn15.Header.VisiblePosition = 0;
+            ultraGridColumn15.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn15.Width = 140;
+            ultraGridColumn16.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn16.Header.Caption = "Ngày KT";
+            ultraGridColumn16.Header.VisiblePosition = 2;
+            ultraGridColumn16.Hidden = true;
+            ultraGridColumn16.Width = 80;
+            ultraGridColumn17.Header.VisiblePosition = 3;
+            ultraGridColumn17.Hidden = true;
+            ultraGridColumn18.Header.VisiblePosition = 4;
+            ultraGridColumn18.Hidden = true;
+            ultraGridColumn19.Header.VisiblePosition = 5;
+            ultraGridColumn19.Hidden = true;
+            ultraGridColumn20.Header.VisiblePosition = 6;
+            ultraGridColumn20.Hidden = true;
+            ultraGridBand2.Columns.AddRange(new object[] {
+            ultraGridColumn14,
+            ultraGridColumn15,
+            ultraGridColumn16,
+            ultraGridColumn17,
+            ultraGridColumn18,
+            ultraGridColumn19,
+            ultraGridColumn20});
+            this.gr_ctu_xn.DisplayLayout.BandsSerializer.Add(ultraGridBand2);
+            this.gr_ctu_xn.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.gr_ctu_xn.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            this.gr_ctu_xn.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
+            appearance27.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance27.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance27.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance27.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu_xn.DisplayLayout.GroupByBox.Appearance = appearance27;
+            appearance28.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_ctu_xn.DisplayLayout.GroupByBox.BandLabelAppearance = appearance28;
+            this.gr_ctu_xn.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance29.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance29.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance29.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance29.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_ctu_xn.DisplayLayout.GroupByBox.PromptAppearance = appearance29;
+            this.gr_ctu_xn.DisplayLayout.MaxColScrollRegions = 1;
+            this.gr_ctu_xn.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance30.BackColor = System.Drawing.SystemColors.Window;
+            appearance30.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.gr_ctu_xn.DisplayLayout.Override.ActiveCellAppearance = appearance30;
+            appearance31.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance31.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.gr_ctu_xn.DisplayLayout.Override.ActiveRowAppearance = appearance31;
+            this.gr_ctu_xn.DisplayLayout.Override.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
+            this.gr_ctu_xn.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.gr_ctu_xn.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance32.BackColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu_xn.DisplayLayout.Override.CardAreaAppearance = appearance32;
+            appearance33.BorderColor = System.Drawing.Color.Silver;
+            appearance33.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.gr_ctu_xn.DisplayLayout.Override.CellAppearance = appearance33;
+            this.gr_ctu_xn.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.gr_ctu_xn.DisplayLayout.Override.CellPadding = 0;
+            appearance34.BackColor = System.Drawing.SystemColors.Control;
+            appearance34.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance34.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance34.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance34.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu_xn.DisplayLayout.Override.GroupByRowAppearance = appearance34;
+            appearance35.TextHAlignAsString = "Left";
+            this.gr_ctu_xn.DisplayLayout.Override.HeaderAppearance = appearance35;
+            this.gr_ctu_xn.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.gr_ctu_xn.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance36.BackColor = System.Drawing.SystemColors.Window;
+            appearance36.BorderColor = System.Drawing.Color.Silver;
+            this.gr_ctu_xn.DisplayLayout.Override.RowAppearance = appearance36;
+            this.gr_ctu_xn.DisplayLayout.Override.RowSelectorHeaderStyle = Infragistics.Win.UltraWinGrid.RowSelectorHeaderStyle.SeparateElement;
+            this.gr_ctu_xn.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            this.gr_ctu_xn.DisplayLayout.Override.SelectTypeCell = Infragistics.Win.UltraWinGrid.SelectType.Single;
+            this.gr_ctu_xn.DisplayLayout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Extended;
+            appearance37.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.gr_ctu_xn.DisplayLayout.Override.TemplateAddRowAppearance = appearance37;
+            this.gr_ctu_xn.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.gr_ctu_xn.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.gr_ctu_xn.DisplayLayout.TabNavigation = Infragistics.Win.UltraWinGrid.TabNavigation.NextControl;
+            this.gr_ctu_xn.Font = new System.Drawing.Font("Times New Roman", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.gr_ctu_xn.Location = new System.Drawing.Point(1005, 58);
+            this.gr_ctu_xn.Name = "gr_ctu_xn";
+            this.gr_ctu_xn.Size = new System.Drawing.Size(157, 363);
+            this.gr_ctu_xn.TabIndex = 14;
+            this.gr_ctu_xn.Text = "gr_bp";
+            this.gr_ctu_xn.ClickCell += new Infragistics.Win.UltraWinGrid.ClickCellEventHandler(this.gr_ctu_xn_ClickCell);
+            // 
+            // ultraDataSource3
+            // 
+            this.ultraDataSource3.Band.Columns.AddRange(new object[] {
+            ultraDataColumn18,
+            ultraDataColumn19,
+            ultraDataColumn20,
+            ultraDataColumn21,
+            ultraDataColumn22,
+            ultraDataColumn23,
+            ultraDataColumn24});
+            // 
+            // ngay_ht
+            // 
+            appearance38.TextHAlignAsString = "Center";
+            this.ngay_ht.Appearance = appearance38;
+            this.ngay_ht.ClipMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.Raw;
+            this.ngay_ht.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.UseSpecifiedMask;
+            this.ngay_ht.f_sht_tkhao = "";
+            this.ngay_ht.f_tkhao = "";
+            this.ngay_ht.InputMask = "{LOC}dd/mm/yyyy";
+            this.ngay_ht.kieu_date = false;
+            this.ngay_ht.ktra = false;
+            this.ngay_ht.Location = new System.Drawing.Point(160, 5);
+            this.ngay_ht.Name = "ngay_ht";
+            this.ngay_ht.PromptChar = ' ';
+            this.ngay_ht.Size = new System.Drawing.Size(83, 23);
+            this.ngay_ht.TabIndex = 1;
+            this.ngay_ht.ten = "";
+            this.ngay_ht.Text = "14/01/2019";
+            this.ngay_ht.TextChanged += new System.EventHandler(this.ngay_ht_TextChanged);
+            this.ngay_ht.Leave += new System.EventHandler(this.ngay_ht_Leave);
+            // 
+            // so_hieu
+            // 
+            this.so_hieu.Location = new System.Drawing.Point(489, 36);
+            this.so_hieu.MaximumSize = new System.Drawing.Size(100, 25);
+            this.so_hieu.MinimumSize = new System.Drawing.Size(100, 25);
+            this.so_hieu.Name = "so_hieu";
+            this.so_hieu.Size = new System.Drawing.Size(100, 23);
+            this.so_hieu.TabIndex = 5;
+            this.so_hieu.TextChanged += new System.EventHandler(this.so_hieu_TextChanged);
+            this.so_hieu.KeyDown += new System.Windows.Forms.KeyEventHandler(this.so_hieu_KeyDown);
+            this.so_hieu.Leave += new System.EventHandler(this.so_hieu_Leave);
+            // 
+            // ultraLabel7
+            // 
+            this.ultraLabel7.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.ultraLabel7.Location = new System.Drawing.Point(428, 40);
+            this.ultraLabel7.Name = "ultraLabel7";
+            this.ultraLabel7.Size = new System.Drawing.Size(59, 25);
+            this.ultraLabel7.TabIndex = 190;
+            this.ultraLabel7.Text = "Số Bill";
+            // 
+            // ten_ctu
+            // 
+            this.ten_ctu.f_sht_tkhao = "";
+            this.ten_ctu.f_tkhao = "";
+            this.ten_ctu.ktc = "C";
+            this.ten_ctu.Location = new System.Drawing.Point(408, 5);
+            this.ten_ctu.Name = "ten_ctu";
+            this.ten_ctu.Size = new System.Drawing.Size(100, 24);
+            this.ten_ctu.TabIndex = 3;
+            this.ten_ctu.Leave += new System.EventHandler(this.ten_ctu_Leave);
+            // 
+            // ultraLabel2
+            // 
+            this.ultraLabel2.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.ultraLabel2.Location = new System.Drawing.Point(249, 6);
+            this.ultraLabel2.Name = "ultraLabel2";
+            this.ultraLabel2.Size = new System.Drawing.Size(29, 25);
+            this.ultraLabel2.TabIndex = 193;
+            this.ultraLabel2.Text = "Giờ";
+            // 
+            // gio
+            // 
+            this.gio.f_sht_tkhao = "";
+            this.gio.f_tkhao = "";
+            this.gio.ktc = "C";
+            this.gio.Location = new System.Drawing.Point(272, 4);
+            this.gio.Name = "gio";
+            this.gio.Size = new System.Drawing.Size(48, 24);
+            this.gio.TabIndex = 2;
+            // 
+            // btn_excel
+            // 
+            this.btn_excel.Location = new System.Drawing.Point(397, 442);
+            this.btn_excel.Name = "btn_excel";
+            this.btn_excel.Size = new System.Drawing.Size(79, 25);
+            this.btn_excel.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+            this.btn_excel.TabIndex = 10;
+            this.btn_excel.Text = "Excel";
+            this.btn_excel.Click += new System.EventHandler(this.btn_excel_Click);
+            // 
+            // dr_hoan
+            // 
+            this.dr_hoan.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.dr_hoan.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            valueListItem1.CheckState = System.Windows.Forms.CheckState.Checked;
+            valueListItem1.DataValue = "1";
+            valueListItem1.DisplayText = "Trả lại văn phòng";
+            valueListItem2.DataValue = "2";
+            valueListItem2.DisplayText = "Trả lại khách hàng";
+            this.dr_hoan.Items.AddRange(new Infragistics.Win.ValueListItem[] {
+            valueListItem1,
+            valueListItem2});
+            this.dr_hoan.kieu = null;
+            this.dr_hoan.Location = new System.Drawing.Point(552, 4);
+            this.dr_hoan.Name = "dr_hoan";
+            this.dr_hoan.Size = new System.Drawing.Size(144, 29);
+            this.dr_hoan.TabIndex = 4;
+            this.dr_hoan.ten = "";
+            this.dr_hoan.SelectionChanged += new System.EventHandler(this.dr_hoan_SelectionChanged);
+            // 
+            // ma_dtac
+            // 
+            this.ma_dtac.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Suggest;
+            this.ma_dtac.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance39.BackColor = System.Drawing.SystemColors.Window;
+            appearance39.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.ma_dtac.DisplayLayout.Appearance = appearance39;
+            this.ma_dtac.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.ma_dtac.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance40.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance40.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance40.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance40.BorderColor = System.Drawing.SystemColors.Window;
+            this.ma_dtac.DisplayLayout.GroupByBox.Appearance = appearance40;
+            appearance41.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.ma_dtac.DisplayLayout.GroupByBox.BandLabelAppearance = appearance41;
+            this.ma_dtac.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance42.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance42.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance42.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance42.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.ma_dtac.DisplayLayout.GroupByBox.PromptAppearance = appearance42;
+            this.ma_dtac.DisplayLayout.MaxColScrollRegions = 1;
+            this.ma_dtac.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance43.BackColor = System.Drawing.SystemColors.Window;
+            appearance43.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ma_dtac.DisplayLayout.Override.ActiveCellAppearance = appearance43;
+            appearance44.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance44.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.ma_dtac.DisplayLayout.Override.ActiveRowAppearance = appearance44;
+            this.ma_dtac.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.ma_dtac.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance45.BackColor = System.Drawing.SystemColors.Window;
+            this.ma_dtac.DisplayLayout.Override.CardAreaAppearance = appearance45;
+            appearance46.BorderColor = System.Drawing.Color.Silver;
+            appearance46.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.ma_dtac.DisplayLayout.Override.CellAppearance = appearance46;
+            this.ma_dtac.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.ma_dtac.DisplayLayout.Override.CellPadding = 0;
+            appearance47.BackColor = System.Drawing.SystemColors.Control;
+            appearance47.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance47.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance47.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance47.BorderColor = System.Drawing.SystemColors.Window;
+            this.ma_dtac.DisplayLayout.Override.GroupByRowAppearance = appearance47;
+            appearance48.TextHAlignAsString = "Left";
+            this.ma_dtac.DisplayLayout.Override.HeaderAppearance = appearance48;
+            this.ma_dtac.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.ma_dtac.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance49.BackColor = System.Drawing.SystemColors.Window;
+            appearance49.BorderColor = System.Drawing.Color.Silver;
+            this.ma_dtac.DisplayLayout.Override.RowAppearance = appearance49;
+            this.ma_dtac.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance50.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.ma_dtac.DisplayLayout.Override.TemplateAddRowAppearance = appearance50;
+            this.ma_dtac.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.ma_dtac.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.ma_dtac.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.ma_dtac.kieu = null;
+            this.ma_dtac.Location = new System.Drawing.Point(750, 3);
+            this.ma_dtac.Name = "ma_dtac";
+            this.ma_dtac.Size = new System.Drawing.Size(107, 25);
+            this.ma_dtac.TabIndex = 194;
+            this.ma_dtac.ten = "";
+            // 
+            // lbl_ma_dtac
+            // 
+            this.lbl_ma_dtac.Font = new System.Drawing.Font("Times New Roman", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_ma_dtac.Location = new System.Drawing.Point(706, 6);
+            this.lbl_ma_dtac.Name = "lbl_ma_dtac";
+            this.lbl_ma_dtac.Size = new System.Drawing.Size(59, 25);
+            this.lbl_ma_dtac.TabIndex = 195;
+            this.lbl_ma_dtac.Text = "Đối tác";
+            // 
+            // nut3
+            // 
+            this.nut3.ButtonStyle = Infragistics.Win.UIElementButtonStyle.Office2007RibbonButton;
+            this.nut3.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nut3.Location = new System.Drawing.Point(759, 442);
+            this.nut3.Name = "nut3";
+            this.nut3.Size = new System.Drawing.Size(98, 25);
+            this.nut3.TabIndex = 13;
+            this.nut3.Text = "Excel mẫu";
+            this.nut3.Click += new System.EventHandler(this.nut3_Click);
+            // 
+            // nut2
+            // 
+            this.nut2.ButtonStyle = Infragistics.Win.UIElementButtonStyle.Office2007RibbonButton;
+            this.nut2.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.nut2.Location = new System.Drawing.Point(640, 442);
+            this.nut2.Name = "nut2";
+            this.nut2.Size = new System.Drawing.Size(113, 25);
+            this.nut2.TabIndex = 12;
+            this.nut2.Text = "Load Excel";
+            this.nut2.Click += new System.EventHandler(this.nut2_Click);
+            // 
+            // bke_hoan
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoSize = true;
+            this.ClientSize = new System.Drawing.Size(1169, 491);
+            this.Controls.Add(this.nut3);
+            this.Controls.Add(this.nut2);
+            this.Controls.Add(this.ma_dtac);
+            this.Controls.Add(this.lbl_ma_dtac);
+            this.Controls.Add(this.dr_hoan);
+            this.Controls.Add(this.btn_excel);
+            this.Controls.Add(this.gio);
+            this.Controls.Add(this.ultraLabel2);
+            this.Controls.Add(this.gr_lke);
+            this.Controls.Add(this.ultraLabel7);
+            this.Controls.Add(this.so_hieu);
+            this.Controls.Add(this.ngay_ht);
+            this.Controls.Add(this.ten_ctu);
+            this.Controls.Add(this.gr_ctu_xn);
+            this.Controls.Add(this.ultraButton3);
+            this.Controls.Add(this.btn_moi);
+            this.Controls.Add(this.lbl_ct);
+            this.Controls.Add(this.ultraLabel1);
+            this.Controls.Add(this.btn_xn);
+            this.Font = new System.Drawing.Font("Times New Roman", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.KeyPreview = true;
+            this.MaximizeBox = false;
+            this.Name = "bke_hoan";
+            this.Text = "Bảng kê không phát được";
+            this.Load += new System.EventHandler(this.bke_hoan_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.gr_lke)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_ctu_xn)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ten_ctu)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gio)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dr_hoan)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ma_dtac)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_lke;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource2;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel1;
+        private Infragistics.Win.Misc.UltraButton btn_xn;
+        private Infragistics.Win.Misc.UltraLabel lbl_ct;
+        private Infragistics.Win.Misc.UltraButton btn_moi;
+        private Infragistics.Win.Misc.UltraButton ultraButton3;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_ctu_xn;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource3;
+        private Cthuvien.ngay ngay_ht;
+        private System.Windows.Forms.TextBox so_hieu;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel7;
+        private Cthuvien.nd ten_ctu;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel2;
+        private Cthuvien.nd gio;
+        private Infragistics.Win.Misc.UltraButton btn_excel;
+        private Cthuvien.DR_nhapE dr_hoan;
+        private Cthuvien.DR_nhapW ma_dtac;
+        private Infragistics.Win.Misc.UltraLabel lbl_ma_dtac;
+        private Cthuvien.nut nut3;
+        private Cthuvien.nut nut2;
+    }
+}

@@ -1,0 +1,857 @@
+namespace transporter.Forms.KT
+{
+    partial class nhan_bke
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand1 = new Infragistics.Win.UltraWinGrid.UltraGridBand("Band 0", -1);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn1 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("stt");
+            Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn2 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ma_dvi");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn3 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_id");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn4 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ngay_ht");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn5 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_hieu");
+            Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn6 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("loai_bp");
+            Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn7 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ten_kh");
+            Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn8 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("kluong");
+            Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn9 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("tinh");
+            Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn10 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("huyen");
+            Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn11 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("vung_sau", -1, null, 0, Infragistics.Win.UltraWinGrid.SortIndicator.Ascending, false);
+            Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn12 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ghi_chu");
+            Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn13 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("xac_nhan");
+            Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance17 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance18 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance19 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance20 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance21 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance22 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance23 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance24 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn1 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("stt");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn2 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_dvi");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn3 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn4 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ngay_ht");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn5 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_hieu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn6 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("loai_bp");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn7 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_kh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn8 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("kluong");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn9 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tinh");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn10 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("huyen");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn11 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("vung_sau");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn12 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ghi_chu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn13 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("xac_nhan");
+            Infragistics.Win.Appearance appearance25 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand2 = new Infragistics.Win.UltraWinGrid.UltraGridBand("Band 0", -1);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn14 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ten_ctu");
+            Infragistics.Win.Appearance appearance26 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn15 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("sluong", -1, null, 0, Infragistics.Win.UltraWinGrid.SortIndicator.Ascending, false);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn16 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("xac_nhan");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn17 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_id_ctu");
+            Infragistics.Win.Appearance appearance27 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance28 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance29 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance30 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance31 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance32 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance33 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance34 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance35 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance36 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance37 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn14 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_ctu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn15 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("sluong");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn16 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("xac_nhan");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn17 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id_ctu");
+            Infragistics.Win.Appearance appearance38 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance39 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand3 = new Infragistics.Win.UltraWinGrid.UltraGridBand("Band 0", -1);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn18 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_id_ctu");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn19 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ten_ctu");
+            Infragistics.Win.Appearance appearance40 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn20 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ngay_ht");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn21 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ma_dtac");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn22 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("tui_so");
+            Infragistics.Win.Appearance appearance41 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance42 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance43 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance44 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance45 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance46 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance47 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance48 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance49 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance50 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance51 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn18 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("so_id_ctu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn19 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ten_ctu");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn20 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ngay_ht");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn21 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("ma_dtac");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn22 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("tui_so");
+            Infragistics.Win.Appearance appearance52 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance53 = new Infragistics.Win.Appearance();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(nhan_bke));
+            Infragistics.Win.Appearance appearance54 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance55 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance56 = new Infragistics.Win.Appearance();
+            this.gr_lke = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.ultraDataSource1 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.gr_ctu = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.ultraDataSource2 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.dvi_goc = new System.Windows.Forms.ComboBox();
+            this.ultraLabel6 = new Infragistics.Win.Misc.UltraLabel();
+            this.ultraLabel4 = new Infragistics.Win.Misc.UltraLabel();
+            this.ngay_kh = new System.Windows.Forms.MaskedTextBox();
+            this.ultraLabel1 = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_xn = new Infragistics.Win.Misc.UltraButton();
+            this.ngay_kh_c = new System.Windows.Forms.MaskedTextBox();
+            this.ultraLabel2 = new Infragistics.Win.Misc.UltraLabel();
+            this.lbl_tk = new Infragistics.Win.Misc.UltraLabel();
+            this.ultraButton1 = new Infragistics.Win.Misc.UltraButton();
+            this.lbl_kq = new Infragistics.Win.Misc.UltraLabel();
+            this.ma_dtac = new System.Windows.Forms.ComboBox();
+            this.ultraLabel3 = new Infragistics.Win.Misc.UltraLabel();
+            this.lbl_ct = new Infragistics.Win.Misc.UltraLabel();
+            this.btn_moi = new Infragistics.Win.Misc.UltraButton();
+            this.ultraButton3 = new Infragistics.Win.Misc.UltraButton();
+            this.ultraLabel5 = new Infragistics.Win.Misc.UltraLabel();
+            this.tui_so = new Cthuvien.so();
+            this.gr_ctu_xn = new Infragistics.Win.UltraWinGrid.UltraGrid();
+            this.ultraDataSource3 = new Infragistics.Win.UltraWinDataSource.UltraDataSource(this.components);
+            this.ten_ctu = new Cthuvien.nd();
+            this.ngay_ht = new Cthuvien.ngay();
+            this.btnchon = new Cthuvien.nut();
+            this.btn_bo = new Cthuvien.nut();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_lke)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_ctu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tui_so)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_ctu_xn)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ten_ctu)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // gr_lke
+            // 
+            this.gr_lke.AccessibleRole = System.Windows.Forms.AccessibleRole.None;
+            this.gr_lke.DataSource = this.ultraDataSource1;
+            appearance1.BackColor = System.Drawing.SystemColors.Window;
+            appearance1.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.gr_lke.DisplayLayout.Appearance = appearance1;
+            appearance2.TextHAlignAsString = "Center";
+            ultraGridColumn1.CellAppearance = appearance2;
+            appearance3.TextHAlignAsString = "Center";
+            ultraGridColumn1.Header.Appearance = appearance3;
+            ultraGridColumn1.Header.VisiblePosition = 0;
+            ultraGridColumn1.Width = 40;
+            ultraGridColumn2.Header.Caption = "Đơn vị";
+            ultraGridColumn2.Header.VisiblePosition = 1;
+            ultraGridColumn3.Header.VisiblePosition = 12;
+            ultraGridColumn3.Hidden = true;
+            ultraGridColumn4.Header.Caption = "Ngày đi";
+            ultraGridColumn4.Header.VisiblePosition = 2;
+            ultraGridColumn4.Width = 75;
+            ultraGridColumn5.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance4.TextHAlignAsString = "Center";
+            ultraGridColumn5.CellAppearance = appearance4;
+            appearance5.TextHAlignAsString = "Center";
+            ultraGridColumn5.Header.Appearance = appearance5;
+            ultraGridColumn5.Header.Caption = "Số bill";
+            ultraGridColumn5.Header.VisiblePosition = 3;
+            ultraGridColumn5.Width = 70;
+            ultraGridColumn6.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance6.TextHAlignAsString = "Center";
+            ultraGridColumn6.CellAppearance = appearance6;
+            appearance7.TextHAlignAsString = "Center";
+            ultraGridColumn6.Header.Appearance = appearance7;
+            ultraGridColumn6.Header.Caption = "Loại bp";
+            ultraGridColumn6.Header.VisiblePosition = 4;
+            ultraGridColumn6.Width = 70;
+            ultraGridColumn7.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance8.TextHAlignAsString = "Left";
+            ultraGridColumn7.CellAppearance = appearance8;
+            ultraGridColumn7.Header.Caption = "Tên khách hàng";
+            ultraGridColumn7.Header.VisiblePosition = 5;
+            ultraGridColumn7.Width = 100;
+            ultraGridColumn8.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance9.TextHAlignAsString = "Center";
+            ultraGridColumn8.Header.Appearance = appearance9;
+            ultraGridColumn8.Header.Caption = "K.lượng";
+            ultraGridColumn8.Header.VisiblePosition = 6;
+            ultraGridColumn8.Width = 60;
+            ultraGridColumn9.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance10.TextHAlignAsString = "Center";
+            ultraGridColumn9.Header.Appearance = appearance10;
+            ultraGridColumn9.Header.Caption = "Phát";
+            ultraGridColumn9.Header.VisiblePosition = 7;
+            ultraGridColumn9.Width = 70;
+            ultraGridColumn10.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance11.TextHAlignAsString = "Center";
+            ultraGridColumn10.Header.Appearance = appearance11;
+            ultraGridColumn10.Header.Caption = "H/X";
+            ultraGridColumn10.Header.VisiblePosition = 8;
+            ultraGridColumn10.Width = 50;
+            ultraGridColumn11.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance12.TextHAlignAsString = "Center";
+            ultraGridColumn11.Header.Appearance = appearance12;
+            ultraGridColumn11.Header.Caption = "Dịch vụ";
+            ultraGridColumn11.Header.VisiblePosition = 9;
+            ultraGridColumn11.Width = 90;
+            ultraGridColumn12.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance13.TextHAlignAsString = "Center";
+            ultraGridColumn12.Header.Appearance = appearance13;
+            ultraGridColumn12.Header.Caption = "Ghi chú";
+            ultraGridColumn12.Header.VisiblePosition = 10;
+            ultraGridColumn12.Width = 120;
+            ultraGridColumn13.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn13.DefaultCellValue = "False";
+            ultraGridColumn13.Header.Caption = "Chọn";
+            ultraGridColumn13.Header.CheckBoxAlignment = Infragistics.Win.UltraWinGrid.HeaderCheckBoxAlignment.Center;
+            ultraGridColumn13.Header.CheckBoxSynchronization = Infragistics.Win.UltraWinGrid.HeaderCheckBoxSynchronization.None;
+            ultraGridColumn13.Header.CheckBoxVisibility = Infragistics.Win.UltraWinGrid.HeaderCheckBoxVisibility.Always;
+            ultraGridColumn13.Header.VisiblePosition = 11;
+            ultraGridColumn13.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn13.Width = 40;
+            ultraGridBand1.Columns.AddRange(new object[] {
+            ultraGridColumn1,
+            ultraGridColumn2,
+            ultraGridColumn3,
+            ultraGridColumn4,
+            ultraGridColumn5,
+            ultraGridColumn6,
+            ultraGridColumn7,
+            ultraGridColumn8,
+            ultraGridColumn9,
+            ultraGridColumn10,
+            ultraGridColumn11,
+            ultraGridColumn12,
+            ultraGridColumn13});
+            this.gr_lke.DisplayLayout.BandsSerializer.Add(ultraGridBand1);
+            this.gr_lke.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.gr_lke.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            this.gr_lke.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
+            appearance14.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance14.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance14.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance14.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_lke.DisplayLayout.GroupByBox.Appearance = appearance14;
+            appearance15.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_lke.DisplayLayout.GroupByBox.BandLabelAppearance = appearance15;
+            this.gr_lke.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance16.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance16.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance16.BackGradientStyle = Infragistics.Win.GradientStyle.Elliptical;
+            appearance16.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_lke.DisplayLayout.GroupByBox.PromptAppearance = appearance16;
+            this.gr_lke.DisplayLayout.MaxColScrollRegions = 1;
+            this.gr_lke.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance17.BackColor = System.Drawing.SystemColors.Window;
+            appearance17.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.gr_lke.DisplayLayout.Override.ActiveCellAppearance = appearance17;
+            appearance18.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance18.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.gr_lke.DisplayLayout.Override.ActiveRowAppearance = appearance18;
+            this.gr_lke.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.gr_lke.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance19.BackColor = System.Drawing.SystemColors.Window;
+            this.gr_lke.DisplayLayout.Override.CardAreaAppearance = appearance19;
+            appearance20.BorderColor = System.Drawing.Color.Silver;
+            appearance20.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.gr_lke.DisplayLayout.Override.CellAppearance = appearance20;
+            this.gr_lke.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.gr_lke.DisplayLayout.Override.CellPadding = 0;
+            appearance21.BackColor = System.Drawing.SystemColors.Control;
+            appearance21.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance21.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance21.BackGradientStyle = Infragistics.Win.GradientStyle.Elliptical;
+            appearance21.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_lke.DisplayLayout.Override.GroupByRowAppearance = appearance21;
+            appearance22.TextHAlignAsString = "Left";
+            this.gr_lke.DisplayLayout.Override.HeaderAppearance = appearance22;
+            this.gr_lke.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.gr_lke.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance23.BackColor = System.Drawing.SystemColors.Window;
+            appearance23.BorderColor = System.Drawing.Color.Silver;
+            this.gr_lke.DisplayLayout.Override.RowAppearance = appearance23;
+            this.gr_lke.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance24.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.gr_lke.DisplayLayout.Override.TemplateAddRowAppearance = appearance24;
+            this.gr_lke.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.gr_lke.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.gr_lke.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gr_lke.Location = new System.Drawing.Point(2, 59);
+            this.gr_lke.Name = "gr_lke";
+            this.gr_lke.RowUpdateCancelAction = Infragistics.Win.UltraWinGrid.RowUpdateCancelAction.RetainDataAndActivation;
+            this.gr_lke.Size = new System.Drawing.Size(908, 363);
+            this.gr_lke.TabIndex = 12;
+            this.gr_lke.ClickCell += new Infragistics.Win.UltraWinGrid.ClickCellEventHandler(this.gr_lke_ClickCell);
+            // 
+            // ultraDataSource1
+            // 
+            this.ultraDataSource1.Band.Columns.AddRange(new object[] {
+            ultraDataColumn1,
+            ultraDataColumn2,
+            ultraDataColumn3,
+            ultraDataColumn4,
+            ultraDataColumn5,
+            ultraDataColumn6,
+            ultraDataColumn7,
+            ultraDataColumn8,
+            ultraDataColumn9,
+            ultraDataColumn10,
+            ultraDataColumn11,
+            ultraDataColumn12,
+            ultraDataColumn13});
+            // 
+            // gr_ctu
+            // 
+            this.gr_ctu.DataSource = this.ultraDataSource2;
+            appearance25.BackColor = System.Drawing.SystemColors.Window;
+            appearance25.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.gr_ctu.DisplayLayout.Appearance = appearance25;
+            ultraGridColumn14.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Append;
+            appearance26.TextHAlignAsString = "Center";
+            ultraGridColumn14.Header.Appearance = appearance26;
+            ultraGridColumn14.Header.Caption = "Bản kê đến";
+            ultraGridColumn14.Header.VisiblePosition = 0;
+            ultraGridColumn14.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn14.Width = 114;
+            ultraGridColumn15.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn15.Header.Caption = "SL";
+            ultraGridColumn15.Header.VisiblePosition = 2;
+            ultraGridColumn15.Width = 50;
+            ultraGridColumn16.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn16.Header.Caption = "XN";
+            ultraGridColumn16.Header.VisiblePosition = 3;
+            ultraGridColumn16.Width = 50;
+            ultraGridColumn17.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn17.Header.VisiblePosition = 1;
+            ultraGridColumn17.Hidden = true;
+            ultraGridBand2.Columns.AddRange(new object[] {
+            ultraGridColumn14,
+            ultraGridColumn15,
+            ultraGridColumn16,
+            ultraGridColumn17});
+            this.gr_ctu.DisplayLayout.BandsSerializer.Add(ultraGridBand2);
+            this.gr_ctu.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.gr_ctu.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            this.gr_ctu.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
+            appearance27.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance27.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance27.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance27.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu.DisplayLayout.GroupByBox.Appearance = appearance27;
+            appearance28.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_ctu.DisplayLayout.GroupByBox.BandLabelAppearance = appearance28;
+            this.gr_ctu.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance29.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance29.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance29.BackGradientStyle = Infragistics.Win.GradientStyle.Elliptical;
+            appearance29.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_ctu.DisplayLayout.GroupByBox.PromptAppearance = appearance29;
+            this.gr_ctu.DisplayLayout.MaxColScrollRegions = 1;
+            this.gr_ctu.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance30.BackColor = System.Drawing.SystemColors.Window;
+            appearance30.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.gr_ctu.DisplayLayout.Override.ActiveCellAppearance = appearance30;
+            appearance31.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance31.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.gr_ctu.DisplayLayout.Override.ActiveRowAppearance = appearance31;
+            this.gr_ctu.DisplayLayout.Override.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
+            this.gr_ctu.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.gr_ctu.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance32.BackColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu.DisplayLayout.Override.CardAreaAppearance = appearance32;
+            appearance33.BorderColor = System.Drawing.Color.Silver;
+            appearance33.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.gr_ctu.DisplayLayout.Override.CellAppearance = appearance33;
+            this.gr_ctu.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.gr_ctu.DisplayLayout.Override.CellPadding = 0;
+            appearance34.BackColor = System.Drawing.SystemColors.Control;
+            appearance34.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance34.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance34.BackGradientStyle = Infragistics.Win.GradientStyle.Elliptical;
+            appearance34.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu.DisplayLayout.Override.GroupByRowAppearance = appearance34;
+            appearance35.TextHAlignAsString = "Left";
+            this.gr_ctu.DisplayLayout.Override.HeaderAppearance = appearance35;
+            this.gr_ctu.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.gr_ctu.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance36.BackColor = System.Drawing.SystemColors.Window;
+            appearance36.BorderColor = System.Drawing.Color.Silver;
+            this.gr_ctu.DisplayLayout.Override.RowAppearance = appearance36;
+            this.gr_ctu.DisplayLayout.Override.RowSelectorHeaderStyle = Infragistics.Win.UltraWinGrid.RowSelectorHeaderStyle.SeparateElement;
+            this.gr_ctu.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            this.gr_ctu.DisplayLayout.Override.SelectTypeCell = Infragistics.Win.UltraWinGrid.SelectType.Single;
+            this.gr_ctu.DisplayLayout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Extended;
+            appearance37.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.gr_ctu.DisplayLayout.Override.TemplateAddRowAppearance = appearance37;
+            this.gr_ctu.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.gr_ctu.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.gr_ctu.DisplayLayout.TabNavigation = Infragistics.Win.UltraWinGrid.TabNavigation.NextControl;
+            this.gr_ctu.Font = new System.Drawing.Font("Times New Roman", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.gr_ctu.Location = new System.Drawing.Point(400, 102);
+            this.gr_ctu.Name = "gr_ctu";
+            this.gr_ctu.Size = new System.Drawing.Size(246, 195);
+            this.gr_ctu.TabIndex = 132;
+            this.gr_ctu.Text = "gr_bp";
+            this.gr_ctu.ClickCell += new Infragistics.Win.UltraWinGrid.ClickCellEventHandler(this.gr_ctu_ClickCell);
+            // 
+            // ultraDataSource2
+            // 
+            this.ultraDataSource2.Band.Columns.AddRange(new object[] {
+            ultraDataColumn14,
+            ultraDataColumn15,
+            ultraDataColumn16,
+            ultraDataColumn17});
+            // 
+            // dvi_goc
+            // 
+            this.dvi_goc.DisplayMember = "ten";
+            this.dvi_goc.FormattingEnabled = true;
+            this.dvi_goc.Location = new System.Drawing.Point(225, 8);
+            this.dvi_goc.Name = "dvi_goc";
+            this.dvi_goc.Size = new System.Drawing.Size(111, 22);
+            this.dvi_goc.TabIndex = 1;
+            this.dvi_goc.ValueMember = "ma";
+            // 
+            // ultraLabel6
+            // 
+            this.ultraLabel6.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.ultraLabel6.Location = new System.Drawing.Point(342, 13);
+            this.ultraLabel6.Name = "ultraLabel6";
+            this.ultraLabel6.Size = new System.Drawing.Size(96, 25);
+            this.ultraLabel6.TabIndex = 135;
+            this.ultraLabel6.Text = "Từ ngày";
+            // 
+            // ultraLabel4
+            // 
+            this.ultraLabel4.Location = new System.Drawing.Point(184, 10);
+            this.ultraLabel4.Name = "ultraLabel4";
+            this.ultraLabel4.Size = new System.Drawing.Size(59, 25);
+            this.ultraLabel4.TabIndex = 136;
+            this.ultraLabel4.Text = "Đơn vị";
+            // 
+            // ngay_kh
+            // 
+            this.ngay_kh.Location = new System.Drawing.Point(393, 6);
+            this.ngay_kh.Mask = "00/00/0000";
+            this.ngay_kh.Name = "ngay_kh";
+            this.ngay_kh.Size = new System.Drawing.Size(68, 20);
+            this.ngay_kh.TabIndex = 2;
+            this.ngay_kh.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.ngay_kh.ValidatingType = typeof(System.DateTime);
+            this.ngay_kh.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ngay_kh_KeyDown);
+            // 
+            // ultraLabel1
+            // 
+            this.ultraLabel1.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.ultraLabel1.Location = new System.Drawing.Point(19, 448);
+            this.ultraLabel1.Name = "ultraLabel1";
+            this.ultraLabel1.Size = new System.Drawing.Size(96, 25);
+            this.ultraLabel1.TabIndex = 138;
+            this.ultraLabel1.Text = "Ngày nhận";
+            // 
+            // btn_xn
+            // 
+            this.btn_xn.Location = new System.Drawing.Point(674, 448);
+            this.btn_xn.Name = "btn_xn";
+            this.btn_xn.Size = new System.Drawing.Size(58, 25);
+            this.btn_xn.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+            this.btn_xn.TabIndex = 9;
+            this.btn_xn.Text = "Lưu";
+            this.btn_xn.Click += new System.EventHandler(this.btn_xn_Click);
+            // 
+            // ngay_kh_c
+            // 
+            this.ngay_kh_c.Location = new System.Drawing.Point(531, 6);
+            this.ngay_kh_c.Mask = "00/00/0000";
+            this.ngay_kh_c.Name = "ngay_kh_c";
+            this.ngay_kh_c.Size = new System.Drawing.Size(67, 20);
+            this.ngay_kh_c.TabIndex = 3;
+            this.ngay_kh_c.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.ngay_kh_c.ValidatingType = typeof(System.DateTime);
+            // 
+            // ultraLabel2
+            // 
+            this.ultraLabel2.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.ultraLabel2.Location = new System.Drawing.Point(473, 12);
+            this.ultraLabel2.Name = "ultraLabel2";
+            this.ultraLabel2.Size = new System.Drawing.Size(96, 25);
+            this.ultraLabel2.TabIndex = 145;
+            this.ultraLabel2.Text = "Đến ngày";
+            // 
+            // lbl_tk
+            // 
+            this.lbl_tk.Location = new System.Drawing.Point(912, 38);
+            this.lbl_tk.Name = "lbl_tk";
+            this.lbl_tk.Size = new System.Drawing.Size(244, 25);
+            this.lbl_tk.TabIndex = 146;
+            this.lbl_tk.Text = "Thống kê";
+            // 
+            // ultraButton1
+            // 
+            this.ultraButton1.Location = new System.Drawing.Point(623, 5);
+            this.ultraButton1.Name = "ultraButton1";
+            this.ultraButton1.Size = new System.Drawing.Size(78, 25);
+            this.ultraButton1.TabIndex = 4;
+            this.ultraButton1.Text = "Tìm kiếm";
+            this.ultraButton1.Click += new System.EventHandler(this.ultraButton1_Click);
+            // 
+            // lbl_kq
+            // 
+            this.lbl_kq.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.lbl_kq.Location = new System.Drawing.Point(3, 38);
+            this.lbl_kq.Name = "lbl_kq";
+            this.lbl_kq.Size = new System.Drawing.Size(96, 25);
+            this.lbl_kq.TabIndex = 153;
+            this.lbl_kq.Text = "Đến ngày";
+            // 
+            // ma_dtac
+            // 
+            this.ma_dtac.DisplayMember = "ten";
+            this.ma_dtac.FormattingEnabled = true;
+            this.ma_dtac.Location = new System.Drawing.Point(221, 448);
+            this.ma_dtac.Name = "ma_dtac";
+            this.ma_dtac.Size = new System.Drawing.Size(115, 22);
+            this.ma_dtac.TabIndex = 6;
+            this.ma_dtac.ValueMember = "ma";
+            // 
+            // ultraLabel3
+            // 
+            this.ultraLabel3.Font = new System.Drawing.Font("Times New Roman", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ultraLabel3.Location = new System.Drawing.Point(163, 448);
+            this.ultraLabel3.Name = "ultraLabel3";
+            this.ultraLabel3.Size = new System.Drawing.Size(59, 25);
+            this.ultraLabel3.TabIndex = 13;
+            this.ultraLabel3.Text = "Đối tác";
+            // 
+            // lbl_ct
+            // 
+            this.lbl_ct.Font = new System.Drawing.Font("Times New Roman", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_ct.Location = new System.Drawing.Point(348, 448);
+            this.lbl_ct.Name = "lbl_ct";
+            this.lbl_ct.Size = new System.Drawing.Size(94, 25);
+            this.lbl_ct.TabIndex = 157;
+            this.lbl_ct.Text = "Tên chứng từ";
+            // 
+            // btn_moi
+            // 
+            this.btn_moi.Location = new System.Drawing.Point(737, 448);
+            this.btn_moi.Name = "btn_moi";
+            this.btn_moi.Size = new System.Drawing.Size(58, 25);
+            this.btn_moi.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+            this.btn_moi.TabIndex = 10;
+            this.btn_moi.Text = "Mới";
+            this.btn_moi.Click += new System.EventHandler(this.btn_moi_Click);
+            // 
+            // ultraButton3
+            // 
+            this.ultraButton3.Location = new System.Drawing.Point(800, 448);
+            this.ultraButton3.Name = "ultraButton3";
+            this.ultraButton3.Size = new System.Drawing.Size(58, 25);
+            this.ultraButton3.StyleLibraryName = "if(@so_id_ctu = 0)\r\nbegin\r\nexec PHT_ID_CPN_MOI @ma_dvi, @so_id_ctu out\r\nend";
+            this.ultraButton3.TabIndex = 11;
+            this.ultraButton3.Text = "Xóa";
+            this.ultraButton3.Click += new System.EventHandler(this.ultraButton3_Click);
+            // 
+            // ultraLabel5
+            // 
+            this.ultraLabel5.Font = new System.Drawing.Font("Times New Roman", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ultraLabel5.Location = new System.Drawing.Point(561, 448);
+            this.ultraLabel5.Name = "ultraLabel5";
+            this.ultraLabel5.Size = new System.Drawing.Size(53, 25);
+            this.ultraLabel5.TabIndex = 161;
+            this.ultraLabel5.Text = "Túi số";
+            // 
+            // tui_so
+            // 
+            appearance38.TextHAlignAsString = "Right";
+            this.tui_so.Appearance = appearance38;
+            this.tui_so.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tui_so.gchu = "";
+            this.tui_so.Location = new System.Drawing.Point(612, 448);
+            this.tui_so.MaskInput = "{LOC}nn,nnn,nnn,nnn";
+            this.tui_so.Name = "tui_so";
+            this.tui_so.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
+            this.tui_so.PromptChar = ' ';
+            this.tui_so.Size = new System.Drawing.Size(33, 25);
+            this.tui_so.TabIndex = 8;
+            // 
+            // gr_ctu_xn
+            // 
+            this.gr_ctu_xn.DataSource = this.ultraDataSource3;
+            appearance39.BackColor = System.Drawing.SystemColors.Window;
+            appearance39.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.gr_ctu_xn.DisplayLayout.Appearance = appearance39;
+            ultraGridColumn18.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn18.Header.VisiblePosition = 1;
+            ultraGridColumn18.Hidden = true;
+            ultraGridColumn19.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Append;
+            ultraGridColumn19.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            appearance40.TextHAlignAsString = "Center";
+            ultraGridColumn19.Header.Appearance = appearance40;
+            ultraGridColumn19.Header.Caption = "Tên ctu";
+            ultraGridColumn19.Header.VisiblePosition = 0;
+            ultraGridColumn19.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn19.Width = 145;
+            ultraGridColumn20.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn20.Header.Caption = "Ngày KT";
+            ultraGridColumn20.Header.VisiblePosition = 2;
+            ultraGridColumn20.Width = 80;
+            ultraGridColumn21.Header.VisiblePosition = 3;
+            ultraGridColumn21.Hidden = true;
+            ultraGridColumn22.Header.VisiblePosition = 4;
+            ultraGridColumn22.Hidden = true;
+            ultraGridBand3.Columns.AddRange(new object[] {
+            ultraGridColumn18,
+            ultraGridColumn19,
+            ultraGridColumn20,
+            ultraGridColumn21,
+            ultraGridColumn22});
+            this.gr_ctu_xn.DisplayLayout.BandsSerializer.Add(ultraGridBand3);
+            this.gr_ctu_xn.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.gr_ctu_xn.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            this.gr_ctu_xn.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
+            appearance41.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance41.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance41.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance41.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu_xn.DisplayLayout.GroupByBox.Appearance = appearance41;
+            appearance42.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_ctu_xn.DisplayLayout.GroupByBox.BandLabelAppearance = appearance42;
+            this.gr_ctu_xn.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance43.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance43.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance43.BackGradientStyle = Infragistics.Win.GradientStyle.Elliptical;
+            appearance43.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_ctu_xn.DisplayLayout.GroupByBox.PromptAppearance = appearance43;
+            this.gr_ctu_xn.DisplayLayout.MaxColScrollRegions = 1;
+            this.gr_ctu_xn.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance44.BackColor = System.Drawing.SystemColors.Window;
+            appearance44.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.gr_ctu_xn.DisplayLayout.Override.ActiveCellAppearance = appearance44;
+            appearance45.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance45.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.gr_ctu_xn.DisplayLayout.Override.ActiveRowAppearance = appearance45;
+            this.gr_ctu_xn.DisplayLayout.Override.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
+            this.gr_ctu_xn.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.gr_ctu_xn.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance46.BackColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu_xn.DisplayLayout.Override.CardAreaAppearance = appearance46;
+            appearance47.BorderColor = System.Drawing.Color.Silver;
+            appearance47.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.gr_ctu_xn.DisplayLayout.Override.CellAppearance = appearance47;
+            this.gr_ctu_xn.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.gr_ctu_xn.DisplayLayout.Override.CellPadding = 0;
+            appearance48.BackColor = System.Drawing.SystemColors.Control;
+            appearance48.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance48.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance48.BackGradientStyle = Infragistics.Win.GradientStyle.Elliptical;
+            appearance48.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu_xn.DisplayLayout.Override.GroupByRowAppearance = appearance48;
+            appearance49.TextHAlignAsString = "Left";
+            this.gr_ctu_xn.DisplayLayout.Override.HeaderAppearance = appearance49;
+            this.gr_ctu_xn.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.gr_ctu_xn.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance50.BackColor = System.Drawing.SystemColors.Window;
+            appearance50.BorderColor = System.Drawing.Color.Silver;
+            this.gr_ctu_xn.DisplayLayout.Override.RowAppearance = appearance50;
+            this.gr_ctu_xn.DisplayLayout.Override.RowSelectorHeaderStyle = Infragistics.Win.UltraWinGrid.RowSelectorHeaderStyle.SeparateElement;
+            this.gr_ctu_xn.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            this.gr_ctu_xn.DisplayLayout.Override.SelectTypeCell = Infragistics.Win.UltraWinGrid.SelectType.Single;
+            this.gr_ctu_xn.DisplayLayout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Extended;
+            appearance51.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.gr_ctu_xn.DisplayLayout.Override.TemplateAddRowAppearance = appearance51;
+            this.gr_ctu_xn.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.gr_ctu_xn.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.gr_ctu_xn.DisplayLayout.TabNavigation = Infragistics.Win.UltraWinGrid.TabNavigation.NextControl;
+            this.gr_ctu_xn.Font = new System.Drawing.Font("Times New Roman", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.gr_ctu_xn.Location = new System.Drawing.Point(916, 58);
+            this.gr_ctu_xn.Name = "gr_ctu_xn";
+            this.gr_ctu_xn.Size = new System.Drawing.Size(246, 363);
+            this.gr_ctu_xn.TabIndex = 163;
+            this.gr_ctu_xn.Text = "gr_bp";
+            this.gr_ctu_xn.ClickCell += new Infragistics.Win.UltraWinGrid.ClickCellEventHandler(this.gr_ctu_xn_ClickCell);
+            // 
+            // ultraDataSource3
+            // 
+            this.ultraDataSource3.Band.Columns.AddRange(new object[] {
+            ultraDataColumn18,
+            ultraDataColumn19,
+            ultraDataColumn20,
+            ultraDataColumn21,
+            ultraDataColumn22});
+            // 
+            // ten_ctu
+            // 
+            this.ten_ctu.f_sht_tkhao = "";
+            this.ten_ctu.f_tkhao = "";
+            this.ten_ctu.ktc = "C";
+            this.ten_ctu.Location = new System.Drawing.Point(450, 448);
+            this.ten_ctu.Name = "ten_ctu";
+            this.ten_ctu.Size = new System.Drawing.Size(100, 21);
+            this.ten_ctu.TabIndex = 7;
+            // 
+            // ngay_ht
+            // 
+            appearance52.TextHAlignAsString = "Center";
+            this.ngay_ht.Appearance = appearance52;
+            this.ngay_ht.ClipMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.Raw;
+            this.ngay_ht.EditAs = Infragistics.Win.UltraWinMaskedEdit.EditAsType.Date;
+            this.ngay_ht.f_sht_tkhao = "";
+            this.ngay_ht.f_tkhao = "";
+            this.ngay_ht.InputMask = "{LOC}dd/mm/yyyy";
+            this.ngay_ht.kieu_date = false;
+            this.ngay_ht.ktra = false;
+            this.ngay_ht.Location = new System.Drawing.Point(85, 448);
+            this.ngay_ht.Name = "ngay_ht";
+            this.ngay_ht.PromptChar = ' ';
+            this.ngay_ht.Size = new System.Drawing.Size(65, 20);
+            this.ngay_ht.TabIndex = 5;
+            this.ngay_ht.ten = "";
+            this.ngay_ht.Text = "27/03/2013";
+            // 
+            // btnchon
+            // 
+            appearance53.Image = resources.GetObject("appearance24.Image");
+            this.btnchon.Appearance = appearance53;
+            this.btnchon.ButtonStyle = Infragistics.Win.UIElementButtonStyle.Borderless;
+            this.btnchon.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            appearance54.Image = resources.GetObject("appearance25.Image");
+            this.btnchon.HotTrackAppearance = appearance54;
+            this.btnchon.ImageSize = new System.Drawing.Size(14, 12);
+            this.btnchon.Location = new System.Drawing.Point(868, 422);
+            this.btnchon.Margin = new System.Windows.Forms.Padding(0);
+            this.btnchon.Name = "btnchon";
+            this.btnchon.ShowOutline = false;
+            this.btnchon.Size = new System.Drawing.Size(20, 25);
+            this.btnchon.TabIndex = 164;
+            this.btnchon.Click += new System.EventHandler(this.btnchon_Click);
+            // 
+            // btn_bo
+            // 
+            appearance55.BackColor = System.Drawing.SystemColors.ButtonFace;
+            appearance55.Image = resources.GetObject("appearance23.Image");
+            this.btn_bo.Appearance = appearance55;
+            this.btn_bo.ButtonStyle = Infragistics.Win.UIElementButtonStyle.Borderless;
+            this.btn_bo.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            appearance56.Image = resources.GetObject("appearance22.Image");
+            this.btn_bo.HotTrackAppearance = appearance56;
+            this.btn_bo.ImageSize = new System.Drawing.Size(14, 12);
+            this.btn_bo.Location = new System.Drawing.Point(888, 422);
+            this.btn_bo.Margin = new System.Windows.Forms.Padding(0);
+            this.btn_bo.Name = "btn_bo";
+            this.btn_bo.ShowOutline = false;
+            this.btn_bo.Size = new System.Drawing.Size(20, 25);
+            this.btn_bo.TabIndex = 165;
+            this.btn_bo.Click += new System.EventHandler(this.btn_bo_Click);
+            // 
+            // nhan_bke
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 14F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoSize = true;
+            this.ClientSize = new System.Drawing.Size(1169, 491);
+            this.Controls.Add(this.btn_bo);
+            this.Controls.Add(this.btnchon);
+            this.Controls.Add(this.ngay_ht);
+            this.Controls.Add(this.ten_ctu);
+            this.Controls.Add(this.gr_ctu_xn);
+            this.Controls.Add(this.tui_so);
+            this.Controls.Add(this.ultraLabel5);
+            this.Controls.Add(this.ultraButton3);
+            this.Controls.Add(this.btn_moi);
+            this.Controls.Add(this.lbl_ct);
+            this.Controls.Add(this.ma_dtac);
+            this.Controls.Add(this.ultraLabel3);
+            this.Controls.Add(this.gr_lke);
+            this.Controls.Add(this.lbl_kq);
+            this.Controls.Add(this.dvi_goc);
+            this.Controls.Add(this.ultraButton1);
+            this.Controls.Add(this.ultraLabel1);
+            this.Controls.Add(this.gr_ctu);
+            this.Controls.Add(this.lbl_tk);
+            this.Controls.Add(this.ngay_kh_c);
+            this.Controls.Add(this.ultraLabel2);
+            this.Controls.Add(this.btn_xn);
+            this.Controls.Add(this.ngay_kh);
+            this.Controls.Add(this.ultraLabel4);
+            this.Controls.Add(this.ultraLabel6);
+            this.Font = new System.Drawing.Font("Times New Roman", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.KeyPreview = true;
+            this.MaximizeBox = false;
+            this.Name = "nhan_bke";
+            this.Text = "Khai thác số liệu đến";
+            this.Load += new System.EventHandler(this.nhan_bke_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.gr_lke)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_ctu)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.tui_so)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gr_ctu_xn)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ultraDataSource3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ten_ctu)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_lke;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_ctu;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource2;
+        private System.Windows.Forms.ComboBox dvi_goc;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel6;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel4;
+        private System.Windows.Forms.MaskedTextBox ngay_kh;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel1;
+        private Infragistics.Win.Misc.UltraButton btn_xn;
+        private System.Windows.Forms.MaskedTextBox ngay_kh_c;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel2;
+        private Infragistics.Win.Misc.UltraLabel lbl_tk;
+        private Infragistics.Win.Misc.UltraButton ultraButton1;
+        private Infragistics.Win.Misc.UltraLabel lbl_kq;
+        private System.Windows.Forms.ComboBox ma_dtac;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel3;
+        private Infragistics.Win.Misc.UltraLabel lbl_ct;
+        private Infragistics.Win.Misc.UltraButton btn_moi;
+        private Infragistics.Win.Misc.UltraButton ultraButton3;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel5;
+        private Cthuvien.so tui_so;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_ctu_xn;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource3;
+        private Cthuvien.nd ten_ctu;
+        private Cthuvien.ngay ngay_ht;
+        private Cthuvien.nut btnchon;
+        private Cthuvien.nut btn_bo;
+    }
+}
