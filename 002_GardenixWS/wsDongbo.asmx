@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="src/wsDongbo.asmx.cs" Class="GardenixWS.wsDongbo" %>
