@@ -7,7 +7,7 @@ namespace Cthuvien
     /// Dates are handled as "dd/MM/yyyy" text and months as "MM/yyyy" text. The date 3000-01-01,
     /// also written 30000101 or 300001, stands for no date and is shown as a blank mask.
     /// </summary>
-    public class chuyen
+    public partial class chuyen
     {
         /// <summary>
         /// Blank mask of the same width as a date, with the slashes kept in place: "  /  /    ".

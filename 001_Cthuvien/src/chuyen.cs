@@ -4,7 +4,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Cthuvien
 {
-    public class chuyen
+    public partial class chuyen
         {
   	    /// <summary>
   	    /// The pattern with its letters turned into spaces, "  /  /    ", shown for the year-3000

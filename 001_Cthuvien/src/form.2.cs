@@ -6,7 +6,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Cthuvien
 {
-    public class form
+    public partial class form
     {
       /// <summary>
       /// Xóa trống các control trên form

@@ -6,7 +6,7 @@ using System.Data;
 
 namespace Cthuvien
 {
-    public class form
+    public partial class form
     {
         public static void P_MOI(Form b_f)//xoa trang
         {

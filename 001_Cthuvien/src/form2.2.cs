@@ -5,7 +5,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Cthuvien
 {
-	public  class form2
+	public partial class form2
 	{ 
         public static void P_MO_F1(string b_tform)
         {

@@ -4,7 +4,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Cthuvien
 {
-public class form2
+public partial class form2
 {
   public static void OpenFormByName (string b_tform)
   {

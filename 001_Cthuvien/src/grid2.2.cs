@@ -3,7 +3,7 @@ using System;
 using System.Data;
 using System.Linq;
 namespace Cthuvien {
-    public class grid2 {
+    public partial class grid2 {
         #region Truong
         static public DataTable Fdt_NHAN_TT(UltraGrid b_grid) {
             int n = b_grid.DisplayLayout.Bands[0].Columns.Count;

@@ -6,7 +6,7 @@ using Infragistics.Win.UltraWinGrid;
 
 namespace Cthuvien
 {
-    public class grid2
+    public partial class grid2
     {
         public static DataTable Fdt_NHAN_TT(UltraGrid b_grid)
         {

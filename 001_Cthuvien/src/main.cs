@@ -520,7 +520,7 @@ namespace Cthuvien
         }
         #endregion
     }
-    public class sukien
+    public partial class sukien
     {
         private Form FNhap;
         private TextBox TextBoxNgay, TextBoxLke;

@@ -10,7 +10,7 @@ namespace Cthuvien
 	/// one number box. c_nhom and c_dang are shared by the date and number handlers, so whichever
 	/// of Dat_TextBoxNgay or Dat_TextBoxSo runs last sets them for both.
 	/// </summary>
-	public class sukien
+	public partial class sukien
 	{
 		//*************************************************************************************
 		Form FNhap;

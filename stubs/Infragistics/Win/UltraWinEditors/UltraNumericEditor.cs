@@ -1,0 +1,57 @@
+// Stand-in for Infragistics (Infragistics.Win.UltraWinEditors.UltraNumericEditor), written from the callers in this repo.
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinEditors
+{
+    public enum NumericType { Integer, Double, Decimal }
+
+    /// <summary>
+    /// A text box for numbers. MaskInput ("{LOC}-nnn,nnn.nn": n a digit, "-" allows a sign, "." the decimals)
+    /// limits the keys typed; Value is the number typed.
+    /// </summary>
+    public partial class UltraNumericEditor : TextBox
+    {
+        Appearance appearance;
+        string mask = "";
+        public char PromptChar { get; set; } = '_';
+        public NumericType NumericType { get; set; }
+        public string MaskInput { get { return mask; } set { mask = value ?? ""; } }
+        public Appearance Appearance
+        {
+            get { if (appearance == null) Appearance = new Appearance(); return appearance; }
+            set { appearance = value; if (value != null) { value.Changed += (s, e) => EditorLook.Show(this, appearance); EditorLook.Show(this, value); } }
+        }
+
+        /// <summary>The number shown, as NumericType; 0 when the box is empty.</summary>
+        public object Value
+        {
+            get
+            {
+                string s = Text.Replace(CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator, "").Trim();
+                if (s == "" || s == "-") s = "0";
+                decimal d = decimal.Parse(s, NumberStyles.Number, CultureInfo.CurrentCulture);
+                if (NumericType == NumericType.Integer) return (int)d;
+                if (NumericType == NumericType.Double) return (double)d;
+                return d;
+            }
+            set { Text = value == null || value is DBNull ? "" : Convert.ToDecimal(value).ToString(Format, CultureInfo.CurrentCulture); }
+        }
+
+        int Decimals { get { int i = mask.IndexOf('.'); return i < 0 ? 0 : mask.Length - i - 1; } }
+        string Format { get { return "#,##0" + (Decimals > 0 ? "." + new string('#', Decimals) : ""); } }
+
+        /// <summary>Lets through only digits, and a sign or decimal point when the mask has one.</summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (e.Handled || char.IsControl(e.KeyChar) || char.IsDigit(e.KeyChar)) return;
+            NumberFormatInfo nf = CultureInfo.CurrentCulture.NumberFormat;
+            string k = e.KeyChar.ToString();
+            if (k == nf.NegativeSign && mask.Contains("-") && SelectionStart == 0 && !Text.Contains(k)) return;
+            if (k == nf.NumberDecimalSeparator && Decimals > 0 && !Text.Contains(k)) return;
+            e.Handled = true;
+        }
+    }
+}

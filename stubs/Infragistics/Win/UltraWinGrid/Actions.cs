@@ -1,0 +1,72 @@
+// Stand-in for Infragistics (grid actions and key mappings of Infragistics.Win.UltraWinGrid), written from the callers in this repo.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    public enum UltraGridAction
+    {
+        EnterEditMode, ExitEditMode, AddNewRow, NextCellByTab, PrevCellByTab, NextRowByTab, NextCell, PrevCell,
+        BelowCell, AboveCell, NextRow, PrevRow, FirstRowInBand, LastRowInBand, DeleteRows, UndoCell, CommitRow
+    }
+
+    /// <summary>What the grid is doing, matched against key mappings.</summary>
+    [Flags]
+    public enum UltraGridState
+    {
+        None = 0, InEdit = 1, Cell = 2, Row = 4, CellFirst = 8, CellLast = 16, RowFirst = 32, RowLast = 64, AddRow = 128
+    }
+
+    [Flags]
+    public enum SpecialKeys { None = 0, Shift = 1, Ctrl = 2, Alt = 4, All = 7, AltCtrl = 6, ShiftAlt = 5, ShiftCtrl = 3 }
+
+    /// <summary>A key that performs a grid action when the grid's state allows it.</summary>
+    public partial class GridKeyActionMapping
+    {
+        public GridKeyActionMapping(Keys keyCode, UltraGridAction actionCode, UltraGridState stateDisallowed, UltraGridState stateRequired,
+            SpecialKeys specialKeysDisallowed, SpecialKeys specialKeysRequired)
+        {
+            KeyCode = keyCode; ActionCode = actionCode; StateDisallowed = stateDisallowed; StateRequired = stateRequired;
+            SpecialKeysDisallowed = specialKeysDisallowed; SpecialKeysRequired = specialKeysRequired;
+        }
+        public Keys KeyCode { get; set; }
+        public UltraGridAction ActionCode { get; set; }
+        public UltraGridState StateDisallowed { get; set; }
+        public UltraGridState StateRequired { get; set; }
+        public SpecialKeys SpecialKeysDisallowed { get; set; }
+        public SpecialKeys SpecialKeysRequired { get; set; }
+
+        internal bool Matches(Keys key, SpecialKeys special, UltraGridState state)
+        {
+            return key == KeyCode && (special & SpecialKeysDisallowed) == 0 && (special & SpecialKeysRequired) == SpecialKeysRequired
+                && (state & StateDisallowed) == 0 && (state & StateRequired) == StateRequired;
+        }
+    }
+
+    public partial class GridKeyActionMappings : IEnumerable<GridKeyActionMapping>
+    {
+        readonly List<GridKeyActionMapping> list = new List<GridKeyActionMapping>();
+        internal GridKeyActionMappings()
+        {
+            list.Add(new GridKeyActionMapping(Keys.Tab, UltraGridAction.NextCellByTab, UltraGridState.None, UltraGridState.Cell, SpecialKeys.Shift | SpecialKeys.Ctrl | SpecialKeys.Alt, SpecialKeys.None));
+            list.Add(new GridKeyActionMapping(Keys.Tab, UltraGridAction.PrevCellByTab, UltraGridState.None, UltraGridState.Cell, SpecialKeys.Ctrl | SpecialKeys.Alt, SpecialKeys.Shift));
+        }
+        public int Count { get { return list.Count; } }
+        public GridKeyActionMapping this[int index] { get { return list[index]; } }
+        public int Add(GridKeyActionMapping mapping) { list.Add(mapping); return list.Count - 1; }
+        public void Remove(GridKeyActionMapping mapping) { list.Remove(mapping); }
+        public void Clear() { list.Clear(); }
+        /// <summary>Enumerates a copy, so callers may add while walking the list.</summary>
+        public IEnumerator<GridKeyActionMapping> GetEnumerator() { return ((IEnumerable<GridKeyActionMapping>)list.ToArray()).GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    public partial class InitializeLayoutEventArgs : EventArgs
+    {
+        public InitializeLayoutEventArgs(UltraGridLayout layout) { Layout = layout; }
+        public UltraGridLayout Layout { get; }
+    }
+    public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
+}

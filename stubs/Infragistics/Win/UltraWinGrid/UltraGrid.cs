@@ -1,0 +1,409 @@
+// Stand-in for Infragistics (Infragistics.Win.UltraWinGrid.UltraGrid), written from the callers in this repo.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+
+namespace Infragistics.Win.UltraWinGrid
+{
+    /// <summary>
+    /// A grid that binds a DataTable / DataView / DataSet (+DataMember) / UltraDataSource and shows it in a DataGridView.
+    /// Rows are the rows of the bound DataView in view order; cell values read and write the DataRow.
+    /// </summary>
+    public partial class UltraGrid : Control
+    {
+        /// <summary>The DataGridView that shows the data.</summary>
+        internal readonly GridView View;
+        object dataSource;
+        string dataMember = "";
+        UltraGridRow activeRow;
+        UltraGridCell activeCell;
+        readonly Dictionary<DataRow, UltraGridRow> rowOf = new Dictionary<DataRow, UltraGridRow>();
+        List<UltraGridRow> rows = new List<UltraGridRow>();
+        bool rowsDirty = true;
+
+        public UltraGrid()
+        {
+            DisplayLayout = new UltraGridLayout(this);
+            Rows = new RowsCollection(this);
+            View = new GridView(this) { Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, VirtualMode = true };
+            View.DataBindingComplete += (s, e) => SyncColumns();
+            View.CellValueNeeded += View_CellValueNeeded;
+            View.CellValuePushed += View_CellValuePushed;
+            View.CellFormatting += View_CellFormatting;
+            View.CurrentCellChanged += (s, e) => OnViewCurrentCellChanged();
+            View.KeyDown += (s, e) => OnKeyDown(e);
+            View.KeyPress += (s, e) => OnKeyPress(e);
+            View.KeyUp += (s, e) => OnKeyUp(e);
+            View.Enter += (s, e) => OnEnter(e);
+            View.Leave += (s, e) => OnLeave(e);
+            View.CellDoubleClick += (s, e) => OnDoubleClick(e);
+            View.CellClick += (s, e) => OnClick(e);
+            Controls.Add(View);
+            ApplyLayout();
+        }
+
+        public UltraGridLayout DisplayLayout { get; }
+        public RowsCollection Rows { get; }
+        public GridKeyActionMappings KeyActionMappings { get; } = new GridKeyActionMappings();
+        /// <summary>Raised after a data source is bound, so the caller can set up columns.</summary>
+        public event InitializeLayoutEventHandler InitializeLayout;
+        public event EventHandler AfterRowActivate;
+        public event EventHandler AfterCellActivate;
+
+        /// <summary>The bound table (null when nothing or a list that is not a table is bound).</summary>
+        public DataTable Table { get { return DataView == null ? null : DataView.Table; } }
+        /// <summary>The bound view: its order is the order of Rows.</summary>
+        public DataView DataView { get; private set; }
+
+        [DefaultValue(null)]
+        public object DataSource { get { return dataSource; } set { SetDataBinding(value, dataMember); } }
+        [DefaultValue("")]
+        public string DataMember { get { return dataMember; } set { SetDataBinding(dataSource, value); } }
+
+        public void SetDataBinding(object source, string member)
+        {
+            if (DataView != null) DataView.ListChanged -= DataView_ListChanged;
+            dataSource = source; dataMember = member ?? "";
+            DataView = Resolve(source, dataMember);
+            if (DataView != null) DataView.ListChanged += DataView_ListChanged;
+            activeRow = null; activeCell = null;
+            rowOf.Clear(); rowsDirty = true;
+            DisplayLayout.Bands[0].Columns.Rebuild(Table);
+            View.DataSource = DataView;
+            foreach (UltraGridColumn c in DisplayLayout.Bands[0].Columns) if (c.Unbound) ShowColumn(c);
+            SyncColumns();
+            InitializeLayout?.Invoke(this, new InitializeLayoutEventArgs(DisplayLayout));
+            SyncColumns();
+        }
+
+        static DataView Resolve(object source, string member)
+        {
+            if (source is DataView dv) return dv;
+            if (source is DataTable dt) return dt.DefaultView;
+            if (source is DataSet ds)
+            {
+                if (!string.IsNullOrEmpty(member) && ds.Tables.Contains(member)) return ds.Tables[member].DefaultView;
+                return ds.Tables.Count > 0 ? ds.Tables[0].DefaultView : null;
+            }
+            if (source is UltraWinDataSource.UltraDataSource uds) return uds.Table.DefaultView;
+            if (source is BindingSource bs) return bs.List as DataView;
+            return null;
+        }
+
+        void DataView_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            rowsDirty = true;
+            if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted
+                || e.ListChangedType == ListChangedType.PropertyDescriptorChanged)
+            { DisplayLayout.Bands[0].Columns.Rebuild(Table); SyncColumns(); }
+        }
+
+        /// <summary>The grid rows, one per row of the bound view, each kept for the same DataRow.</summary>
+        internal List<UltraGridRow> RowList()
+        {
+            if (!rowsDirty) return rows;
+            List<UltraGridRow> list = new List<UltraGridRow>();
+            if (DataView != null)
+                foreach (DataRowView drv in DataView)
+                {
+                    UltraGridRow r;
+                    if (!rowOf.TryGetValue(drv.Row, out r)) { r = new UltraGridRow(this, drv.Row); rowOf[drv.Row] = r; }
+                    list.Add(r);
+                }
+            rows = list; rowsDirty = false;
+            return rows;
+        }
+
+        /// <summary>Index of the DataGridView row that shows the grid row, or -1.</summary>
+        internal int ViewIndex(UltraGridRow row)
+        {
+            int i = row == null ? -1 : row.Index;
+            return i >= 0 && i < View.Rows.Count ? i : -1;
+        }
+
+        public UltraGridRow ActiveRow
+        {
+            get
+            {
+                int y = View.CurrentCellAddress.Y;
+                if (y >= 0 && y < Rows.Count) return Rows[y];
+                return activeRow != null && activeRow.Index >= 0 ? activeRow : null;
+            }
+            set
+            {
+                activeRow = value;
+                if (value == null) { activeCell = null; return; }
+                if (activeCell != null && activeCell.Row != value) activeCell = null;
+                int y = ViewIndex(value);
+                if (y >= 0)
+                {
+                    int x = View.CurrentCellAddress.X;
+                    if (x < 0 || !View.Columns[x].Visible) x = FirstVisibleViewColumn();
+                    if (x >= 0 && View.Rows[y].Visible) View.CurrentCell = View.Rows[y].Cells[x];
+                }
+                AfterRowActivate?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public UltraGridCell ActiveCell
+        {
+            get
+            {
+                System.Drawing.Point p = View.CurrentCellAddress;
+                if (p.Y >= 0 && p.Y < Rows.Count && p.X >= 0)
+                {
+                    ColumnsCollection cols = DisplayLayout.Bands[0].Columns;
+                    int ci = cols.IndexOf(View.Columns[p.X].Name);
+                    if (ci >= 0) return Rows[p.Y].Cells[ci];
+                }
+                return activeCell != null && activeCell.Row.Index >= 0 ? activeCell : null;
+            }
+            set
+            {
+                activeCell = value;
+                if (value == null) return;
+                activeRow = value.Row;
+                int y = ViewIndex(value.Row);
+                DataGridViewColumn vc = value.Column.ViewColumn;
+                if (y >= 0 && vc != null && vc.Visible && View.Rows[y].Visible) View.CurrentCell = View.Rows[y].Cells[vc.Index];
+                AfterCellActivate?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        void OnViewCurrentCellChanged()
+        {
+            int y = View.CurrentCellAddress.Y;
+            if (y >= 0 && y < Rows.Count && Rows[y] != activeRow) { activeRow = Rows[y]; AfterRowActivate?.Invoke(this, EventArgs.Empty); }
+        }
+
+        int FirstVisibleViewColumn()
+        {
+            foreach (DataGridViewColumn c in View.Columns) if (c.Visible) return c.Index;
+            return -1;
+        }
+
+        /// <summary>Does a grid action as a user key would; true when it was done.</summary>
+        public bool PerformAction(UltraGridAction action)
+        {
+            UltraGridCell cell = ActiveCell;
+            switch (action)
+            {
+                case UltraGridAction.EnterEditMode:
+                    if (cell == null || !cell.CanEnterEditMode) return false;
+                    return View.BeginEdit(false);
+                case UltraGridAction.ExitEditMode:
+                case UltraGridAction.CommitRow:
+                    return View.EndEdit();
+                case UltraGridAction.UndoCell:
+                    return View.CancelEdit();
+                case UltraGridAction.AddNewRow:
+                    return AddNewRow() != null;
+                case UltraGridAction.NextCellByTab:
+                case UltraGridAction.NextCell:
+                case UltraGridAction.NextRowByTab:
+                    return MoveCell(cell, +1);
+                case UltraGridAction.PrevCellByTab:
+                case UltraGridAction.PrevCell:
+                    return MoveCell(cell, -1);
+                case UltraGridAction.BelowCell:
+                case UltraGridAction.NextRow:
+                    return MoveRow(cell, +1);
+                case UltraGridAction.AboveCell:
+                case UltraGridAction.PrevRow:
+                    return MoveRow(cell, -1);
+                case UltraGridAction.FirstRowInBand:
+                    if (Rows.Count == 0) return false; ActiveRow = Rows[0]; return true;
+                case UltraGridAction.LastRowInBand:
+                    if (Rows.Count == 0) return false; ActiveRow = Rows[Rows.Count - 1]; return true;
+                case UltraGridAction.DeleteRows:
+                    bool any = false;
+                    foreach (UltraGridRow r in Rows) if (r.Selected) { r.Delete(false); any = true; }
+                    return any;
+            }
+            return false;
+        }
+
+        /// <summary>Adds a row to the bound table (repeating the previous row's values when AllowAddNew says so) and activates it.</summary>
+        UltraGridRow AddNewRow()
+        {
+            if (Table == null) return null;
+            View.EndEdit();
+            DataRow nr = Table.NewRow();
+            if (DisplayLayout.Override.AllowAddNew == AllowAddNew.RepeatPreviousValues && Rows.Count > 0)
+                nr.ItemArray = Rows[Rows.Count - 1].DataRow.ItemArray;
+            Table.Rows.Add(nr);
+            UltraGridRow row = null;
+            foreach (UltraGridRow r in Rows) if (r.DataRow == nr) row = r;
+            if (row == null) return null;
+            int first = FirstColumnIndex();
+            if (first >= 0) ActiveCell = row.Cells[first]; else ActiveRow = row;
+            return row;
+        }
+
+        int FirstColumnIndex()
+        {
+            ColumnsCollection cols = DisplayLayout.Bands[0].Columns;
+            for (int i = 0; i < cols.Count; i++) if (!cols[i].Hidden) return i;
+            return -1;
+        }
+
+        bool MoveCell(UltraGridCell cell, int step)
+        {
+            if (cell == null) return false;
+            View.EndEdit();
+            ColumnsCollection cols = DisplayLayout.Bands[0].Columns;
+            int r = cell.Row.Index, c = cell.Column.Index;
+            while (true)
+            {
+                c += step;
+                if (c >= cols.Count) { c = 0; r++; }
+                if (c < 0) { c = cols.Count - 1; r--; }
+                if (r < 0 || r >= Rows.Count) return false;
+                if (!cols[c].Hidden) { ActiveCell = Rows[r].Cells[c]; return true; }
+            }
+        }
+
+        bool MoveRow(UltraGridCell cell, int step)
+        {
+            UltraGridRow row = cell != null ? cell.Row : ActiveRow;
+            if (row == null) return false;
+            int r = row.Index + step;
+            if (r < 0 || r >= Rows.Count) return false;
+            View.EndEdit();
+            if (cell != null) ActiveCell = Rows[r].Cells[cell.Column]; else ActiveRow = Rows[r];
+            return true;
+        }
+
+        internal UltraGridState State
+        {
+            get
+            {
+                UltraGridState s = UltraGridState.None;
+                UltraGridCell cell = ActiveCell;
+                if (View.IsCurrentCellInEditMode) s |= UltraGridState.InEdit;
+                if (cell != null) s |= UltraGridState.Cell;
+                UltraGridRow row = ActiveRow;
+                if (row != null)
+                {
+                    s |= UltraGridState.Row;
+                    if (row.Index == 0) s |= UltraGridState.RowFirst;
+                    if (row.Index == Rows.Count - 1) s |= UltraGridState.RowLast;
+                }
+                return s;
+            }
+        }
+
+        /// <summary>Runs the first key mapping that fits the key and the grid state; true when one ran.</summary>
+        internal bool ProcessMappedKey(Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            SpecialKeys sp = SpecialKeys.None;
+            if ((keyData & Keys.Shift) != 0) sp |= SpecialKeys.Shift;
+            if ((keyData & Keys.Control) != 0) sp |= SpecialKeys.Ctrl;
+            if ((keyData & Keys.Alt) != 0) sp |= SpecialKeys.Alt;
+            UltraGridState st = State;
+            foreach (GridKeyActionMapping m in KeyActionMappings)
+                if (m.Matches(key, sp, st)) { PerformAction(m.ActionCode); return true; }
+            return false;
+        }
+
+        internal bool IsEditing(UltraGridCell cell) { return View.IsCurrentCellInEditMode && ActiveCell == cell; }
+        internal string EditText { get { return View.EditingControl == null ? "" : View.EditingControl.Text; } }
+        internal TextBoxBase EditingBox { get { return View.EditingControl as TextBoxBase; } }
+
+        /// <summary>Commits the cell being edited to its DataRow.</summary>
+        public void UpdateData() { View.EndEdit(); }
+        public void BeginUpdate() { View.SuspendLayout(); }
+        public void EndUpdate() { View.ResumeLayout(); View.Invalidate(); }
+
+        internal void ShowSelected(UltraGridRow row)
+        {
+            int y = ViewIndex(row);
+            if (y >= 0) View.Rows[y].Selected = row.Selected;
+        }
+
+        internal void ShowHidden(UltraGridRow row)
+        {
+            int y = ViewIndex(row);
+            if (y < 0) return;
+            if (row.Hidden && View.CurrentCellAddress.Y == y) View.CurrentCell = null;
+            View.Rows[y].Visible = !row.Hidden;
+        }
+
+        /// <summary>Adds the DataGridView column for an unbound grid column.</summary>
+        internal void ShowColumn(UltraGridColumn c)
+        {
+            if (!View.Columns.Contains(c.Key)) View.Columns.Add(new DataGridViewTextBoxColumn { Name = c.Key, HeaderText = c.Header.Caption });
+            c.Sync();
+        }
+
+        internal void SyncColumns()
+        {
+            ColumnsCollection cols = DisplayLayout.Bands[0].Columns;
+            foreach (UltraGridColumn c in cols) c.Sync();
+            for (int i = 0; i < cols.Count; i++) { DataGridViewColumn vc = cols[i].ViewColumn; if (vc != null) vc.DisplayIndex = Math.Min(i, View.Columns.Count - 1); }
+        }
+
+        /// <summary>Copies the layout settings onto the DataGridView.</summary>
+        internal void ApplyLayout()
+        {
+            if (View == null) return;
+            View.AutoSizeColumnsMode = DisplayLayout.AutoFitStyle == AutoFitStyle.None ? DataGridViewAutoSizeColumnsMode.None : DataGridViewAutoSizeColumnsMode.Fill;
+            View.SelectionMode = DisplayLayout.Override.SelectTypeRow == SelectType.Row || DisplayLayout.Override.SelectTypeRow == SelectType.Extended
+                ? DataGridViewSelectionMode.RowHeaderSelect : DataGridViewSelectionMode.CellSelect;
+            View.ReadOnly = DisplayLayout.Override.AllowUpdate == DefaultableBoolean.False;
+            Appearance a = DisplayLayout.Override.ActiveRowAppearance;
+            if (a != null)
+            {
+                if (!a.BackColor.IsEmpty) View.DefaultCellStyle.SelectionBackColor = a.BackColor;
+                if (!a.ForeColor.IsEmpty) View.DefaultCellStyle.SelectionForeColor = a.ForeColor;
+            }
+            SyncColumns();
+        }
+
+        void View_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
+        {
+            UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex);
+            if (c != null) e.Value = c.Value;
+        }
+
+        void View_CellValuePushed(object sender, DataGridViewCellValueEventArgs e)
+        {
+            UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex);
+            if (c != null) c.Row.UnboundValues[c.Column.Key] = e.Value;
+        }
+
+        void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex);
+            if (c == null || (c.Column.ValueList == null && string.IsNullOrEmpty(c.Column.Format))) return;
+            e.Value = c.Column.TextOf(e.Value); e.FormattingApplied = true;
+        }
+
+        UltraGridCell CellAt(int rowIndex, int colIndex)
+        {
+            if (rowIndex < 0 || rowIndex >= Rows.Count || colIndex < 0) return null;
+            int ci = DisplayLayout.Bands[0].Columns.IndexOf(View.Columns[colIndex].Name);
+            return ci < 0 ? null : Rows[rowIndex].Cells[ci];
+        }
+    }
+
+    /// <summary>The DataGridView inside the grid; passes keys through the grid's key mappings first.</summary>
+    internal class GridView : DataGridView
+    {
+        readonly UltraGrid grid;
+        public GridView(UltraGrid grid) { this.grid = grid; }
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (grid.ProcessMappedKey(keyData)) return true;
+            return base.ProcessDialogKey(keyData);
+        }
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Tab || e.KeyCode == Keys.Enter) { if (grid.ProcessMappedKey(e.KeyData)) return true; }
+            return base.ProcessDataGridViewKey(e);
+        }
+    }
+}
