@@ -325,7 +325,7 @@ namespace Cthuvien
         {
             int[] a_gtri = new int[b_dt.Rows.Count];
             for (int i = 0; i < b_dt.Rows.Count; i++)
-                a_gtri[i] = chuyen.DisplayDateToInt(chuyen.OBJ_S(b_dt.Rows[i][b_cot]));
+                a_gtri[i] = chuyen.CNG_SO(chuyen.OBJ_S(b_dt.Rows[i][b_cot]));
             return a_gtri;
         }//end Fi_COL_NGAY(DataTable b_dt, string b_cot)
 
@@ -333,7 +333,7 @@ namespace Cthuvien
         {
             Object[] a_gtri = new Object[b_dt.Rows.Count];
             for (int i = 0; i < b_dt.Rows.Count; i++)
-                a_gtri[i] = chuyen.DisplayDateToInt(chuyen.OBJ_S(b_dt.Rows[i][b_cot]));
+                a_gtri[i] = chuyen.CNG_SO(chuyen.OBJ_S(b_dt.Rows[i][b_cot]));
             return a_gtri;
         }//end Fobj_COL_NGAY(DataTable b_dt, string b_cot)
         public static DataTable Fdt_COL_BANG(DataTable b_dt, string b_cot, Object b_gtri)
@@ -2068,7 +2068,7 @@ namespace Cthuvien
             // name into the clone below puts it back in its original position.
             P_THEM_COL(ref b_dt, b_cot, "");
             foreach (DataRow dr in b_dt.Rows)
-                dr[b_cot] = chuyen.IntToDisplayDate((
+                dr[b_cot] = chuyen.SO_CNG((
                     int)chuyen.OBJ_N(dr[c_cot]));
             RemoveColumn(ref b_dt, c_cot);
             b_dt.AcceptChanges();
@@ -2083,7 +2083,7 @@ namespace Cthuvien
         {
 
             foreach (DataRow dr in b_dt.Rows)
-                dr[b_cot] = chuyen.DisplayDateToInt(chuyen.OBJ_S(dr[b_cot]));
+                dr[b_cot] = chuyen.CNG_SO(chuyen.OBJ_S(dr[b_cot]));
             b_dt.AcceptChanges();
         }//end ConvertWordsColumnToNumbers(ref DataTable b_dt, string b_cot)
 
@@ -2092,7 +2092,7 @@ namespace Cthuvien
         {
 
             foreach (DataRow dr in b_dt.Rows)
-                dr[b_cot] = chuyen.KeyToDisplayDate(chuyen.OBJ_S(dr[b_cot]));
+                dr[b_cot] = chuyen.CSO_CNG(chuyen.OBJ_S(dr[b_cot]));
             b_dt.AcceptChanges();
         }//end ConvertNumberStringsToWords(ref DataTable b_dt, string b_cot)
 

@@ -54,8 +54,8 @@ namespace Cthuvien
     public static string Fs_NGAY_NAM(string b_ngay)
     {
       // AddYears moves Feb 29 to Feb 28 when the next year has no leap day.
-      DateTime ngay = chuyen.DisplayDateToDateTime(b_ngay).AddYears(1);//CHUYENDOI
-      return chuyen.DateToDisplay(ngay);
+      DateTime ngay = chuyen.CNG_NG(b_ngay).AddYears(1);//CHUYENDOI
+      return chuyen.NG_CNG(ngay);
     } //Fs_NGAY_NAM(
     public static string ControlName(Control b_ctr)
     { //ID
@@ -95,7 +95,7 @@ namespace Cthuvien
       catch{}
       return loi;
     }//ReadNotification
-    public static void ValidateCodeField(CodeEditor b_ma, bool b_nh)
+    public static void ValidateCodeField(ma b_ma, bool b_nh)
     {//MA_TEXT
       // b_nh true forces the check even when nhap is off. It also lifts the required rule and
       // enables the lookup below.
@@ -126,12 +126,12 @@ namespace Cthuvien
       else if (ReportHelper.Fi_KTRA(i_tb_ma, i_ctgc, b_ma.Text) == 0)
         throw new Exception(ReadErrorMessage("LOI_MA_CHUA_DKY"));
     }//ValidateCodeField
-    public static void P_MA_KTRA(CodeEditor b_ma, bool b_nh)
+    public static void P_MA_KTRA(ma b_ma, bool b_nh)
     {//MA_TEXT
       try {ValidateCodeField(b_ma, b_nh); }
-      catch (Exception ex) {form2.ShowNamedError(b_ma, b_ma.ten, ex.ToString()); }
+      catch (Exception ex) {form2.P_LOI(b_ma, b_ma.ten, ex.ToString()); }
     }//P_MA_KTRA
-    public static void P_KIEU_KTRA(TypeEditor b_nhap, bool b_nh)
+    public static void P_KIEU_KTRA(kieu b_nhap, bool b_nh)
     {
     }
     public static void P_DR_NHAP_KTRA(DR_nhap b_nhap, bool b_nh)
@@ -143,7 +143,7 @@ namespace Cthuvien
     public static void P_DR_NHAPW_KTRA(DR_nhapW b_nhap, bool b_nh)
     {
     }
-    public static void P_ND_KTRA(ContentEditor b_nhap, bool b_nh)
+    public static void P_ND_KTRA(nd b_nhap, bool b_nh)
     {//nd
       try
       {
@@ -156,9 +156,9 @@ namespace Cthuvien
           return;
         }
       }
-      catch (Exception ex) { form2.ShowNamedError(b_nhap, b_nhap.ten + " ", ex.ToString()); b_nhap.Focus(); }
+      catch (Exception ex) { form2.P_LOI(b_nhap, b_nhap.ten + " ", ex.ToString()); b_nhap.Focus(); }
     }//P_ND_KTRA
-    public static void P_NHOM_KTRA(Control b_f, GroupEditor b_nhom, bool b_nh)
+    public static void P_NHOM_KTRA(Control b_f, nhom b_nhom, bool b_nh)
     {//nhom
       try
       {
@@ -179,9 +179,9 @@ namespace Cthuvien
         if (i_vt < cthich_1.Length)
           form2.P_GTRI_TEXT(b_f, b_nhom.gchu, cthich_1[i_vt]);
       }
-      catch (Exception ex) { form2.ShowNamedError(b_nhom, b_nhom.ten, ex.ToString()); }
+      catch (Exception ex) { form2.P_LOI(b_nhom, b_nhom.ten, ex.ToString()); }
     }//P_NHOM_KTRA
-    public static void P_SO_KTRA(NumberEditor b_so, bool b_nh)
+    public static void P_SO_KTRA(so b_so, bool b_nh)
     {//SO
       try
       {
@@ -189,10 +189,10 @@ namespace Cthuvien
 
         // A name with no lower-case letters marks the field as required. That rule only applies
         // when b_nh is false, and for numbers a zero value counts as empty.
-        if (b_so.Name == b_so.Name.ToUpper() && !b_nh && chuyen.TextToNumber(b_so.Text) == 0)
+        if (b_so.Name == b_so.Name.ToUpper() && !b_nh && chuyen.CSO_SO(b_so.Text) == 0)
           throw new Exception(ReadErrorMessage("LOI_PHAI_NHAP"));
       }
-      catch (Exception ex) { form2.ShowNamedError(b_so, b_so.ten, ex.ToString()); }
+      catch (Exception ex) { form2.P_LOI(b_so, b_so.ten, ex.ToString()); }
     }//P_SO_KTRA
     public static void P_THANG_KTRA(thang b_tb_thang, bool b_nh)
     {//THANG
@@ -227,12 +227,12 @@ namespace Cthuvien
         if (!b_nh && b_tb_thang.Name == b_tb_thang.Name.ToUpper() && nam == 3000)
           throw new Exception(ReadErrorMessage("LOI_PHAI_NHAP"));
       }
-      catch (Exception ex) { form2.ShowNamedError(b_tb_thang, b_tb_thang.ten, ex.ToString()); }
+      catch (Exception ex) { form2.P_LOI(b_tb_thang, b_tb_thang.ten, ex.ToString()); }
     }//P_THANG_KTRA
     /// <summary>
     /// This throws instead of showing the error. P_NGAY_KTRA wraps it and displays the message.
     /// </summary>
-    public static void P_NGAY_LOI(DateEditor b_tb_ngay, bool b_nh)
+    public static void P_NGAY_LOI(ngay b_tb_ngay, bool b_nh)
     {//NGAY_LOI
       if (!b_tb_ngay.nhap && !b_nh) return;
       string b_ngay = b_tb_ngay.Text;
@@ -268,19 +268,19 @@ namespace Cthuvien
       }
     }//P_NGAY_LOI
 
-    public static void P_NGAY_KTRA(DateEditor b_tb_ngay, bool b_nh)
+    public static void P_NGAY_KTRA(ngay b_tb_ngay, bool b_nh)
     {//NGAY_LOI
       try
       {
         P_NGAY_LOI(b_tb_ngay, b_nh);
       }
-      catch (Exception ex) { form2.ShowNamedError(b_tb_ngay, b_tb_ngay.ten, ex.ToString()); }
+      catch (Exception ex) { form2.P_LOI(b_tb_ngay, b_tb_ngay.ten, ex.ToString()); }
     }//P_NGAY_KTRA
     #region format
     public static void P_format(UltraTextEditor ctr)
     {
-      if (ctr is ContentEditor)
-      { ContentEditor ctrnd = (ContentEditor)ctr;
+      if (ctr is nd)
+      { nd ctrnd = (nd)ctr;
         // When ktc is not "C", the method returns here and the height below is left unchanged.
         if (ctrnd.ktc != "C") return;
       }
@@ -288,8 +288,8 @@ namespace Cthuvien
       { LabelEditor ctrn = (LabelEditor)ctr;
         if (ctrn.ktc != "C") return;
       }
-      if (ctr is TypeEditor)
-      { TypeEditor ctrk = (TypeEditor)ctr;
+      if (ctr is kieu)
+      { kieu ctrk = (kieu)ctr;
         Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
         appearance.TextHAlignAsString = "Center";
         ctrk.Appearance = appearance;
@@ -297,16 +297,16 @@ namespace Cthuvien
         ctrk.Text = ctrk.lke.Split(';')[0].Split('-')[0];
         ctrk.Tag = 0;
       }
-      if (ctr is GroupEditor)
-      { GroupEditor ctrnh = (GroupEditor)ctr;
+      if (ctr is nhom)
+      { nhom ctrnh = (nhom)ctr;
         Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
         appearance.TextHAlignAsString = "Center";
         ctrnh.Appearance = appearance;
         ctrnh.Text = ctrnh.lke.Split(';')[0].Split('-')[0];
         ctrnh.Tag = 0;
       }
-      if (ctr is CodeEditor)
-      { CodeEditor ctrm = (CodeEditor)ctr;
+      if (ctr is ma)
+      { ma ctrm = (ma)ctr;
         ctrm.CharacterCasing = CharacterCasing.Upper;
         Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
         appearance.ForeColor = System.Drawing.Color.MediumBlue;
@@ -328,8 +328,8 @@ namespace Cthuvien
       ctr.Size = new System.Drawing.Size(ctr.Size.Width, 23);
       ctr.PromptChar = ' ';
       ctr.NumericType = NumericType.Double;
-      if (ctr is NumberEditor)
-      { NumberEditor ctrs = (NumberEditor)ctr;
+      if (ctr is so)
+      { so ctrs = (so)ctr;
         ctr.Text = "0";
         Infragistics.Win.Appearance appearance = new Infragistics.Win.Appearance();
         appearance.TextHAlignAsString = "Right";
@@ -356,21 +356,21 @@ namespace Cthuvien
       ctr.Size = new System.Drawing.Size(ctr.Size.Width, 23);
       ctr.PromptChar = ' ';
       ctr.ClipMode = MaskMode.Raw;
-      if (ctr is DateEditor || ctr is thang)
+      if (ctr is ngay || ctr is thang)
       {
         Infragistics.Win.Appearance aptbao = new Infragistics.Win.Appearance();
         ctr.ClipMode = MaskMode.Raw;
         ctr.EditAs = EditAsType.String;
         ctr.PromptChar = ' ';
-        if (ctr is DateEditor)
-        { DateEditor ctrn = (DateEditor)ctr;
+        if (ctr is ngay)
+        { ngay ctrn = (ngay)ctr;
           ctrn.InputMask = "{LOC}dd/mm/yyyy";
-          ctrn.Text = chuyen.DateToDisplay(DateTime.Now);
+          ctrn.Text = chuyen.NG_CNG(DateTime.Now);
         }
         else if (ctr is thang)
         { thang ctrn = (thang)ctr;
           ctrn.InputMask = "{LOC}mm/yyyy";
-          ctrn.Text = chuyen.DateToMonthDisplay(DateTime.Now);
+          ctrn.Text = chuyen.NG_CTH(DateTime.Now);
         }
         ((AppearanceBase)aptbao).TextHAlignAsString = "Center";
         ctr.Appearance = aptbao;
@@ -386,8 +386,8 @@ namespace Cthuvien
     }
     public static bool Fb_Ctrl_kieu_nhap(Control b_ctrl)
     {
-      return b_ctrl is DateEditor || b_ctrl is thang || b_ctrl is NumberEditor || b_ctrl is CodeEditor ||
-        b_ctrl is TypeEditor || b_ctrl is GroupEditor || b_ctrl is LabelEditor || b_ctrl is ContentEditor ||
+      return b_ctrl is ngay || b_ctrl is thang || b_ctrl is so || b_ctrl is ma ||
+        b_ctrl is kieu || b_ctrl is nhom || b_ctrl is LabelEditor || b_ctrl is nd ||
         b_ctrl is NoteEditor || b_ctrl is DR_nhap || b_ctrl is DR_nhapW || b_ctrl is DR_nhapE ||
         b_ctrl is TextBox || b_ctrl is ComboBox;
     }

@@ -10,7 +10,6 @@ using Newtonsoft.Json.Linq;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using iTextSharp.text.pdf.draw;
-using iTextSharp.text.io;
 using Infragistics.Win.UltraWinGrid;
 using DevComponents.DotNetBar;
 using Infragistics.Win.UltraWinEditors;

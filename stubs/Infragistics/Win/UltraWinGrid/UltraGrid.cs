@@ -78,6 +78,15 @@ namespace Infragistics.Win.UltraWinGrid
             SyncColumns();
         }
 
+        /// <summary>Reads the bound data again: rows and columns follow the current table.</summary>
+        public void DataBind()
+        {
+            rowsDirty = true;
+            DisplayLayout.Bands[0].Columns.Rebuild(Table);
+            View.Refresh();
+            SyncColumns();
+        }
+
         static DataView Resolve(object source, string member)
         {
             if (source is DataView dv) return dv;
