@@ -22,7 +22,7 @@ namespace Cthuvien
             String bc_ctt = Fs_CTRUC(b_kenh, b_bang);
             String bc_noi = "";
             if (TextHelpers.CodeInList(bc_ctt, "ma_dvi")) bc_noi = "ma_dvi='" + new SessionUser().UnitCode + "'";
-            SqlBuilder.P_WH(ref bc_noi, b_truong, b_gtri);
+            dbtso.P_WH(ref bc_noi, b_truong, b_gtri);
             String bc_lenh = "select " + b_lke + " from " + b_kenh.Owner + "." + b_bang + " where " + bc_noi;
             bc_lenh += " " + b_xep;
             return bc_lenh;
@@ -32,7 +32,7 @@ namespace Cthuvien
             String bc_ctt = Fs_CTRUC(b_kenh, b_bang);
             String bc_noi = "";
             if (TextHelpers.CodeInList(bc_ctt, "ma_dvi")) bc_noi = "ma_dvi='" + new SessionUser().UnitCode + "'";
-            SqlBuilder.P_WH(ref bc_noi, a_truong, a_gtri);
+            dbtso.P_WH(ref bc_noi, a_truong, a_gtri);
             String bc_lenh = "select " + b_lke + " from " + b_kenh.Owner + "." + b_bang + " where " + bc_noi;
             bc_lenh += " " + b_xep;
             return bc_lenh;
@@ -95,7 +95,7 @@ namespace Cthuvien
                 if (bc_wh != "") bc_wh += " and ";
                 bc_wh += b_noi;
             }
-            SqlBuilder.P_WH(ref bc_wh, b_truong, b_gtri);
+            dbtso.P_WH(ref bc_wh, b_truong, b_gtri);
             if (bc_wh != "") bc_lenh += " where " + bc_wh;
             bc_lenh += " " + b_xep;
             return bc_lenh;
@@ -127,7 +127,7 @@ namespace Cthuvien
                 if (bc_wh != "") bc_wh += " and ";
                 bc_wh += b_noi;
             }
-            SqlBuilder.P_WH(ref bc_wh, a_truong, a_gtri);
+            dbtso.P_WH(ref bc_wh, a_truong, a_gtri);
             if (bc_wh != "") bc_lenh += " where " + bc_wh;
             bc_lenh += " " + b_xep;
             return bc_lenh;
@@ -226,7 +226,7 @@ namespace Cthuvien
             String bc_ctt = Fs_CTRUC(b_kenh, b_bang);
             String bc_noi = "";
             if (TextHelpers.CodeInList(bc_ctt, "ma_dvi")) bc_noi = "ma_dvi='" + new SessionUser().UnitCode + "'";
-            SqlBuilder.P_WH(ref bc_noi, b_truong, b_ma);
+            dbtso.P_WH(ref bc_noi, b_truong, b_ma);
             String bc_lenh = "delete " + b_kenh.Owner + "." + b_bang + " where " + bc_noi;
             DataHelper.ExecuteNonQuery(b_kenh.tran, CommandType.Text, bc_lenh);
         }
@@ -235,7 +235,7 @@ namespace Cthuvien
             String bc_ctt = Fs_CTRUC(b_kenh, b_bang);
             String bc_noi = "";
             if (TextHelpers.CodeInList(bc_ctt, "ma_dvi")) bc_noi = "ma_dvi='" + new SessionUser().UnitCode + "'";
-            SqlBuilder.P_WH(ref bc_noi, a_truong, a_ma);
+            dbtso.P_WH(ref bc_noi, a_truong, a_ma);
             String bc_lenh = "delete " + b_kenh.Owner + "." + b_bang + " where " + bc_noi;
             DataHelper.ExecuteNonQuery(b_kenh.tran, CommandType.Text, bc_lenh);
         }
@@ -256,7 +256,7 @@ namespace Cthuvien
             String bc_wh = "";
             String bc_ctt = Fs_CTRUC(b_kenh, b_bang);
             if (TextHelpers.CodeInList(bc_ctt, "ma_dvi")) bc_wh = "ma_dvi='" + new SessionUser().UnitCode + "'";
-            SqlBuilder.P_WH(ref bc_wh, b_tr_wh, b_ma_wh);
+            dbtso.P_WH(ref bc_wh, b_tr_wh, b_ma_wh);
             bc_lenh = "update " + b_kenh.Owner + "." + b_bang + " set " + b_up + " where " + bc_wh;
             DataHelper.ExecuteNonQuery(b_kenh.tran, CommandType.Text, bc_lenh);
         }
@@ -266,7 +266,7 @@ namespace Cthuvien
             String bc_wh = "";
             String bc_ctt = Fs_CTRUC(b_kenh, b_bang);
             if (TextHelpers.CodeInList(bc_ctt, "ma_dvi")) bc_wh = "ma_dvi='" + new SessionUser().UnitCode + "'";
-            SqlBuilder.P_WH(ref bc_wh, a_tr_wh, a_ma_wh);
+            dbtso.P_WH(ref bc_wh, a_tr_wh, a_ma_wh);
             bc_lenh = "update " + b_kenh.Owner + "." + b_bang + " set " + b_up + " where " + bc_wh;
             DataHelper.ExecuteNonQuery(b_kenh.tran, CommandType.Text, bc_lenh);
         }
@@ -277,8 +277,8 @@ namespace Cthuvien
             String bc_noi = "", bc_set = "";
             String bc_ctt = Fs_CTRUC(b_kenh, b_bang);
             if (TextHelpers.CodeInList(bc_ctt, "ma_dvi")) bc_noi = "ma_dvi='" + new SessionUser().UnitCode + "'";
-            SqlBuilder.P_WH(ref bc_noi, b_tr_wh, b_ma_wh);
-            SqlBuilder.P_UP(ref bc_set, b_tr_up, b_ma_up);
+            dbtso.P_WH(ref bc_noi, b_tr_wh, b_ma_wh);
+            dbtso.P_UP(ref bc_set, b_tr_up, b_ma_up);
             bc_lenh = "update " + b_kenh.Owner + "." + b_bang + " set " + bc_set + " where " + bc_noi;
             DataHelper.ExecuteNonQuery(b_kenh.tran, CommandType.Text, bc_lenh);
         }
@@ -288,8 +288,8 @@ namespace Cthuvien
             String bc_noi = "", bc_set = "";
             String bc_ctt = Fs_CTRUC(b_kenh, b_bang);
             if (TextHelpers.CodeInList(bc_ctt, "ma_dvi")) bc_noi = "ma_dvi='" + new SessionUser().UnitCode + "'";
-            SqlBuilder.P_WH(ref bc_noi, a_tr_wh, a_ma_wh);
-            SqlBuilder.P_UP(ref bc_set, b_tr_up, b_ma_up);
+            dbtso.P_WH(ref bc_noi, a_tr_wh, a_ma_wh);
+            dbtso.P_UP(ref bc_set, b_tr_up, b_ma_up);
             bc_lenh = "update " + b_kenh.Owner + "." + b_bang + " set " + bc_set + " where " + bc_noi;
             DataHelper.ExecuteNonQuery(b_kenh.tran, CommandType.Text, bc_lenh);
         }
@@ -300,8 +300,8 @@ namespace Cthuvien
             String bc_noi = "", bc_set = "";
             String bc_ctt = Fs_CTRUC(b_kenh, b_bang);
             if (TextHelpers.CodeInList(bc_ctt, "ma_dvi")) bc_noi = "ma_dvi='" + new SessionUser().UnitCode + "'";
-            SqlBuilder.P_WH(ref bc_noi, b_tr_wh, b_ma_wh);
-            SqlBuilder.P_UP(ref bc_set, a_tr_up, a_ma_up);
+            dbtso.P_WH(ref bc_noi, b_tr_wh, b_ma_wh);
+            dbtso.P_UP(ref bc_set, a_tr_up, a_ma_up);
             bc_lenh = "update " + b_kenh.Owner + "." + b_bang + " set " + bc_set + " where " + bc_noi;
             DataHelper.ExecuteNonQuery(b_kenh.tran, CommandType.Text, bc_lenh);
         }
@@ -312,8 +312,8 @@ namespace Cthuvien
             String bc_noi = "", bc_set = "";
             String bc_ctt = Fs_CTRUC(b_kenh, b_bang);
             if (TextHelpers.CodeInList(bc_ctt, "ma_dvi")) bc_noi = "ma_dvi='" + new SessionUser().UnitCode + "'";
-            SqlBuilder.P_WH(ref bc_noi, a_tr_wh, a_ma_wh);
-            SqlBuilder.P_UP(ref bc_set, a_tr_up, a_ma_up);
+            dbtso.P_WH(ref bc_noi, a_tr_wh, a_ma_wh);
+            dbtso.P_UP(ref bc_set, a_tr_up, a_ma_up);
             bc_lenh = "update " + b_kenh.Owner + "." + b_bang + " set " + bc_set + " where " + bc_noi;
             DataHelper.ExecuteNonQuery(b_kenh.tran, CommandType.Text, bc_lenh);
         }
@@ -345,7 +345,7 @@ namespace Cthuvien
                 for (Int32 lj = 0; lj < b_dt.Columns.Count; lj++)
                 {
                     bc_lenh = b_dt.Columns[lj].ColumnName;
-                    if (TextHelpers.CodeInList(bc_ctt, bc_lenh)) SqlBuilder.P_IN(ref bc_noi, b_dt.Rows[li][lj]);
+                    if (TextHelpers.CodeInList(bc_ctt, bc_lenh)) dbtso.P_IN(ref bc_noi, b_dt.Rows[li][lj]);
                 }
                 bc_lenh = bc_truong + bc_noi + ")";
                 DataHelper.ExecuteNonQuery(b_kenh.tran, CommandType.Text, bc_lenh);
@@ -372,7 +372,7 @@ namespace Cthuvien
             }
 
             String bc_noi = "";
-            SqlBuilder.P_IN(ref bc_noi, a_gtri);
+            dbtso.P_IN(ref bc_noi, a_gtri);
             String bc_lenh = "insert into " + b_kenh.Owner + "." + b_bang + "(" + b_lke + ") values(" + bc_noi + ")";
             DataHelper.ExecuteNonQuery(b_kenh.tran, CommandType.Text, bc_lenh);
         }

@@ -284,8 +284,8 @@ namespace Cthuvien
         // When ktc is not "C", the method returns here and the height below is left unchanged.
         if (ctrnd.ktc != "C") return;
       }
-      if (ctr is LabelEditor)
-      { LabelEditor ctrn = (LabelEditor)ctr;
+      if (ctr is nhan)
+      { nhan ctrn = (nhan)ctr;
         if (ctrn.ktc != "C") return;
       }
       if (ctr is kieu)
@@ -387,8 +387,8 @@ namespace Cthuvien
     public static bool Fb_Ctrl_kieu_nhap(Control b_ctrl)
     {
       return b_ctrl is ngay || b_ctrl is thang || b_ctrl is so || b_ctrl is ma ||
-        b_ctrl is kieu || b_ctrl is nhom || b_ctrl is LabelEditor || b_ctrl is nd ||
-        b_ctrl is NoteEditor || b_ctrl is DR_nhap || b_ctrl is DR_nhapW || b_ctrl is DR_nhapE ||
+        b_ctrl is kieu || b_ctrl is nhom || b_ctrl is nhan || b_ctrl is nd ||
+        b_ctrl is gchu || b_ctrl is DR_nhap || b_ctrl is DR_nhapW || b_ctrl is DR_nhapE ||
         b_ctrl is TextBox || b_ctrl is ComboBox;
     }
     #endregion

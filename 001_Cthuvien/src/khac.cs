@@ -195,7 +195,7 @@ namespace Cthuvien
                     string truong = arr_ktra[2];
                     string s_kq = chuyen.OBJ_S(lenh.Fobj_TRA(tbang, truong, where, b_ma.Text));
                     if (s_kq.Length > 100) s_kq = s_kq.Substring(0, 100);
-                    b_ma.P_GTRI_TEXT(b_ma.gchu, s_kq);
+                    form2.P_GTRI_TEXT(form2.Fc_FORM(b_ma), b_ma.gchu, s_kq);
                 }
                 else if (lenh.Fi_KTRA(tbang, where, b_ma.Text) == 0)
                 {
@@ -218,7 +218,7 @@ namespace Cthuvien
             }
             catch (Exception e)
             {
-                b_ma.P_LOI(b_ma.ten, e.ToString());
+                form2.P_LOI(form2.Fc_FORM(b_ma), b_ma.ten, e.ToString());
             }
         }
 
@@ -262,7 +262,7 @@ namespace Cthuvien
             }
             catch (Exception e)
             {
-                b_nhap.P_LOI(b_nhap.ten + " ", e.ToString());
+                form2.P_LOI(form2.Fc_FORM(b_nhap), b_nhap.ten + " ", e.ToString());
                 b_nhap.Focus();
             }
         }
@@ -298,12 +298,12 @@ namespace Cthuvien
                     if (b_nhom.gchu == "" || b_nhom.cthich == "") return;
                     string[] arr_cthich = b_nhom.cthich.Split(';');
                     if (r_n < arr_cthich.Length)
-                        b_f.P_GTRI_TEXT(b_nhom.gchu, arr_cthich[r_n]);
+                        form2.P_GTRI_TEXT(b_f, b_nhom.gchu, arr_cthich[r_n]);
                 }
             }
             catch (Exception e)
             {
-                b_nhom.P_LOI( b_nhom.ten, e.ToString());
+                form2.P_LOI(form2.Fc_FORM(b_nhom), b_nhom.ten, e.ToString());
             }
         }
 
@@ -322,7 +322,7 @@ namespace Cthuvien
             }
             catch (Exception e)
             {
-                b_so.P_LOI( b_so.ten, e.ToString());
+                form2.P_LOI(form2.Fc_FORM(b_so), b_so.ten, e.ToString());
             }
         }
 
@@ -377,7 +377,7 @@ namespace Cthuvien
             }
             catch (Exception e)
             {
-                b_tb_thang.P_LOI( b_tb_thang.ten, e.ToString());
+                form2.P_LOI(form2.Fc_FORM(b_tb_thang), b_tb_thang.ten, e.ToString());
             }
         }
 
@@ -445,7 +445,7 @@ namespace Cthuvien
             }
             catch (Exception e)
             {
-                b_tb_ngay.P_LOI( b_tb_ngay.ten, e.ToString());
+                form2.P_LOI(form2.Fc_FORM(b_tb_ngay), b_tb_ngay.ten, e.ToString());
             }
         }
 

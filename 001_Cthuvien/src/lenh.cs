@@ -813,7 +813,7 @@ namespace Cthuvien
 
                 foreach (PdfReader item in lstReader)
                 {
-                    PdfReader.unethicalreading = true;
+                    PdfReader.AllowOpenWithFullPermissions = true;
                     for (int i = 1; i <= item.NumberOfPages; i++)
                     {
                         if (i == 1)
@@ -926,7 +926,7 @@ namespace Cthuvien
 
                 foreach (PdfReader item in lstReader)
                 {
-                    PdfReader.unethicalreading = true;
+                    PdfReader.AllowOpenWithFullPermissions = true;
                     for (int i = 1; i <= item.NumberOfPages; i++)
                     {
                         if (i == 1)

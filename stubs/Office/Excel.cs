@@ -40,7 +40,7 @@ namespace Microsoft.Office.Interop.Excel
         public XlWindowState WindowState { get; set; } = XlWindowState.xlNormal;
         public Window ActiveWindow { get { return _window; } }
         public Workbook ActiveWorkbook { get { return Workbooks.Count == 0 ? null : Workbooks[Workbooks.Count]; } }
-        public object ActiveSheet { get { return ActiveWorkbook?.ActiveSheet; } }
+        public Worksheet ActiveSheet { get { return ActiveWorkbook?.ActiveSheet; } }
         public Range Cells { get { return ((Worksheet)ActiveSheet).Cells; } }
 
         /// <summary>Showing Excel: every workbook that is not yet a file is saved to the temp folder and opened.</summary>
@@ -118,7 +118,7 @@ namespace Microsoft.Office.Interop.Excel
         public Sheets Worksheets { get { return new Sheets(this); } }
         public Sheets Sheets { get { return new Sheets(this); } }
 
-        public object ActiveSheet
+        public Worksheet ActiveSheet
         {
             get
             {
@@ -172,13 +172,22 @@ namespace Microsoft.Office.Interop.Excel
         internal Sheets(_Workbook wb) { _wb = wb; }
         public int Count { get { return _wb.Xl.Worksheets.Count; } }
         /// <summary>A sheet by its position (from 1) or its name.</summary>
-        public object this[object index]
+        public Worksheet this[object index]
         {
             get
             {
                 IXLWorksheet ws = index is string ? _wb.Xl.Worksheet((string)index) : _wb.Xl.Worksheet(Convert.ToInt32(index));
                 return _wb.Sheet(ws);
             }
+        }
+        /// <summary>A new empty sheet at the end of the workbook; it becomes the active one.</summary>
+        public Worksheet Add(object Before = null, object After = null, object Count = null, object Type = null)
+        {
+            int n = _wb.Xl.Worksheets.Count + 1;
+            while (_wb.Xl.Worksheets.Contains("Sheet" + n)) n++;
+            IXLWorksheet ws = _wb.Xl.Worksheets.Add("Sheet" + n);
+            ws.SetTabActive();
+            return _wb.Sheet(ws);
         }
     }
 
