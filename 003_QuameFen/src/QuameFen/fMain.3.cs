@@ -3,21 +3,13 @@ using System.Windows.Forms;
 using Cthuvien;
 using DevComponents.DotNetBar;
 using QuameFen.Forms;
-using transporter.ClassDungChung.HeThong;
 using QuameFen.Forms.GD;
-using QuameFen.Forms.UC;
-using QuameFen.Forms.CHUNG_TU;
-using Timkiem_751;
-using Cthuvien.ca_ham;
 using transporter.Forms.Ma;
 using transporter.Forms.KH;
-using static Cthuvien.cls_mess;
-using Cthuvien.extension;
 using transporter.Forms.KT;
 using transporter.Forms.GD;
 using System.Data.SqlClient;
 using transporter.Forms;
-using dn_webbpgs.Ctlib;
 using Express.Forms.GD;
 
 namespace QuameFen

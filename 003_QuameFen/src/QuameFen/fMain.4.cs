@@ -16,17 +16,6 @@ namespace QuameFen
 {
     public partial class fMain : Office2007Form
     {
-        private ToolStripMenuItem GD;
-
-        private ToolStripMenuItem KT;
-
-        private ToolStripMenuItem BC;
-
-        private ToolStripMenuItem COD;
-
-        private ToolStripMenuItem KQKD;
-
-        private ToolStripMenuItem BKE_CP_CT;
 
         private void BK_CL_Click(object sender, EventArgs e)
         {

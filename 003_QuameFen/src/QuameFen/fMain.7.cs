@@ -6,19 +6,11 @@ using System.Management;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using System.Threading;
-using QuameFen.gd;
-using QuameFen.ms;
-using QuameFen.ttoan;
-using QuameFen.ross;
-using QuameFen.kt;
-using Encrypt;
 using System.Media;
 using Infragistics.Win;
 using System.IO;
 using Cthuvien;
-using Cthuvien.Model;
 using System.Net.Http;
-using GARDENIX_Cloud.HR;
 
 namespace QuameFen
 {

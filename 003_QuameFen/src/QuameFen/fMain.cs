@@ -1,6 +1,4 @@
 using Cthuvien;
-using QuameFen.baocao;
-using QuameFen.Forms.Kde;
 using QuameFen.Forms.Ma;
 using Express;
 using Express.Forms;
@@ -14,7 +12,6 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using static Express.baocao.BaoCao;
 namespace QuameFen
 {
     public partial class fMain : DevComponents.DotNetBar.Office2007Form
@@ -268,14 +265,14 @@ namespace QuameFen
         /// Opens at most one instance per form type. An existing one is activated instead. "is T"
         /// also matches subclasses of T. T needs a public parameterless constructor.
         /// </summary>
-        private void MoFormMdi<T>() where T : Form, new()
+        private bool MoFormMdi<T>() where T : Form, new()
         {
             foreach (Form f in this.MdiChildren)
             {
                 if (f is T)
                 {
                     f.Activate();
-                    return;
+                    return true;
                 }
             }
 
@@ -283,6 +280,7 @@ namespace QuameFen
             newForm.MdiParent = this;
             newForm.Show();
             newForm.Activate();
+            return true;
         }
         /// <summary>
         /// relativeFileName is resolved under the "bc" folder next to the executable. A missing

@@ -222,11 +222,6 @@ namespace QuameFen.Forms
             ma_kh.CharacterCasing = CharacterCasing.Upper;
         }
 
-        /// <summary>
-        /// The designer's component container starts as null and is assigned only when the designer
-        /// adds components that need disposal.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
         private Infragistics.Win.Misc.UltraLabel lbl1;
         private Infragistics.Win.Misc.UltraButton ultraButton1;
         private Infragistics.Win.Misc.UltraLabel lbl2;

@@ -168,11 +168,5 @@ namespace QuameFen.Forms {
                 catch { }
             }
         }
-        protected override void Dispose(bool disposing) {
-            if ( disposing && components != null ) {
-                components.Dispose() ;
-            }
-            base.Dispose( disposing ) ;
-        }
     }
 }

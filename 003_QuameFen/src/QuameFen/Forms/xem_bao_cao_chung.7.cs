@@ -12,23 +12,8 @@ namespace QuameFen.Forms
     /// "BK" holds the detail rows and "CH" holds a single header row. The templates look these
     /// tables up by name.
     /// </summary>
-    public class xem_bao_cao_chung : fnhap
+    public partial class xem_bao_cao_chung : fnhap
     {
-        private MaskedTextBox ngay_d;
-        private MaskedTextBox ngay_c;
-        private ma tui_so;
-        private DR_nhapE dr_mau;
-        private DR_nhapE kvuc;
-        private DR_nhapE gio;
-        private DR_nhapE dich_vu;
-        private DR_nhapE loai_bp;
-        private ma tinh;
-        private DR_nhapW ma_kh;
-        private DR_nhapW ma_dtac;
-        private ma so_bke;
-        private ma ma_nv;
-        private ma dvu;
-        private DR_nhapW ma_kh_moi;
 
         /// <summary>
         /// Air-cargo list for one province, day, bag and service. b_kieu_in "E" fills an Excel

@@ -11,23 +11,8 @@ namespace QuameFen.Forms
     /// Report screen. Each report builds a DataSet with a detail table named "BK" and a one-row
     /// header table named "CH", because the Excel templates and .rpt files bind to those names.
     /// </summary>
-    public class xem_bao_cao_cn : Cthuvien.fnhap
+    public partial class xem_bao_cao_cn : Cthuvien.fnhap
     {
-        #region Components
-        private System.Windows.Forms.MaskedTextBox ngay_d;
-        private System.Windows.Forms.MaskedTextBox ngay_c;
-        private Cthuvien.ma tui_so;
-        private Cthuvien.DR_nhapE dr_mau;
-        private Cthuvien.DR_nhapE gio;
-        private Cthuvien.DR_nhapE dich_vu;
-        private Cthuvien.DR_nhapE loai_bp;
-        private Cthuvien.ma tinh;
-        private Cthuvien.DR_nhapW ma_kh;
-        private Cthuvien.DR_nhapW ma_dtac;
-        private Cthuvien.DR_nhapW ma_cbo;
-        private Cthuvien.ma dvu;
-        private Cthuvien.DR_nhapW tinh_den;
-        #endregion
 
         #region Methods
         private void cong_no_nvkd(string b_kieu)

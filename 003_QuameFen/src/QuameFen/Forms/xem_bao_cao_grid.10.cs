@@ -21,8 +21,6 @@ namespace QuameFen.Forms
 {
     public partial class xem_bao_cao_grid : Cthuvien.fnhap
     {
-        public string ten_bao_cao { get; set; }
-
         /// <summary>
         /// F1 opens a lookup window matching the report kind; Enter checks the typed code exists.
         /// Any other ten_bao_cao value makes both keys do nothing.

@@ -17,53 +17,9 @@ namespace QuameFen.Forms.GD
 {
     public partial class cpn_pbo_cp : fnhap
     {
-        ngay ngay_d;
-        private Label label1;
-        ngay ngay_c;
-        private Label label2;
-        ma ma_kh;
-        private UltraGrid gr_lke;
-        private Label label3;
-        nut btntim;
-        private Label label5;
-        private UltraGrid gr_th;
         public string b_so_id = "0";
         public string b_so_id_pbo = "0";
-        private UltraGrid gr_tt;
-        private UltraCheckEditor tt;
-        private UltraCheckEditor tong_tien;
-        nut btncapnhat;
-        nut btnxoatt;
-        private UltraDataSource uds_no;
-        DR_nhap dr_nhom;
-        private Label label6;
-        ngay ngayht;
-        private Label label7;
-        nut btnchon;
-        private UltraDataSource uds_tien;
-        private UltraDataSource uds_tt;
-        ma ma_thu_ho;
-        nut btn_bo;
-        private UltraToolTipManager ultraToolTipManager1;
-        UltraTextEditor loai;
-        private Label ten_kh;
-        private Label label9;
-        DR_nhapE pthuc;
-        kieu ma_nt;
-        so ttien;
-        private Label label11;
-        private Label label10;
-        DR_nhapE loai_dt;
-        UltraCheckEditor chk_tho;
-        private Label label4;
         public double b_tong_tien_chon = 0;
-        nut btn_in;
-        private Label tien_chon;
-        nd ghi_chu;
-        private Label label8;
-        nd ten_tt;
-        private Label label12;
-        nut nut1;
         public cpn_pbo_cp()
         {
             InitializeComponent();

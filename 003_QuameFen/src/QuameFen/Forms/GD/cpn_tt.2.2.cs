@@ -13,74 +13,50 @@ namespace QuameFen.Forms.GD
     public partial class cpn_tt : fnhap
     {
         #region ngay_d
-        private ngay ngay_d;
         #endregion
         #region ngay_c
-        private ngay ngay_c;
         #endregion
         #region gr_lke
-        private Infragistics.Win.UltraWinGrid.UltraGrid gr_lke;
         #endregion
         #region label3
-        private Label label3;
         #endregion
         #region gr_th
-        private Infragistics.Win.UltraWinGrid.UltraGrid gr_th;
         #endregion
         #region gr_tt
-        private Infragistics.Win.UltraWinGrid.UltraGrid gr_tt;
         #endregion
         #region tt
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor tt;
         #endregion
         #region dr_nhom
-        private DR_nhap dr_nhom;
         #endregion
         #region ngayht
-        private ngay ngayht;
         #endregion
         #region uds_no
-        private Infragistics.Win.UltraWinDataSource.UltraDataSource uds_no;
         #endregion
         #region ma_thu_ho
-        private ma ma_thu_ho;
         #endregion
         #region loai
-        private Infragistics.Win.UltraWinEditors.UltraTextEditor loai;
         #endregion
         #region pthuc
-        private DR_nhapE pthuc;
         #endregion
         #region ma_nt
-        private kieu ma_nt;
         #endregion
         #region ttien
-        private so ttien;
         #endregion
         #region loai_dt
-        private DR_nhapE loai_dt;
         #endregion
         #region tien_chon
-        private Label tien_chon;
         #endregion
         #region so_hieu
-        private nd so_hieu;
         #endregion
         #region ten_tt
-        private nd ten_tt;
         #endregion
         #region ma_kh
-        private DR_nhapW ma_kh;
         #endregion
         #region chk_tct
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_tct;
         #endregion
         #region chk_cod
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_cod;
         #endregion
-        public string b_so_id_tt;
-        public double b_tong_tien_chon;
-        public DataTable b_dt_phat;
         /// <summary>
         /// Builds a one-row summary (unit and currency from the first gr_lke row, total of "tt")
         /// that is never bound anywhere. The visible effect is resetting gr_th and making its pthuc

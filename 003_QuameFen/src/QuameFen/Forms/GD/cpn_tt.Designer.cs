@@ -27,7 +27,6 @@ namespace QuameFen.Forms.GD
         private Cthuvien.nut btnchon;
         private Cthuvien.nut btn_bo;
         protected Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_tho;
-        public Infragistics.Win.UltraWinEditors.UltraCheckEditor tt;
         public Infragistics.Win.UltraWinEditors.UltraCheckEditor tong_tien;
         private Infragistics.Win.UltraWinToolTip.UltraToolTipManager ultraToolTipManager1;
         private Infragistics.Win.UltraWinDataSource.UltraDataSource uds_no;

@@ -19,83 +19,27 @@ namespace QuameFen.Forms.GD
 {
     public partial class cpn_tt : Cthuvien.fnhap
     {
-        private Cthuvien.ngay ngay_d;
-        private System.Windows.Forms.Label label1;
-        private Cthuvien.ngay ngay_c;
-        private System.Windows.Forms.Label label2;
-        private UltraGrid gr_lke;
-        private System.Windows.Forms.Label label3;
-        private Cthuvien.nut btntim;
-        private System.Windows.Forms.Label label5;
-        private UltraGrid gr_th;
-        private UltraGrid gr_tt;
-        private UltraCheckEditor tt;
-        private UltraCheckEditor tong_tien;
-        private Cthuvien.nut btncapnhat;
-        private Cthuvien.nut btnxoatt;
         /// <summary>
         /// Filled by P_NHOM; its SelectedValue goes to every list query as an integer through
         /// OBJ_I.
         /// </summary>
-        private Cthuvien.DR_nhap dr_nhom;
-        private System.Windows.Forms.Label label6;
-        private Cthuvien.ngay ngayht;
-        private System.Windows.Forms.Label label7;
-        private Cthuvien.nut btnchon;
         /// <summary>
         /// Backs gr_lke with unpaid bills; P_MOI clears it and P_LKE, P_LKE_EXCEL or P_LKE_BILL
         /// refill it.
         /// </summary>
-        private UltraDataSource uds_no;
-        private UltraDataSource uds_tien;
         /// <summary>
         /// Backs gr_tt with the payment rows loaded by P_LKE_TT.
         /// </summary>
-        private UltraDataSource uds_tt;
-        private Cthuvien.ma ma_thu_ho;
-        private Cthuvien.nut btn_bo;
-        private Infragistics.Win.UltraWinToolTip.UltraToolTipManager ultraToolTipManager1;
-        private UltraTextEditor loai;
-        private System.Windows.Forms.Label ten_kh;
-        private System.Windows.Forms.Label label9;
-        private Cthuvien.DR_nhapE pthuc;
-        private Cthuvien.kieu ma_nt;
-        private Cthuvien.so ttien;
-        private System.Windows.Forms.Label label11;
-        private System.Windows.Forms.Label label10;
         /// <summary>
         /// Its value prefixes every query key and picks the F1 lookup form in ma_kh_KeyDown.
         /// </summary>
-        private Cthuvien.DR_nhapE loai_dt;
-        private UltraCheckEditor chk_tho;
-        private System.Windows.Forms.Label label4;
-        private Cthuvien.nut btn_in;
-        private System.Windows.Forms.Label tien_chon;
-        private Cthuvien.nd so_hieu;
-        private System.Windows.Forms.Label label8;
-        private Cthuvien.nd ten_tt;
-        private System.Windows.Forms.Label label12;
-        private Cthuvien.DR_nhapW ma_kh;
-        private UltraCheckEditor chk_tct;
-        private Cthuvien.nut nut1;
-        private UltraCheckEditor chk_cod;
-        private System.Windows.Forms.Button btn_nhap_file;
-        private Cthuvien.nut nut2;
-        private Cthuvien.nut btn_moi;
-        private System.Windows.Forms.Label lbl_ma_kh;
         /// <summary>
         /// While visible, P_LKE switches to CPN_CN_TON_TP_KH and passes this text as an extra
         /// argument.
         /// </summary>
-        private Cthuvien.DR_nhapW ma_kh_loc;
         /// <summary>
         /// Gives the tp flag, which is "C" only while the box is both visible and checked.
         /// </summary>
-        private UltraCheckEditor tp_dtt;
-        private UltraCheckEditor chk_phi_phat;
-        private UltraCheckEditor chk_phi;
-        private UltraCheckEditor chk_ptc;
-        private Cthuvien.nut nut3;
 
         /// <summary>
         /// P_MOI resets both ids to "0" before each search.
@@ -104,7 +48,6 @@ namespace QuameFen.Forms.GD
         public double b_tong_tien_chon = 0;
         public string b_so_hieu_enter = "0";
         public DataTable b_dt_phat = new DataTable();
-        private System.ComponentModel.IContainer components = null;
 
         public cpn_tt()
         {

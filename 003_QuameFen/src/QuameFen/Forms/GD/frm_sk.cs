@@ -196,40 +196,6 @@ namespace QuameFen.Forms.GD
             if (b_dem == 0)
                 xuong_dong(gr);
         }
-        private void gr_sk_AfterCellUpdate(object sender, CellEventArgs e)
-        {
-            // The column comes from the active cell, not from e.Cell; if there is no active cell,
-            // b_tencot stays empty and no case matches.
-            string b_tencot = "";
-            try
-            {
-                b_tencot = gr_sk.ActiveCell.Column.Key;
-            }
-            catch
-            {
-
-            }
-
-            DataTable b_tso;
-            switch (b_tencot)
-            {
-                case "kluong":
-                    // Totals are recomputed from the grid's current contents rather than adjusted
-                    // by the changed value.
-                    b_tso = Cthuvien.grid2.Fdt_GRID_BANG(gr_sk);
-                    so_kien.Text = Cthuvien.bang.Fn_TIM_TONG(b_tso, "so_luong").ToString();
-                    kluong_qd.Text = Cthuvien.bang.Fn_TIM_TONG(b_tso, "kluong").ToString();
-                    next_cell(gr_sk, 7);
-                    break;
-                case "so_luong":
-                    b_tso = Cthuvien.grid2.Fdt_GRID_BANG(gr_sk);
-                    so_kien.Text = Cthuvien.bang.Fn_TIM_TONG(b_tso, "so_luong").ToString();
-                    kluong_qd.Text = Cthuvien.bang.Fn_TIM_TONG(b_tso, "kluong").ToString();
-                    next_cell(gr_sk, 7);
-                    break;
-
-            }
-        }
 
         /// <summary>
         /// Moves to the row below the active one, appending a row to ultraDataSource1 when the
@@ -277,71 +243,7 @@ namespace QuameFen.Forms.GD
         /// Appending a space changes the owner's ret_ma_kh text, which raises its TextChanged
         /// event; failures such as a missing owner or control are ignored.
         /// </summary>
-        private void frmCOD_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            try
-            {
-                this.Owner.Controls["ret_ma_kh"].Text += " ";
-            }
-            catch
-            {
- 
-            }
-        }
 
-        private void gr_sk_KeyDown(object sender, KeyEventArgs e)
-        {
-
-            string b_tencot = "";
-            try
-            {
-                b_tencot = gr_sk.ActiveCell.Column.Key;
-            }
-            catch
-            {
-
-            }
-            // Only Enter is handled; for kluong and so_luong the totals are refreshed before the
-            // cursor moves, as in gr_sk_AfterCellUpdate.
-            if (e.KeyCode == Keys.Return)
-            {
-                DataTable b_tso;
-                switch (b_tencot)
-                {
-
-                    case "mo_ta":
-                        next_cell(gr_sk, 7);
-                        break;
-
-                    case "stt":
-                        next_cell(gr_sk, 7);
-                        break;
-                    case "dai":
-                        next_cell(gr_sk, 7);
-                        break;
-                    case "rong":
-                        next_cell(gr_sk, 7);
-                        break;
-                    case "cao":
-                        next_cell(gr_sk, 7);
-                        break;
-                    case "kluong":
-                        b_tso = Cthuvien.grid2.Fdt_GRID_BANG(gr_sk);
-                        so_kien.Text = Cthuvien.bang.Fn_TIM_TONG(b_tso, "so_luong").ToString();
-                        kluong_qd.Text = Cthuvien.bang.Fn_TIM_TONG(b_tso, "kluong").ToString();
-                        next_cell(gr_sk, 7);
-                        break;
-                    case "so_luong":
-                        b_tso = Cthuvien.grid2.Fdt_GRID_BANG(gr_sk);
-                        so_kien.Text = Cthuvien.bang.Fn_TIM_TONG(b_tso, "so_luong").ToString();
-                        kluong_qd.Text = Cthuvien.bang.Fn_TIM_TONG(b_tso, "kluong").ToString();
-                        next_cell(gr_sk, 7);
-                        break;
-
-                }
-            }
-
-        }
 
         private void frm_sk_Load(object sender, EventArgs e)
         {

@@ -15,15 +15,10 @@ namespace QuameFen.Forms.GD
     /// Dialog for one shipment's packages. Rows live in the shared session table se.b_dt_sk, tagged
     /// by so_id, until the next open of the same shipment.
     /// </summary>
-    public class frm_sk_ct : Cthuvien.fnhap 
+    public partial class frm_sk_ct : Cthuvien.fnhap 
     {
         private string id = "0";
-        DataTable b_cod = null;
-        DataTable b_kh = null, b_dtac = null;
 
-        string b_ngay_ht;
-        string b_ma_kh, b_ma_dtac, b_so_hieu, b_bp;
-        public string b_so_id;
 
         public frm_sk_ct(string so_id, string ma_kh, string bp)
         {
@@ -150,85 +145,21 @@ namespace QuameFen.Forms.GD
             }
             catch { }
         }
-        private void btnNhap_Click(object sender, EventArgs e)
-        {
 
-            this.Close();
-        }
-
-        private void CHUYEN_HANG()
-        {
-
-
-        }
         private void P_LKE()
         {
 
         }
 
-        private void btnThoat_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
-        private void hinhthuc_c_CheckedChanged(object sender, EventArgs e)
-        {
 
-        }
 
-        private void btnIn_Click(object sender, EventArgs e)
-        {
 
-        }
 
-        private void so_Leave(object sender, EventArgs e)
-        {
-
-        }
-        public string P_TRA
-        {
-            get
-            {
-
-                return id;
-            }
-        }
-
-        private void gui_cod_CheckedChanged(object sender, EventArgs e)
-        {
-
-        }
-
-        private void hinhthuc_n_CheckedChanged(object sender, EventArgs e)
-        {
-
-        }
 
         /// <summary>
         /// Moves to the next column, among indexes below b_so_cot, that is editable and visible. If
         /// there is none, it goes down to a new row.
         /// </summary>
-        private void next_cell(Infragistics.Win.UltraWinGrid.UltraGrid gr, int b_so_cot)
-        {
-            string acol = gr.ActiveCell.Column.Key;
-            int ksocot = gr.ActiveCell.Column.Index;
-            int ix = 0;
-            for (int i = ksocot + 1; i < b_so_cot; i++)
-            {
-                if (gr.DisplayLayout.Bands[0].Columns[i].CellActivation == Infragistics.Win.UltraWinGrid.Activation.AllowEdit)
-                {
-                    if (gr.DisplayLayout.Bands[0].Columns[i].Hidden == false)
-                    {
-                        gr.ActiveRow.Cells[i].Activate();
-                        gr.PerformAction(Infragistics.Win.UltraWinGrid.UltraGridAction.EnterEditMode);
-
-                        // Setting i to the bound ends the loop after the first match.
-                        i = b_so_cot;
-                        ix = 1;
-                    }
-                }
-            }
-            if (ix == 0) xuong_dong(gr);
-        }
 
         private void xuong_dong(Infragistics.Win.UltraWinGrid.UltraGrid gr)
         {
@@ -269,16 +200,6 @@ namespace QuameFen.Forms.GD
             gr.PerformAction(Infragistics.Win.UltraWinGrid.UltraGridAction.EnterEditMode);
         }
 
-        private void gr_sk_AfterCellActivate(object sender, EventArgs e)
-        {
-            // Volumetric and chargeable weight must be set before P_TONG, because the row totals
-            // read kluong_tt.
-            P_TINH_KLQD(b_bp, b_ma_kh);
-            string acol = "";
-            try { acol = gr_sk.ActiveCell.Column.Key; }
-            catch { }
-            P_TONG();
-        }
 
         private void frmCOD_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -291,30 +212,6 @@ namespace QuameFen.Forms.GD
             catch (Exception ex) { }
         }
 
-        private void gr_sk_KeyDown(object sender, KeyEventArgs e)
-        {
-            string acol = "";
-            try { acol = gr_sk.ActiveCell.Column.Key; }
-            catch { }
-            if (e.KeyCode == Keys.Return)
-            {
-
-                switch (acol)
-                {
-                    // The 8 limits the Enter navigation to column indexes 0 to 7 in band order.
-                    // After mo_ta, Enter always moves to a new row.
-                    case "stt": next_cell(gr_sk, 8); break;
-                    case "dai": next_cell(gr_sk, 8); break;
-                    case "rong": next_cell(gr_sk, 8); break;
-                    case "cao": next_cell(gr_sk, 8); break;
-                    case "kluong": next_cell(gr_sk, 8); break;
-                    case "kluong_tinh": next_cell(gr_sk, 8); break;
-                    case "so_luong": next_cell(gr_sk, 8); break;
-                    case "mo_ta": next_cell(gr_sk, 8); break;
-
-                }
-            }
-        }
 
         /// <summary>
         /// Sets the active row's totals to each weight times so_luong, then sums every grid row.
@@ -403,30 +300,7 @@ namespace QuameFen.Forms.GD
             catch { }
 
         }
-        private void frm_sk_Load(object sender, EventArgs e)
-        {
-            gr_nhap(gr_sk);
-        }
 
-        private void button1_Click(object sender, EventArgs e)
-        {
-            DataTable b_dt_sk = grid2.Fdt_GRID_BANG(gr_sk, new string[] { "stt", "dai", "rong","cao",
-                "kluong","kluong_tinh","kluong_tt", "so_luong","mo_ta","so_id",
-                "kluong_tong","kluong_tinh_tong","kluong_tt_tong"});
-            // Rows with an empty or "0" quantity are dropped before saving.
-            bang.P_BO_HANG(ref b_dt_sk, "so_luong", "");
-            bang.P_BO_HANG(ref b_dt_sk, "so_luong", "0");
-            try
-            {
-                // This shipment's old rows are removed first, so saving again replaces them
-                // instead of adding duplicates.
-                bang.P_BO_HANG(ref se.b_dt_sk, "so_id", b_so_id);
-                bang.P_THEM_HANG(ref se.b_dt_sk, b_dt_sk);
-
-            }
-            catch { se.b_dt_sk = b_dt_sk.Copy(); }
-            this.Close();
-        }
 
         private System.ComponentModel.IContainer components = null;
 

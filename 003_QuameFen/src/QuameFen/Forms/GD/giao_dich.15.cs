@@ -232,9 +232,6 @@ namespace QuameFen.Forms.GD
                 MessageBox.Show(ex.ToString());
             }
 		}
-        private void BILL_HOAN_CT(string b_so_hieu)
-        {
-        }
         private void so_hieu_Leave(object sender, EventArgs e)
         {
             // Focus goes back to so_hieu only once after Enter, because the flag is reset right
@@ -248,18 +245,6 @@ namespace QuameFen.Forms.GD
                 }
             }
         }
-        private void kluong_qd_CheckedChanged(object sender, EventArgs e)
-		{
-			this.chon_cot(this.kluong_qd, this.gr_lke);
-		}
-		private void ng_nhan_CheckedChanged(object sender, EventArgs e)
-		{
-			this.chon_cot(this.ng_nhan, this.gr_lke);
-		}
-		private void ng_phat_CheckedChanged(object sender, EventArgs e)
-		{
-			this.chon_cot(this.ng_phat, this.gr_lke);
-		}
 		private void btn_mau_Click(object sender, EventArgs e)
 		{
 			se.se_nsd nsd = se.Fse_KTRA();
@@ -336,20 +321,6 @@ namespace QuameFen.Forms.GD
 			{
 			}
 		}
-		private void chk_dtac_CheckedChanged(object sender, EventArgs e)
-		{
-			if (this.chk_dtac.Checked)
-				this.ma_bcuoc.Visible = true;
-			else
-				this.ma_bcuoc.Visible = false;
-		}
-		private void tinh_gui_KeyDown(object sender, KeyEventArgs e)
-		{
-			if (e.KeyCode == Keys.Return)
-			{
-				this.ctu_moi();
-			}
-		}
 		private void ten_ctu_Leave(object sender, EventArgs e)
 		{
             DataTable dt_bill_gr = grid2.Fdt_GRID_BANG(this.gr_lke);
@@ -373,112 +344,6 @@ namespace QuameFen.Forms.GD
 			{
 
 			}
-		}
-		private void button1_Click(object sender, EventArgs e)
-		{
-			string path = string.Empty;
-			System.Data.DataTable dt = new System.Data.DataTable();
-			dt.TableName = "bill";
-            
-			OpenFileDialog OFD = new OpenFileDialog();
-			OFD.Filter = "XLS files (*.xls)|*.xls| (*.xlsx) |*.xlsx";
-			OFD.Title = "Select a Excel file";
-			if (OFD.ShowDialog() == DialogResult.OK) path = OFD.FileName;
-			if (path == string.Empty)
-			{
-
-			}
-			else
-			{
-				try
-				{
-					OleDbConnection cn = new OleDbConnection();
-                    if(path.Contains("xlsx"))
-                    {
-                        cn.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + path + ";Extended Properties=\"Excel 12.0;IMEX=1;HDR=NO;ImportMixedTypes=Text\";";
-                    }
-                    else
-                    {
-                        cn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path + ";Extended Properties=\"Excel 8.0;IMEX=1;HDR=NO;ImportMixedTypes=Text\";";
-                    }
-					// With HDR=NO the first sheet row comes back as data. Its first three cells
-					// become the column names, and that row is deleted afterwards.
-					OleDbDataAdapter OleDA = new OleDbDataAdapter("select * from  [Sheet1$]", cn);
-					OleDA.Fill(dt);
-					for (int i = 0; i < dt.Columns.Count; i++)
-					{
-						if (i < 3)
-						{
-							dt.Columns[i].ColumnName = dt.Rows[0][i].ToString();
-						}
-						try
-						{
-							// Each call removes the column at index 4, so columns past index 3 are
-							// removed one by one. Index 3 itself stays, and the exception raised
-							// once fewer than five columns remain is ignored.
-							if (i > 2)
-								dt.Columns.RemoveAt(4);
-						}
-						catch
-						{
-						}
-
-					}
-					dt.Rows[0].Delete();
-					dt.AcceptChanges();
-					bang.P_DON(ref dt, "so_bill");
-					var collection = dt.Columns;
-					if (collection.Contains("cuoc"))
-					{
-
-					}
-					else
-					{
-						dt.Columns.Add("cuoc");
-					}
-					for (int i = 0; i < dt.Rows.Count; i++)
-					{
-						if (dt.Rows[i]["cuoc"].ToString().Trim() == "")
-						{
-							dt.Rows[i]["cuoc"] = "0";
-						}
-						// Both comma and dot are removed before parsing, so "1.500" and "1,500"
-						// both become 1500. A decimal such as "12.5" becomes 125.
-						dt.Rows[i]["cuoc"] = dt.Rows[i]["cuoc"].ToString().Trim().Replace(",", "").Replace(".", "");
-						try
-						{
-							// The first value that will not parse aborts the whole import, and
-							// nothing is sent to the server. The message shows the zero-based row
-							// index of the remaining rows.
-							dt.Rows[i]["cuoc"] = int.Parse(dt.Rows[i]["cuoc"].ToString());
-						}
-						catch
-						{
-							MessageBox.Show("lỗi cước dòng: " + i.ToString());
-							return;
-						}
-					}
-
-					string str_tdiep = bang.bang_xml(dt);
-					dbsql.P_GOIHAM(str_tdiep, "CPN_BILL_DTAC_NH_EXCEL");
-					MessageBox.Show("Cap nhat bill doi tac thanh cong");
-
-				}
-				catch (Exception ex)
-				{
-
-					MessageBox.Show(ex.Message);
-				}
-
-
-			}
-		}
-		private void so_hieu_TextChanged(object sender, EventArgs e)
-		{
-
-		}
-		private void tong_cuoc_Click(object sender, EventArgs e)
-		{
 		}
 		private void btn_ngay_bke_Click(object sender, EventArgs e)
 		{
@@ -514,15 +379,7 @@ namespace QuameFen.Forms.GD
 			}
 		}
 
-		private void cod_CheckedChanged(object sender, EventArgs e)
-		{
-			this.chon_cot(this.cod, this.gr_lke);
-		}
 
-		private void gr_lke_Leave(object sender, EventArgs e)
-		{
-
-		}
 
 		private void gr_lke_BeforeCellDeactivate(object sender,
 			CancelEventArgs e)
@@ -651,160 +508,6 @@ namespace QuameFen.Forms.GD
                 }
 			}
 		}
-		private void btn_xoa_bill_Click(object sender, EventArgs e)
-		{
-            
-			if (MessageBox.Show("Lưu ý: Xóa bưu phẩm được chọn", "Xóa bưu phẩm", MessageBoxButtons.YesNo)
-					== System.Windows.Forms.DialogResult.Yes)
-			{
-
-				try
-				{
-
-					DataTable dtDong = grid2.Fdt_CTRUC_BANG(this.gr_lke);
-					grid2.P_THEM_CHON(ref dtDong, this.gr_lke);
-					DataTable dtNguon = grid2.Fdt_GRID_BANG(this.gr_lke);
-					// Parcels are deleted on the server one at a time. An error stops the loop, so
-					// the parcels already deleted stay deleted, but the grid is not rebound in
-					// that case.
-					for (int i = 0; i < dtDong.Rows.Count; i++)
-					{
-						try
-						{
-							string so_hieu = dtDong.Rows[i]["so_id"].ToString();
-							// A selected row without so_id has never been saved. Only the active
-							// grid row is removed, and the method returns without touching later
-							// selections.
-							if(so_hieu=="")
-							{
-								// b_xoa_dong is set to "C" around the row deletion so that the
-								// delete handlers treat it as a deliberate deletion.
-								this.b_xoa_dong = "C";
-								this.gr_lke.ActiveRow.Delete();
-								this.b_xoa_dong = "K";
-								return;
-							}
-							object[] message = new object[] { so_hieu };
-							try
-							{
-								dbsql.P_GOIHAM(message, "CPN_BILL_XOA");
-								try
-								{
-									bang.P_BO_HANG(ref dtNguon, "so_id", so_hieu);
-								}
-								catch
-								{
-								}
-							}
-							catch (SqlException ex)
-							{
-
-								MessageBox.Show("loi: " + ex.Message);
-								return;
-							}
-							catch (Exception ex)
-							{
-
-								MessageBox.Show("loi: " + ex.Message);
-								return;
-							}
-						}
-						catch (Exception)
-						{
-
-						}
-					}
-					bang.bang_ultra(ref this.ultraDataSource1, dtNguon);
-					this.gr_lke.DataSource = this.ultraDataSource1;
-					MessageBox.Show("Xóa bưu phẩm thành công");
-				}
-				catch (Exception ex)
-				{
-					MessageBox.Show(ex.Message);
-				}
-
-
-			}
-			else
-			{
-
-			}
-		}
-		private void tn_qt_TextChanged(object sender, EventArgs e)
-		{
-			this.CT_QT();
-		}
-		private void btnchon_Click(object sender, EventArgs e)
-		{
-			this.b_xoa_dong = "C";
-			this.gr_lke.ActiveRow.Delete();
-
-		}
-		private void button3_Click(object sender, EventArgs e)
-		{
-            se.se_nsd nsd = se.Fse_KTRA();
-            string path = string.Empty;
-			System.Data.DataTable dt = new System.Data.DataTable();
-			OpenFileDialog OFD = new OpenFileDialog();
-			OFD.Filter = "XLS files (*.xls)|*.xls| (*.xlsx)|*.xlsx";
-			OFD.Title = "Select a Excel file";
-			if (OFD.ShowDialog() == DialogResult.OK) path = OFD.FileName;
-			if (path == string.Empty)
-			{
-
-			}
-			else
-			{
-				try
-				{
-					OleDbConnection cn = new OleDbConnection();
-                    if(path.Contains("xlsx"))
-                    {
-                        cn.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + path + ";Extended Properties=\"Excel 12.0;IMEX=1\";";
-                    }
-                    else
-                    {
-                        cn.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path + ";Extended Properties=\"Excel 8.0;IMEX=1\";";
-
-                    } 
-					OleDbDataAdapter OleDA = new OleDbDataAdapter();
-					OleDA = new OleDbDataAdapter("select * from  [Sheet1$]", cn);
-					OleDA.Fill(dt);
-					bang.P_DON(ref dt, "so_bill");
-					dt.TableName = "bp";
-					string xmlData = bang.bang_xml(dt);
-					DataTable dtResult = dbsql.Fdt_LKE(xmlData, "CPN_BP_EXCEL_PT");
-
-					DataTable dtDaD = dt.Copy();
-					DataTable dtChuaD = dt.Copy();
-					int j = 0;
-					// Each returned number is removed from the opposite copy: ktra "1" leaves it
-					// in the used list, anything else leaves it in the unused list. Numbers the
-					// server does not return stay in both copies.
-					for (int i = 0; i < dtResult.Rows.Count; i++)
-					{
-						if (dtResult.Rows[i]["ktra"].ToString() == "1")
-						{
-							bang.P_BO_HANG(ref dtChuaD, "so_bill", dtResult.Rows[i]["so_bill"].ToString());
-						}
-						else
-						{
-							bang.P_BO_HANG(ref dtDaD, "so_bill", dtResult.Rows[i]["so_bill"].ToString());
-						}
-					}
-                        bang.P_THEM_COL(ref dtDaD, "tinh_trang", "Đã sử dụng");
-                        MessageBox.Show("Xuất Excel danh sách bill đã sử dụng");
-                        Excel_FromDataTable(dtDaD);
-                        MessageBox.Show("Xuất Excel danh sách bill chưa sử dụng");
-                            Excel_FromDataTable(dtChuaD);
-                        MessageBox.Show("Phân tích excel thành công!");
-				}
-				catch (Exception)
-				{
-				}
-
-			}
-		}
         private void Excel_FromDataTable(DataTable dt)
 		{
 			int total = dt.Rows.Count;
@@ -841,22 +544,8 @@ namespace QuameFen.Forms.GD
 			  excelApp.ActiveSheet);
 			xlWorksheet.Activate();
 		}
-        private void button4_Click(object sender, EventArgs e)
-        {
-            this.ctu_moi();
-            b_file_bstt = 1;
-            this.nhap_file();
-		}
 
-        private void mau_in_ValueChanged(object sender, EventArgs e)
-        {
-			
-		}
 
-        private void dr_kh_Leave(object sender, EventArgs e)
-        {
-
-        }
 
         private void dr_kh_RowSelected(object sender, RowSelectedEventArgs e)
         {
@@ -902,22 +591,7 @@ namespace QuameFen.Forms.GD
 			}
         }
 
-        private void so_hieu_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            // While b_so_hieu_enter is "-1", keystrokes are swallowed and focus is held in
-            // so_hieu.
-            if (this.b_so_hieu_enter == "-1")
-            {
-                e.Handled = true;
-                this.so_hieu.Focus();
-            }
-            else
-                e.Handled = false;
-        }
 
-        private void so_hieu_Click(object sender, EventArgs e)
-        {
-        }
 
         protected override void Dispose(bool disposing)
         {

@@ -14,23 +14,14 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich : Cthuvien.fnhap
     {
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_bs;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_chinh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor tinh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor vung_sau;
         private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor dchi;
         private Infragistics.Win.UltraWinGrid.ExcelExport.UltraGridExcelExporter ultraGridExcelExporter1;
         private Infragistics.Win.Misc.UltraLabel ultraLabel6;
-        private System.Windows.Forms.ComboBox ma_bcuoc;
         private Infragistics.Win.Misc.UltraLabel lbl_tp;
         private Infragistics.Win.Misc.UltraLabel lbl_ct;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ten_kh;
         private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource2;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ma_kh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor loai_bp;
-        private System.Windows.Forms.MaskedTextBox ngay_nh;
         private System.Windows.Forms.TextBox ret_ma_kh;
         private System.Windows.Forms.TextBox ret_tinh;
         private Infragistics.Win.Misc.UltraLabel lbl_cso;
@@ -55,8 +46,6 @@ namespace QuameFen.Forms.GD
         private Infragistics.Win.Misc.UltraLabel ty_gia;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_vat;
         private Infragistics.Win.Misc.UltraLabel lbl_nte;
-        Cthuvien.kieu ma_nt;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor dthu;
         private Infragistics.Win.Misc.UltraLabel ultraLabel3;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor tu_dvi;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor pt_tt;
@@ -65,14 +54,11 @@ namespace QuameFen.Forms.GD
         private Infragistics.Win.Misc.UltraLabel ultraLabel7;
         private Cthuvien.kieu trang_thai;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ghi_chu;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor huyen;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_bill_td;
         private System.Windows.Forms.Button btn_ktra_bill;
-        private System.Windows.Forms.TextBox so_hieu;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ng_phat;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ng_nhan;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong_qd;
-        private Cthuvien.ma tinh_gui;
         /// <summary>
         /// Public mutable fields such as this one can be set by any code holding the form, so their
         /// starting values hold only until something assigns them.
@@ -123,7 +109,6 @@ namespace QuameFen.Forms.GD
         private Infragistics.Win.Misc.UltraLabel lbl20;
         private System.Windows.Forms.ComboBox knoi;
         private Infragistics.Win.Misc.UltraLabel lbl_knoi;
-        private System.Windows.Forms.CheckBox chk_dtac;
         private Infragistics.Win.Misc.UltraLabel ultraLabel8;
         private Cthuvien.nd gio_nh;
         public string b_so_hieu_cu = "";
@@ -137,7 +122,6 @@ namespace QuameFen.Forms.GD
         private Infragistics.Win.UltraWinGrid.UltraDropDown dr_dchi;
         private Infragistics.Win.UltraWinEditors.UltraComboEditor dr_dchi_ct;
         private Infragistics.Win.UltraWinEditors.UltraComboEditor dr_ten_nhan;
-        private Cthuvien.kieu tn_qt;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor cod;
         public string b_xoa_dong = "K";
         public string b_excel = "K";
@@ -149,15 +133,12 @@ namespace QuameFen.Forms.GD
         /// The designer's container for components; it stays null unless InitializeComponent
         /// creates it, so disposal must allow for null.
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
         private Infragistics.Win.Misc.UltraLabel lbl_den;
         private System.Windows.Forms.ProgressBar progressBar1;
         private Infragistics.Win.UltraWinGrid.UltraDropDown dr_cbo;
-        private Infragistics.Win.UltraWinGrid.UltraGrid gr_lke;
         private Infragistics.Win.UltraWinGrid.UltraGrid gr_ctu;
         private Cthuvien.DR_nhapW dr_den;
         private System.Windows.Forms.StatusStrip thong_tin_chung;
-        private System.Windows.Forms.ToolStripStatusLabel tong_cuoc;
         private System.Windows.Forms.ToolStripStatusLabel tong_cuoc_dv;
         private System.Windows.Forms.ToolStripStatusLabel tong_ppnl;
         private System.Windows.Forms.ToolStripStatusLabel tong_vat;

@@ -429,19 +429,6 @@ namespace QuameFen.Forms.GD
         /// Looks up rows in the cached se.b_dt_ma_kh. An unknown key makes the row index invalid
         /// and throws, so callers must expect an exception.
         /// </summary>
-        private string P_HOI_MA_kh(string b_ten_tat)
-        {
-            return se.b_dt_ma_kh.Rows[bang.Fi_TIM_ROW(se.b_dt_ma_kh, "ten_tat", b_ten_tat)]["ma"].ToString();
-
-        }
-        private string P_HOI_BCUOC(string b_ma_kh)
-        {
-            return se.b_dt_ma_kh.Rows[bang.Fi_TIM_ROW(se.b_dt_ma_kh, "ma", b_ma_kh)]["mabc"].ToString();
-        }
-        private string P_HOI_TEN_TAT(string b_ma_kh)
-        {
-            return se.b_dt_ma_kh.Rows[bang.Fi_TIM_ROW(se.b_dt_ma_kh, "ma", b_ma_kh)]["ten_tat"].ToString();
-        }
         #region cuoc
         /// <summary>
         /// Asks the stored procedure CPN_GTRI_CUOC_CHINH_1 for the rates; all ten arguments go in

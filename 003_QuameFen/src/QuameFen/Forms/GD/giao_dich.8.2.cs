@@ -15,67 +15,10 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich : Cthuvien.fnhap
     {
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_bs;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_chinh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor tinh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor vung_sau;
-        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor dchi;
         /// <summary>
         /// combobox bang cuoc
         /// </summary>
-        private System.Windows.Forms.ComboBox ma_bcuoc;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ten_kh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ma_kh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor loai_bp;
-        private System.Windows.Forms.MaskedTextBox ngay_nh;
-        private Cthuvien.so tui_so;
-        private Cthuvien.so cuoc_tong;
-        private Cthuvien.so bs_tong;
-        private Cthuvien.so cc_tong;
-        private Cthuvien.so kl_tong;
-        private Infragistics.Win.Misc.UltraLabel lbl_nsd;
-        private System.Windows.Forms.ComboBox nguoi_nhan;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor bill_dtac;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor phong;
-        private Infragistics.Win.Misc.UltraLabel lbl_tg;
-        private Infragistics.Win.Misc.UltraLabel ty_gia;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_vat;
-        private Cthuvien.kieu ma_nt;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor dthu;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor tu_dvi;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor pt_tt;
-        private Cthuvien.kieu trang_thai;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ghi_chu;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor huyen;
-        private TextBox so_hieu;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ng_nhan;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong_qd;
-        private Cthuvien.ma tinh_gui;
-        private ComboBox knoi;
-        private Cthuvien.nd gio_nh;
-        private Cthuvien.DR_nhapW ten_ctu;
-        private Cthuvien.kieu tn_qt;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cod;
-        private Infragistics.Win.UltraWinGrid.UltraGrid gr_lke;
-        private Infragistics.Win.UltraWinGrid.UltraGrid gr_ctu;
-        private ToolStripStatusLabel tong_cuoc;
-        private ToolStripStatusLabel tong_dthu;
-        private Cthuvien.nut btnchon;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_ngay;
 
-        public int b_so_cot;//so cot trong grid
-        public string b_so_id_ctu;
-        public string b_so_id_sdbs;//so id sanbuu dien trong ban ke sanbuudien
-        public double b_tg;
-        public DataTable b_dt_dv_gt;
-        public string b_so_hieu_enter;
-        public string b_nhap_kh;
-        public string b_xoa_dong;
-        public int b_id_dong_moi;
-        public int b_file_bstt;
-        public string b_chuyen_hang;
         #region chuyen bp
         /// <summary>
         /// Loads one voucher into the grid and sets which controls are editable. A b_id_ctu of "0"

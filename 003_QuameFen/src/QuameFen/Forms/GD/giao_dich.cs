@@ -29,89 +29,47 @@ namespace QuameFen.Forms.GD
         // ---------------- File  : giao_dich.cs --------------
         // Mo ta : Giao dich thu hang tieu chuan
         // Cap nhat : 10/02/2016
-        UltraCheckEditor cuoc_bs;
-        UltraCheckEditor tinh;
-        UltraCheckEditor kluong;
-        UltraCheckEditor vung_sau;
         /// <summary>
         /// Row store bound to the grid: gr_xem and gr_nhap clear it down to a single blank row, and
         /// xuong_dong appends rows to it.
         /// </summary>
-        UltraDataSource ultraDataSource1;
-        UltraCheckEditor dchi;
-        ComboBox ma_bcuoc;
-        UltraCheckEditor ten_kh;
-        UltraCheckEditor ma_kh;
-        UltraCheckEditor loai_bp;
-        MaskedTextBox ngay_nh;
-        Infragistics.Win.Misc.UltraLabel ten_huyen;
-        UltraDropDown dr_phong;
-        so tui_so;
-        UltraCheckEditor bill_dtac;
-        UltraCheckEditor phong;
-        UltraCheckEditor chk_vat;
-        kieu ma_nt;
-        UltraCheckEditor dthu;
-        UltraCheckEditor tu_dvi;
-        UltraCheckEditor pt_tt;
-        UltraCheckEditor ghi_chu;
-        UltraCheckEditor huyen;
-        UltraCheckEditor chk_bill_td;
-        TextBox so_hieu;
-        UltraCheckEditor ng_nhan;
-        ma tinh_gui;
-        DR_nhapW ten_ctu;
-        UltraCheckEditor cod;
         /// <summary>
         /// Grid that next_cell, xuong_dong and ktra_bp address directly, whatever grid reference
         /// they were also given.
         /// </summary>
-        UltraGrid gr_lke;
-        ToolStripStatusLabel tong_cuoc;
-        nut btnchon;
         #region info
         /// <summary>
         /// A value of 2 makes gr_xem reset the grid to one blank row with a single editable column,
         /// instead of locking every column.
         /// </summary>
-        public int b_sua;
         /// <summary>
         /// Exclusive upper bound of the column indexes that next_cell scans. xuong_dong also copies
         /// columns 2 through b_so_cot - 9 into each row it appends.
         /// </summary>
-        public int b_so_cot;
         /// <summary>
         /// so_id of the row that ktra_bp checked last, kept as text. xuong_dong parses it and, when
         /// it is above 100000, sends focus back to the so_hieu box instead of adding a row.
         /// </summary>
-        public string b_so_id_sdbs;
         /// <summary>
         /// When "C", ktra_bp copies the ma of the row selected in ten_ctu into ma_kh before it acts
         /// on the bill status.
         /// </summary>
-        public string b_nhap_kh; // xu ly tu dong hoac khong khi nhap khach hang ten_ctu
-        public string b_so_hieu_cu;
         /// <summary>
         /// Set to "C" by xuong_dong each time it moves the cursor to the next row.
         /// </summary>
-        public string b_xoa_dong;
         /// <summary>
         /// so_id handed to the next new row. gr_nhap and xuong_dong assign it and then increment
         /// it.
         /// </summary>
-        public int b_id_dong_moi;
         /// <summary>
         /// Customer code that ktra_kh cut from text typed as code-dash-suffix.
         /// </summary>
-        public string b_ma_kh_spx;
         /// <summary>
         /// "740" or "200" stops ktra_kh from writing the customer name into ten_kh.
         /// </summary>
-        public string b_kieu_cty;
         /// <summary>
         /// "1" makes ktra_bp reset b_so_id_sdbs to "0" as its last step.
         /// </summary>
-        public string b_chuyen_hang;
 
         // --------------------  gr_xam : che do hien thi xam - chi doc
         private void gr_xem(UltraGrid gr, string b_col)

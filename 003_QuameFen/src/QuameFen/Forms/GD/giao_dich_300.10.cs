@@ -59,15 +59,9 @@ namespace QuameFen.Forms.GD
         /// The control fields below stay null until InitializeComponent runs. Touching one before
         /// that throws a NullReferenceException.
         /// </summary>
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_bs;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_chinh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor tinh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor vung_sau;
         private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor dchi;
         private Infragistics.Win.Misc.UltraLabel ultraLabel6;
-        private System.Windows.Forms.ComboBox ma_bcuoc;
         private Infragistics.Win.Misc.UltraLabel lbl_tp;
         private Infragistics.Win.Misc.UltraLabel lbl_ct;
         private System.Windows.Forms.Button btn_nhap_file;
@@ -75,16 +69,11 @@ namespace QuameFen.Forms.GD
         private System.Windows.Forms.Button btn_in;
         private System.Windows.Forms.Button button5;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ten_kh;
-        private Infragistics.Win.UltraWinGrid.UltraGrid gr_ctu;
         private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource2;
         private System.Windows.Forms.Button button6;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ma_kh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor loai_bp;
-        private System.Windows.Forms.MaskedTextBox ngay_nh;
         private System.Windows.Forms.TextBox ret_ma_kh;
         private System.Windows.Forms.TextBox ret_tinh;
         private Infragistics.Win.Misc.UltraLabel lbl_cso;
-        private Infragistics.Win.Misc.UltraLabel ten_huyen;
         private Infragistics.Win.UltraWinGrid.UltraDropDown dr_kh_cu;
         private System.Windows.Forms.OpenFileDialog excel_gd;
         private Infragistics.Win.UltraWinGrid.UltraDropDown dr_phong;
@@ -100,31 +89,19 @@ namespace QuameFen.Forms.GD
         private System.Windows.Forms.ComboBox nguoi_nhan;
         private Infragistics.Win.Misc.UltraLabel lbl_gnhan;
         private System.Windows.Forms.Button btn_in_nhieu;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor bill_dtac;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor phong;
         private Infragistics.Win.Misc.UltraLabel lbl_tg;
         private Infragistics.Win.Misc.UltraLabel ty_gia;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_vat;
         private Infragistics.Win.Misc.UltraLabel lbl_nte;
-        private Cthuvien.kieu ma_nt;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor dthu;
         private Infragistics.Win.Misc.UltraLabel ultraLabel3;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor tu_dvi;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor pt_tt;
         private Infragistics.Win.UltraWinToolTip.UltraToolTipManager ultraToolTipManager1;
         private Infragistics.Win.UltraWinGrid.UltraDropDown dr_ttoan;
         private Infragistics.Win.Misc.UltraLabel ultraLabel7;
         private Cthuvien.kieu trang_thai;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ghi_chu;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor huyen;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_bill_td;
         private Cthuvien.DR_nhapW dr_den;
         private System.Windows.Forms.Button btn_ktra_bill;
-        private System.Windows.Forms.TextBox so_hieu;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ng_phat;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ng_nhan;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong_qd;
-        private Cthuvien.ma tinh_gui;
         private Infragistics.Win.Misc.UltraLabel lbl20;
         private System.Windows.Forms.ComboBox knoi;
         private Infragistics.Win.Misc.UltraLabel lbl_knoi;
@@ -132,20 +109,16 @@ namespace QuameFen.Forms.GD
         private System.Windows.Forms.CheckBox chk_dtac;
         private Infragistics.Win.Misc.UltraLabel ultraLabel8;
         private Cthuvien.nd gio_nh;
-        private Cthuvien.DR_nhapW ten_ctu;
         private Infragistics.Win.UltraWinGrid.UltraDropDown dr_dchi;
         private Infragistics.Win.UltraWinEditors.UltraComboEditor dr_dchi_ct;
         private System.Windows.Forms.Button button1;
         private Infragistics.Win.UltraWinEditors.UltraComboEditor dr_ten_nhan;
         private System.Windows.Forms.StatusStrip thong_tin_chung;
-        private System.Windows.Forms.ToolStripStatusLabel tong_cuoc;
         private System.Windows.Forms.ToolStripStatusLabel tong_cuoc_dv;
         private System.Windows.Forms.ToolStripStatusLabel tong_ppnl;
         private System.Windows.Forms.ToolStripStatusLabel tong_vat;
         private System.Windows.Forms.ToolStripStatusLabel tong_dthu;
         private System.Windows.Forms.Button btn_ngay_bke;
-        private Cthuvien.kieu tn_qt;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cod;
         private System.Windows.Forms.Button btn_excel;
         private System.Windows.Forms.Button btn_xoa_bill;
         private Cthuvien.DR_nhapE so_in;
@@ -159,14 +132,12 @@ namespace QuameFen.Forms.GD
         private Infragistics.Win.Misc.UltraLabel lbl_den;
         private System.Windows.Forms.Button btn_bstt;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_ngay;
-        private Infragistics.Win.UltraWinGrid.UltraGrid gr_lke;
         private System.Windows.Forms.ProgressBar progressBar1;
         private Infragistics.Win.UltraWinGrid.UltraDropDown dr_cbo;
         private System.Windows.Forms.Panel panel1;
         private Cthuvien.DR_nhapW dr_nvgn;
         private Cthuvien.DR_nhapW dr_huyen;
         private Cthuvien.DR_nhapW dr_xa;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor kgia;
 
         /// <summary>
         /// InitializeComponent must be the first call here, because it creates and wires every
@@ -181,7 +152,6 @@ namespace QuameFen.Forms.GD
         /// Stays null until InitializeComponent assigns a container to it. Code that disposes it
         /// must allow for null.
         /// </summary>
-        private System.ComponentModel.IContainer components = null;
 
     }
 }

@@ -27,7 +27,7 @@ namespace QuameFen.Forms.GD
     /// Entry screen built on fnhap; next_cell, prev_cell, xuong_dong, ctu_moi and the other ktra_*
     /// checks it calls come from outside this class body.
     /// </summary>
-    public class giao_dich_300 : fnhap
+    public partial class giao_dich_300 : fnhap
     {
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_bs;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_chinh;
@@ -61,33 +61,23 @@ namespace QuameFen.Forms.GD
         /// <summary>
         /// Column count passed to every next_cell/prev_cell call.
         /// </summary>
-        public int b_so_cot;
-        public string b_ma_vung;
         /// <summary>
         /// b_phu_phi is a percentage (20 means 20%) used in the fuel-surcharge split; ktra_dthu
         /// overwrites b_vat and b_vat_dv on every run.
         /// </summary>
-        public double b_phu_phi, b_vat, b_vat_dv;
-        public string b_dv;
         /// <summary>
         /// Comma-wrapped list of service codes such as ",A,B," built by ktra_bs and passed to
         /// frm_dvgt.
         /// </summary>
-        public string b_ma_dv;
         /// <summary>
         /// so_hieu of the row whose services form was last opened with F1 on vung_sau.
         /// </summary>
-        public string b_act_so_hieu;
         /// <summary>
         /// Multiplier that turns a USD revenue amount into the converted dthu_qd cell value.
         /// </summary>
-        public double b_tg;
         /// <summary>
         /// Set to true by the Return key so that ktra_dthu moves to the next cell after its check.
         /// </summary>
-        public bool b_enter;
-        public string b_kieu_cty;
-        public string b_chuyen_hang;
         /// <summary>
         /// Shows the service list in ten_huyen and builds it only while b_dv is empty. It goes
         /// through se.b_dt_dv once, adding "ma-ten; " to the label and ",ma" to b_ma_dv for each

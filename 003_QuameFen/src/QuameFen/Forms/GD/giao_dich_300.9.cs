@@ -26,124 +26,9 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_300 : Cthuvien.fnhap
     {
-        private void so_hieu_Leave(object sender, EventArgs e)
-        {
-            // When b_so_id_sdbs is set and an Enter was recorded, focus returns to the serial
-            // field once and the flag is cleared.
-            if (b_so_id_sdbs != "0")
-            {
-                if (this.b_so_hieu_enter == "1")
-                {
-                    this.so_hieu.Focus();
-                    this.b_so_hieu_enter = "0";
-                }
-            }
-        }
-        private void kluong_qd_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(kluong_qd, gr_lke);
-        }
-        private void ng_nhan_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(ng_nhan, gr_lke);
-        }
-        private void ng_phat_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(ng_phat, gr_lke);
-        }
 
-        private void btn_mau_Click(object sender, EventArgs e)
-        {
-            Cthuvien.se.se_nsd _kt = Cthuvien.se.Fse_KTRA();
-            string loai = "";
-            // Company type 740 is checked before the unit code and always gets the 300 template.
-            if (b_kieu_cty == "740")
-            {
-              
-                loai =Application.StartupPath + "\\bc\\file_mau_300.xlsx";
-            }
-            else if (_kt.ma_dvi == "150" || _kt.ma_dvi == "330" || _kt.ma_dvi == "360" || _kt.ma_dvi == "850")
-            {
-                loai = Application.StartupPath + "\\bc\\file_mau_150.xls";
-            }
-            else if (_kt.ma_dvi == "180" || _kt.ma_dvi == "181" || _kt.ma_dvi == "182" || _kt.ma_dvi == "183" || _kt.ma_dvi == "184" || _kt.ma_dvi == "185")
-            {
-                loai = Application.StartupPath + "\\bc\\file_mau_180.xls";
-            }
-            else if (_kt.ma_dvi == "310")
-            {
-                loai = Application.StartupPath + "\\bc\\file_mau_310.xls";
-            }
-            else if (_kt.ma_dvi == "680" || _kt.ma_dvi == "681" || _kt.ma_dvi == "682" || _kt.ma_dvi == "683" || _kt.ma_dvi == "684"
-                || _kt.ma_dvi == "685" || _kt.ma_dvi == "686" || _kt.ma_dvi == "687" || _kt.ma_dvi == "688" || _kt.ma_dvi == "689"
-                || _kt.ma_dvi == "690" || _kt.ma_dvi == "682" || _kt.ma_dvi == "691" || _kt.ma_dvi == "500")
-            {
-                loai = Application.StartupPath + "\\bc\\file_mau_680.xls";
-            }
-            else if (_kt.ma_dvi == "300"  || _kt.ma_dvi == "990" || _kt.ma_dvi == "301" || _kt.ma_dvi == "430" || _kt.ma_dvi == "431")
-            {
-                loai = Application.StartupPath + "\\bc\\file_mau_300.xlsx";
-            }
-            else if (_kt.ma_dvi == "430" || _kt.ma_dvi == "431")
-            {
-                loai = Application.StartupPath + "\\bc\\file_mau_430.xlsx";
-            }
-            else
-                loai = Application.StartupPath + "\\bc\\file_mau.xls";
-            // The template is first opened through the shell's file association. If that fails,
-            // Excel is started through interop, and the original error is rethrown even when the
-            // interop open succeeds.
-            try
-            {
-                System.Diagnostics.Process.Start(loai);
-            }
-            catch (Exception)
-            {
-                try
-                {
-                    // Start Excel and get Application object.
-                    Excel.Application oXL = new Excel.Application();
-                    Excel._Workbook oWB;
 
-                    //Open the workbook
-                    oWB = oXL.Workbooks.Open(loai, Type.Missing,
-                    Type.Missing, Type.Missing, Type.Missing,
-                    Type.Missing, Type.Missing, Type.Missing,
-                    Type.Missing, Type.Missing, Type.Missing,
-                    Type.Missing, Type.Missing, Type.Missing,
-                    Type.Missing);
 
-                    oXL.Visible = true;
-                    oXL.ActiveWindow.Zoom = 100;
-                    oXL.ActiveWindow.WindowState = Excel.XlWindowState.xlMaximized;
-                    oXL.WindowState = Excel.XlWindowState.xlMaximized;
-                }
-                finally
-                {
-                    // The collection runs in finally, so interop objects left unreferenced are
-                    // released whether or not the open succeeded.
-                    GC.Collect();
-                    GC.WaitForPendingFinalizers();
-                }
-                throw;
-            }
-        }
-
-        private void chk_dtac_CheckedChanged(object sender, EventArgs e)
-        {
-            if (chk_dtac.Checked)
-                ma_bcuoc.Visible = true;
-            else
-                ma_bcuoc.Visible = false;
-        }
-
-        private void tinh_gui_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                ctu_moi();
-            }
-        }
 
         private void ten_ctu_Leave(object sender, EventArgs e)
         {
@@ -269,15 +154,7 @@ namespace QuameFen.Forms.GD
             }
         }
 
-        private void so_hieu_TextChanged(object sender, EventArgs e)
-        {
 
-        }
-
-        private void tong_cuoc_Click(object sender, EventArgs e)
-        {
-
-        }
 
         private void btn_ngay_bke_Click(object sender, EventArgs e)
         {
@@ -315,13 +192,6 @@ namespace QuameFen.Forms.GD
 
         }
 
-        private void cod_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(cod, gr_lke);
-        }
-        private void gr_lke_Leave(object sender, EventArgs e)
-        {
-        }
 
         private void gr_lke_BeforeCellDeactivate(object sender, CancelEventArgs e)
         {
@@ -450,72 +320,8 @@ namespace QuameFen.Forms.GD
 
         }
 
-        private void btn_xoa_bill_Click(object sender, EventArgs e)
-        {
-            if (MessageBox.Show("Lưu ý: Xóa bưu phẩm được chọn", "Xóa bưu phẩm", MessageBoxButtons.YesNo) == DialogResult.Yes)
-            {
 
-                try
-                {
-                    string so_id = ((Object)this.gr_lke.ActiveRow.Cells["so_id"].Value).ToString().Trim();
-                    // A row with no so_id has never been saved, so it is removed from the grid
-                    // only and the server is not called.
-                    if (so_id == "")
-                    {
-                        // b_xoa_dong is set to "C" while the row is deleted and reset to "K"
-                        // afterwards, so delete handlers can tell a deletion started by the code.
-                        // If the server call fails, the row stays in the grid.
-                        b_xoa_dong = "C";
-                        this.gr_lke.ActiveRow.Delete();
-                        b_xoa_dong = "K";
-                        return;
-                    }
-                    object[] _p = new object[] {
-                        so_id
 
-                    };
-                    try
-                    {
-                        Cthuvien.dbsql.P_GOIHAM(_p, "CPN_BILL_XOA");
-                        this.b_xoa_dong = "C";
-                        this.gr_lke.ActiveRow.Delete();
-                        this.b_xoa_dong = "K";
-                        MessageBox.Show("Xóa bưu phẩm thành công");
-                    }
-                    catch (System.Data.SqlClient.SqlException loi)
-                    {
-                        MessageBox.Show("loi: " + loi.Message);
-                        return;
-                    }
-                    catch (Exception loi)
-                    {
-                        MessageBox.Show("loi: " + loi.Message);
-                        return;
-                    }
-                }
-                catch (Exception _loi)
-                {
-                    MessageBox.Show(_loi.Message);
-                }
-            }
-            else
-            {
-                return;
-            }
-        }
-
-        private void tn_qt_TextChanged(object sender, EventArgs e)
-        {
-            CT_QT();
-        }
-
-        private void btnchon_Click(object sender, EventArgs e)
-        {
-            // Here b_xoa_dong is left at "C" after the delete, unlike the deletions in the
-            // bill-removal handler.
-            this.b_xoa_dong = "C";
-            this.gr_lke.ActiveRow.Delete();
-        }
 
         private void button3_Click(object sender, EventArgs e)
         {
@@ -589,123 +395,20 @@ namespace QuameFen.Forms.GD
         /// row 2. Each cell is written through a separate interop call, so large tables are slow to
         /// export.
         /// </summary>
-        private void Excel_FromDataTable(DataTable dt)
-        {
-            Excel.Application app = new Excel.Application();
-            Excel.Workbook wb = app.Application.Workbooks.Add(true);
-            int columnIndex = 0;
-            foreach (DataColumn dc in dt.Columns)
-            {
-                columnIndex++;
-                app.Cells[1, columnIndex] = dc.ColumnName;
-            }
-            int rowIndex = 0;
 
-            foreach (DataRow dr in dt.Rows)
-            {
-                rowIndex++;
-                columnIndex = 0;
-                foreach (DataColumn dc in dt.Columns)
-                {
-                    columnIndex++;
-                    app.Cells[rowIndex + 1, columnIndex] = dr[dc.ColumnName];
-                }
-            }
-            app.Visible = true;
-
-            Excel.Worksheet sheet1 = (Excel.Worksheet)app.ActiveSheet;
-            sheet1.Activate();
-        }
-
-        private void button4_Click(object sender, EventArgs e)
-        {
-            b_nhap_file = 1;
-            b_file_bstt =1;
-            nhap_file();
-        }
 
         
-        private void mau_in_ValueChanged(object sender, EventArgs e)
-        {
-            
-        }
-        private void dr_kh_Leave(object sender, EventArgs e)
-        {
-        }
 
-        private void dr_kh_RowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
-        {
-        }
 
-        private void btn_bstt_Click(object sender, EventArgs e)
-        {
-            DataTable dt_bk = Cthuvien.grid2.Fdt_GRID_BANG(gr_lke);
-            dt_bk.TableName = "bp";
-            for(int i=0;i<dt_bk.Rows.Count;i++)
-            {
-                // Thousands separators are removed from the converted weight before the table is
-                // serialised.
-                dt_bk.Rows[i]["kluong_qd"] = dt_bk.Rows[i]["kluong_qd"].ToString().Replace(",","");
-                dt_bk.Rows[i]["ma_dvi_htai"] = ((Control)this.tinh_gui).Text;
-                // Rows whose province code is 3 or 4 characters long are rejected, and nothing is
-                // sent for any row.
-                if (dt_bk.Rows[i]["ma_tinh"].ToString().Length == 3 || dt_bk.Rows[i]["ma_tinh"].ToString().Length == 4)
-                {
-                    System.Windows.Forms.MessageBox.Show("loi:sai ma tinh dòng " + (i + 1).ToString() + ":loi");
-                    return;
-                }
-            }
-            object[] _p = new object[] {
-                Cthuvien.bang.bang_xml(dt_bk)};
-            try
-            {
-                Cthuvien.dbsql.P_GOIHAM(_p, "CPN_BSTT_300");
-                // b_nhap_file is cleared only when the server update succeeds, so a failed update
-                // keeps the file-import state.
-                b_nhap_file = 0;
-                MessageBox.Show("BSTT thành công");
-            }
-            catch (Exception loi)
-            {
-                MessageBox.Show("loi:" + loi.Message + ":loi");
-            }
-        }
 
-        private void so_hieu_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            // While b_so_hieu_enter is "-1", keystrokes are swallowed and focus stays on the
-            // serial field.
-            if (this.b_so_hieu_enter == "-1")
-            {
-                e.Handled = true;
-                this.so_hieu.Focus();
-            }
-            else e.Handled = false;
-        }
 
-        private void so_hieu_Click(object sender, EventArgs e)
-        {
 
-        }
-
-        private void kgia_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(kgia, gr_lke);
-        }
 
         #region "auto_generated_code"
 
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
 
 
         #endregion

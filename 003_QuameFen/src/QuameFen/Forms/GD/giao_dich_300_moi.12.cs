@@ -849,9 +849,5 @@ namespace QuameFen.Forms.GD
                 MessageBox.Show(e.ToString());
             }
         }
-        private void BILL_HOAN_CT(string b_so_hieu)
-        {
-
-        }
     }
 }

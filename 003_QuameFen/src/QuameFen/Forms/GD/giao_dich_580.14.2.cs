@@ -14,26 +14,6 @@ namespace QuameFen.Forms.GD
     public partial class giao_dich_580 : Cthuvien.fnhap
     {
         #region code bill
-        private string EncodeToCode128(string text, char CodeABC)
-        {
-            char endchar = 'Î';
-            char CodeText = CodeABC == 'A' ? 'Ë' : CodeABC == 'C' ? 'Í' : 'Ì';
-            // The start character also supplies the checksum seed: subtracting 100 from the start
-            // glyph's code gives the Code 128 start value, so 'Ì' (204) seeds 104 for set B, 'Ë'
-            // 103 for set A and 'Í' 105 for set C.
-            return CodeText + text + checkSum128(text, (byte)CodeText - 100) + endchar;
-        }
-        private static char checkSum128(string data, int startcode)
-        {
-            int checksum = startcode;
-
-            for (int i = 0; i < data.Length; i++)
-                checksum += (i + 1) * ((byte)data[i] - ' ');
-
-            // Each character's value is its code minus 32, weighted by its 1-based position. The
-            // total mod 103 is shifted back into the printable range by adding 32.
-            return (char)(checksum % 103 + 32);
-        }
         public string GetCode128B(string inputData)
         {
             string GetCode128B = "";
@@ -283,107 +263,8 @@ namespace QuameFen.Forms.GD
         /// Whenever a column is hidden, its width is handed to other columns so the grid keeps its
         /// overall width.
         /// </summary>
-        private void gr_lke_InitializeLayout(object sender, Infragistics.Win.UltraWinGrid.InitializeLayoutEventArgs e)
-        {
             #region UltraGrid
-            //Co đôi độ rộng cột tự động
-            Cthuvien.se.se_nsd f_nsd_kt = Cthuvien.se.Fse_KTRA();
-            e.Layout.Override.AllowMultiCellOperations = (Infragistics.Win.UltraWinGrid.AllowMultiCellOperation.All);
-            this.gr_lke.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ResizeAllColumns;
-            object[] pv = new object[] { "giao_dich", "gr_lke" };
-            DataTable dt = Cthuvien.dbsql.Fdt_LKE(pv, "CPN_CAU_HINH_GRID");
-            try
-            {
-                foreach (Infragistics.Win.UltraWinGrid.UltraGridColumn col in e.Layout.Bands[0].Columns.All)
-                {
-
-                    for (int i = 0; i < dt.Rows.Count; i++)
-                    {
-                        if (col.Key == dt.Rows[i]["ma_cot"].ToString())
-                        {
-                            // Only the exact text "false" in the an field shows a column. Any
-                            // other value hides it.
-                            if (dt.Rows[i]["an"].ToString() == "false")
-                            {
-                                col.Hidden = false;
-                                col.Header.Caption = dt.Rows[i]["ten_cot"].ToString();
-                                if (col.Key == "ten_kh")
-                                {
-                                    // These widths are fixed values. They do not add to the
-                                    // current widths.
-                                    col.Band.Columns["dchi"].Width = 50;
-                                    col.Band.Columns["ghi_chu"].Width = 50;
-                                    col.Band.Columns["ten_kh"].Width = 40;
-                                }
-                            }
-                            else
-                            {
-                                col.Hidden = true;
-                                Control[] cc = this.Controls.Find(col.Key, true);
-                                if (col.Key == "phong")
-                                {
-                                    // Half of the hidden phong column's width goes to dchi and
-                                    // half to ten_kh. cc[0] assumes a control named phong exists
-                                    // on the form.
-                                    gr_lke.DisplayLayout.Bands[0].Columns["dchi"].Width = gr_lke.DisplayLayout.Bands[0].Columns["dchi"].Width + (col.Width / 2);
-                                    gr_lke.DisplayLayout.Bands[0].Columns["ten_kh"].Width = gr_lke.DisplayLayout.Bands[0].Columns["ten_kh"].Width + (col.Width / 2);
-                                    cc[0].Visible = false;
-                                }
-                                else
-                                    if (col.Key == "dchi")
-                                {
-                                    if (f_nsd_kt.ma_dvi == "190")
-                                    {
-                                        // For branch 190, each of these ten columns gains 2/10 of
-                                        // the hidden dchi column's width, using integer division.
-                                        // A width of 100 adds 20 to each.
-                                        gr_lke.DisplayLayout.Bands[0].Columns["huyen"].Width = gr_lke.DisplayLayout.Bands[0].Columns["huyen"].Width + (2 * col.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["cod"].Width = gr_lke.DisplayLayout.Bands[0].Columns["cod"].Width + (2 * col.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["p_phi"].Width = gr_lke.DisplayLayout.Bands[0].Columns["p_phi"].Width + (2 * col.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["tinh"].Width = gr_lke.DisplayLayout.Bands[0].Columns["tinh"].Width + (2 * col.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["pt_tt"].Width = gr_lke.DisplayLayout.Bands[0].Columns["pt_tt"].Width + (2 * col.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["dthu"].Width = gr_lke.DisplayLayout.Bands[0].Columns["dthu"].Width + (2 * col.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["cuoc_bs"].Width = gr_lke.DisplayLayout.Bands[0].Columns["cuoc_bs"].Width + (2 * col.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["cuoc_chinh"].Width = gr_lke.DisplayLayout.Bands[0].Columns["cuoc_chinh"].Width + (2 * col.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["ghi_chu"].Width = gr_lke.DisplayLayout.Bands[0].Columns["ghi_chu"].Width + (2 * col.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["so_hieu"].Width = gr_lke.DisplayLayout.Bands[0].Columns["so_hieu"].Width + (2 * col.Width / 10);
-                                    }
-                                }
-                                else
-                                {
-                                    // The checkbox named after the column is hidden. Its Text is
-                                    // read as a position number, and the checkboxes after it are
-                                    // pulled left by the column's width.
-                                    if (cc != null && cc.Length > 0)
-                                    {
-                                        cc[0].Visible = false;
-                                        try
-                                        {
-                                            Int32 b_offset = Int32.Parse(cc[0].Text);
-                                            P_OFFSET_LUI(col.Width, b_offset);
-                                        }
-                                        catch { }
-                                    }
-                                    else
-                                    {
-                                        if (col.Key != "ng_phat")
-                                            P_OFFSET_LUI(col.Width, 10);
-                                    }
-                                    // The hidden column's width is spread over the remaining
-                                    // columns, whichever branch was taken above.
-                                    P_PBO(col.Width);
-                                }
-                            }
-                        }
-                    }
-
-                }
-            }
-            catch (Exception ex)
-            {
-            }
             #endregion
-        }
         /// <summary>
         /// Spreads b_dai pixels across the remaining columns in units of about one ninth, and
         /// ghi_chu gets whatever is left. With 90, one unit is 10, ghi_chu gets 90 - 70 = 20, and
@@ -425,219 +306,29 @@ namespace QuameFen.Forms.GD
         /// Moves right by b_dai every top-level check box whose Text is an integer greater than
         /// b_vtri. Check boxes whose text is not a number are skipped.
         /// </summary>
-        private void P_OFFSET(Int32 b_dai, Int32 b_vtri)
-        {
-            foreach (Control cc in this.Controls)
-            {
-                if (cc is UltraCheckEditor)
-                {
-                    try
-                    {
-                        Int32 b_so = Int32.Parse(cc.Text);
-                        if (b_so > b_vtri)
-                        {
-                            cc.Left = cc.Left + b_dai;
-                        }
-                    }
-                    catch (Exception ex) { };
-                }
-            }
-        }
         /// <summary>
         /// The mirror of P_OFFSET: the same check boxes move left by b_dai.
         /// </summary>
-        private void P_OFFSET_LUI(Int32 b_dai, Int32 b_vtri)
-        {
-            foreach (Control cc in this.Controls)
-            {
-                if (cc is UltraCheckEditor)
-                {
-                    try
-                    {
-                        Int32 b_so = Int32.Parse(cc.Text);
-                        if (b_so > b_vtri)
-                        {
-                            cc.Left = cc.Left - b_dai;
-                        }
-                    }
-                    catch (Exception ex) { };
-                }
-            }
-        }
 
-        private void ttoan_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(pt_tt, gr_lke);
-        }
 
-        private void huyen_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(huyen, gr_lke);
-        }
 
-        private void ghi_chu_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(ghi_chu, gr_lke);
-        }
 
-        private void pt_tt_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(pt_tt, gr_lke);
-        }
 
-        private void ma_bcuoc_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            // Any b_so_id_sdbs other than "0" marks the first grid row's cuoc_phat as -1 when the
-            // rate code changes.
-            if (this.b_so_id_sdbs != "0")
-            {
-                gr_lke.Rows[0].Cells["cuoc_phat"].Value = "-1";
-            }
-        }
 
-        private void btn_in_nhieu_Click(object sender, EventArgs e)
-        {
-            bill_a5_ttiep("");
-        }
 
-        private void trang_thai_TextChanged(object sender, EventArgs e)
-        {
-            CT_TREO();
-        }
 
         /// <summary>
         /// Held ("Treo") items have most columns unchecked and the VAT column locked. The columns
         /// are restored only when b_so_id_sdbs is "0". The chon_cot calls afterwards then apply the
         /// check states to the grid.
         /// </summary>
-        private void CT_TREO()
-        {
-            if (trang_thai.Text == "Treo")
-            {
-
-                bill_dtac.Checked = false;
-                loai_bp.Checked = false;
-                ma_kh.Checked = false;
-                phong.Checked = false;
-                dchi.Checked = false;
-                huyen.Checked = false;
-                vung_sau.Checked = false;
-                ghi_chu.Checked = false;
-                pt_tt.Checked = false;
-                cuoc_chinh.Checked = false;
-                cuoc_bs.Checked = false;
-                cuoc_chinh.Checked = false;
-                dthu.Checked = false;
-                cod.Checked = false;
-                gr_lke.DisplayLayout.Bands[0].Columns["vat"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.Disabled;
-            }
-            else
-            {
-                // With b_so_id_sdbs other than "0", leaving the held state does not re-check any
-                // of the columns.
-                if (this.b_so_id_sdbs == "0")
-                {
-                    bill_dtac.Checked = true;
-                    loai_bp.Checked = true;
-                    ma_kh.Checked = true;
-                    phong.Checked = true;
-                    dchi.Checked = true;
-                    huyen.Checked = true;
-                    vung_sau.Checked = true;
-                    ghi_chu.Checked = true;
-                    pt_tt.Checked = true;
-                    cuoc_bs.Enabled = true;
-                    cuoc_chinh.Checked = true;
-                    dthu.Enabled = true;
-                    ma_nt.Enabled = true;
-                    ngay_nh.Enabled = true;
-                }
-            }
-            chon_cot(bill_dtac, gr_lke);
-            chon_cot(loai_bp, gr_lke);
-            chon_cot(ma_kh, gr_lke);
-            chon_cot(phong, gr_lke);
-            chon_cot(tinh, gr_lke);
-            chon_cot(dchi, gr_lke);
-            chon_cot(huyen, gr_lke);
-            chon_cot(kluong, gr_lke);
-            chon_cot(ng_nhan, gr_lke);
-            chon_cot(ghi_chu, gr_lke);
-            chon_cot(pt_tt, gr_lke);
-            chon_cot(cuoc_chinh, gr_lke);
-            chon_cot(cuoc_bs, gr_lke);
-            chon_cot(dthu, gr_lke);
-            chon_cot(cod, gr_lke);
-        }
         /// <summary>
         /// International ("QT") items hide the domestic charge columns and default the currency to
         /// USD. All other items restore the columns and set VND when the currency field is
         /// editable.
         /// </summary>
-        private void CT_QT()
-        {
-            if (tn_qt.Text == "QT")
-            {
-                bill_dtac.Checked = true;
-                dchi.Checked = true;
-                phong.Checked = false;
-                vung_sau.Checked = false;
-                huyen.Checked = false;
-                cuoc_chinh.Checked = false;
-                cuoc_bs.Checked = false;
-                cuoc_chinh.Checked = false;
-                dthu.Checked = false;
-                gr_lke.DisplayLayout.Bands[0].Columns["vat"].CellActivation = Infragistics.Win.UltraWinGrid.Activation.Disabled;
-                if (ma_nt.Enabled)
-                {
-                    ma_nt.Text = "USD";
-                }
-            }
-            else
-            {
-                bill_dtac.Checked = true;
-                loai_bp.Checked = true;
-                ma_kh.Checked = true;
-                phong.Checked = true;
-                dchi.Checked = true;
-                huyen.Checked = true;
-                vung_sau.Checked = true;
-                ghi_chu.Checked = true;
-                pt_tt.Checked = true;
-                cuoc_bs.Enabled = true;
-                cuoc_chinh.Checked = true;
-                dthu.Enabled = true;
-                ma_nt.Enabled = true;
-                if (ma_nt.Enabled)
-                {
-                    ma_nt.Text = "VND";
-                }
-            }
-            chon_cot(bill_dtac, gr_lke);
-            chon_cot(loai_bp, gr_lke);
-            chon_cot(ma_kh, gr_lke);
-            chon_cot(phong, gr_lke);
-            chon_cot(tinh, gr_lke);
-            chon_cot(dchi, gr_lke);
-            chon_cot(huyen, gr_lke);
-            chon_cot(kluong, gr_lke);
-            chon_cot(vung_sau, gr_lke);
-            chon_cot(ghi_chu, gr_lke);
-            chon_cot(pt_tt, gr_lke);
-            chon_cot(cuoc_chinh, gr_lke);
-            chon_cot(cuoc_bs, gr_lke);
-            chon_cot(dthu, gr_lke);
-            chon_cot(cod, gr_lke);
-        }
 
-        private void chk_bill_td_CheckedChanged(object sender, EventArgs e)
-        {
 
-        }
-
-        private void btn_ktra_bill_Click(object sender, EventArgs e)
-        {
-        }
         /// <summary>
         /// CellActivation applies to the whole cod column. So it is reset every time a cell is
         /// activated, based on the active row.
@@ -689,35 +380,9 @@ namespace QuameFen.Forms.GD
         /// Returns three tables in a fixed order: the 580 detail, then the _1_2 and _1_3 details.
         /// All three are queried with the same voucher and item ids.
         /// </summary>
-        private DataSet P_CTU_CT(String b_so_id_ctu, String b_so_id)
-        {
-            Cthuvien.se.se_nsd f_nsd_kt = Cthuvien.se.Fse_KTRA();
-            DataSet ds = new DataSet();
-            object[] pv = new object[] { b_so_id_ctu, b_so_id };
-
-            DataTable mbc_dt = Cthuvien.dbsql.Fdt_LK_DR(pv, "CPN_CTU_CHI_TIET_2_1_580");
-            ds.Tables.Add(mbc_dt);
-            DataTable mbc_dt1 = Cthuvien.dbsql.Fdt_LK_DR(pv, "CPN_CTU_CHI_TIET_1_2");
-            ds.Tables.Add(mbc_dt1);
-            DataTable mbc_dt2 = Cthuvien.dbsql.Fdt_LK_DR(pv, "CPN_CTU_CHI_TIET_1_3");
-            ds.Tables.Add(mbc_dt2);
-            return ds;
-        }
 
         /// <summary>
         /// Same as P_CTU_CT, except the first table comes from the Excel detail query.
         /// </summary>
-        private DataSet P_CTU_CT_EXCEL(String b_so_id_ctu, String b_so_id)
-        {
-            DataSet ds = new DataSet();
-            object[] pv = new object[] { b_so_id_ctu, b_so_id };
-            DataTable mbc_dt = Cthuvien.dbsql.Fdt_LK_DR(pv, "CPN_CTU_CHI_TIET_EXCEL_2_1");
-            ds.Tables.Add(mbc_dt);
-            DataTable mbc_dt1 = Cthuvien.dbsql.Fdt_LK_DR(pv, "CPN_CTU_CHI_TIET_1_2");
-            ds.Tables.Add(mbc_dt1);
-            DataTable mbc_dt2 = Cthuvien.dbsql.Fdt_LK_DR(pv, "CPN_CTU_CHI_TIET_1_3");
-            ds.Tables.Add(mbc_dt2);
-            return ds;
-        }
     }
 }

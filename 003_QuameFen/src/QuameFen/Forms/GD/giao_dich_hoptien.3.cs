@@ -26,14 +26,12 @@ namespace QuameFen.Forms.GD
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor tinh;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor vung_sau;
-        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor dchi;
         private System.Windows.Forms.ComboBox ma_bcuoc;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ten_kh;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ma_kh;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor loai_bp;
         private System.Windows.Forms.MaskedTextBox ngay_nh;
-        private Infragistics.Win.Misc.UltraLabel ten_huyen;
         private Infragistics.Win.UltraWinGrid.UltraDropDown dr_phong;
         private Cthuvien.so tui_so;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor bill_dtac;
@@ -51,41 +49,10 @@ namespace QuameFen.Forms.GD
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong_qd;
         private Cthuvien.ma tinh_gui;
         private Cthuvien.DR_nhapW ten_ctu;
-        private System.Windows.Forms.ToolStripStatusLabel tong_cuoc;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor cod;
         private Cthuvien.nut btnchon;
         private Infragistics.Win.UltraWinGrid.UltraGrid gr_lke;
         private Infragistics.Win.UltraWinEditors.UltraCheckEditor ma_can;
-        /// <summary>
-        /// Column count used as the exclusive upper bound when next_cell looks for the next
-        /// editable cell, and to size the positional copy range in xuong_dong.
-        /// </summary>
-        public int b_so_cot;
-        /// <summary>
-        /// Parsed as a number in ktra_bp. "0" keeps normal batch entry; any other value makes
-        /// xuong_dong return focus to so_hieu instead of adding rows, and makes ktra_bp copy blank
-        /// fields down from the previous row.
-        /// </summary>
-        public string b_so_id_sdbs;
-        /// <summary>
-        /// When "C", ktra_bp writes the "ma" cell of the row selected in ten_ctu into the active
-        /// row's ma_kh; a missing selection is ignored.
-        /// </summary>
-        public string b_nhap_kh;
-        public string b_so_hieu_cu;
-        /// <summary>
-        /// Set to "C" by xuong_dong each time the cursor lands on the next row.
-        /// </summary>
-        public string b_xoa_dong;
-        /// <summary>
-        /// Next so_id handed to a new row; gr_nhap and xuong_dong both read and increment it, so
-        /// ids keep rising across batches during the form's life.
-        /// </summary>
-        public int b_id_dong_moi;
-        /// <summary>
-        /// Holds the customer code that ktra_kh cut off before the first "-".
-        /// </summary>
-        public string b_ma_kh_spx;
 
         /// <summary>
         /// Resets the grid to a single blank row, seeds its defaults and opens the editor on column

@@ -19,32 +19,18 @@ namespace QuameFen.Forms.GD
 
     public partial class giao_dich_hoptien : fnhap
     {
-        /// <summary>
-        /// Control fields have no initializer, so each stays null until assigned, and member access
-        /// on one before InitializeComponent runs throws a NullReferenceException.
-        /// </summary>
-        private UltraCheckEditor cuoc_bs;
         private UltraCheckEditor cuoc_chinh;
-        private UltraCheckEditor tinh;
-        private UltraCheckEditor kluong;
-        private UltraCheckEditor vung_sau;
         private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
-        private UltraCheckEditor dchi;
         private Infragistics.Win.Misc.UltraLabel ultraLabel6;
-        private ComboBox ma_bcuoc;
         private Infragistics.Win.Misc.UltraLabel lbl_tp;
         private Infragistics.Win.Misc.UltraLabel lbl_ct;
         private Button btn_nhap_file;
         private Button button2;
         private Button btn_in;
         private Button button5;
-        private UltraCheckEditor ten_kh;
         private UltraGrid gr_ctu;
         private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource2;
         private Button button6;
-        private UltraCheckEditor ma_kh;
-        private UltraCheckEditor loai_bp;
-        private MaskedTextBox ngay_nh;
         /// <summary>
         /// The public fields from here on are plain fields, not properties, so any code holding the
         /// form can overwrite them without validation or change notification. Their initializers
@@ -115,10 +101,8 @@ namespace QuameFen.Forms.GD
         private Infragistics.Win.Misc.UltraLabel ten_huyen;
         private UltraDropDown dr_kh_cu;
         private OpenFileDialog excel_gd;
-        private UltraDropDown dr_phong;
         private UltraCheckEditor chk_nt;
         private UltraDropDown dr_tinh;
-        private so tui_so;
         private so cuoc_tong;
         private so bs_tong;
         private so cc_tong;
@@ -128,31 +112,17 @@ namespace QuameFen.Forms.GD
         private ComboBox nguoi_nhan;
         private Infragistics.Win.Misc.UltraLabel lbl_gnhan;
         private Button btn_in_nhieu;
-        private UltraCheckEditor bill_dtac;
-        private UltraCheckEditor phong;
         private Infragistics.Win.Misc.UltraLabel lbl_tg;
         private Infragistics.Win.Misc.UltraLabel ty_gia;
-        private UltraCheckEditor chk_vat;
         private Infragistics.Win.Misc.UltraLabel lbl_nte;
-        private kieu ma_nt;
-        private UltraCheckEditor dthu;
         private Infragistics.Win.Misc.UltraLabel ultraLabel3;
-        private UltraCheckEditor tu_dvi;
-        private UltraCheckEditor pt_tt;
         private Infragistics.Win.UltraWinToolTip.UltraToolTipManager ultraToolTipManager1;
         private UltraDropDown dr_ttoan;
         private Infragistics.Win.Misc.UltraLabel ultraLabel7;
         private kieu trang_thai;
-        private UltraCheckEditor ghi_chu;
-        private UltraCheckEditor huyen;
-        private UltraCheckEditor chk_bill_td;
         private DR_nhapW dr_den;
         private Button btn_ktra_bill;
-        private TextBox so_hieu;
         private UltraCheckEditor ng_phat;
-        private UltraCheckEditor ng_nhan;
-        private UltraCheckEditor kluong_qd;
-        private ma tinh_gui;
         private Infragistics.Win.Misc.UltraLabel lbl20;
         private ComboBox knoi;
         private Infragistics.Win.Misc.UltraLabel lbl_knoi;
@@ -160,7 +130,6 @@ namespace QuameFen.Forms.GD
         private CheckBox chk_dtac;
         private Infragistics.Win.Misc.UltraLabel ultraLabel8;
         private nd gio_nh;
-        private DR_nhapW ten_ctu;
         private UltraDropDown dr_dchi;
         private UltraComboEditor dr_dchi_ct;
         private Button button1;
@@ -173,13 +142,11 @@ namespace QuameFen.Forms.GD
         private System.Windows.Forms.ToolStripStatusLabel tong_dthu;
         private System.Windows.Forms.Button btn_ngay_bke;
         private kieu tn_qt;
-        private UltraCheckEditor cod;
         private System.Windows.Forms.Button btn_excel;
         private System.Windows.Forms.Button btn_xoa_bill;
         private DR_nhapE so_in;
         private System.Windows.Forms.PrintDialog printDialog1;
         private System.Drawing.Printing.PrintDocument printDocument1;
-        private nut btnchon;
         private System.Windows.Forms.Button button3;
         private DR_nhapE mau_in;
         private System.Windows.Forms.Button button4;
@@ -188,8 +155,6 @@ namespace QuameFen.Forms.GD
         private System.Windows.Forms.Button btn_bstt;
         private UltraCheckEditor chk_ngay;
         private System.Windows.Forms.ProgressBar progressBar1;
-        private UltraGrid gr_lke;
-        private UltraCheckEditor ma_can;
         private System.Windows.Forms.Panel panel1;
         /// <summary>
         /// Declared after the controls but just as public as the earlier state fields: an int

@@ -10,23 +10,7 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_raldavex : fnhap
     {
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_bs;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_chinh;
 
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor tinh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor vung_sau;
-        private ComboBox ma_bcuoc;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor ma_kh;
-        private MaskedTextBox ngay_nh;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_vat;
-        private kieu ma_nt;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor dthu;
-        private Infragistics.Win.UltraWinEditors.UltraCheckEditor huyen;
-        private TextBox so_hieu;
-        private ma tinh_gui;
-        private UltraGrid gr_lke;
-        private ToolStripStatusLabel tong_cuoc;
 
         #region PHAN TINH CUOC
 
@@ -88,21 +72,9 @@ namespace QuameFen.Forms.GD
         }
 
 
-        public string b_so_id_ctu = "";
-        public double b_phu_phi = 0;
-        public double b_vat = 0;
-        public double b_vat_dv = 0;
-        public string b_dv = "";
-        public double b_tg = 0;
 
 
-        public DataTable b_dt_dv_cd;
-        public string b_loi_dv = "";
 
-        public double b_tem_cuoc_dv = 0;
-        public double b_tem_cuoc_dv_dtac = 0;
-        public double b_tem_cuoc_cod = 0;
-        public double b_tem_cuoc_cod_dtac = 0;
 
         /// <summary>
         /// Fills cuoc_bs and cuoc_phat_bs for the active row. The total is the database quote for

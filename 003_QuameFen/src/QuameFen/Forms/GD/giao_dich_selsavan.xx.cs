@@ -11,12 +11,6 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_selsavan : Cthuvien.fnhap
     {
-        public double b_tg;
-        public bool b_enter = false;
-        public double b_tem_cuoc_dv;
-        public double b_tem_cuoc_dv_dtac;
-        public double b_tem_cuoc_cod;
-        public double b_tem_cuoc_cod_dtac;
         /// <summary>
         /// Looks up the cash-on-delivery fees for the active grid row at the customer's rate and at
         /// a partner's rate. It writes them into the row, totals them with the other extra charges
