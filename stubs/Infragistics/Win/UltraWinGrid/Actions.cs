@@ -69,4 +69,19 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridLayout Layout { get; }
     }
     public delegate void InitializeLayoutEventHandler(object sender, InitializeLayoutEventArgs e);
+
+    public class ClickCellEventArgs : EventArgs
+    {
+        public ClickCellEventArgs(UltraGridCell cell) { Cell = cell; }
+        public UltraGridCell Cell { get; }
+    }
+    public delegate void ClickCellEventHandler(object sender, ClickCellEventArgs e);
+
+    public class BeforeRowsDeletedEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public BeforeRowsDeletedEventArgs(UltraGridRow[] rows, bool displayPromptMsg) { Rows = rows; DisplayPromptMsg = displayPromptMsg; }
+        public UltraGridRow[] Rows { get; }
+        public bool DisplayPromptMsg { get; set; }
+    }
+    public delegate void BeforeRowsDeletedEventHandler(object sender, BeforeRowsDeletedEventArgs e);
 }

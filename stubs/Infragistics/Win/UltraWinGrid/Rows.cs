@@ -34,6 +34,7 @@ namespace Infragistics.Win.UltraWinGrid
         public bool Delete(bool displayPrompt)
         {
             if (DataRow.RowState == DataRowState.Detached || DataRow.RowState == DataRowState.Deleted) return false;
+            if (Grid.OnBeforeRowsDeleted(new[] { this }, displayPrompt)) return false;
             DataRow.Delete();
             return true;
         }

@@ -40,6 +40,7 @@ namespace Infragistics.Win.UltraWinGrid
             View.Leave += (s, e) => OnLeave(e);
             View.CellDoubleClick += (s, e) => OnDoubleClick(e);
             View.CellClick += (s, e) => OnClick(e);
+            View.CellClick += (s, e) => { UltraGridCell c = e.RowIndex >= 0 ? ActiveCell : null; if (c != null) ClickCell?.Invoke(this, new ClickCellEventArgs(c)); };
             Controls.Add(View);
             ApplyLayout();
         }
@@ -51,6 +52,19 @@ namespace Infragistics.Win.UltraWinGrid
         public event InitializeLayoutEventHandler InitializeLayout;
         public event EventHandler AfterRowActivate;
         public event EventHandler AfterCellActivate;
+        /// <summary>Raised when the user clicks a cell, after it becomes the active cell.</summary>
+        public event ClickCellEventHandler ClickCell;
+        /// <summary>Raised before rows are deleted; a handler may cancel, or turn the prompt off.</summary>
+        public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
+
+        /// <summary>Raises BeforeRowsDeleted and, unless turned off there, asks the user; true when the delete is cancelled.</summary>
+        internal bool OnBeforeRowsDeleted(UltraGridRow[] rows, bool displayPrompt)
+        {
+            BeforeRowsDeletedEventArgs e = new BeforeRowsDeletedEventArgs(rows, displayPrompt);
+            BeforeRowsDeleted?.Invoke(this, e);
+            if (e.Cancel) return true;
+            return e.DisplayPromptMsg && MessageBox.Show("Delete " + rows.Length + " row(s)?", "", MessageBoxButtons.YesNo) != DialogResult.Yes;
+        }
 
         /// <summary>The bound table (null when nothing or a list that is not a table is bound).</summary>
         public DataTable Table { get { return DataView == null ? null : DataView.Table; } }
