@@ -18,19 +18,9 @@ namespace transporter.Forms
 {
     namespace KT
     {
-        public class bke_di_660 : fnhap
+        public partial class bke_di_660 : fnhap
         {
-            private ngay ngay_ht;
-            private nd ten_ctu;
-            private ngay ngay_dk_den;
-            private DR_nhapE dr_mau;
-            private DR_nhapW ma_dtac;
-            private Infragistics.Win.UltraWinEditors.UltraCheckEditor tinh;
-            private Infragistics.Win.UltraWinEditors.UltraCheckEditor ghi_chu;
-            private Infragistics.Win.UltraWinEditors.UltraCheckEditor tong;
 
-            public string b_kieu_cty;
-            public int b_so_cot;
             /// <summary>
             /// Builds and outputs the partner hand-over list for list number b_so_bke. b_kieu_in
             /// picks the output: "E" fills an Excel template, "I" prints it, and any other value

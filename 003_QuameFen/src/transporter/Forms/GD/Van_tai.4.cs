@@ -552,13 +552,6 @@ namespace transporter.Forms.GD
         {
         }
         #region su kien
-        private void ma_kh_Leave(object sender, EventArgs e)
-        {
-            if (ma_kh.Text != "")
-            {
-                ma_kh_lhe();
-            }
-        }
 
         private void kluong_Leave(object sender, EventArgs e)
         {
@@ -610,12 +603,6 @@ namespace transporter.Forms.GD
             }
             catch
             { }
-        }
-        private void btnbosung_Click(object sender, EventArgs e)
-        {
-            // The file is imported first so that Get_Data reloads with the new rows.
-            nhap_file();
-            Get_Data();
         }
         #endregion
     }

@@ -184,18 +184,6 @@ namespace transporter.Forms.GD
                 }
             }
         }      
-        private void ma_kh_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                // The Enter key with an empty key does nothing. Otherwise the key is matched
-                // upper-cased against the "ma" column.
-                if (ma_kh.Text != "")
-                {                    
-                    ma_kh_lhe();
-                }
-            }
-        }
         private void ma_kh_lhe()
         {
             int vt = Cthuvien.bang.Fi_TIM_ROW(Cthuvien.se.b_dt_ma_kh, "ma", this.ma_kh.Text.ToUpper());

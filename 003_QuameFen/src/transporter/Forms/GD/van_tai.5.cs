@@ -364,34 +364,6 @@ namespace transporter.Forms.GD
             
         }
 
-        private void bien_xe_Leave(object sender, EventArgs e)
-        {
-            String bien_xe = "";
-            try
-            {
-                bien_xe = this.bien_xe.SelectedRow.Cells["ma"].Value.ToString();
-            }
-            catch
-            {
-            }
-            // An empty value means no vehicle row was selected. Focus stays in the field until a
-            // vehicle is chosen.
-            if (bien_xe == "")
-            {
-                MessageBox.Show("loi:Chưa chọn xe:loi");
-                this.bien_xe.Focus();
-                return;
-            }
-            try
-            {
-                this.bien_xe.Value = this.bien_xe.SelectedRow.Cells["ma"].Text.ToUpper();
-                
-                xe_chi_tiet();
-            }
-            catch (Exception)
-            {
-            }
-        }
 
         private void nd_Leave(object sender, EventArgs e)
         {
@@ -495,10 +467,6 @@ namespace transporter.Forms.GD
 
         }
      
-        private void loai_xe_ValueChanged(object sender, EventArgs e)
-        {
-
-        }
 
         private void panel3_Paint(object sender, PaintEventArgs e)
         {
@@ -633,13 +601,6 @@ namespace transporter.Forms.GD
             }
         }
 
-        private void loai_xe_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                TINH_CUOC();
-            }
-        }
 
         private void ky_thue_KeyDown(object sender, KeyEventArgs e)
         {
@@ -728,10 +689,6 @@ namespace transporter.Forms.GD
         {
         }
 
-        private void ma_kh_ValueChanged(object sender, EventArgs e)
-        {
-
-        }
 
         private void quay_xe_CheckedChanged(object sender, EventArgs e)
         {

@@ -173,10 +173,6 @@ namespace transporter.Forms.GD
 
         private System.ComponentModel.IContainer components = null;
 
-        public van_tai()
-        {
-            InitializeComponent();
-        }
 
         public static DataTable P_CALL_API(string b_api, string b_method, NameValueCollection b_data)
         {

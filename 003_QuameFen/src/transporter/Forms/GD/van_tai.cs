@@ -1013,38 +1013,6 @@ namespace transporter.Forms.GD
         {
 
         }
-        private void btn_luu_Click(object sender, EventArgs e)
-        {
-            if (p_t.Text != "" && p_t.Text != "" && p_t.Text != "N" || kh_gui.Value != null && soid.Text != "" && tien_tt.Value != null)
-            {
-                if (double.Parse(tien_tt.Value.ToString()) > 0)
-                {
-                    btnbosung.Visible = true;
-                    if (str_id == "")
-                    {
-                        btnbosung_Click(sender, e);
-                        lamsach();
-                    }
-                    else
-                    {
-                        if (MessageBox.Show("Sau khi cập nhật giá trị bạn sẽ không thể quay trở lại. Bạn chắc chắn muốn sửa?", this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
-                        {
-                            btnbosung_Click(sender, e);
-                            str_id = "";
-                            soid.Text = ""; tien_tt.Value = 0;
-                            lamsach();
-                        }
-
-                    }
-
-                }
-
-                else
-                {
-                    MessageBox.Show("Nhập thiếu thông tin", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                }
-            }
-        }
 
 
         private void ma_kh_KeyDown_1(object sender, KeyEventArgs e)
@@ -1258,18 +1226,6 @@ namespace transporter.Forms.GD
         {
         }
 
-        private void btn_mau_Click(object sender, EventArgs e)
-        {
-            if (dr_rot.Text != "")
-            {
-                frm_mau frm = new frm_mau();
-                frm.loai = 4;
-                frm.ma_kh1 = ma_kh.Text;
-                frm.ma_mtuyen = dr_rot.ma;
-                frm.MdiParent = frm_main.Instance;
-                frm.Show();
-            }
-        }
         private void ma_kh_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyData == Keys.Tab)
@@ -1485,11 +1441,6 @@ namespace transporter.Forms.GD
         {
         }
 
-        private void loai_xe_Leave(object sender, EventArgs e)
-        {
-            if (loai_xe.Text != "") ddl_noiphat.Focus();
-
-        }
         private void loai_xe_ValueChanged(object sender, EventArgs e)
         {
             if (loai_xe.Text == "") loai_xe.Focus();

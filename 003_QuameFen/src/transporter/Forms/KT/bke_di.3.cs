@@ -19,18 +19,8 @@ namespace transporter.Forms.KT
 	/// Callers set the public fields b_so_cot and b_kieu_cty before bd3_doitac01 runs, because both
 	/// feed the header-layout conditions.
 	/// </summary>
-	public class bke_di : fnhap
+	public partial class bke_di : fnhap
 	{
-		/// <summary>
-		/// Partner selector: its Text fills the header and its Value is compared with "EMS". The
-		/// method reaches it through this. because a local variable of the same name hides it.
-		/// </summary>
-		private DR_nhapW ma_dtac;
-		/// <summary>
-		/// Template selector: a SelectedIndex other than 0 switches the stored procedure for unit
-		/// 210 and adds a suffix to the report name.
-		/// </summary>
-		private DR_nhapE dr_mau;
 		/// <summary>
 		/// b_kieu_in chooses the output ("E" export, "I" print, anything else a report window),
 		/// b_so_cot gates the extra header columns, and b_so_bke is the manifest number that is
@@ -353,20 +343,5 @@ namespace transporter.Forms.KT
 				}
 			}
 		}
-		/// <summary>
-		/// Only the value 1 enables the manifest-number, weight and barcode header columns.
-		/// </summary>
-		public int b_so_cot;
-		/// <summary>
-		/// The only value compared here is "740", which excludes that case from the extra header
-		/// columns.
-		/// </summary>
-		public string b_kieu_cty;
-		private Infragistics.Win.UltraWinEditors.UltraCheckEditor ghi_chu;
-		private Infragistics.Win.UltraWinEditors.UltraCheckEditor tong;
-		private Infragistics.Win.UltraWinEditors.UltraCheckEditor tinh;
-		private Cthuvien.ngay ngay_dk_den;
-		private Cthuvien.ngay ngay_ht;
-		private Cthuvien.nd ten_ctu;
 	}
 }

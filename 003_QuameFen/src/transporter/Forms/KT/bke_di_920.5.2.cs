@@ -14,20 +14,10 @@ namespace transporter.Forms.KT
     /// <summary>
     /// Bản kê đối tác
     /// </summary>
-    public class bke_di_920 : fnhap
+    public partial class bke_di_920 : fnhap
     {
-        private ngay ngay_ht;
-        private nd ten_ctu;
-        private ngay ngay_dk_den;
-        private DR_nhapE dr_mau;
-        private DR_nhapW ma_dtac;
-        private UltraCheckEditor tinh;
-        private UltraCheckEditor ghi_chu;
-        private UltraCheckEditor tong;
 
         #region Khai báo biến
-        public string b_kieu_cty;
-        public int b_so_cot;
 
         #endregion
 
