@@ -77,6 +77,20 @@ namespace Infragistics.Win.UltraWinGrid
     }
     public delegate void ClickCellEventHandler(object sender, ClickCellEventArgs e);
 
+    public class CellEventArgs : EventArgs
+    {
+        public CellEventArgs(UltraGridCell cell) { Cell = cell; }
+        public UltraGridCell Cell { get; }
+    }
+    public delegate void CellEventHandler(object sender, CellEventArgs e);
+
+    public class CancelableCellEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public CancelableCellEventArgs(UltraGridCell cell) { Cell = cell; }
+        public UltraGridCell Cell { get; }
+    }
+    public delegate void CancelableCellEventHandler(object sender, CancelableCellEventArgs e);
+
     public class BeforeRowsDeletedEventArgs : System.ComponentModel.CancelEventArgs
     {
         public BeforeRowsDeletedEventArgs(UltraGridRow[] rows, bool displayPromptMsg) { Rows = rows; DisplayPromptMsg = displayPromptMsg; }

@@ -40,6 +40,7 @@ namespace Infragistics.Win.UltraWinGrid
             View.Leave += (s, e) => OnLeave(e);
             View.CellDoubleClick += (s, e) => OnDoubleClick(e);
             View.CellClick += (s, e) => OnClick(e);
+            View.CellValueChanged += (s, e) => { UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex); if (c != null) AfterCellUpdate?.Invoke(this, new CellEventArgs(c)); };
             View.CellClick += (s, e) => { UltraGridCell c = e.RowIndex >= 0 ? ActiveCell : null; if (c != null) ClickCell?.Invoke(this, new ClickCellEventArgs(c)); };
             Controls.Add(View);
             ApplyLayout();
@@ -56,6 +57,21 @@ namespace Infragistics.Win.UltraWinGrid
         public event ClickCellEventHandler ClickCell;
         /// <summary>Raised before rows are deleted; a handler may cancel, or turn the prompt off.</summary>
         public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
+
+        /// <summary>Raised before a cell becomes the active cell; a handler may cancel.</summary>
+        public event CancelableCellEventHandler BeforeCellActivate;
+        /// <summary>Raised after the user's edit of a cell is stored.</summary>
+        public event CellEventHandler AfterCellUpdate;
+
+        /// <summary>Raises BeforeCellActivate for the cell shown at these view indexes; true when cancelled.</summary>
+        internal bool OnBeforeCellActivate(int rowIndex, int colIndex)
+        {
+            UltraGridCell c = BeforeCellActivate == null ? null : CellAt(rowIndex, colIndex);
+            if (c == null) return false;
+            CancelableCellEventArgs e = new CancelableCellEventArgs(c);
+            BeforeCellActivate(this, e);
+            return e.Cancel;
+        }
 
         /// <summary>Raises BeforeRowsDeleted and, unless turned off there, asks the user; true when the delete is cancelled.</summary>
         internal bool OnBeforeRowsDeleted(UltraGridRow[] rows, bool displayPrompt)
@@ -427,6 +443,11 @@ namespace Infragistics.Win.UltraWinGrid
         {
             if (e.KeyCode == Keys.Tab || e.KeyCode == Keys.Enter) { if (grid.ProcessMappedKey(e.KeyData)) return true; }
             return base.ProcessDataGridViewKey(e);
+        }
+        protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+        {
+            if (rowIndex >= 0 && columnIndex >= 0 && grid.OnBeforeCellActivate(rowIndex, columnIndex)) return false;
+            return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
         }
     }
 }
