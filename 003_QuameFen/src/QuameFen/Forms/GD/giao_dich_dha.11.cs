@@ -251,11 +251,8 @@ namespace QuameFen.Forms.GD
 
 		public string b_dv = "";
 
-		public string b_ma_dv = "";
 
-		public string b_sp = "";
 
-		public string b_ma_sp = "";
 
 		public string b_act_so_hieu = "";
 
@@ -265,20 +262,13 @@ namespace QuameFen.Forms.GD
 		/// </summary>
 		public double b_tg = 1.0;
 
-		public bool b_enter = true;
 
-		/// <summary>
-		/// These tables start as null, not empty, so read them only after they have been assigned.
-		/// </summary>
-		public DataTable b_dt_sp = null;
 
 		public DataTable b_dt_dv_cd = null;
 
 		public DataTable b_dt_dv_gt = null;
 
-		public DataTable b_dt_dchi = null;
 
-		public DataTable b_dt_ten_nhan = null;
 
 		public string b_loi_dv = "";
 

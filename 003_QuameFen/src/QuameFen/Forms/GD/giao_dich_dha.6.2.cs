@@ -21,19 +21,10 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_dha : fnhap
     {
-        public string b_so_id_ctu = "0";
-        public double b_phu_phi = 0;
-        public string b_dv = "";
-        public bool b_enter = false;
         public System.Data.DataTable b_dt_sp = new System.Data.DataTable();
         public System.Data.DataTable b_dt_dchi = new System.Data.DataTable();
         public System.Data.DataTable b_dt_ten_nhan = new System.Data.DataTable();
 
-        public string b_so_hieu_cu;
-        public string b_kluong_kg = "1";
-        public string b_ma_kh_spx = "";
-        public string b_ten_kh_spx = "";
-        public string b_ma_nuoc_spx = "";
 
         private void gr_lke_AfterCellActivate(System.Object sender, System.EventArgs e)
         {

@@ -18,123 +18,6 @@ namespace QuameFen.Forms.GD
         #region KTRAS
 
         #region hien_co
-        /// <summary>
-        /// Applies the per-branch column settings from CPN_CAU_HINH_GRID. Each grid column is shown
-        /// or hidden and renamed, and the freed width is handed to other columns. A checkbox
-        /// control shares its name with each column key, and its Text holds a numeric position used
-        /// for realignment. Any failure part-way leaves the layout half adjusted, because the outer
-        /// catch is empty.
-        /// </summary>
-        private void gr_lke_InitializeLayout(object sender, InitializeLayoutEventArgs e)
-        {
-            se.se_nsd a = se.Fse_KTRA();
-            e.Layout.Override.AllowMultiCellOperations = AllowMultiCellOperation.All;
-            object[] so_lieu = new object[] { "giao_dich", "gr_lke" };
-
-            // The settings rows are matched by the ma_cot key. A column with no row keeps its
-            // designer settings. Only the exact string "false" in an counts as visible; every
-            // other value hides the column.
-            DataTable dt_cots = dbsql.Fdt_LKE(so_lieu, "CPN_CAU_HINH_GRID");
-            //column rule
-            try
-            {
-
-                foreach (UltraGridColumn c in e.Layout.Bands[0].Columns)
-                {
-                    for (int i = 0; i < dt_cots.Rows.Count; i++)
-                    {
-                        if (c.Key == dt_cots.Rows[i]["ma_cot"].ToString())
-                        {
-                            if (dt_cots.Rows[i]["an"].ToString() == "false")
-                            {
-                               c.Hidden = false;
-                                c.Header.Caption = dt_cots.Rows[i]["ten_cot"].ToString();
-                                if (c.Key=="ten_kh")
-                                {
-                                    c.Band.Columns["dchi"].Width = 50;
-                                    c.Band.Columns["ghi_chu"].Width =50;
-                                    c.Band.Columns["ten_kh"].Width = 40;
-                                }
-                               
-                            }
-                            else
-                            {
-                                
-                                c.Hidden = true;
-                                // This searches all nested controls for the checkbox named after
-                                // the column. The phong branch indexes ctr[0] without a length
-                                // check, so a phong column with no matching control throws here
-                                // and ends the loop.
-                                Control[] ctr = this.Controls.Find(c.Key, true);
-                                if (c.Key == "phong")
-                                {
-                                    // Hiding phong splits its width evenly between dchi and
-                                    // ten_kh. With an odd width, one pixel is lost to integer
-                                    // division.
-                                    gr_lke.DisplayLayout.Bands[0].Columns["dchi"].Width += c.Width / 2;
-                                    gr_lke.DisplayLayout.Bands[0].Columns["ten_kh"].Width += c.Width / 2;
-                                    ctr[0].Visible = false;
-                                }
-                                else if (c.Key == "dchi")
-                                {
-                                    if (a.ma_dvi=="190")
-                                    {
-                                        // For branch 190 only, the hidden dchi width is shared
-                                        // over ten columns at 2/10 each, which together is about
-                                        // twice the freed width. Other branches hand dchi's width
-                                        // to nobody.
-                                        gr_lke.DisplayLayout.Bands[0].Columns["huyen"].Width += (2 * c.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["cod"].Width += (2 * c.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["p_phi"].Width += (2 * c.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["tinh"].Width += (2 * c.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["pt_tt"].Width += (2 * c.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["dthu"].Width += (2 * c.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["cuoc_bs"].Width += (2 * c.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["cuoc_chinh"].Width += (2 * c.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["ghi_chu"].Width += (2 * c.Width / 10);
-                                        gr_lke.DisplayLayout.Bands[0].Columns["so_hieu"].Width += (2 * c.Width / 10);
-                                    }
-                                }
-                                else
-                                {
-                                    if (ctr != null && ctr.Length > 0)
-                                    {
-                                        ctr[0].Visible = false;
-                                        try
-                                        {
-                                            // The checkbox Text is its layout position. A
-                                            // non-numeric Text skips the left shift, but P_PBO
-                                            // below still widens the other columns.
-                                            int vtri = int.Parse(ctr[0].Text);
-                                            P_OFFSET_LUI(c.Width, vtri);
-                                        }
-                                        catch  // neu vi tri k co qui dinh
-                                        {
-                                        }
-
-                                    }
-                                    else
-                                    {
-                                        // A hidden column with no checkbox shifts everything after
-                                        // position 10. ng_phat is left out of this shift, but it
-                                        // still feeds P_PBO.
-                                        if (c.Key != "ng_phat")
-                                        {
-                                            P_OFFSET_LUI(c.Width, 10);
-                                        }
-                                    }
-
-                                    P_PBO(c.Width);
-                                }
-                                
-                            }
-                        }
-                    }
-
-                }
-            }
-            catch (Exception ex) { }
-        }
 
         /// <summary>
         /// Spreads a hidden column's freed width over the visible columns in a fixed scheme. Nine
@@ -179,186 +62,14 @@ namespace QuameFen.Forms.GD
             P_OFFSET(b_phan_du, 12);
         }
 
-        /// <summary>
-        /// Moves every UltraCheckEditor whose Text parses to a position greater than b_vtri to the
-        /// right by b_dai. This keeps each column checkbox lined up under its grid column after a
-        /// width change. Editors with non-numeric Text are skipped through the swallowed exception.
-        /// </summary>
-        private void P_OFFSET(int b_dai, int b_vtri)
-        {
-            foreach (Control c in this.Controls)
-            {
-                if (c is UltraCheckEditor)
-                {
-                    try
-                    {
-                        int vtri = int.Parse(c.Text);
-                        if (vtri > b_vtri)
-                        {
-                            c.Left += b_dai;
-                        }
-                    }
-                    catch (Exception ex) { }
-                }
 
-            }
-        }
 
-        /// <summary>
-        /// Mirror of P_OFFSET. It shifts the checkboxes after position b_vtri to the left when a
-        /// column is hidden.
-        /// </summary>
-        private void P_OFFSET_LUI(int b_dai, int b_vtri)
-        {
-            foreach (Control c in this.Controls)
-            {
-                if (c is UltraCheckEditor)
-                {
-                    try
-                    {
-                        int vtri = int.Parse(c.Text);
-                        if (vtri > b_vtri)
-                        {
-                            c.Left -= b_dai;
-                        }
-                    }
-                    catch (Exception ex) { }
-                }
 
-            }
-        }
-        private void ttoan_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(pt_tt, gr_lke);
-        }
 
-        private void huyen_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(huyen, gr_lke);
-        }
 
-        private void ghi_chu_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(ghi_chu, gr_lke);
-        }
-
-        private void pt_tt_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(pt_tt, gr_lke);
-        }
-
-        private void gr_lke_BeforeCellActivate(object sender, CancelableCellEventArgs e)
-        {
-            se.se_nsd a = se.Fse_KTRA();
-            // The COD lock applies only to a saved row, meaning one with a non-empty so_id, and
-            // only in branches 740 and 300. When the permission query returns "C", COD stays
-            // editable. Otherwise, an existing non-zero COD value locks the column. The setting is
-            // per column, so it changes activation for every row until another cell is activated.
-            if (gr_lke.ActiveRow.Cells["so_id"].Value.ToString() != "")
-            {
-                if (a.ma_dvi == "740")
-                {
-                    if (lenh.FQL_HOI_Q("CPN", "NBO", "Q") == "C")
-                    {
-                        gr_lke.DisplayLayout.Bands[0].Columns["cod"].CellActivation = Activation.AllowEdit;
-                    }
-                    else
-                    {
-                        // The non-short-circuit & evaluates both sides. That is harmless here
-                        // because both only read the cell text.
-                        if (gr_lke.ActiveRow.Cells["cod"].Value.ToString() != "0" & gr_lke.ActiveRow.Cells["cod"].Value.ToString().Trim() != "") gr_lke.DisplayLayout.Bands[0].Columns["cod"].CellActivation = Activation.Disabled; else gr_lke.DisplayLayout.Bands[0].Columns["cod"].CellActivation = Activation.AllowEdit;
-                    }
-
-                }
-                if (a.ma_dvi == "300")
-                {
-                    if (lenh.FQL_HOI_Q("CPN", "NBO", "H") == "C")
-                    {
-                        gr_lke.DisplayLayout.Bands[0].Columns["cod"].CellActivation = Activation.AllowEdit;
-                    }
-                    else
-                    {
-                        if (gr_lke.ActiveRow.Cells["cod"].Value.ToString() != "0" & gr_lke.ActiveRow.Cells["cod"].Value.ToString().Trim() != "") gr_lke.DisplayLayout.Bands[0].Columns["cod"].CellActivation = Activation.Disabled; else gr_lke.DisplayLayout.Bands[0].Columns["cod"].CellActivation = Activation.AllowEdit;
-                    }
-
-                }
-            }
-
-        }
         #endregion
-        private void btn_in_nhieu_Click(object sender, EventArgs e)
-        {
-
-            bill_a5_ttiep("");
-        }
-
-        private void trang_thai_TextChanged(object sender, EventArgs e)
-        {
-            CT_TREO();
-        }
-
-        private void CT_TREO()
-        {
-
-            // "Treo" unchecks the entry columns and disables VAT. The else branch re-checks them
-            // only when b_so_id_sdbs is "0". For any other value, the current checkbox states are
-            // kept as they are.
-            if (trang_thai.Text == "Treo")
-            {
-                bill_dtac.Checked = false;
-                loai_bp.Checked = false;
-                ma_kh.Checked = false;
-                phong.Checked = false;
-                dchi.Checked = false;
-                huyen.Checked = false;
-                vung_sau.Checked = false;
-                ghi_chu.Checked = false;
-                pt_tt.Checked = false;
-                cuoc_chinh.Checked = false;
-                cuoc_bs.Checked = false;
-                cuoc_chinh.Checked = false;
-                dthu.Checked = false;
-                cod.Checked = false;
-                gr_lke.DisplayLayout.Bands[0].Columns["vat"].CellActivation = Activation.Disabled;
-            }
-            else
-            {
-                if (b_so_id_sdbs == "0")
-                {
-                    bill_dtac.Checked = true;
-                    loai_bp.Checked = true;
-                    ma_kh.Checked = true;
-                    phong.Checked = true;
-                    dchi.Checked = true;
-                    huyen.Checked = true;
-                    vung_sau.Checked = true;
-                    ghi_chu.Checked = true;
-                    pt_tt.Checked = true;
-                    cuoc_bs.Enabled = true;
-                    cuoc_chinh.Checked = true;
-                    dthu.Enabled = true;
-                    ma_nt.Enabled = true;
-                }
-            }
-            // Visibility is pushed to the grid only after every checkbox is set, so each column
-            // reads its final state once.
-            chon_cot(bill_dtac, gr_lke);
-            chon_cot(loai_bp, gr_lke);
-            chon_cot(ma_kh, gr_lke);
-            chon_cot(phong, gr_lke);
-            chon_cot(tinh, gr_lke);
-            chon_cot(dchi, gr_lke);
-            chon_cot(huyen, gr_lke);
-            chon_cot(kluong, gr_lke);
-            chon_cot(ghi_chu, gr_lke);
-            chon_cot(pt_tt, gr_lke);
-            chon_cot(cuoc_chinh, gr_lke);
-            chon_cot(cuoc_bs, gr_lke);
-            chon_cot(dthu, gr_lke);
-            chon_cot(cod, gr_lke);
 
 
-        }
 
          private void CT_QT()
         {
@@ -421,24 +132,8 @@ namespace QuameFen.Forms.GD
             chon_cot(cod, gr_lke);
         }
 
-        private void chk_bill_td_CheckedChanged(object sender, EventArgs e)
-        {
-        }
 
-        private void ma_bcuoc_SelectedIndexChanged(object sender, EventArgs e)
-        {
-            // When a change bill is being updated, a different rate table sets cuoc_phat to "-1"
-            // on the first row. This assumes the grid has at least one row.
-            if (b_so_id_sdbs != "0")           // neu la update SDBS 
-            {
-                gr_lke.Rows[0].Cells["cuoc_phat"].Value = "-1";
-            }
-        }
 
-        private void btn_ktra_bill_Click(object sender, EventArgs e)
-        {
-
-        }
 
         // lay chi tiet don chung tu va dich vu gia tri
         private DataSet P_CTU_CT(string b_so_id_ctu, string b_so_id)
@@ -656,34 +351,9 @@ namespace QuameFen.Forms.GD
         {
         }
         #region hanh dong tren form
-        private void so_hieu_Leave(object sender, EventArgs e)
-        {
-            if (b_so_id_sdbs != "0")
-            {
-                // In update mode, the first leave after Enter returns focus to so_hieu once. The
-                // flag is then reset.
-                if (b_so_hieu_enter == "1")
-                {
-                    so_hieu.Focus();
-                    b_so_hieu_enter = "0";
-                }
-            }
-        }
 
-        private void kluong_qd_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(kluong_qd, gr_lke);
-        }
 
-        private void ng_nhan_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(ng_nhan, gr_lke);
-        }
 
-        private void ng_phat_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(ng_phat, gr_lke);
-        }
 
         private void btn_mau_Click(object sender, EventArgs e)
         {
@@ -765,18 +435,7 @@ namespace QuameFen.Forms.GD
             }
         }
 
-        private void chk_dtac_CheckedChanged(object sender, EventArgs e)
-        {
-            if (chk_dtac.Checked) ma_bcuoc.Visible = true; else ma_bcuoc.Visible = false;
-        }
 
-        private void tinh_gui_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                ctu_moi();
-            }
-        }
 
         private void ten_ctu_Leave(object sender, EventArgs e)
         {

@@ -47,12 +47,7 @@ public partial class giao_dich_ds : fnhap
 	private UltraDropDown dr_phong;
 	private UltraCheckEditor chk_nt;
 	private UltraDropDown dr_tinh;
-	private so tui_so;
 
-	private so cuoc_tong;
-	private so bs_tong;
-	private so cc_tong;
-	private so kl_tong;
 
 	private TextBox ret_cod;
 
@@ -62,8 +57,6 @@ public partial class giao_dich_ds : fnhap
 	private Button btn_in_nhieu;
 	private UltraCheckEditor bill_dtac;
 	private UltraCheckEditor phong;
-	private Infragistics.Win.Misc.UltraLabel lbl_tg;
-	private Infragistics.Win.Misc.UltraLabel ty_gia;
 	private UltraCheckEditor chk_vat;
 	private Infragistics.Win.Misc.UltraLabel lbl_nte;
 	private kieu ma_nt;
@@ -101,12 +94,10 @@ public partial class giao_dich_ds : fnhap
 	private Button button1;
 	private UltraComboEditor dr_ten_nhan;
 	private StatusStrip thong_tin_chung;
-	private ToolStripStatusLabel tong_cuoc;
 	private ToolStripStatusLabel tong_cuoc_dv;
 	private ToolStripStatusLabel tong_ppnl;
 	private ToolStripStatusLabel tong_vat;
 
-	private ToolStripStatusLabel tong_dthu;
 
 	private Button btn_ngay_bke;
 	private kieu tn_qt;
@@ -146,13 +137,7 @@ public partial class giao_dich_ds : fnhap
 	/// </summary>
 	public int b_so_cot = 27;
 
-	/// <summary>
-	/// Ids are held as strings with "0" as the starting value, so "0" has to be handled as no id
-	/// loaded and never as an empty string.
-	/// </summary>
-	public string b_so_id_ctu = "0";
 
-	public string b_so_id_sdbs = "0";
 
 	public string b_ma_vung = "";
 

@@ -8,14 +8,6 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_ds : Cthuvien.fnhap
     {
-        /// <summary>
-        /// Returns the ten_tat of the customer whose ma equals b_ma_kh in the cached customer
-        /// table.
-        /// </summary>
-        string P_HOI_TEN_TAT(string b_ma_kh)
-        {
-            return Cthuvien.se.b_dt_ma_kh.Rows[Cthuvien.bang.Fi_TIM_ROW(Cthuvien.se.b_dt_ma_kh, "ma", b_ma_kh)]["ten_tat"].ToString();
-        }
 
         /// <summary>
         /// Looks up the main-charge tariff through CPN_GTRI_CUOC_CHINH_1. On failure it shows the
@@ -701,40 +693,6 @@ namespace QuameFen.Forms.GD
             }
         }
 
-        /// <summary>
-        /// Truncates toward negative infinity: "12.7" gives 12 and "-1.5" gives -2. Unparseable,
-        /// empty or out-of-range text gives 0. Parsing follows the current culture.
-        /// </summary>
-        int chuyen_int(string b_bien)
-        {
-            int a = 0;
-            try
-            {
-                a = int.Parse(Math.Floor(double.Parse(b_bien)).ToString());
-            }
-            catch
-            {
-                a = 0;
-            }
-            return a;
-        }
 
-        /// <summary>
-        /// Returns 0 for any text that double.Parse rejects under the current culture. Grid text
-        /// with group separators parses only if the culture accepts them.
-        /// </summary>
-        double chuyen_double(string b_bien)
-        {
-            double a = 0;
-            try
-            {
-                a = double.Parse(b_bien);
-            }
-            catch
-            {
-                a = 0;
-            }
-            return a;
-        }
     }
 }

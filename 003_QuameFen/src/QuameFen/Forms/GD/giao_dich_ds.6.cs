@@ -17,84 +17,22 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_ds : fnhap
     {
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_bs;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_chinh;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor tinh;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor vung_sau;
-        Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor dchi;
-        ComboBox ma_bcuoc;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor ten_kh;
-        Infragistics.Win.UltraWinGrid.UltraGrid gr_ctu;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor ma_kh;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor loai_bp;
-        MaskedTextBox ngay_nh;
         /// <summary>
         /// Running totals written by chung_tu_tong: kl_tong, cc_tong, bs_tong and cuoc_tong receive
         /// the summed weight, main charge, extra charge and total charge.
         /// </summary>
         so tui_so, cuoc_tong, bs_tong, cc_tong, kl_tong;
-        Infragistics.Win.Misc.UltraLabel lbl_nsd;
-        ComboBox nguoi_nhan;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor bill_dtac;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor phong;
         Infragistics.Win.Misc.UltraLabel lbl_tg, ty_gia;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_vat;
-        kieu ma_nt;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor dthu;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor tu_dvi;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor pt_tt;
-        kieu trang_thai;
-        TextBox so_hieu;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor ng_nhan;
-        ma tinh_gui;
-        ComboBox knoi;
-        nd gio_nh;
-        DR_nhapW ten_ctu;
         /// <summary>
         /// tong_dthu receives the revenue total built in chung_tu_tong.
         /// </summary>
         ToolStripStatusLabel tong_cuoc, tong_dthu;
-        kieu tn_qt;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor cod;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_ngay;
 
-        nut btnchon;
-        Infragistics.Win.UltraWinGrid.UltraGrid gr_lke;
-        /// <summary>
-        /// Exclusive upper bound of the column indexes that chon_bp scans when it looks for the
-        /// next editable cell; columns at or past this index always send the cursor to the next
-        /// row.
-        /// </summary>
-        public int b_so_cot;
         /// <summary>
         /// b_so_id_ctu is "0" when no voucher is loaded: ctu_moi sets it so, and button6_Click does
         /// nothing while it holds that value.
         /// </summary>
         public string b_so_id_ctu, b_so_id_sdbs;
-        public double b_tg;
-        public DataTable b_dt_dv_gt;
-        /// <summary>
-        /// Reset to "0" by giao_dich_KeyDown on every key other than Enter.
-        /// </summary>
-        public string b_so_hieu_enter;
-        /// <summary>
-        /// "C" or "K"; when "C", ma_kh in the grid is made NoEdit and ten_ctu becomes read-only
-        /// unless the "Q" permission query returns "C".
-        /// </summary>
-        public string b_nhap_kh;
-        /// <summary>
-        /// When this holds "K", gr_lke_BeforeRowsDeleted cancels every row deletion without asking.
-        /// </summary>
-        public string b_xoa_dong;
-        public int b_id_dong_moi;
-        public int b_file_bstt;
-        /// <summary>
-        /// "1" after CHUYEN_HANG has loaded an existing voucher, "0" after ctu_moi prepares a new
-        /// one.
-        /// </summary>
-        public string b_chuyen_hang;
 
         /// <summary>
         /// Loads one voucher into the form. Passing b_id_ctu "0" takes the id from the active row
