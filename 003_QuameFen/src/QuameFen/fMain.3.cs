@@ -4,7 +4,6 @@ using Cthuvien;
 using DevComponents.DotNetBar;
 using QuameFen.Forms;
 using QuameFen.Forms.GD;
-using transporter.Forms.Ma;
 using transporter.Forms.KH;
 using transporter.Forms.KT;
 using transporter.Forms.GD;
