@@ -77,6 +77,13 @@ namespace Infragistics.Win.UltraWinGrid
     }
     public delegate void ClickCellEventHandler(object sender, ClickCellEventArgs e);
 
+    public class RowSelectedEventArgs : EventArgs
+    {
+        public RowSelectedEventArgs(UltraGridRow row) { Row = row; }
+        public UltraGridRow Row { get; }
+    }
+    public delegate void RowSelectedEventHandler(object sender, RowSelectedEventArgs e);
+
     public class CellEventArgs : EventArgs
     {
         public CellEventArgs(UltraGridCell cell) { Cell = cell; }

@@ -7,8 +7,15 @@ namespace Infragistics.Win.UltraWinGrid
     public partial class UltraCombo : ComboBox
     {
         readonly UltraGrid rows = new UltraGrid();
-        public UltraCombo() { DataSourceChanged += (s, e) => rows.DataSource = DataSource; }
+        public UltraCombo()
+        {
+            DataSourceChanged += (s, e) => rows.DataSource = DataSource;
+            SelectedIndexChanged += (s, e) => RowSelected?.Invoke(this, new RowSelectedEventArgs(ActiveRow));
+        }
         public RowsCollection Rows { get { return rows.Rows; } }
+        /// <summary>Raised when the chosen row changes (its Row is null when the choice is cleared).</summary>
+        public event RowSelectedEventHandler RowSelected;
+        public UltraGridRow SelectedRow { get { return ActiveRow; } set { ActiveRow = value; } }
 
         /// <summary>The row chosen, or null; null clears the choice.</summary>
         public UltraGridRow ActiveRow
