@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinGrid
 {
     /// <summary>A grid column: a field of the bound table (or an unbound column); its settings show on the DataGridView column.</summary>
-    public partial class UltraGridColumn
+    public partial class UltraGridColumn : Infragistics.Shared.KeyedSubObjectBase
     {
         internal readonly UltraGrid Grid;
         string caption;
@@ -18,7 +18,7 @@ namespace Infragistics.Win.UltraWinGrid
         {
             Grid = grid; Band = band; Key = key; Header = new ColumnHeader(this);
         }
-        public string Key { get; }
+        public override string Key { get; }
         public UltraGridBand Band { get; }
         internal bool Unbound;
         public ColumnHeader Header { get; }
@@ -68,14 +68,14 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridColumn Column { get { return column; } }
     }
 
-    public partial class ColumnsCollection : IEnumerable<UltraGridColumn>
+    public partial class ColumnsCollection : Infragistics.Shared.DisposableObjectCollectionBase, IEnumerable<UltraGridColumn>
     {
         readonly UltraGrid grid;
         readonly UltraGridBand band;
         readonly List<UltraGridColumn> list = new List<UltraGridColumn>();
         internal ColumnsCollection(UltraGrid grid, UltraGridBand band) { this.grid = grid; this.band = band; }
 
-        public int Count { get { return list.Count; } }
+        public override int Count { get { return list.Count; } }
         public UltraGridColumn this[int index] { get { return list[index]; } }
         public UltraGridColumn this[string key]
         {

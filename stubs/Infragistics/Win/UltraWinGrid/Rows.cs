@@ -44,13 +44,13 @@ namespace Infragistics.Win.UltraWinGrid
     }
 
     /// <summary>The rows of the grid; built from the bound DataView and rebuilt when the view changes.</summary>
-    public partial class RowsCollection : IEnumerable<UltraGridRow>
+    public partial class RowsCollection : Infragistics.Shared.DisposableObjectCollectionBase, IEnumerable<UltraGridRow>
     {
         readonly UltraGrid grid;
         internal RowsCollection(UltraGrid grid) { this.grid = grid; }
         List<UltraGridRow> List { get { return grid.RowList(); } }
 
-        public int Count { get { return List.Count; } }
+        public override int Count { get { return List.Count; } }
         public UltraGridRow this[int index] { get { return List[index]; } }
         public int IndexOf(UltraGridRow row) { return List.IndexOf(row); }
         public UltraGridBand Band { get { return grid.DisplayLayout.Bands[0]; } }
