@@ -77,6 +77,20 @@ namespace Infragistics.Win.UltraWinGrid
     }
     public delegate void ClickCellEventHandler(object sender, ClickCellEventArgs e);
 
+    public class RowEventArgs : EventArgs
+    {
+        public RowEventArgs(UltraGridRow row) { Row = row; }
+        public UltraGridRow Row { get; }
+    }
+    public delegate void RowEventHandler(object sender, RowEventArgs e);
+
+    public class BeforeUltraGridPerformActionEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public BeforeUltraGridPerformActionEventArgs(UltraGridAction action) { UltraGridAction = action; }
+        public UltraGridAction UltraGridAction { get; }
+    }
+    public delegate void BeforeUltraGridPerformActionEventHandler(object sender, BeforeUltraGridPerformActionEventArgs e);
+
     public class RowSelectedEventArgs : EventArgs
     {
         public RowSelectedEventArgs(UltraGridRow row) { Row = row; }

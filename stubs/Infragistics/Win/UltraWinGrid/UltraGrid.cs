@@ -58,6 +58,10 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Raised before rows are deleted; a handler may cancel, or turn the prompt off.</summary>
         public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
 
+        /// <summary>Raised before a grid action is done; a handler may cancel it.</summary>
+        public event BeforeUltraGridPerformActionEventHandler BeforePerformAction;
+        /// <summary>Raised before another row becomes the active row.</summary>
+        public event RowEventHandler BeforeRowActivate;
         /// <summary>Raised before a cell becomes the active cell; a handler may cancel.</summary>
         public event CancelableCellEventHandler BeforeCellActivate;
         /// <summary>Raised after the user's edit of a cell is stored.</summary>
@@ -172,6 +176,7 @@ namespace Infragistics.Win.UltraWinGrid
             }
             set
             {
+                if (value != null && value != activeRow) BeforeRowActivate?.Invoke(this, new RowEventArgs(value));
                 activeRow = value;
                 if (value == null) { activeCell = null; return; }
                 if (activeCell != null && activeCell.Row != value) activeCell = null;
@@ -226,6 +231,12 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Does a grid action as a user key would; true when it was done.</summary>
         public bool PerformAction(UltraGridAction action)
         {
+            if (BeforePerformAction != null)
+            {
+                BeforeUltraGridPerformActionEventArgs be = new BeforeUltraGridPerformActionEventArgs(action);
+                BeforePerformAction(this, be);
+                if (be.Cancel) return false;
+            }
             UltraGridCell cell = ActiveCell;
             switch (action)
             {
