@@ -6,6 +6,7 @@ namespace Infragistics.Win.UltraWinMaskedEdit
 {
     public enum MaskMode { Raw, IncludeLiterals, IncludePromptChars, IncludeBoth }
     public enum EditAsType { UseSpecifiedMask, String, Integer, Double, Currency, DateTime }
+    public class MaskChangedEventArgs : System.EventArgs { }
 
     /// <summary>
     /// A masked text box. InputMask takes the form "{LOC}dd/mm/yyyy": d, m, y, n, # and 9 are digits, other characters
@@ -15,6 +16,10 @@ namespace Infragistics.Win.UltraWinMaskedEdit
     {
         Appearance appearance;
         string inputMask = "";
+        public delegate void MaskChangedEventHandler(object sender, MaskChangedEventArgs e);
+        /// <summary>Raised when the text under the mask changes.</summary>
+        public new event MaskChangedEventHandler MaskChanged;
+        protected override void OnTextChanged(System.EventArgs e) { base.OnTextChanged(e); MaskChanged?.Invoke(this, new MaskChangedEventArgs()); }
         public MaskMode ClipMode { get; set; }
         public EditAsType EditAs { get; set; }
         public Appearance Appearance
