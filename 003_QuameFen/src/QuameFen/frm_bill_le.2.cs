@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using static Cthuvien.dm_khach;
 using Infragistics.Win.UltraWinToolTip;
 using Infragistics.Win;
 using System.Data.SqlClient;

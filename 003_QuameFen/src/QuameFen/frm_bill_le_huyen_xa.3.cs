@@ -19,20 +19,12 @@ using Infragistics.Win.UltraWinGrid;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Infragistics.Win;
-using static err.err;
 using static Cthuvien.so;
 using static Cthuvien.kieu;
 using static Cthuvien.se;
 using static Cthuvien.se.se_ctu;
-using static Cthuvien.inbao_KH;
-using static Cthuvien.mau8_API.API_KV;
-using static Cthuvien.mbox;
-using static Cthuvien.obj;
-using static Cthuvien.inbao;
 using static Cthuvien.chuyen;
-using static Cthuvien.datef;
 using static Cthuvien.dbsql;
-using QuameFen.HH.BILL_SP.D_TRA_SP_ddiem;
 namespace QuameFen
 {
     public partial class frm_bill_le_huyen_xa : Cthuvien.fnhap

@@ -13,7 +13,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using QuameFen.V_ClassFormMaHoa;
 using Cthuvien;
 using System.Drawing;
 using Infragistics.Win.UltraWinGrid;

@@ -7,12 +7,8 @@ using Infragistics.Win.UltraWinEditors;
 using DevComponents.DotNetBar;
 using System.Drawing;
 using System.Drawing.Printing;
-using QuameFen.KTDulieu;
 using Newtonsoft.Json;
-using QuameFen.BangLK;
-using QuameFen.BaoCao;
 using System.Windows.Forms.VisualStyles;
-using QuameFen.GiaoDien;
 namespace QuameFen
 {
     public partial class frm_bill_le_hx : Cthuvien.fnhap

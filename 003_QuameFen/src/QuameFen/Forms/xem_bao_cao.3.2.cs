@@ -9,7 +9,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
-using QuameFen.Class;
 using CrystalDecisions.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 namespace QuameFen.Forms

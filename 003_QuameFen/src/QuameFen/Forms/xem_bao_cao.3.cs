@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinDock;
 using System.Net.NetworkInformation;
 using Cthuvien;
-using Cthuvien.Modeldata;
 using QuameFen.Classes;
 
 namespace QuameFen.Forms

@@ -1,13 +1,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using QuameFen.Cls;
 using Cthuvien;
 using CrystalDecisions.CrystalReports.Engine;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Documents.Excel;
-using Cthuvien.bd_excel;
 
 namespace QuameFen.Forms
 {

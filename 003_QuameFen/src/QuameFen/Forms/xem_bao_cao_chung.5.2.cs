@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
-using transporter.Classes;
 using Cthuvien;
  
 

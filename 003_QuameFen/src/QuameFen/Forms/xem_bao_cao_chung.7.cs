@@ -5,7 +5,6 @@ namespace QuameFen.Forms
     using System;
     using System.Data;
     using System.Windows.Forms;
-    using transporter.Classes;
 
     /// <summary>
     /// Screen that builds three shipment reports. Each report puts two tables into one DataSet:

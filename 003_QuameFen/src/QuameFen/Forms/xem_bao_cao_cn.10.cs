@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using Cthuvien;
 using Infragistics.Win.UltraWinGrid;
-using Crystal_Report_VS2013;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;

@@ -1,12 +1,9 @@
-using Gardenix.Caches;
 using Cthuvien;
-using DataTransfer.Excel;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using transporter.Classes;
 
 namespace QuameFen.Forms
 {

@@ -2,7 +2,6 @@ using Cthuvien;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using transporter.Classes;
 using se = Cthuvien.se;
 
 namespace QuameFen.Forms

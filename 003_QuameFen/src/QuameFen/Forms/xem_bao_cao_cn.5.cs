@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Cthuvien;
-using QuameFen.Sua_doi_bc;
 using Infragistics.Win;
 
 namespace QuameFen.Forms

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Cthuvien;
-using transporter.Classes;
 using CrystalDecisions.CrystalReports.Engine;
 
 namespace QuameFen.Forms

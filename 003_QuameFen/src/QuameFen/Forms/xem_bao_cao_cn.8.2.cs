@@ -2,7 +2,6 @@ using System;
 using Cthuvien;
 using System.Windows.Forms;
 using System.Data;
-using transporter.Classes;
 
 namespace QuameFen.Forms
 {

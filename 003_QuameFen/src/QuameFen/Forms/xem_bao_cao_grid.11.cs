@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using ClosedXML.Excel;
 using Cthuvien;
 using Infragistics.Win.UltraWinGrid;
-using Cthuvien.Properties;
 using QuameFen.Forms;
 
 namespace QuameFen.Forms

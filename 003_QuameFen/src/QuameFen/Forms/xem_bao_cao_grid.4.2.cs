@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Cthuvien;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
-using transporter.Classes;
 
 
 namespace QuameFen.Forms

@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using Lop_ung_dung;
 using ClosedXML.Excel;
 using ClosedXML;
 using Infragistics.Win.UltraWinGrid;
@@ -13,7 +12,6 @@ using Infragistics.Win.UltraWinEditors;
 using DevComponents.DotNetBar;
 using Infragistics.Shared;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
-using Se_KTRA;
 namespace QuameFen.Forms
 {
     public partial class xem_bao_cao_grid : fnhap

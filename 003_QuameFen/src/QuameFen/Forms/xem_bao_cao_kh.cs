@@ -11,7 +11,6 @@ using System.Data;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Cthuvien;
-using QuameFen.Files.Forms;
 
 namespace QuameFen.Forms
 {

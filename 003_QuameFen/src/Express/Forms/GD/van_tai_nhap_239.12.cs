@@ -1,6 +1,5 @@
 using Cthuvien;
 using CrystalDecisions.CrystalReports.Engine;
-using Express.AppCode;
 using Infragistics.Win.UltraWinGrid;
 using System;
 using System.ComponentModel;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Cthuvien;
-using Cthuvien.se;
+using static Cthuvien.se;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using System.Net.Http;

@@ -8,7 +8,6 @@ using System.Net.Http;
 using Task = System.Threading.Tasks.Task;
 using System.Threading.Tasks;
 using DevComponents.DotNetBar.Rendering;
-using Express.Reports;
 using Infragistics.Win.UltraWinDataSource;
 
 namespace Express.Forms.GD

@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Documents.Excel;
 using System.Data.SqlClient;
 using System.Data.OracleClient;
-using QuameFen.Forms.Main;
 using Infragistics.Win.UltraWinTabbedMdi;
 
 namespace QuameFen.Forms.GD

@@ -8,8 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Web;
 using System.Text.RegularExpressions;
-using CthuvienUC.msg_im;
-using static QuameFen.Forms.GD.thoi_gian_ht;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Net.NetworkInformation;

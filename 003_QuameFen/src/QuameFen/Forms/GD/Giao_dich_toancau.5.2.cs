@@ -11,7 +11,6 @@ using Microsoft.SqlServer;
 using Microsoft.SqlServer.Server;
 using System.Data.SqlClient;
 using System.Data;
-using ReportBill;
 using QuameFen.Forms.GD;
 using transporter.Forms.GD;
 

@@ -1,4 +1,3 @@
-using QuameFen.baocao;
 using Cthuvien;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;

@@ -19,7 +19,6 @@ using Cthuvien;
 using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using System.Data.SqlClient;
-using Cthuvien.bang_form;
 using System.Diagnostics.Eventing.Reader;
 using System.Runtime.CompilerServices;
 using Infragistics.Win;

@@ -10,7 +10,6 @@
  */
 using Cthuvien;
 using Express;
-using Express.Lop;
 using Infragistics.Documents.Excel;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;

@@ -14,7 +14,6 @@ using System.Data;
 using System.Drawing;
 using Cthuvien;
 using System.Windows.Forms;
-using Khaithac;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Excel;
 using Infragistics.Win.UltraWinGrid.ExcelExport;

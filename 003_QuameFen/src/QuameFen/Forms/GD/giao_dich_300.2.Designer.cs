@@ -1,8 +1,6 @@
-using QuameFen.Controls.Dm;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Gardenix;
 namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_300 : Cthuvien.fnhap

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Cthuvien;
-using QuameFen.Properties;
 using CrystalDecisions.Windows.Forms;
 using System;
 using CrystalDecisions.CrystalReports.Engine;

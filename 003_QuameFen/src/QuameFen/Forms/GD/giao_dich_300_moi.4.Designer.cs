@@ -6,10 +6,8 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using Cthuvien;
-using QuameFen.Class;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using _Shared;
 using DataTable = System.Data.DataTable;
 
 namespace QuameFen.Forms.GD

@@ -13,8 +13,6 @@ using Infragistics.Win;
 using Infragistics.Documents.Excel;
 using ClosedXML.Excel;
 using Infragistics.Win.UltraWinMaskedEdit;
-using QuameFen.Forms.TinhGia;
-using Nus;
 
 using System.Net.Http;
 

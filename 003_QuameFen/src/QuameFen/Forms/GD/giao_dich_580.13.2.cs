@@ -12,7 +12,6 @@ using CrystalDecisions.Shared;
 
 using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinTabbedMdi;
-using QuameFen.Forms.BC;
 
 namespace QuameFen.Forms.GD
 {

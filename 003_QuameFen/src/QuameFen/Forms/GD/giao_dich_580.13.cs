@@ -17,11 +17,9 @@ using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinEditors;
 using System.Data.SqlClient;
-using QuameFen.Reports.BC;
 using System.Management;
 using System.Security.Cryptography;
 using System.Drawing.Printing;
-using QuameFen.Reports.HD;
 
 namespace QuameFen.Forms.GD
 {

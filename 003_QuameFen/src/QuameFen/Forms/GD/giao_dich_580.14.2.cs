@@ -3,11 +3,9 @@ using System.Data;
 using Infragistics.Win.UltraWinGrid;
 using Cthuvien;
 using System.Windows.Forms;
-using I_Report;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinEditors;
 using QuameFen.Forms.GD;
-using Clover_Communication;
 
 namespace QuameFen.Forms.GD
 {

@@ -7,12 +7,9 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Cthuvien;
-using QuameFen.Forms.ChonLoc;
-using QuameFen.Forms.ExCuoc;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
-using QuameFen.Forms.QLI;
 
 namespace QuameFen.Forms.GD
 {

@@ -7,7 +7,6 @@ using System.Linq;
 using QuameFen.Classes;
 using Cthuvien;
 using System.Net.Mail;
-using QuameFen.Dialog;
 
 namespace QuameFen.Forms.GD
 {

@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 using System.Net.Http;
 using Cthuvien;
 using Infragistics.Win.UltraWinGrid;
-using idx_global = Cthuvien.idx_global;
 using DataTable = System.Data.DataTable;
 using DataRow = System.Data.DataRow;
 using Infragistics.Win.UltraWinGrid.ExcelExport;

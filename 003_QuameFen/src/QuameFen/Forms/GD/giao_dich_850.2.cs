@@ -20,7 +20,6 @@ namespace QuameFen.Forms.GD
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.Misc;
     using Cthuvien;
-    using Cthuvien.datafj;
     public partial class giao_dich_850
     {
         /// <summary>

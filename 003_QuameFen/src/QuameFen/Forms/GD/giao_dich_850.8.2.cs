@@ -4,15 +4,12 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Cthuvien;
-using Cthuvien.HamChung;
 using DevComponents.DotNetBar;
 using Infragistics.Win.UltraWinGrid;
 using System.Linq;
 using System.Web;
-using QuameFen.ms;
 using System.Web.Services;
 using System.Drawing.Drawing2D;
-using Express.PortalService;
 using System.Runtime.Remoting.Messaging;
 using Infragistics.Documents.Excel;
 namespace QuameFen.Forms.GD

@@ -19,8 +19,6 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System.Data.OracleClient;
 using Cthuvien;
-using QuameFen.KTKT;
-using QuameFen.Khai_thac;
 #endregion
 
 namespace QuameFen.Forms.GD

@@ -1,5 +1,4 @@
 using Cthuvien;
-using Cthuvien.MCtu;
 using ClosedXML.Excel;
 using DevComponents.DotNetBar.Controls;
 using Infragistics.Shared;

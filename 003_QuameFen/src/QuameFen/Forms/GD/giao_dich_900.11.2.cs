@@ -9,7 +9,6 @@ using Cthuvien;
 using System.Linq;
 using QuameFen.Classes;
 using DevComponents.DotNetBar;
-using static QuameFen.Classes.hethong;
 
 namespace QuameFen.Forms.GD
 {

@@ -4,13 +4,9 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using Cthuvien;
-using Cthuvien.st;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
-using Cthuvien.xls;
-using Cthuvien.mail;
 using Express.snappy;
-using QuameFen.Forms.KQ_POST;
 using CrystalDecisions.CrystalReports.Engine;
 
 namespace QuameFen.Forms.GD

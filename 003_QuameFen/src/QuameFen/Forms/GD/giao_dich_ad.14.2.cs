@@ -1,4 +1,3 @@
-using QuameFen.Enum;
 using Cthuvien;
 using DevComponents.DotNetBar;
 using Excel=Microsoft.Office.Interop.Excel;
@@ -14,8 +13,6 @@ using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Windows.Forms;
-using QuameFen.Business;
-using QuameFen.BusinessBC;
 using CrystalDecisions.Shared;
 
 namespace QuameFen.Forms.GD

@@ -18,18 +18,15 @@ using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Express;
 using Cthuvien;
-using Cthuvien.se;
-using Cthuvien.array;
+using static Cthuvien.se;
 using System.Data.OracleClient;
 using System.Xml.Linq;
 using System.Diagnostics;
-using ExcelImportClosedXML.classExcel;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions;
 using Infragistics.Excel;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using QuameFen.Forms.GD;
-using GiaodienThuocThe;
 using DevComponents.DotNetBar;
 
 namespace QuameFen.Forms.GD

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Cthuvien;
 using DevComponents.DotNetBar;
-using QuameFen.Reports;
-using QuameFen.Forms2;
 using DevComponents.DotNetBar.TabStrip;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;

@@ -12,7 +12,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using QuameFen.Forms.Phieu;
 using DevComponents.AdvTree;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinDataSource;

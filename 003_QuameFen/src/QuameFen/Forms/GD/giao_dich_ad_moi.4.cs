@@ -18,11 +18,7 @@ using System.Web;
 using System.Data.OleDb;
 using System.Media;
 using Newtonsoft.Json;
-using QuameFen.Forms.HangNang;
 using Infragistics.Win;
-using QuameFen.Forms.CPTN;
-using Cthuvien.báo_cáo;
-using QuameFen.Main.Forms.GD;
 
 namespace QuameFen.Forms.GD
 {

@@ -18,7 +18,6 @@ using chuyen = Cthuvien.chuyen;
 using lenh = Cthuvien.lenh;
 using bang = Cthuvien.bang;
 using se = Cthuvien.se;
-using hdg = Cthuvien.hdg;
 
 namespace QuameFen.Forms.GD
 {

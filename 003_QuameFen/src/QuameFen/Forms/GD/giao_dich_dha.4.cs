@@ -14,17 +14,9 @@ using Infragistics.Win.UltraWinGrid;
 using System.Windows.Forms;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
-using Cthuvien.Forms.XL;
 using System.Drawing;
-using QuameFen.Class.ExpressLib;
-using Express.Forms.ExpressMD;
 using Newtonsoft.Json.Bson;
-using Press.Class.BP_GC;
 using Newtonsoft.Json.Linq;
-using E1012.Forms.DienThoai;
-using QuameFen.Forms.pgd;
-using QuameFen.Forms.BC.BT;
-using QuameFen.Class.SELF.PHU_PHI;
 using transporter.Forms.GD;
 
 namespace QuameFen.Forms.GD

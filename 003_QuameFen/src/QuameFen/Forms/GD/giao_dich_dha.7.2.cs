@@ -6,7 +6,6 @@ using System.Drawing.Printing;
 using System.Web;
 using System.Net.Http;
 using Newtonsoft.Json;
-using QuameFen.Sources;
 using CrystalDecisions;
 using CrystalDecisions.CrystalReports;
 using CrystalDecisions.CrystalReports.Engine;

@@ -24,7 +24,6 @@ using System.Net.Http.Headers;
 using System.IO;
 using System.Net.Http;
 using Newtonsoft.Json;
-using QuameFen.Class;
 
 namespace QuameFen.Forms.GD
 {

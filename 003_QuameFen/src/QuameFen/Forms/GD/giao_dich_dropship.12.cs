@@ -5,7 +5,6 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Net.Http;
 using System.Windows.Forms;
-using QuameFen.Forms.BC.TH;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -20,9 +19,7 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinToolTip;
 using CrystalDecisions.Shared;
-using QuameFen.Forms.BC;
 using CrystalDecisions.CrystalReports.Engine;
-using QuameFen.Forms.GD.app;
 
 namespace QuameFen.Forms.GD
 {

@@ -11,7 +11,6 @@ namespace QuameFen.Forms.GD
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinMaskedEdit;
     using Infragistics.Win.UltraWinToolTip;
-    using QuameFen.Include;
 
     public partial class giao_dich_dropship : fnhap
     {

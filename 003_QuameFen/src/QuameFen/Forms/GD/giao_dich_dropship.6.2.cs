@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Media;
 using System.Timers;
 using ClosedXML.Excel;
-using Express.Forms.SangTra;
-using Express.Forms.Dropship;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinDock;

@@ -21,7 +21,6 @@ using System.Linq.Expressions;
 
 
 using QuameFen.Forms.KT;
-using QuameFen.Forms.Norrodor;
 using ClosedXML.Excel;
 namespace QuameFen.Forms.GD
 {

@@ -15,10 +15,8 @@ using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 
 using CrystalDecisions.Shared;
-using QuameFen.Forms.GD.Hieu;
 using System.Management;
 using System.IO.Ports;
-using QuameFen.Forms.DM;
 
 #endregion
 

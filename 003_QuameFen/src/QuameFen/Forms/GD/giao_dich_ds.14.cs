@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using QuameFen.BangKe;
 using Cthuvien;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinEditors;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Cthuvien;
 using System.Data.SqlClient;
 using System.Deployment.Application;
-using Cthuvien.FFF;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using transporter.Forms.GD;

@@ -17,8 +17,6 @@ using Infragistics.Win.Misc;
 using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using DevComponents.DotNetBar;
-using im_Excel;
-using Khai_Thac;
 using System;
 using System.Data;
 using System.Text.RegularExpressions;

@@ -14,7 +14,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
-using QuameFen.Forms.Baocao;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
@@ -25,10 +24,8 @@ using System.Management;
 using System.Security.Cryptography.X509Certificates;
 using Newtonsoft.Json;
 using System.Net.Http;
-using QuameFen.Forms.Truycuu;
 using transporter.Forms.GD;
 using CrystalDecisions.Windows.Forms;
-using QuameFen.Forms.SYS;
 
 namespace QuameFen.Forms.GD
 {

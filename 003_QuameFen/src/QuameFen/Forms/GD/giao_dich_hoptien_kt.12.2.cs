@@ -8,11 +8,7 @@ using Infragistics.Win.UltraWinTabbedMdi;
 using Infragistics.Win.UltraWinDataSource;
 
 using Cthuvien;
-using Cthuvien.ham;
-using Cthuvien.ole;
-using Cthuvien.chuyen;
-using Cthuvien.chuoi;
-using Cthuvien.se;
+using static Cthuvien.se;
 using Infragistics.Win;
 using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
@@ -31,7 +27,6 @@ using System.Drawing.Printing;
 using System.Drawing.Drawing2D;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using Cthuvien.ham;
 
 namespace QuameFen.Forms.GD
 {

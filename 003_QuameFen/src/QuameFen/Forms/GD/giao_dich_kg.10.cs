@@ -18,8 +18,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Resources;
-using Message = Cthuvien.msg.se_message;
-using QuameFen.Forms.Baocao_kiot;
 namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_kg : Cthuvien.fnhap

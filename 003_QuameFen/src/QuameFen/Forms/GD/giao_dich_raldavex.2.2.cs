@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Cthuvien;
 using Infragistics.Win.UltraWinGrid;
-using Id;
 using System.Linq;
 using System.Net.Http.Headers;
-using Express.Report;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;
 

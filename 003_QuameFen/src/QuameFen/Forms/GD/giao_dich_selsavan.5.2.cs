@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Cthuvien;
-using QuameFen.Global;
 
 namespace QuameFen.Forms.GD
 {

@@ -1,6 +1,4 @@
 using Cthuvien;
-using Cthuvien.kq_xml;
-using Cthuvien.report_bc;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Documents.Excel;

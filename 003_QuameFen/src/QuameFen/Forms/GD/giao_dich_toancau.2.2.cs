@@ -8,7 +8,6 @@ using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
 using Cthuvien;
 using System.Resources;
-using Express.Int._03_ADMIN;
 using Infragistics.Win.Misc;
 using System.Linq;
 using Express;

@@ -7,7 +7,6 @@
  * and the column bound b_so_cot. ktra_bp writes b_so_id_sdbs, and xuong_dong reads it to decide
  * whether to advance a row at all.
  */
-using QuameFen.Forms.dm;
 using Cthuvien;
 using System;
 using System.CodeDom;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Cthuvien;
-using Cthuvien.se;
+using static Cthuvien.se;
 namespace QuameFen.Forms.KT
 {
     public partial class bao_cao_hang_khong : Form

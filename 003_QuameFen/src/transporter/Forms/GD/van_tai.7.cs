@@ -3,15 +3,11 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using GardenixCl;
 using QuameFen;
 using Cthuvien;
-using Express.Classes;
-using Express.Forms.chung;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinTabbedMdi;
-using Express.Forms.chung;
 using Microsoft.Win32;
 using System;
 using System.Collections.Specialized;
@@ -25,7 +21,6 @@ using System.Web;
 using System.Net;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using GardenixCl;
 using Infragistics.Win.Misc;
 using System.Globalization;
 

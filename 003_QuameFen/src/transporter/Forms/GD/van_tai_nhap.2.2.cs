@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using Cthuvien;
-using transporter.baocaos;
 using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;

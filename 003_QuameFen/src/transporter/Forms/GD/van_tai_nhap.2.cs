@@ -15,7 +15,6 @@ using Cthuvien;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinEditors;
-using QuameFen.Forms.BC;
 using Infragistics.Shared;
 using System.Web.Services.Configuration;
 using System.Net.Http;

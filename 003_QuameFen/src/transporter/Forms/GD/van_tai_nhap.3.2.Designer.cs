@@ -7,7 +7,6 @@ using Infragistics.Win.UltraWinMaskedEdit;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using transporter._FrameWork.CHUC_NANG;
 
 namespace transporter.Forms.GD
 {

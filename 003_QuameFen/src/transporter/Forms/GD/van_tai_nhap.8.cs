@@ -8,7 +8,6 @@ using System.Drawing;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using transporter.Classes;
 
 namespace transporter.Forms.GD
 {

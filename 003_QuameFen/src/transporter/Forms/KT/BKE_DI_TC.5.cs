@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Cthuvien;
 using CrystalDecisions.CrystalReports.Engine;
 using Infragistics.Win.UltraWinGrid;
-using transporter.Class;
-using transporter.Forms.Phu;
 using CrystalDecisions.Shared;
 using System.Xml.Serialization;
 using System.Linq;

@@ -20,7 +20,6 @@ using System.Net.Http;
 using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Data.OracleClient;
-using QLBC;
 using System.Management;
 using Newtonsoft.Json;
 

@@ -8,7 +8,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinMaskedEdit;
 using Infragistics.Win.UltraWinTabbedMdi;
-using ISO.ThanhToanNhanh;
 using System;
 using System.Data;
 using System.Deployment.Application;
@@ -20,7 +19,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Web;
 using System.Web.Services;
 using System.Windows.Forms;
-using transporter.Statement;
 
 namespace transporter.Forms.KT
 {

@@ -24,10 +24,8 @@ using CrystalDecisions.CrystalReports.Engine;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
 using Newtonsoft.Json;
-using Commons;
 using Newtonsoft.Json.Linq;
 
-using transporter.Foltaxonline;
 
 namespace transporter.Forms.KT
 {

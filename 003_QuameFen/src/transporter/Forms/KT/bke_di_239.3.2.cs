@@ -3,14 +3,11 @@ using System.Data;
 using System.Windows.Forms;
 using Cthuvien;
 using Express.snappy;
-using Express.Forms.Quan_ly_CTU;
 using Express;
 using System.Net.Http;
-using ApproveServ;
 using Infragistics.Win.UltraWinGrid;
 using System.Data.SqlClient;
 using System.Text;
-using Express.connect619;
 using Newtonsoft.Json;
 
 namespace transporter.Forms.KT

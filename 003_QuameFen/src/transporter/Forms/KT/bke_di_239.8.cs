@@ -7,7 +7,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Net.Http;
 using System.Windows.Forms;
-using transporter.Forms.KT.In;
 
 namespace transporter.Forms.KT
 

@@ -15,11 +15,6 @@ using Express;
 using Infragistics.Win.UltraWinGrid;
 using System.Data;
 
-using Express.best;
-using Express.gh;
-using Express.hns;
-using Express.s247;
-using Express.nk;
 using System.Data.SqlClient;
 using Express.snappy;
 using System.Net.Http;

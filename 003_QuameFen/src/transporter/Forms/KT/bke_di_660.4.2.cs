@@ -6,7 +6,6 @@ using Infragistics.Win.UltraWinGrid;
 using System.Data;
 using Infragistics.Win.UltraWinEditors;
 using QuameFen;
-using transporter.Forms.BKE;
 namespace transporter.Forms.KT
 {
     public partial class bke_di_660 : fnhap

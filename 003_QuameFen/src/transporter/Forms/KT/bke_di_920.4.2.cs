@@ -11,7 +11,6 @@ using System.Data.OracleClient;
 using Infragistics.Win.UltraWinMaskedEdit;
 using ClosedXML.Excel;
 using CrystalDecisions.Shared;
-using transporter.Report;
 using Infragistics.Documents.Excel;
 using System.Net.Http;
 using System.Security.Cryptography;

@@ -15,7 +15,6 @@ using Infragistics.Win.UltraWinEditors;
 using Infragistics.Win;
 using Newtonsoft.Json;
 using Cthuvien;
-using Cthuvien.IN;
 
 namespace transporter.Forms.KT
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Cthuvien;
 using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinGrid.ExcelExport;
-using ReportClass.RPT_KT;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win;
 using Infragistics.Win.Misc;

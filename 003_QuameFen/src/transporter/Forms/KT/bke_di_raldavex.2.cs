@@ -15,7 +15,6 @@ using System.Windows.Forms;
 using transporter;
 using Infragistics.Win.UltraWinDataSource;
 using Infragistics.Win.UltraWinEditors;
-using transporter.Forms.CHUNG;
 using ClosedXML.Excel;
 using System.Media;
 using System.Data.SqlClient;
@@ -23,7 +22,6 @@ using Infragistics.Win.UltraWinGrid;
 using static Cthuvien.se;
 using Infragistics.Shared;
 using Infragistics.Win;
-using static Cthuvien.@in;
 using Infragistics.Win.Misc;
 
 namespace transporter.Forms.KT

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
-using Globalization;
 using DevComponents.DotNetBar.Rendering;
 using System.Linq;
 using transporter;

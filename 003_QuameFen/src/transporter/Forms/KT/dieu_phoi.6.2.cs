@@ -5,9 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using transporter;
-using transporter.Class;
 using transporter.Forms;
-using transporter.Forms.THUC_HIEN;
 using Infragistics.Win;
 using Infragistics.Win.Misc;
 

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Infragistics.Win;
 using Infragistics.Shared;
 using Cthuvien;
-using Cthuvien.se;
+using static Cthuvien.se;
 using System.Data.SqlClient;
 using System.Data.OleDb;
 using Infragistics.Win.UltraWinGrid;
