@@ -308,41 +308,6 @@ namespace QuameFen.Forms.GD
             }
         }
         /// <summary>
-        /// Parses a number as double, floors it and converts it to int: "-2.7" gives -3. Text that
-        /// does not parse, null, or a value outside the int range gives 0. Parsing uses the current
-        /// culture's decimal separator.
-        /// </summary>
-        int chuyen_int(string b_bien)
-        {
-            int bo;
-            try
-            {
-                bo = int.Parse(Math.Floor(double.Parse(b_bien)).ToString());
-            }
-            catch
-            {
-                bo = 0;
-            }
-            return bo;
-        }
-        /// <summary>
-        /// Parses text as a double using the current culture. Empty, null or unparsable text gives
-        /// 0, so a blank charge cell counts as zero in the calculations above.
-        /// </summary>
-        double chuyen_double(string b_bien)
-        {
-            double bo;
-            try
-            {
-                bo = double.Parse(b_bien);
-            }
-            catch
-            {
-                bo = 0;
-            }
-            return bo;
-        }
-        /// <summary>
         /// Validates every cell of b_dt column by column and returns 1 when all pass. On the first
         /// failure it shows a message, usually activates the matching grid cell, and returns 0. Row
         /// i and column j of b_dt are assumed to line up with gr_lke.Rows[i].Cells[j]. The method

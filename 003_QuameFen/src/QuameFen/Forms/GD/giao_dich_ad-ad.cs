@@ -61,210 +61,6 @@ namespace QuameFen.Forms.GD
             return ds;
         }
 
-        /// <summary>
-        /// Loads a manifest in one of two modes. When b_so_id_sdbs is not "0" and the grid already
-        /// holds rows, the fetched rows are appended and the header is locked; otherwise the header
-        /// controls are filled from the first row and the grid is replaced. Any exception ends in a
-        /// message box with the full exception text.
-        /// </summary>
-        private void KTRA_BILL_SDBS(string b_id_ctu, string b_so_id)
-        {
-            try
-            {
-                se.se_nsd obj = se.Fse_KTRA();
-                // The row count is taken before loading, so append mode depends on rows that were
-                // already bound before this call.
-                System.Int32 soDong = ultraDataSource1.Rows.Count;
-                gr_lke.Enabled = true;
-                // Passing "0" means the id comes from the active gr_ctu row and is stored in
-                // b_so_id_ctu for later handlers; with no active row the outer catch reports the
-                // error.
-                if (b_id_ctu == "0") b_so_id_ctu = gr_ctu.ActiveRow.Cells["so_id_ctu"].Value.ToString().Trim();
-                else b_so_id_ctu = b_id_ctu;
-                DataSet ds = P_CTU_CT(b_so_id_ctu, b_so_id);
-                // The bang.P_DON call works on a copy keyed on so_cod, while the row-count checks
-                // below still look at the untouched ds.Tables[1].
-                DataTable dttt = ds.Tables[1].Copy();
-                bang.P_DON(ref dttt, "so_cod");
-                DataTable dt = ds.Tables[0];
-                if (b_so_id_sdbs != "0" & soDong > 0)
-                {
-                    try
-                    {
-                        // Each append into the shared tables has its own catch, so a failure in
-                        // one still lets the grid load continue.
-                        if (ds.Tables[1].Rows.Count > 0) bang.P_THEM_HANG(ref se.ket_qua, dttt);
-                    }
-                    catch { }
-                    try
-                    {
-                        if (ds.Tables[2].Rows.Count > 0) bang.P_THEM_HANG(ref se.dv_gt, ds.Tables[2]);
-                    }
-                    catch
-                    {
-                    }
-                    if (soDong > 0)
-                    {
-                        // Once rows exist, the date, rate table, bag, currency and source unit
-                        // controls are disabled, so they can't be changed while more rows are
-                        // appended to the same manifest.
-                        ngay_nh.Enabled = false;
-                        ma_bcuoc.Enabled = false;
-                        tui_so.Enabled = false;
-                        ma_nt.Enabled = false;
-                        tu_dvi.Enabled = false;
-
-                    }
-
-                    // gio_nh, ma_nt and ma_tke are dropped before binding; in the replace branch
-                    // the same columns are dropped only after their values have been copied into
-                    // the header controls.
-                    bang.P_BO_COT(ref dt, "gio_nh");
-                    bang.P_BO_COT(ref dt, "ma_nt");
-                    bang.P_BO_COT(ref dt, "ma_tke");
-                    bang.bang_ultra(ref ultraDataSource1, dt, 1);
-                }
-                else
-                {
-                    // Replace mode reads all header values from row 0; an empty first table throws
-                    // here and ends in the outer catch.
-                    string bt = dt.Rows[0]["ten_ctu"].ToString();
-                    tui_so.Value = chuyen.OBJ_N(dt.Rows[0]["tui_so"]);
-                    tinh_gui.Text = dt.Rows[0]["ma_dvi_htai"].ToString();
-                    // VAT box rule: vat "0" leaves it checked only for units 150, 170, 171 and
-                    // 720, and any other vat value checks it. Unit 640 is then forced on, so vat
-                    // "0" at unit 640 ends checked.
-                    if (dt.Rows[0]["vat"].ToString() == "0")
-                    {
-                        if (obj.ma_dvi == "150" || obj.ma_dvi == "170" || obj.ma_dvi == "171" || obj.ma_dvi == "720")
-                        {
-                            chk_vat.Checked = true;
-                        }
-                        else
-                        {
-                            chk_vat.Checked = false;
-                        }
-                    }
-                    else chk_vat.Checked = true;
-                    if( obj.ma_dvi == "640") chk_vat.Checked = true;
-                    try
-                    {
-                        // The shared tables are emptied even when the new result has no rows, so
-                        // an empty result leaves them cleared rather than holding the previous
-                        // manifest's rows.
-                        se.ket_qua.Rows.Clear();
-                    }
-                    catch { }
-                    try
-                    {
-                        se.dv_gt.Rows.Clear();
-
-                    }
-                    catch { }
-                    if (ds.Tables[1].Rows.Count > 0) se.ket_qua = dttt.Copy();
-                    if (ds.Tables[2].Rows.Count > 0) se.dv_gt = ds.Tables[2].Copy();
-                    // The receiver is selected only when lenh.FQL_KTRA("giao_nhan") returns "C".
-                    if (lenh.FQL_KTRA("giao_nhan") == "C")
-                    {
-                        nguoi_nhan.SelectedValue = dt.Rows[0]["ng_nhan"].ToString();
-                    }
-                    try
-                    {
-                        // A two-character ma_tinh keeps the stored currency and sets tn_qt to
-                        // "QT", which raises tn_qt_TextChanged and so CT_QT. Any other length
-                        // forces VND; for example, a three-character ma_tinh with stored USD ends
-                        // as VND.
-                        string ma_nte = dt.Rows[0]["ma_nt"].ToString();
-                        ma_nt.Text = ma_nte;
-                        if (dt.Rows[0]["ma_tinh"].ToString().Length == 2)
-                        {
-                            tn_qt.Text = "QT";
-                        }
-                        else
-                        {
-                            ma_nt.Text = "VND";
-                        }
-                    }
-                    catch { }
-                    try
-                    {
-                        knoi.SelectedValue = dt.Rows[0]["knoi"].ToString();
-                    }
-                    catch { }
-                    try
-                    {
-                        // The time falls back to the current HH:mm when the stored value is empty
-                        // or cannot be read.
-                        gio_nh.Text = dt.Rows[0]["gio_nh"].ToString();
-                        if (gio_nh.Text == "")
-                        {
-                            gio_nh.Text = DateTime.Now.ToString("HH:mm");
-                        }
-                    }
-                    catch
-                    {
-                        gio_nh.Text = DateTime.Now.ToString("HH:mm");
-                    }
-
-                    bang.P_BO_COT(ref dt, "gio_nh");
-                    bang.P_BO_COT(ref dt, "ma_nt");
-                    bang.P_BO_COT(ref dt, "ma_tke");
-
-                    lbl_nsd.Text = "NSD " + chuyen.OBJ_S(dt.Rows[0]["nsd"]);
-                    // Six money columns get a USD format: "###.###.###" plus ".##" for unit 231 or
-                    // ".####" for every other unit.
-                    if (ma_nt.Text == "USD")
-                    {
-                        string format_so = "###.###.###";
-                        if (obj.ma_dvi == "231") format_so += ".##";
-                        else format_so += ".####";
-                        gr_lke.DisplayLayout.Bands[0].Columns["cuoc_chinh"].Format = format_so;
-                        gr_lke.DisplayLayout.Bands[0].Columns["cuoc_bs"].Format = format_so;
-                        gr_lke.DisplayLayout.Bands[0].Columns["p_phi"].Format = format_so;
-                        gr_lke.DisplayLayout.Bands[0].Columns["tong_cuoc"].Format = format_so;
-                        gr_lke.DisplayLayout.Bands[0].Columns["vat"].Format = format_so;
-                        gr_lke.DisplayLayout.Bands[0].Columns["dthu"].Format = format_so;
-                    }
-
-                    ten_ctu.Text = bt;
-                    // The grid is rebound with the new rows; gr_sua is applied only when
-                    // trang_thai is not "Treo".
-                    bang.bang_ultra(ref ultraDataSource1, dt);
-                    if (trang_thai.Text != "Treo")
-                    {
-                        gr_sua(gr_lke);
-                    }
-                    ma_bcuoc.SelectedValue = dt.Rows[0]["bang_cuoc"].ToString();
-                    string b_io_ngay = dt.Rows[0]["ngay_ht"].ToString();
-                    // ngay_ht must be at least eight characters in yyyyMMdd order; the slices
-                    // rebuild it as ddMMyyyy for ngay_nh. A shorter value makes Substring throw
-                    // into the outer catch.
-                    ngay_nh.Text = b_io_ngay.Substring(6, 2) + b_io_ngay.Substring(4, 2) + b_io_ngay.Substring(0, 4);
-
-                    // se.b_dt_dv is refetched on every replace-mode load.
-                    se.b_dt_dv = dbsql.Fdt_LKE(new object[] { 1 }, "BP_MA_TSC_XEM_CTIET");
-
-                }
-                // Both modes end here: rebind, recompute totals, renumber rows, run CT_TREO, then
-                // apply the column layouts for unit 520 or units 740/741.
-                gr_lke.DataSource = ultraDataSource1;
-                chung_tu_tong(gr_lke);
-                grid2.P_DAT_STT(gr_lke);
-                CT_TREO();
-                if (obj.ma_dvi == "520")
-                {
-                    AN_HIEN_520();
-                }
-                if (obj.ma_dvi == "740" || obj.ma_dvi == "741")
-                {
-                    AN_HIEN_740();
-                }
-            }
-            catch (Exception ex)
-            {
-                System.Windows.Forms.MessageBox.Show(ex.ToString());
-            }
-        }
 
         /// <summary>
         /// In append mode, a pending so_hieu Enter flag ("1") pulls focus back to so_hieu once and
@@ -421,137 +217,7 @@ namespace QuameFen.Forms.GD
             }
         }
 
-        private void ten_ctu_Leave(object sender, EventArgs e)
-        {
-            // The grid is read into a table. Unless chk_bill_td is checked, an empty ten_ctu sends
-            // that table through bang.P_DON keyed on so_hieu before the row count is tested.
-            DataTable dr = grid2.Fdt_GRID_BANG(gr_lke);
-            if (chk_bill_td.Checked)
-            {
-                // Khong xu ly
-            }
-            else
-            {
-                if (ten_ctu.Text.ToString().Trim() == "") bang.P_DON(ref dr, "so_hieu");
-            }
-            // With no manifest chosen and at most one row, a new manifest is started and nothing
-            // else runs.
-            if (b_so_id_ctu == "0" & (dr.Rows.Count == 0 || dr.Rows.Count == 1))
-            {
-                ctu_moi();
-                return;
-            }
 
-            se.se_nsd obj = se.Fse_KTRA();
-            if (obj.ma_dvi == "520")
-            {
-                // Unit 520 copies the selected customer code into ma_kh of every grid row, sets
-                // ch_ct to "1" and recalculates the main and extra charges. The table's row count
-                // bounds the loop over grid rows.
-                string ma = ten_ctu.SelectedRow.Cells["ma"].Text;
-                if (dr.Rows.Count > 0)
-                {
-                    for (int i = 0; i < dr.Rows.Count; i++)
-                    {
-                        this.gr_lke.Rows[i].Cells["ma_kh"].Value = ma;
-                        this.gr_lke.Rows[i].Cells["ch_ct"].Value = "1";
-                        cuoc_chinh_dong(i);
-                        cuoc_bs_dong(i);
-                    }
-                }
-            }
-        }
-
-        private void button1_Click(object sender, EventArgs e)
-        {
-            // Imports a partner bill sheet. The sheet is read without a header, so row 0 holds the
-            // titles. The columns are renamed, the title row is dropped, cuoc is made a whole
-            // number and the rows are sent as XML to CPN_BILL_DTAC_NH_EXCEL.
-            string fileName = string.Empty;
-            DataTable bill = new DataTable("bill");
-            using (OpenFileDialog ofd = new OpenFileDialog())
-            {
-                ofd.Filter = "XLS files (*.xls)|*.xls| (*.xlsx) |*.xlsx";
-                ofd.Title = "Select a Excel file";
-                if (ofd.ShowDialog() == DialogResult.OK) fileName = ofd.FileName;
-            }
-            if (string.IsNullOrEmpty(fileName)) return;
-            try
-            {
-                // The provider is chosen by whether the path contains "xlsx": ACE for that, Jet
-                // otherwise. IMEX=1 with ImportMixedTypes=Text reads mixed columns as text, and
-                // HDR=NO keeps the title row as data.
-                string cnn =
-                    fileName.Contains("xlsx") ?
-                    "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + fileName + ";Extended Properties=\"Excel 12.0;IMEX=1;HDR=NO;ImportMixedTypes=Text\";" :
-                    "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + fileName + ";Extended Properties=\"Excel 8.0;IMEX=1;HDR=NO;ImportMixedTypes=Text\";";
-                using (var conn = new System.Data.OleDb.OleDbConnection(cnn))
-                {
-                    using (var cmd = new System.Data.OleDb.OleDbDataAdapter("select * from [Sheet1$]", conn))
-                    {
-                        cmd.Fill(bill);
-                    }
-                }
-                // The first three columns take their names from the title row's cells and the
-                // fourth is named cuoc; past index 3 the loop removes the column at index 4.
-                for (int i = 0; i < bill.Columns.Count; i++)
-                {
-                    if (i < 4)
-                    {
-                        if (i == 3)
-                            bill.Columns[i].ColumnName = "cuoc";
-                        else
-                            bill.Columns[i].ColumnName = bill.Rows[0][i].ToString();
-                    }
-                    try
-                    {
-                        if (i > 3 && bill.Columns.Count > 4) bill.Columns.RemoveAt(4);
-                    }
-                    catch { }
-                }
-                if (bill.Rows.Count > 0)
-                {
-                    // Delete followed by AcceptChanges really removes the title row, so it reaches
-                    // neither P_DON nor the XML.
-                    bill.Rows[0].Delete();
-                    bill.AcceptChanges();
-                }
-                bang.P_DON(ref bill, "so_bill");
-                if (!bill.Columns.Contains("cuoc"))
-                {
-                    bill.Columns.Add("cuoc");
-                }
-                for (int i = 0; i < bill.Rows.Count; i++)
-                {
-                    // A blank cuoc becomes "0". Commas are stripped and the value rounded, so
-                    // "12,345.6" becomes 12346.
-                    if (bill.Rows[i]["cuoc"].ToString().Trim() == "")
-                    {
-                        bill.Rows[i]["cuoc"] = "0";
-                    }
-                    bill.Rows[i]["cuoc"] = Math.Round(double.Parse(bill.Rows[i]["cuoc"].ToString().Trim().Replace(",", "")), 0);
-                    try
-                    {
-                        // The rounded value must fit an int: 3,000,000,000 fails here. The
-                        // zero-based row index is shown and the method returns before anything is
-                        // sent to the database.
-                        bill.Rows[i]["cuoc"] = int.Parse(bill.Rows[i]["cuoc"].ToString());
-                    }
-                    catch
-                    {
-                        MessageBox.Show("lỗi cước dòng: " + i.ToString());
-                        return;
-                    }
-                }
-                string b_xml = bang.bang_xml(bill);
-                dbsql.P_GOIHAM(b_xml, "CPN_BILL_DTAC_NH_EXCEL");
-                MessageBox.Show("Cap nhat bill doi tac thanh cong");
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show(ex.Message);
-            }
-        }
 
         private void so_hieu_TextChanged(object sender, EventArgs e)
         {
@@ -563,38 +229,6 @@ namespace QuameFen.Forms.GD
 
         }
 
-        private void btn_ngay_bke_Click(object sender, EventArgs e)
-        {
-            // ngay_nh is converted to a number with chuyen.CNG_SO; a result of 30000101 is
-            // rejected and focus goes back to the date box.
-            int a = chuyen.CNG_SO(ngay_nh.Text);
-            if (a == 30000101)
-            {
-                MessageBox.Show("loi:ngay nhap bang ke:loi");
-                ngay_nh.Focus();
-                return;
-            }
-            if (b_so_id_ctu == "0")
-            {
-                MessageBox.Show("loi:chua chon bang ke:loi");
-                return;
-            }
-            // The date is sent to CPN_BKE_NGAY_SUA with the manifest id and ten_ctu only outside
-            // append mode; in append mode the click does nothing after the checks.
-            if (b_so_id_ctu != "0" && b_so_id_sdbs == "0")
-            {
-                object[] _p = { this.b_so_id_ctu, a, ten_ctu.Text };
-                try
-                {
-                    dbsql.P_GOIHAM(_p, "CPN_BKE_NGAY_SUA");
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.Message);
-                    return;
-                }
-            }
-        }
 
         private void cod_CheckedChanged(object sender, EventArgs e)
         {
@@ -606,25 +240,6 @@ namespace QuameFen.Forms.GD
 
         }
 
-        private void gr_lke_BeforeCellDeactivate(object sender, CancelEventArgs e)
-        {
-            // Khong cho thong bao
-            bool tam = b_enter;
-            // b_enter is cleared only while ktra_dthu runs and restored afterwards, so its value
-            // outlives this handler unchanged. Leaving either dthu or dthu_qd checks the dthu
-            // column, and only when the currency is VND.
-            b_enter = false;
-            string col = gr_lke.ActiveCell.Column.Key;
-            if (col == "dthu" & ma_nt.Text == "VND")
-            {
-                ktra_dthu(gr_lke, "dthu");
-            }
-            if (col == "dthu_qd" & ma_nt.Text == "VND")
-            {
-                ktra_dthu(gr_lke, "dthu");
-            }
-            b_enter = tam;
-        }
 
         private void btn_excel_Click(object sender, EventArgs e)
         {
@@ -791,46 +406,6 @@ namespace QuameFen.Forms.GD
                 MessageBox.Show("Lỗi phân tích Excel: " + ex.Message);
             }
         }
-        /// <summary>
-        /// Starts a new Excel instance with one workbook and writes the header plus all rows as a
-        /// single two-dimensional array. With 3 rows and 2 columns the array is 4 by 2 and lands on
-        /// A1:B4. With no columns nothing is written, but Excel is still shown.
-        /// </summary>
-        private void Excel_FromDataTable(System.Data.DataTable dt)
-        {
-            if (dt == null) return;
-            // tạo app/workbook/sheet
-            Excel.Application app = new Excel.Application();
-            Excel.Workbook wb = app.Workbooks.Add(true);
-            Excel.Worksheet ws = (Excel.Worksheet)app.ActiveSheet;
-
-            // mảng 2D để ghi nhanh
-            int rows = dt.Rows.Count;
-            int cols = dt.Columns.Count;
-            object[,] data = new object[rows + 1, cols];
-
-            // header
-            for (int c = 0; c < cols; c++)
-                data[0, c] = dt.Columns[c].ColumnName;
-
-            // nội dung
-            for (int r = 0; r < rows; r++)
-                for (int c = 0; c < cols; c++)
-                    data[r + 1, c] = dt.Rows[r][c]?.ToString();
-
-            if (cols > 0)
-            {
-                Excel.Range start = ws.Cells[1, 1];
-                Excel.Range end = ws.Cells[rows + 1, cols];
-                Excel.Range range = ws.Range[start, end];
-                range.Value2 = data;
-
-            }
-
-            // (tuỳ chọn) mở Excel
-            app.Visible = true;
-            ws.Activate();
-        }
 
         private void button4_Click(object sender, EventArgs e)
         {
@@ -852,10 +427,6 @@ namespace QuameFen.Forms.GD
 
         }
 
-        private void dr_kh_RowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
-        {
-            string str = dr_kh.SelectedRow.Cells["ma"].Value.ToString();
-        }
 
 
         private void btn_bstt_Click(object sender, EventArgs e)
@@ -883,10 +454,6 @@ namespace QuameFen.Forms.GD
             dbsql.P_GOIHAM(_p, "CPN_BSTT_560");
         }
 
-        private void giao_dich_Resize(object sender, EventArgs e)
-        {
-            int a = this.Height;
-        }
 
         private void gr_lke_BeforePerformAction(object sender, Infragistics.Win.UltraWinGrid.BeforeUltraGridPerformActionEventArgs e)
         {

@@ -284,76 +284,8 @@ namespace QuameFen.Forms.GD
                 }
             }
         }
-        /// <summary>
-        /// Builds a one-column-per-field table in which every column is typed string. The DataTable
-        /// turns the int arguments into their text form when they are stored.
-        /// </summary>
-        private void luu_cod(string b_so_hieu, string b_so_cod, int b_tien_cod, string b_so_hd, int b_cuoc_cod, int b_cuoc_ct, int b_cuoc_cod_dtac, int b_cuoc_ct_dtac)
-        {
-            DataTable dt_cod = new DataTable();
-            dt_cod.Columns.Add("so_hieu", typeof(string));
-            dt_cod.Columns.Add("so_cod", typeof(string));
-            dt_cod.Columns.Add("tien_hd", typeof(string));
-            dt_cod.Columns.Add("so_hd", typeof(string));
-            dt_cod.Columns.Add("cuoc_cod", typeof(string));
-            dt_cod.Columns.Add("cuoc_ct", typeof(string));
-            dt_cod.Columns.Add("cuoc_cod_dtac", typeof(string));
-            dt_cod.Columns.Add("cuoc_ct_dtac", typeof(string));
-            // Rows.Add with no values adds one empty row, which the indexed writes below fill
-            // column by column in the order the columns were declared.
-            dt_cod.Rows.Add();
-            dt_cod.Rows[0][0] = b_so_hieu;
-            dt_cod.Rows[0][1] = b_so_cod;
-            dt_cod.Rows[0][2] = b_tien_cod;
-            dt_cod.Rows[0][3] = b_so_hd;
-            dt_cod.Rows[0][4] = b_cuoc_cod;
-            dt_cod.Rows[0][5] = b_cuoc_ct;
-            dt_cod.Rows[0][6] = b_cuoc_cod_dtac;
-            dt_cod.Rows[0][7] = b_cuoc_ct_dtac;
-            // AcceptChanges marks the row as unchanged, so it carries no Added state into
-            // se.ket_qua.
-            dt_cod.AcceptChanges();
-            try
-            {
-                // se.ket_qua is passed first with the so_hieu key and then with the new row, in
-                // that order.
-                bang.P_BO_HANG(ref se.ket_qua, "so_hieu", b_so_hieu);
-                bang.P_THEM_HANG(ref se.ket_qua, dt_cod);
-            }catch(Exception)
-            {
-                // If either call throws, se.ket_qua is replaced by a copy of this single row, and
-                // whatever it held before is discarded.
-                se.ket_qua = dt_cod.Copy();
-            }
-        }
         #endregion
-        /// <summary>
-        /// Appends ret_ma_kh's text to the grid's active cell, separated by a comma. For example,
-        /// cell "K1" and text "K2" give "K1,K2". Each TextChanged event appends again, and a null
-        /// active cell throws.
-        /// </summary>
-        private void ret_cod_TextChanged(object sender, EventArgs e)
-        {
-            if (gr_lke.ActiveCell.Value.ToString().Trim()=="")
-            {
-                gr_lke.ActiveCell.Value = ret_ma_kh.Text;
-            }
-            else
-            {
-                gr_lke.ActiveCell.Value = gr_lke.ActiveCell.Value + "," + ret_ma_kh.Text;
-            }
-        }
         #region form
-        private void btn_tt_Click(object sender, EventArgs e)
-        {
-            // Reuses a cpn_tt form if form2.Ff_MO returns one, otherwise creates a new one.
-            // Setting Owner ties it to this form before it is shown and brought forward.
-            cpn_tt br = (cpn_tt)form2.Ff_MO("cpn_tt");
-            if (br == null) br = new cpn_tt();
-            br.Owner = this;
-            br.Show();
-            br.Activate();
-        }
 
         /// <summary>
         /// This handler and the other two CheckedChanged handlers that call chon_cot each pass

@@ -232,176 +232,13 @@ namespace QuameFen.Forms.GD
         }
 
        
-        private void so_hieu_Leave(object sender, EventArgs e)
-        {
-            // Focus is sent back to so_hieu only once after an Enter press, and only while an sdbs
-            // id is set. The flag is reset so that the next Leave is allowed through.
-            if (b_so_id_sdbs != "0")
-            {
-                if (b_so_hieu_enter == "1")
-                {
-                    so_hieu.Focus();
-                    b_so_hieu_enter = "0";
-
-                }
-            }
-
-        }
        
         
-        private void kluong_qd_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(kluong_qd, gr_lke);
-        }
 
-        private void ng_nhan_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(ng_nhan, gr_lke);
-        }
 
-        private void ng_phat_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(ng_phat, gr_lke);
-        }
 
-        private void btn_mau_Click(object sender, EventArgs e)
-        {
-            se.se_nsd s_nsd = se.Fse_KTRA();
-            String fileName = "";
-            // The Excel template is chosen by the user's unit, and the first match wins. Unit 500
-            // appears in both the 740 list and the 680 list, so it always gets the 740 template. A
-            // b_kieu_cty of "560" is checked only after every unit code.
-            if (s_nsd.ma_dvi == "650")
-            {
-                fileName = Application.StartupPath +  @"\bc\file_mau_650.xls";
-            }
-            else if (s_nsd.ma_dvi == "830" || s_nsd.ma_dvi == "831")
-            {
-                fileName = Application.StartupPath + @"\bc\file_mau_830.xls";
-            }
-            else if ((s_nsd.ma_dvi == "740") || (s_nsd.ma_dvi == "741")
-                    || (s_nsd.ma_dvi == "170")
-                    || (s_nsd.ma_dvi == "171")
-                    || (s_nsd.ma_dvi == "760")
-                    || (s_nsd.ma_dvi == "110")
-                    || (s_nsd.ma_dvi == "120")
-                    || (s_nsd.ma_dvi == "280")
-                    || (s_nsd.ma_dvi == "260")
-                    || (s_nsd.ma_dvi == "300")
-                    || (s_nsd.ma_dvi == "320")
-                    || s_nsd.ma_dvi == "642"
-                    || s_nsd.ma_dvi == "380"
-                    || s_nsd.ma_dvi == "390"
-                    || s_nsd.ma_dvi == "290"
-                    || s_nsd.ma_dvi == "420"
-                    || s_nsd.ma_dvi == "430"
-                    || s_nsd.ma_dvi == "440"
-                    || s_nsd.ma_dvi == "460"
-                    || s_nsd.ma_dvi == "500"
-                    || s_nsd.ma_dvi == "220"
-                    || s_nsd.ma_dvi == "340"
-                    || s_nsd.ma_dvi == "660"
-                    || s_nsd.ma_dvi == "550"
-                    || s_nsd.ma_dvi == "510"
-                    || s_nsd.ma_dvi == "580"
-                    || s_nsd.ma_dvi == "240"
-                    || s_nsd.ma_dvi == "590"
-                    || s_nsd.ma_dvi == "100"
-                    || s_nsd.ma_dvi == "820"
-            )
-            {
-                fileName = Application.StartupPath + @"\bc\file_mau_740.xls";
-            }
-            else if (s_nsd.ma_dvi == "330")
-            {
-                fileName = Application.StartupPath + @"\bc\file_mau_560.xls";
-            } 
-            else if (s_nsd.ma_dvi == "150" || s_nsd.ma_dvi == "360")
-            {
-                fileName = Application.StartupPath + @"\bc\file_mau_150.xls";
-            }else if (s_nsd.ma_dvi == "180" ||
-                      s_nsd.ma_dvi == "181" ||
-                      s_nsd.ma_dvi == "182" ||
-                      s_nsd.ma_dvi == "183" ||
-                      s_nsd.ma_dvi == "184" ||
-                      s_nsd.ma_dvi == "185")
-            {
-                fileName = Application.StartupPath + @"\bc\file_mau_180.xls";
-            }
-            else if (s_nsd.ma_dvi == "680" || s_nsd.ma_dvi == "681" || s_nsd.ma_dvi == "682" || s_nsd.ma_dvi == "683" || s_nsd.ma_dvi == "684" || s_nsd.ma_dvi == "685" || s_nsd.ma_dvi == "686" || s_nsd.ma_dvi == "687" || s_nsd.ma_dvi == "688" || s_nsd.ma_dvi == "689" || s_nsd.ma_dvi == "690" || s_nsd.ma_dvi == "682" || s_nsd.ma_dvi == "691" || s_nsd.ma_dvi == "500")
-            {
-                fileName = Application.StartupPath + @"\bc\file_mau_680.xls";
-            }
-            else if (s_nsd.ma_dvi == "730")
-            {
-                fileName = Application.StartupPath + @"\bc\file_mau_730.xls";
-            }
-            else if (b_kieu_cty == "560")
-            {
-                fileName = Application.StartupPath + @"\bc\file_mau_560.xls";
-            }
-            else
-            {
-                fileName = Application.StartupPath + @"\bc\file_mau.xls";
-            }
 
-            try
-            {
-                // The shell opens the file with its associated program first. Excel Interop is
-                // used only if that fails. If Interop also fails, the exception is rethrown to the
-                // caller.
-                System.Diagnostics.Process.Start(fileName);
-            }
-            catch (Exception)
-            {
-                try
-                {
-                    Excel.Application excelApp = new Excel.Application();
-                    Excel.Workbook excelBook;
-                    excelBook = excelApp.Workbooks.Open(fileName);
-                    
-                    // Make the sheet visible.
-                    excelApp.Visible = true;
 
-                    // Set some properties of the Excel document.
-                    excelApp.ActiveWindow.Zoom = 100;
-                    excelApp.ActiveWindow.WindowState = Excel.XlWindowState.xlMaximized;
-                    excelApp.WindowState = Excel.XlWindowState.xlMaximized;
-                }
-                catch (Exception)
-                {
-                    throw;
-                }
-                finally
-                {
-                    // Collecting garbage and waiting for finalizers releases the runtime wrappers
-                    // around Interop COM objects. The Excel window opened above stays open for the
-                    // user.
-                    GC.Collect();
-                    GC.WaitForPendingFinalizers();
-                }
-            }
-            finally
-            {
-            }
-        }
-
-        private void chk_dtac_CheckedChanged(object sender, EventArgs e)
-        {
-            
-            if (chk_dtac.Checked)
-                ma_bcuoc.Visible = true;
-            else
-                ma_bcuoc.Visible = false;
-        }
-
-       private void tinh_gui_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Return)
-            {
-                ctu_moi();
-            }
-        }
 
         private void ten_ctu_Leave(object sender, EventArgs e)
         {
@@ -577,15 +414,7 @@ namespace QuameFen.Forms.GD
             }
         }
         
-        private void so_hieu_TextChanged(object sender, EventArgs e)
-        {
 
-        }
-
-        private void tong_cuoc_Click(object sender, EventArgs e)
-        {
-
-        }
 
         private void btn_ngay_bke_Click(object sender, EventArgs e)
         {
@@ -623,15 +452,7 @@ namespace QuameFen.Forms.GD
             }
         }
 
-        private void cod_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(cod, gr_lke);
-        }
 
-        private void gr_lke_Leave(object sender, EventArgs e)
-        {
-
-        }
 
         private void gr_lke_BeforeCellDeactivate(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -654,157 +475,10 @@ namespace QuameFen.Forms.GD
 
         }
 
-        private void btn_excel_Click(object sender, EventArgs e)
-        {
-           
-            // The timestamp in the file name uses 12-hour "hh". Exports made in the same second,
-            // or twelve hours apart at the same clock time, reuse the same name.
-            string tenFile = Application.StartupPath + @"\output\baocao" + DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss") + @".xls";
-            ultraGridExcelExporter1.Export(gr_lke, tenFile);
-            Process.Start(tenFile);
 
-        }
 
-        private void btn_xoa_bill_Click(object sender, EventArgs e)
-        {
-            if (MessageBox.Show("Lưu ý: Xóa bưu phẩm được chọn", "Xóa bưu phẩm", MessageBoxButtons.YesNo) == DialogResult.Yes)
-            {
-                try
-                {
-                    String s_so_id;
-                    s_so_id = gr_lke.ActiveRow.Cells["so_id"].Value.ToString().Trim();
-                    // A row with an empty so_id has never been saved, so it is removed only from
-                    // the grid. b_xoa_dong is set to "C" around the delete and back to "K"
-                    // afterwards.
-                    if (s_so_id == "")
-                    {
-                        b_xoa_dong = "C";
-                        gr_lke.ActiveRow.Delete();
-                        b_xoa_dong = "K";
-                        return;
-                    }
-                    Object[] obl = {s_so_id};
-                    
-                    try
-                    {
-                        // The row is removed from the grid only after the database delete
-                        // succeeds. On failure the grid is left unchanged.
-                        dbsql.P_GOIHAM(obl, "CPN_BILL_XOA");
-                        b_xoa_dong = "C";
-                        gr_lke.ActiveRow.Delete(); b_xoa_dong = "K";
-                        MessageBox.Show("Xóa bưu phẩm thành công");
-                    }
-                    catch (SqlException ex)
-                    {
-                        MessageBox.Show("loi: "+ex.Message);
-                        return;
-                    }catch (Exception ex)
-                    {
-                        MessageBox.Show("loi: " + ex.Message);
-                        return;
-                    }
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.Message);
-                }
-            }
-            else
-            {
-                return;
-            }
-        }
 
-        private void tn_qt_TextChanged(object sender, EventArgs e)
-        {
-            CT_QT();
-        }
 
-        private void btnchon_Click(object sender, EventArgs e)
-        {
-            b_xoa_dong = "C";
-            // Unlike the delete button, this handler leaves b_xoa_dong at "C" after the delete.
-            gr_lke.ActiveRow.Delete();
-        }
-
-        private void button3_Click(object sender, EventArgs e)
-        {
-            se.se_nsd s_nsd = se.Fse_KTRA();
-            string pathFile = string.Empty;
-            DataTable dt = new DataTable();
-
-            //Open file excel
-            OpenFileDialog OpenFileDialog1 = new OpenFileDialog();
-            OpenFileDialog1.Filter = "XLS files (*.xls)|*.xls| (*.xlsx)|*.xlsx";
-
-            OpenFileDialog1.Title = "Select a Excel file";
-
-            if (OpenFileDialog1.ShowDialog() == DialogResult.OK) pathFile = OpenFileDialog1.FileName;
-            if (pathFile == string.Empty)
-            {
-               
-            }
-            else
-            {
-                try
-                {
-                    OleDbConnection MyConnection = new OleDbConnection();
-                    if (pathFile.Contains("xlsx"))
-                    {
-                        MyConnection.ConnectionString = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + pathFile + ";Extended Properties=\"Excel 12.0;IMEX=1\";";
-                    }
-                    else
-                    {
-                        MyConnection.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + pathFile + ";Extended Properties=\"Excel 8.0;IMEX=1\";";
-                    }
-
-                    OleDbDataAdapter MyCommand = new OleDbDataAdapter();
-                    //import excel to datatable
-                    MyCommand = new OleDbDataAdapter("select * from  [Sheet1$]", MyConnection);
-                    
-                    MyCommand.Fill(dt);
-                    bang.P_DON(ref dt, "so_bill");
-                    dt.TableName = "bp";
-                    String s_chuoi;
-                    s_chuoi = bang.bang_xml(dt);
-                   // The procedure returns ktra per bill. Bills with ktra "1" are removed from
-                   // dt2, and all others are removed from dt1. dt1 is then exported as the used
-                   // bills and dt2 as the unused ones.
-                   DataTable dt_bc =  dbsql.Fdt_LKE(s_chuoi, "CPN_BP_EXCEL_PT");
-                   DataTable dt1 = dt.Copy();
-                   DataTable dt2 = dt.Copy();
-                   int i_ind_1;
-                   i_ind_1 = 0;
-                    for (int i = 0; i < dt_bc.Rows.Count; i++)
-                    {
-                        if (dt_bc.Rows[i]["ktra"].ToString() == "1")
-                        {
-
-                            bang.P_BO_HANG(ref dt2, "so_bill", dt_bc.Rows[i]["so_bill"].ToString());
-                        }
-                        else
-                        {
-                            bang.P_BO_HANG(ref dt1, "so_bill", dt_bc.Rows[i]["so_bill"].ToString());
-
-                        }
-
-                    }
-
-                    // Lay bill đã sử dụng
-                    bang.P_THEM_COL(ref dt1, "tinh_trang", "Đã sử dụng");
-                    MessageBox.Show("Xuất Excel danh sách bill đã sử dụng");
-                    Excel_FromDataTable(dt1);
-                    //Lay bill chua su dung
-                    MessageBox.Show("Xuất Excel danh sách bill chưa sử dụng");
-                    Excel_FromDataTable(dt2);
-                    MessageBox.Show("Phân tích excel thành công!");
-
-                }
-                catch (Exception)
-                {
-                }
-            }
-        }
 
         private void Excel_FromDataTable(DataTable dt)
         {
@@ -852,27 +526,9 @@ namespace QuameFen.Forms.GD
         }
 
 
-        private void button4_Click(object sender, EventArgs e)
-        {
-            ctu_moi();
-            // The flag is set only while nhap_file runs, after a new batch has been started. It is
-            // reset to 0 afterwards, but only if nhap_file returns without throwing.
-            b_file_bstt = 1;
-            nhap_file();
-            b_file_bstt = 0;
-          
-        }
 
 
-        private void mau_in_ValueChanged(object sender, EventArgs e)
-        {
 
-        }
-
-        private void dr_kh_Leave(object sender, EventArgs e)
-        {
-            
-        }
 
         private void dr_kh_RowSelected(object sender, RowSelectedEventArgs e)
         {
@@ -881,29 +537,6 @@ namespace QuameFen.Forms.GD
            
         }
 
-        private void btn_bstt_Click(object sender, EventArgs e)
-        {
-            DataTable dt;
-            dt = grid2.Fdt_GRID_BANG(gr_lke);
-            dt.TableName = "bp";
-            for (int i = 0; i < dt.Rows.Count; i++)
-            {
-                dt.Rows[i]["kluong_qd"] = dt.Rows[i]["kluong_qd"].ToString().Replace(",", "");
-                dt.Rows[i]["ma_dvi_htai"] = tinh_gui.Text;
-                // A province code of 3 or 4 characters stops the whole send. The first such row is
-                // reported as 1-based. Thousands separators are stripped from the weight before
-                // sending.
-                if (dt.Rows[i]["ma_tinh"].ToString().Length == 3 || dt.Rows[i]["ma_tinh"].ToString().Length == 4)
-                {
-                    MessageBox.Show("loi:sai ma tinh dòng " + (i + 1).ToString() + ":loi");
-                    return;
-                }
-            }
-            String s;
-            s = bang.bang_xml(dt);
-            Object[] c = { s };
-            dbsql.P_GOIHAM(c, "CPN_BSTT_560");
-        }
         
         private void giao_dich_Resize(object sender, EventArgs e)
         {
@@ -912,20 +545,7 @@ namespace QuameFen.Forms.GD
             aa = this.Height;
         }
 
-        private void gr_lke_BeforePerformAction(object sender, BeforeUltraGridPerformActionEventArgs e)
-        {
-            // Deleting rows from the grid's own keyboard or actions is always cancelled, so rows
-            // are removed only through the delete buttons.
-            if (e.UltraGridAction == UltraGridAction.DeleteRows)
-            {
-                e.Cancel = true;
-            }
-        }
      
-        private void dien_thoai_CheckedChanged(object sender, EventArgs e)
-        {
-            chon_cot(dien_thoai, gr_lke);
-        }
 
         private void ten_CheckedChanged(object sender, EventArgs e)
         {

@@ -19,81 +19,8 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_ad : fnhap
     {
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_bs;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor cuoc_chinh;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor tinh;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor kluong;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor vung_sau;
-        System.Windows.Forms.ComboBox ma_bcuoc;
-        Infragistics.Win.UltraWinGrid.UltraGrid gr_ctu;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor ma_kh;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor loai_bp;
-        /// <summary>
-        /// Entry date text; ktra_dthu uses it to choose the VAT rate, and P_LKE and the F1/F2
-        /// service lookup pass it on as a number.
-        /// </summary>
-        System.Windows.Forms.MaskedTextBox ngay_nh;
-        Infragistics.Win.Misc.UltraLabel ten_huyen;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor bill_dtac;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor phong;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor chk_vat;
-        /// <summary>
-        /// Currency code of the entry; ktra_dthu compares its text with "VND" and "USD" to choose
-        /// rounding precision and whether to convert the collected amount.
-        /// </summary>
-        kieu ma_nt;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor dthu;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor pt_tt;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor huyen;
-        System.Windows.Forms.TextBox so_hieu;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor ng_phat;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor ng_nhan;
-        ma tinh_gui;
-        DR_nhapW ten_ctu;
-        /// <summary>
-        /// ten_huyen is reused by ktra_nv_gn to show the name of the receiving staff member found
-        /// by code.
-        /// </summary>
-        System.Windows.Forms.ToolStripStatusLabel tong_cuoc;
-        /// <summary>
-        /// Its text is compared with "QT" in ktra_dthu; together with unit 710 this triggers
-        /// P_HOI_PPNL.
-        /// </summary>
-        kieu tn_qt;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor cod;
-        Infragistics.Win.UltraWinEditors.UltraCheckEditor ten;
-        Infragistics.Win.UltraWinGrid.UltraGrid gr_lke;
 
-        /// <summary>
-        /// Column count handed to next_cell and prev_cell whenever the cursor moves across gr_lke.
-        /// </summary>
-        public int b_so_cot;
-        public string b_ma_vung;
-        /// <summary>
-        /// Surcharge rate in percent, read by ktra_dthu when backing the base charge out of the
-        /// pre-VAT total; for example, 10 means a factor of 1.1.
-        /// </summary>
-        public double b_phu_phi;
-        /// <summary>
-        /// Set by ktra_dthu on every call to 10 or 8 depending on the entry date; b_vat_dv is kept
-        /// equal to it.
-        /// </summary>
-        public double b_vat;
-        public double b_vat_dv;
-        /// <summary>
-        /// b_ma_vung and b_ma_dv are passed unchanged into the frm_dvgt extra-services form.
-        /// </summary>
-        public string b_ma_dv;
-        /// <summary>
-        /// Holds the so_hieu of the row whose extra services were last opened with F1/F2.
-        /// </summary>
-        public string b_act_so_hieu;
 
-        /// <summary>
-        /// Exchange-rate multiplier: for USD entries, ktra_dthu stores collected amount times b_tg,
-        /// rounded to whole units, in dthu_qd.
-        /// </summary>
-        public double b_tg;
         /// <summary>
         /// Set to true when Return is pressed; ktra_dthu only advances the cursor while it is true.
         /// </summary>

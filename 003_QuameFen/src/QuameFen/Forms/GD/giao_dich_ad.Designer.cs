@@ -125,7 +125,6 @@ namespace QuameFen.Forms.GD
         public string b_ma_sp = "";
         public string b_act_so_hieu = "";
         public double b_tg = 1;
-        public bool b_enter = true;
         public System.Data.DataTable b_dt_sp = null;
         public System.Data.DataTable b_dt_dv_cd = null;
         public System.Data.DataTable b_dt_dv_gt = null;

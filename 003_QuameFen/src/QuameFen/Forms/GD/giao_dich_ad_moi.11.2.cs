@@ -182,50 +182,6 @@ namespace QuameFen.Forms.GD
                 chk_ngay.Visible = false;
         }//so_hieu_KeyDown
 
-        /// <summary>
-        /// Goes to an item already in the grid, otherwise loads its bill by item number and checks
-        /// it as an existing bill.
-        /// </summary>
-        private void BILL_CT()
-        {
-
-            string q_sh = so_hieu.Text;
-            if (q_sh.Trim() != "")
-            {
-                int m_row = grid2.Fi_TIM_ROW(gr_lke, "so_hieu", q_sh.ToUpper());
-                // tim số hiệu trong lưới
-                if (m_row >= 0)
-                {
-                    gr_lke.Rows[m_row].Cells["so_hieu"].Activate();
-                    gr_lke.PerformAction(UltraGridAction.EnterEditMode);
-                }
-                else
-                {
-                    string[] mlke2 = { q_sh };
-                    
-                    
-                    DataTable dt = dbsql.Fdt_LKE(mlke2, "CPN_SO_HIEU_CTU");
-                    //so_id, so_id_ctu
-                    if (dt.Rows.Count > 0)
-                    {
-                        string so_id = dt.Rows[0]["so_id"].ToString();
-                        string so_id_ctu = dt.Rows[0]["so_id_ctu"].ToString();
-                        // Storing the bill id marks that a bill is loaded; so_hieu_KeyDown checks
-                        // for "0" to tell whether to start a new voucher.
-                        b_so_id_sdbs = dt.Rows[0]["so_id"].ToString();
-                        btnchon.Visible = true;
-                        KTRA_BILL_SDBS(so_id_ctu, so_id);
-                    }
-                    else
-                    {
-                        MessageBox.Show("loi: Bill khong ton tai :loi");
-                        so_hieu.Focus();
-                    }
-                }
-            }
-
-
-        }
 
         private void btn_in_Click(object sender, EventArgs e)
         {
@@ -938,43 +894,6 @@ namespace QuameFen.Forms.GD
             }
         }
 
-        public string GetCode128B(string inputData)
-        {
-            string strEncoded = "";
-            // Process to encode the input data.
-            int Checksum = 104;
-            int pos = 1;
-            for (int i = 0; i < inputData.Length; i++)
-            {
-                // Characters below 32 are given a value of code plus 64 instead, so control
-                // characters still add to the checksum.
-                if (inputData[i] >= 32)
-                {
-                    Checksum += (inputData[i] - 32) * (i + 1);
-                }
-                else
-                {
-                    Checksum += (inputData[i] + 64) * (i + 1);
-                }
-            }
-            // Gets the remainder of the Checksum value.
-            Checksum %= 103;
-            if (Checksum < 95)
-            {
-                Checksum += 32;
-            }
-            else
-            {
-                Checksum += 100;
-            }
-
-            // Add start and stop characters to produce
-            // valid code128 string.
-            strEncoded = Convert.ToChar(204).ToString() +
-                inputData.ToString() + Convert.ToChar(Checksum).ToString() +
-                Convert.ToChar(206).ToString();
-            return strEncoded;
-        }
 
         /// <summary>
         /// Prints or previews only the receipt of the row found in the grid; office 300 uses its

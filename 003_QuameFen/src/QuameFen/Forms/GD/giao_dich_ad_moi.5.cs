@@ -170,37 +170,6 @@ namespace QuameFen.Forms.GD
 			}
 		}
         #region "LKE"
-        /// <summary>
-        /// Loads the vouchers for the entry date in ngay_nh through CPN_CTU_LKE into gr_ctu, then
-        /// colours cyan each row whose ma_tke is not "0".
-        /// </summary>
-        private void P_LKE()
-        {
-            int ngay_nh1 = 0;
-            // Accepts two date text forms. With slashes, the first 10 characters go through
-            // CNG_SO. Otherwise the text is read as ddMMyyyy digits and rearranged into the number
-            // yyyyMMdd. int.Parse throws on non-digit text, and nothing here catches that.
-            if (ngay_nh.Text.Contains("/"))
-            {
-                ngay_nh1 = Cthuvien.chuyen.CNG_SO(ngay_nh.Text.ToString().Substring(0, 10));
-            }
-            else
-            {
-                ngay_nh1 = int.Parse(ngay_nh.Text.Substring(4, 4) + ngay_nh.Text.Substring(2, 2) + ngay_nh.Text.Substring(0, 2));
-            }
-            object[] mang = { ngay_nh1.ToString() };
-            DataSet ds = dbsql.Fds_LKE(mang, "CPN_CTU_LKE");
-            
-            DataTable dt = ds.Tables[0];
-            gr_ctu.DataSource = dt;
-            for (int i = 0; i < gr_ctu.Rows.Count; i++)
-                 {
-                if (((object)gr_ctu.Rows[i].Cells["ma_tke"].Value).ToString() != "0")
-                {
-                    gr_ctu.DisplayLayout.Rows[i].CellAppearance.BackColor = Color.Cyan;
-                }
-            }
-        }
         #endregion
         #region Sự kiện nút đánh mới
         /// <summary>
@@ -702,33 +671,6 @@ namespace QuameFen.Forms.GD
 				KP_CD = "K";
 			}
 			return KP_CD;
-		}
-		/// <summary>
-		/// Like P_HOI_PPNL_DV but for CPN_HOI_GOM_VAT. It checks Rows.Count first, so an empty
-		/// result gives "K" quietly, while a database error is shown and still gives "K".
-		/// </summary>
-		private string P_HOI_GOM_VAT()
-		{
-			string kq = "K";
-			string ma_kh = gr_lke.ActiveRow.Cells["ma_kh"].Text;			
-			object[] mang ={ma_kh};
-			DataTable dt = new DataTable();
-			try
-			{
-				dt = dbsql.Fdt_LKE(mang,"CPN_HOI_GOM_VAT");
-				if (dt.Rows.Count>0)
-				{
-					if (dt.Rows[0][0].ToString()=="C")
-					{
-						kq = "C";
-					}
-				}
-			}
-			catch(Exception ex)
-			{
-				MessageBox.Show (ex.Message);
-			}
-			return kq;
 		}
         #endregion
         

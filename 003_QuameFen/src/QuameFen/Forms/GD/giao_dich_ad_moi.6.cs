@@ -446,63 +446,6 @@ namespace QuameFen.Forms.GD
             }
             return dt;
         }
-        /// <summary>
-        /// Sends the literal 2 as the first parameter, which matches the b_kieu every caller
-        /// passes. Unit 520 uses CPN_GTRI_CUOC_DV_LS with b_ngay_ht appended, and other units use
-        /// CPN_GTRI_CUOC_DV_1 without the date.
-        /// </summary>
-        private DataTable P_CUOC_DV(int b_kieu, string b_ma_kh, string b_ma_dtac, string b_dv, string b_kl, string b_tinh, int b_huyen, int b_qte, string b_kgia, string b_cchinh, string b_noi_gui, int b_ngay_ht)
-        {
-            object[] kieu12 =
-				{
-					2,
-					b_ma_kh,
-					b_ma_dtac,
-					b_dv,
-					b_kl,
-					b_tinh,
-					b_huyen,
-					b_qte,
-					b_kgia,
-					b_cchinh,
-					b_noi_gui
-				};
-            DataTable dt = new DataTable();
-            se.se_nsd ptrinh = Cthuvien.se.Fse_KTRA();
-            try
-            {
-                // A blank service list skips the query and returns an empty table with no columns.
-                if (b_dv.Trim() != "")
-                {
-                    object[] kieu12a =
-					{
-						2,
-						b_ma_kh,
-						b_ma_dtac,
-						b_dv,
-						b_kl,
-						b_tinh,
-						b_huyen,
-						b_qte,
-						b_kgia,
-						b_cchinh,
-						b_noi_gui,
-						b_ngay_ht
-					};
-                    if (ptrinh.ma_dvi == "520") dt = dbsql.Fdt_LKE(kieu12a, "CPN_GTRI_CUOC_DV_LS");
-                    else dt = dbsql.Fdt_LKE(kieu12, "CPN_GTRI_CUOC_DV_1");
-                }
-            }
-            catch (Exception oExcep)
-            {
-                // On failure the result becomes a one-column table "loi" holding the message, and
-                // callers detect it by checking Columns.Count == 1.
-                dt.Columns.Add("loi");
-                dt.Rows.Add();
-                dt.Rows[0][0] = oExcep.Message;
-            }
-            return dt;
-        }
         #endregion
         #region cuoc_bs
         /// <summary>

@@ -212,32 +212,6 @@ namespace QuameFen.Forms.GD
             chon_cot(ma_kh, gr_lke);
         }
 
-        private void chon_bp(Infragistics.Win.UltraWinGrid.UltraGrid gr)
-        {
-            // Tab order: move to the next editable column to the right within the first b_so_cot
-            // columns; if none is editable, or the active column is already at or past b_so_cot,
-            // go down a row.
-            int i_c_d = gr.ActiveCell.Column.Index;
-            int i_ck = 0;
-            //kiểm tra cột phía sau có cho mở cột không
-            if (i_c_d < b_so_cot)
-            {
-                for (int i = (i_c_d) + 1; i < b_so_cot; i++)
-                {
-                    if (gr.DisplayLayout.Bands[0].Columns[i].CellActivation == Activation.AllowEdit)
-                    {
-                        i_ck = 1;
-                        gr.ActiveRow.Cells[i].Activate();
-                        // Setting i to b_so_cot ends the loop after the first editable column is
-                        // found.
-                        i = b_so_cot;
-                    }
-                }
-                if (i_ck == 0) xuong_dong(gr_lke);
-            }
-            else
-                xuong_dong(gr_lke);
-        }
 
        
         private void ten_kh_CheckedChanged(object sender, EventArgs e)
@@ -280,40 +254,9 @@ namespace QuameFen.Forms.GD
             chon_cot(loai_bp, gr_lke);
         }
 
-        private void ma_bcuoc_KeyDown(object sender, KeyEventArgs e)
-        {
 
-        }
-
-        private void ten_ctu_KeyDown(object sender, KeyEventArgs e)
-        {
-
-        }
         #endregion
         #region Ham_ho_tro
-        private void chung_tu_tong(Infragistics.Win.UltraWinGrid.UltraGrid gr)
-        {
-            int i_dong = gr.Rows.Count;
-            int i_tong = 0, i_cuoc = 0, i_cc = 0, i_bs = 0, i_vat = 0, i_phi = 0, i_tien = 0;
-            for (int i = 0; i < i_dong; i++)
-            {
-                // i_cuoc holds the total weight, not charges. Blank or text values go through
-                // chuyen_int. A null cell value would throw at ToString. The fee and VAT sums are
-                // computed but not shown.
-                i_cuoc += chuyen_int(gr.Rows[i].Cells["kluong"].Value.ToString());
-                i_cc += chuyen_int(gr.Rows[i].Cells["cuoc_chinh"].Value.ToString());
-                i_bs += chuyen_int(gr.Rows[i].Cells["cuoc_bs"].Value.ToString());
-                i_tong += chuyen_int(gr.Rows[i].Cells["tong_cuoc"].Value.ToString());
-                i_phi += chuyen_int(gr.Rows[i].Cells["p_phi"].Value.ToString());
-                i_vat += chuyen_int(gr.Rows[i].Cells["vat"].Value.ToString());
-                i_tien += chuyen_int(gr.Rows[i].Cells["dthu"].Value.ToString());
-            }
-            kl_tong.Text = i_cuoc.ToString();
-            cc_tong.Text = i_cc.ToString();
-            bs_tong.Text = i_bs.ToString();
-            cuoc_tong.Text = i_tong.ToString();
-            tong_dthu.Text = "Tổng Doanh Thu:" + Cthuvien.chuyen.CH_CSO(i_tien.ToString(), 1);
-        }
         /// <summary>
         /// Removes every digit and keeps the rest, e.g. "AB12C" gives "ABC".
         /// </summary>
@@ -327,167 +270,7 @@ namespace QuameFen.Forms.GD
         }
         #endregion
 
-        private void ret_ma_kh_TextChanged(object sender, EventArgs e)
-        {
-            string b_key = gr_lke.ActiveCell.Column.Key;
-            Cthuvien.se.se_nsd nsd_t = Cthuvien.se.Fse_KTRA();
-            if (b_key == "ma_kh") gr_lke.ActiveCell.Value = ret_ma_kh.Text;
-            else if (b_key == "kluong")
-            {
-                // A weight that is already typed and not zero is left as it is; it is recalculated
-                // only when blank or "0".
-                if ((gr_lke.ActiveCell.Text.Trim() != "0") && (gr_lke.ActiveCell.Text.Trim() != ""))
-                {
 
-               }
-                else
-                {
-                    //tinh khoi luong
-                    string kl_so_id;
-                    kl_so_id = gr_lke.ActiveRow.Cells["so_id"].Value.ToString();
-                    int i_kl = 0;
-                    try
-                    {
-                        // Weight is the sum of kluong times so_luong over b_dt_sk rows with this
-                        // so_id, e.g. 2 rows of 300 x 2 and 500 x 1 give 1100. If b_dt_sk is null,
-                        // the catch leaves 0.
-                        for (int i = 0; i < se.b_dt_sk.Rows.Count; i++)
-                        {
-                            if (se.b_dt_sk.Rows[i]["so_id"].ToString() == kl_so_id)
-                            {
-                                i_kl += (int.Parse(se.b_dt_sk.Rows[i]["kluong"].ToString()) * int.Parse(se.b_dt_sk.Rows[i]["so_luong"].ToString()));
-                            }
-                        }
-                    }
-                    catch { }
-                    gr_lke.ActiveCell.Value = i_kl.ToString();
-                }
-            }
-            else if (b_key == "vung_sau")
-            {
-                //lọc mã dịch vụ hợp lệ
-                try
-                {
-                    for (int i = 0; i < Cthuvien.se.dv_gt.Rows.Count; i++)
-                    {
-                        string b_so_hieu5 = Cthuvien.se.dv_gt.Rows[i]["so_hieu"].ToString();
-                        int dong = Cthuvien.grid2.Fi_TIM_ROW(gr_lke, "so_hieu", b_so_hieu5);
-                        // Codes in vung_sau are uppercased and split on commas; only those found
-                        // in b_ma_dv wrapped in commas are kept, so partial matches are dropped.
-                        // The kept string starts with a comma, e.g. "A,X" with only A valid gives
-                        // ",A".
-                        string[] txt5 = System.Text.RegularExpressions.Regex.Split(gr_lke.Rows[dong].Cells["vung_sau"].Text.ToUpper().Trim(), ",");
-                        string xau_5 = "";
-                        for (int k = 0; k < txt5.Length; k++)
-                        {
-                            if (b_ma_dv.Contains("," + txt5[k] + ",")) xau_5 = xau_5 + "," + txt5[k];
-                        }
-                        gr_lke.Rows[dong].Cells["vung_sau"].Value = xau_5;
-                    }
-                    //Tính vùng sau
-                    for (int i = 0; i < Cthuvien.se.dv_gt.Rows.Count; i++)
-                    {
-                        string b_so_hieu5 = Cthuvien.se.dv_gt.Rows[i]["so_hieu"].ToString();
-                        int dong = Cthuvien.grid2.Fi_TIM_ROW(gr_lke, "so_hieu", b_so_hieu5);
-                        string ma = Cthuvien.se.dv_gt.Rows[i]["ma"].ToString();
-                        // Each service from dv_gt is appended after the filter, so the same code
-                        // can appear more than once if dv_gt lists it twice.
-                        gr_lke.Rows[dong].Cells["vung_sau"].Value = gr_lke.Rows[dong].Cells["vung_sau"].Value + "," + ma;
-                        if (nsd_t.ma_dvi == "520")
-                        {
-                            string ben_trong = gr_lke.Rows[dong].Cells["ghi_chu"].Value.ToString();
-                            string ma_dv = Cthuvien.se.dv_gt.Rows[i]["ma"].ToString();
-                            // The lookup runs on a copy of b_dt_dv_gt, so the shared table is not
-                            // touched here.
-                            DataTable dt_dv_gt_t = Cthuvien.se.b_dt_dv_gt.Copy();
-                            int n_kq5 = Cthuvien.bang.Fi_TIM_ROW(dt_dv_gt_t, "ma", ma_dv);
-                            if (n_kq5 >= 0)
-                            {
-                                ben_trong = ben_trong + "," + dt_dv_gt_t.Rows[n_kq5]["ten"].ToString();
-                            }
-                            gr_lke.Rows[dong].Cells["ghi_chu"].Value = ben_trong;
-                        }
-                    }
-                }
-                catch { }
-                try
-                {
-                    // ket_qua is passed through P_DON on tien_hd before the loop reads it as an
-                    // int; a value that int.Parse rejects stops the rest of the COD pass through
-                    // the empty catch.
-                    Cthuvien.bang.P_DON(ref Cthuvien.se.ket_qua, "tien_hd");
-                    for (int i = 0; i < Cthuvien.se.ket_qua.Rows.Count; i++)
-                    {
-                        int dong;
-                        string b_so_hieu5;
-                        if (chk_bill_td.Checked == false) { 
-                        b_so_hieu5 = Cthuvien.se.ket_qua.Rows[i]["so_hieu"].ToString();
-                        dong = Cthuvien.grid2.Fi_TIM_ROW(gr_lke, "so_hieu", (b_so_hieu5));
-                        }
-                        else
-                        {
-                            // With chk_bill_td checked, result row i is matched to grid row i by
-                            // position, not by so_hieu, so ket_qua must be in the same order as
-                            // the grid.
-                            dong = i;
-                        }
-                        // Any existing ",COD" is turned into a bare comma before one is appended,
-                        // so rerunning this pass never adds COD twice; the ",," left behind is
-                        // folded in the next step.
-                        string txt5 = gr_lke.Rows[dong].Cells["vung_sau"].Value.ToString().ToUpper().Replace(" " , "").Replace(",COD", ",");
-                        txt5 += ",COD";
-                        gr_lke.Rows[dong].Cells["vung_sau"].Value = txt5.Replace(",,", ",");
-                        string cuoc_ref = gr_lke.Rows[dong].Cells["ghi_chu"].Value.ToString();
-                        // Only the text after the first "K" is kept as the tail; with no "K",
-                        // IndexOf gives -1, so n_K is 0 and the whole note is kept.
-                        int n_K = cuoc_ref.IndexOf("K")+1;
-                        cuoc_ref = cuoc_ref.Substring(n_K);
-                        if (nsd_t.ma_dvi == "740" || nsd_t.ma_dvi == "741")
-                        {
-                            // These offices write the full collected amount with no thousands
-                            // scaling and no "K".
-                            gr_lke.Rows[dong].Cells["ghi_chu"].Value = "Thu " + int.Parse(Cthuvien.se.ket_qua.Rows[i]["tien_hd"].ToString()).ToString() + cuoc_ref ;
-                        }
-                        else if (nsd_t.ma_dvi == "730")
-                        {
-                            gr_lke.Rows[dong].Cells["ghi_chu"].Value = "Thu " + int.Parse(Cthuvien.se.ket_qua.Rows[i]["tien_hd"].ToString()).ToString()  + cuoc_ref ;
-                        }
-                        else if (nsd_t.ma_dvi == "150" || nsd_t.ma_dvi == "550")
-                        {
-                            
-                        }
-                        else  
-                        { 
-                            //mặc nhiên
-                            gr_lke.Rows[dong].Cells["ghi_chu"].Value = "Thu " + (int.Parse(Cthuvien.se.ket_qua.Rows[i]["tien_hd"].ToString()) / 1000).ToString() + "K" + cuoc_ref;
-                        }
 
-                    }
-                }
-                catch { }
-                // active cell
-                try
-                {
-                    // The focus goes back to the row of b_act_so_hieu after the rewrite; if that
-                    // row is not found, the catch leaves focus where it was.
-                    int dong = Cthuvien.grid2.Fi_TIM_ROW(this.gr_lke, "so_hieu", b_act_so_hieu);
-                    this.gr_lke.Rows[dong].Cells["vung_sau"].Activate();
-                }
-                catch { }
-            }
-        }
-
-        private void ret_tinh_TextChanged(object sender, EventArgs e)
-        {
-            gr_lke.ActiveCell.Value = ret_tinh.Text;
-        }
-
-        private void btn_nhap_file_Click(object sender, EventArgs e)
-        {
-            // The form is reset before the file is read, so imported rows start a fresh batch.
-            ctu_moi();
-            b_file_bstt = 0;
-            nhap_file();
-        }
     }
 }

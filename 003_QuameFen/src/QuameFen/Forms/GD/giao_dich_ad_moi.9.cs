@@ -21,261 +21,11 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_ad_moi : Cthuvien.fnhap
     {
-        void gr_lke_BeforeRowsDeleted(object sender, BeforeRowsDeletedEventArgs e)
-        {
-            // Turns off the grid's built-in delete prompt so that only the custom Yes/No question
-            // below is shown.
-            e.DisplayPromptMsg = false;
-            // When b_xoa_dong is "K", the deletion is cancelled with no message at all.
-            if (b_xoa_dong == "K")
-            {
-                e.Cancel = true;
-                return;
-            }
-            e.Cancel = false;
-            // The question includes the number of selected rows. Answering No cancels the whole
-            // deletion, never just some of the rows.
-            DialogResult tl = MessageBox.Show("Bạn muốn bỏ " + e.Rows.Length.ToString() + " bưu phẩm?", "Bỏ bưu phẩm", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (DialogResult.No == tl)
-                e.Cancel = true;
-        }
 
-        /// <summary>
-        /// Cancels every delete request on gr_ctu without asking, so its rows cannot be removed
-        /// through the grid's delete action.
-        /// </summary>
-        void gr_ctu_BeforeRowsDeleted(object sender, BeforeRowsDeletedEventArgs e)
-        {
-            e.DisplayPromptMsg = false;
-            e.Cancel = true;
-        }
         
-        /// <summary>
-        /// Resets the form for a new batch: editing state, row ids, cached tables, checkbox
-        /// enablement, currency display and the default sending province.
-        /// </summary>
-        void ctu_moi()
-        {       
-            gr_lke.Enabled = true;
-            // Row-id counter and document ids restart here. The kluong lookup in
-            // ret_ma_kh_TextChanged handles the null b_dt_sk by leaving the weight at 0.
-            b_id_dong_moi = 10001;
-            se.b_dt_sk = null;
-            gr_nhap(gr_lke , "so_hieu");
-            b_so_id_ctu = "0";
-            b_so_id_sdbs = "0";
-            chk_ngay.Visible = false;
 
-            // Column editability is applied from the checkboxes' current Checked state before they
-            // are re-enabled below.
-            chon_cot(dchi , gr_lke);
-            chon_cot(cuoc_chinh , gr_lke);
-            chon_cot(cuoc_bs , gr_lke);
-            chon_cot(cod , gr_lke);
-            chon_cot(ten , gr_lke);
 
-            se.se_nsd f_kt = se.Fse_KTRA();
 
-            // Only for this unit code does the phong column's editability follow its checkbox.
-            if (f_kt.ma_dvi == "380")
-                chon_cot(phong , gr_lke);
-            
-            bill_dtac.Enabled = true;
-            loai_bp.Enabled = true;
-            ma_kh.Enabled = true;
-            ten_kh.Enabled = true;
-            phong.Enabled = true;
-            tinh.Enabled = true;
-            dchi.Enabled = true;
-            kluong.Enabled = true;
-            vung_sau.Enabled = true;
-            cuoc_chinh.Enabled = true;
-            cuoc_bs.Enabled = true;
-            dthu.Enabled = true;
-            // The dthu checkbox is always reset to unchecked for a new batch, whatever it was
-            // before.
-            dthu.Checked = false;
-            cod.Enabled = true;
-            dien_thoai.Enabled = true;
-            ten.Enabled = true;
-
-            if (f_kt.ma_dvi == "520")
-            {
-                AN_HIEN_520();
-            }
-            if (f_kt.ma_dvi == "740" || f_kt.ma_dvi == "741")
-            {
-                AN_HIEN_740();
-            }
-            
-            // When b_nhap_kh is "C", the document name is locked and the ma_kh column is disabled
-            // and hidden from the checkbox row. Otherwise a blank document name gets a
-            // month/day/hourminutesecond timestamp.
-            if (b_nhap_kh == "C")
-            {
-                ten_ctu.ReadOnly = true;
-                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].CellActivation = Activation.Disabled;
-                ma_kh.Visible = false;
-                ma_kh.Checked = false;
-                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].CellActivation = Activation.Disabled;
-            }
-            else
-            {
-                if (ten_ctu.Text.Trim() == "")
-                    ten_ctu.Text = DateTime.Now.ToString("MM/dd/HHmmss");
-            }
-            
-            gr_sua(gr_lke);
-
-            CT_TREO();
-            ngay_nh.Enabled = true;
-            ma_bcuoc.Enabled = true;
-            tui_so.Enabled = true;
-            ma_nt.Enabled = true;
-
-            // Exchange-rate controls appear only for a currency other than VND, and then show
-            // b_tg.
-            if (ma_nt.Text == "VND")
-            {
-                lbl_tg.Visible = false;
-                ty_gia.Visible = false;
-
-            }
-            else
-            {
-                lbl_tg.Visible = true;
-                ty_gia.Visible = true;
-                ty_gia.Text = b_tg.ToString();
-            }
-
-            // Clearing the result tables ignores any exception, such as a table that has not been
-            // created yet.
-            try
-            {
-                se.ket_qua.Rows.Clear();
-            }
-            catch { }
-            try 
-            {
-                se.dv_gt.Rows.Clear();
-            }
-            catch { }
-
-            // Only a blank sending province is filled from the user's kvuc, so a value already
-            // typed is kept.
-            if (tinh_gui.Text.Trim() == "")
-            {
-                tinh_gui.Text = f_kt.kvuc;
-            }
-        }
-
-        /// <summary>
-        /// Ctrl+0 to Ctrl+8 each flip one column checkbox, in the order loai_bp, ma_kh, ten_kh,
-        /// dchi, tinh, vung_sau, kluong, cuoc_chinh, cuoc_bs. Changing Checked is what the
-        /// *_CheckedChanged handlers below respond to, and they call chon_cot.
-        /// </summary>
-        private void giao_dich_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
-        {
-            if(e.Modifiers == Keys.Control)
-            {
-                switch(e.KeyCode)
-                {
-                    case Keys.D0:
-                        if (loai_bp.Checked)
-                            loai_bp.Checked = false;
-                        else
-                            loai_bp.Checked = true;
-                        break;
-                    case Keys.D1:
-                        if (ma_kh.Checked)
-                            ma_kh.Checked = false;
-                        else
-                            ma_kh.Checked = true;
-                        break;
-                    case Keys.D2:
-                        if (ten_kh.Checked)
-                            ten_kh.Checked = false;
-                        else
-                            ten_kh.Checked = true;
-                        break;
-                    case Keys.D3:
-                        if (dchi.Checked)
-                            dchi.Checked = false;
-                        else
-                            dchi.Checked = true;
-                        break;
-                    case Keys.D4:
-                        if (tinh.Checked)
-                            tinh.Checked = false;
-                        else
-                            tinh.Checked = true;
-                        break;
-                    case Keys.D5:
-                        if (vung_sau.Checked)
-                            vung_sau.Checked = false;
-                        else
-                            vung_sau.Checked = true;
-                        break;
-                    case Keys.D6:
-                        if (kluong.Checked)
-                            kluong.Checked = false;
-                        else
-                            kluong.Checked = true;
-                        break;
-                    case Keys.D7:
-                        if (cuoc_chinh.Checked)
-                            cuoc_chinh.Checked = false;
-                        else
-                            cuoc_chinh.Checked = true;
-                        break;
-                    case Keys.D8:
-                        if (cuoc_bs.Checked)
-                            cuoc_bs.Checked = false;
-                        else
-                            cuoc_bs.Checked = true;
-                        break;
-                }
-            }
-            // clear bien so_hieu enter khi ko phai du lieu tu textbox so_hieu
-            // phuc vu cho kiem tra trung bu phieu
-            if (e.KeyCode != Keys.Return)
-                b_so_hieu_enter = "0";
-        }
-
-        /// <summary>
-        /// Relies on each checkbox's Name matching a column key in band 0, with one exception: the
-        /// checkbox "ten" controls column "ten_kh". Renaming a checkbox breaks this lookup.
-        /// </summary>
-        void chon_cot(UltraCheckEditor chk_col, UltraGrid gr)
-        {
-            if (!chk_col.Checked)
-            {
-                if (chk_col.Name=="ten")
-                {
-                    gr.DisplayLayout.Bands[0].Columns["ten_kh"].CellActivation = Activation.NoEdit;
-                }
-                else
-                {
-                    gr.DisplayLayout.Bands[0].Columns[chk_col.Name].CellActivation = Activation.NoEdit;
-                }
-            }
-            else
-            {
-                if (chk_col.Name == "ten")
-                {
-                    gr.DisplayLayout.Bands[0].Columns["ten_kh"].CellActivation = Activation.AllowEdit;
-                }
-                else
-                {
-                    gr.DisplayLayout.Bands[0].Columns[chk_col.Name].CellActivation = Activation.AllowEdit;
-                }
-            }
-        }
-
-        void ma_kh_CheckedChanged(object sender, System.EventArgs e)
-        {
-            chon_cot(ma_kh , gr_lke);
-        }
 
         /// <summary>
         /// Moves the active cell right to the next AllowEdit column with an index below b_so_cot.
@@ -309,45 +59,13 @@ namespace QuameFen.Forms.GD
                 xuong_dong(gr_lke);
         }
 
-        void ten_kh_CheckedChanged(object sender, System.EventArgs e)
-        {
-            chon_cot(ten_kh , gr_lke);
-        }
 
-        void dchi_CheckedChanged(object sender, System.EventArgs e)
-        {
-            chon_cot(dchi , gr_lke);
-        }
 
-        void tinh_CheckedChanged(object sender, System.EventArgs e)
-        {
-            chon_cot(tinh , gr_lke);
-        }
 
-        void vung_sau_CheckedChanged(object sender, System.EventArgs e)
-        {
-            chon_cot(vung_sau , gr_lke);
-        }
 
-        void kluong_CheckedChanged(object sender, System.EventArgs e)
-        {
-            chon_cot(kluong , gr_lke);
-        }
 
-        void cuoc_chinh_CheckedChanged(object sender, System.EventArgs e)
-        {
-            chon_cot(cuoc_chinh , gr_lke);
-        }
 
-        void cuoc_bs_CheckedChanged(object sender, System.EventArgs e)
-        {
-            chon_cot(cuoc_bs , gr_lke);
-        }
 
-        void loai_bp_CheckedChanged(object sender, System.EventArgs e)
-        {
-            chon_cot(loai_bp , gr_lke);
-        }
 
         private void ma_bcuoc_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
@@ -393,18 +111,6 @@ namespace QuameFen.Forms.GD
             tong_dthu.Text = "Tổng Doanh Thu:" + chuyen.CH_CSO(tong_dt.ToString(), 1);
         }
 
-        /// <summary>
-        /// Strips every digit 0–9 from the text and keeps everything else, e.g. "AB12C3" becomes
-        /// "ABC". An empty string comes back empty.
-        /// </summary>
-        string loc_so(string b_so)
-        {
-            for (int i = 0; i <= 9; i++)
-            {
-                b_so = b_so.Replace(i.ToString(), "");
-            }
-            return b_so;
-        }
 
         /// <summary>
         /// Reacts to the popup editor's text according to the active cell's column key: ma_kh

@@ -112,10 +112,6 @@ namespace QuameFen.Forms.GD
             }
         }
 
-        private void ngay_nh_KeyDown(object sender, KeyEventArgs e)
-        {
-
-        }
         /// <summary>
         /// Validates the entry date when focus leaves the field. A CNG_SO result of 30000101 is
         /// handled as a rejected date: a message is shown and focus goes back to the field.
@@ -267,89 +263,6 @@ namespace QuameFen.Forms.GD
                 tinh_gui.Text = b_kt.kvuc;
             }
         }
-        /// <summary>
-        /// Ctrl plus a digit toggles a column check editor: 0 loai_bp, 1 ma_kh, 2 ten_kh, 3 dchi, 4
-        /// tinh, 5 vung_sau, 6 kluong, 7 cuoc_chinh, 8 cuoc_bs. Setting Checked raises the matching
-        /// CheckedChanged handler, which calls chon_cot.
-        /// </summary>
-        private void giao_dich_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.Modifiers == Keys.Control)
-            {
-                switch (e.KeyCode)
-                {
-                    case Keys.D0:
-                        if (loai_bp.Checked)
-                            loai_bp.Checked = false;
-                        else loai_bp.Checked = true;
-                        break;
-                    case Keys.D1:
-                        if (ma_kh.Checked)
-                            ma_kh.Checked = false;
-                        else ma_kh.Checked = true;
-                        break;
-                    case Keys.D2:
-                        if (ten_kh.Checked)
-                            ten_kh.Checked = false;
-                        else ten_kh.Checked = true;
-                        break;
-                    case Keys.D3:
-                        if (dchi.Checked)
-                            dchi.Checked = false;
-                        else dchi.Checked = true;
-                        break;
-                    case Keys.D4:
-                        if (tinh.Checked)
-                            tinh.Checked = false;
-                        else tinh.Checked = true;
-                        break;
-                    case Keys.D5:
-                        if (vung_sau.Checked)
-                            vung_sau.Checked = false;
-                        else vung_sau.Checked = true;
-                        break;
-                    case Keys.D6:
-                        if (kluong.Checked)
-                            kluong.Checked = false;
-                        else kluong.Checked = true;
-
-                        break;
-                    case Keys.D7:
-                        if (cuoc_chinh.Checked)
-                            cuoc_chinh.Checked = false;
-                        else cuoc_chinh.Checked = true;
-                        break;
-                    case Keys.D8:
-                        if (cuoc_bs.Checked)
-                            cuoc_bs.Checked = false;
-                        else cuoc_bs.Checked = true;
-                        break;
-
-                }
-            }
-            // Any key other than Return resets b_so_hieu_enter to "0", so a stored value survives
-            // only across consecutive Return presses.
-            if (e.KeyCode != Keys.Return)
-                b_so_hieu_enter = "0";
-        }
-        /// <summary>
-        /// Looks up the grid column by the check editor's Name, so each editor's Name must equal a
-        /// band 0 column key such as "cuoc_bs". A checked editor unlocks its column; an unchecked
-        /// one changes nothing, so a column stays editable once unlocked.
-        /// </summary>
-        private void chon_cot(UltraCheckEditor chk_col, UltraGrid gr)
-        {
-            if (chk_col.Checked == true)
-            {
-                gr.DisplayLayout.Bands[0].Columns[chk_col.Name].CellActivation = Activation.AllowEdit;
-                // Unlocking the address column also unlocks the receiver name column.
-                if (chk_col.Name == "dchi")
-                {
-                    gr.DisplayLayout.Bands[0].Columns["ten_kh"].CellActivation = Activation.AllowEdit;
-                }
-            }
-
-        }
         private void ma_kh_CheckedChanged(object sender, EventArgs e)
         {
             chon_cot(ma_kh, gr_lke);
@@ -425,26 +338,7 @@ namespace QuameFen.Forms.GD
             chon_cot(loai_bp, gr_lke);
         }
 
-        private void ma_bcuoc_KeyDown(object sender, KeyEventArgs e)
-        {
 
-        }
-
-        private void ten_ctu_KeyDown(object sender, KeyEventArgs e)
-        {
-
-        }
-        /// <summary>
-        /// Turns the grid rows into a table and writes the sum of the dthu column into the total
-        /// revenue label.
-        /// </summary>
-        private void chung_tu_tong(UltraGrid gr)
-        {
-            DataTable b_dt = grid2.Fdt_GRID_BANG(gr);
-            int b_so = gr.Rows.Count;
-            int b_kl = 0, b_dthu = 0, b_cc = 0, b_bs = 0, b_cod = 0, b_ph = 0, b_tong = 0;
-            this.tong_dthu.Text = "Tổng Doanh Thu:" + bang.Fn_TIM_TONG(b_dt, "dthu").ToString();
-        }
 
         /// <summary>
         /// Removes every digit and keeps all other characters; for example "Q12 Ward 3" becomes "Q

@@ -225,24 +225,6 @@ namespace QuameFen.Forms.GD
         {
         }
         /// <summary>
-        /// Runs three procedures with the same argument pair (statement id, parcel id) and returns
-        /// their tables in a fixed order: index 0 holds the main rows, 1 the so_cod rows and 2 the
-        /// third detail set. Callers read the tables by position, so changing the order of the Add
-        /// calls breaks them. btn_excel passes "0" as the parcel id.
-        /// </summary>
-        private DataSet P_CTU_CT(string b_so_id_ctu, string b_so_id)
-        {
-            DataSet b_dt_ctet = new DataSet();
-            object[] b = new object[] { b_so_id_ctu, b_so_id };
-            DataTable ds = Cthuvien.dbsql.Fdt_LK_DR(b, "CPN_CTU_CHI_TIET_2_1_510");
-            b_dt_ctet.Tables.Add(ds);
-            DataTable dt = Cthuvien.dbsql.Fdt_LK_DR(b, "CPN_CTU_CHI_TIET_1_2");
-            b_dt_ctet.Tables.Add(dt);
-            DataTable dt1 = Cthuvien.dbsql.Fdt_LK_DR(b, "CPN_CTU_CHI_TIET_1_3");
-            b_dt_ctet.Tables.Add(dt1);
-            return b_dt_ctet;
-        }
-        /// <summary>
         /// Loads a statement into the grid in one of two modes. The statement id comes from the
         /// active gr_ctu row when b_id_ctu is "0", and from b_id_ctu otherwise. It is kept in the
         /// field b_so_id_ctu, which the date and export handlers read later. If b_so_id_sdbs is not
@@ -531,49 +513,6 @@ namespace QuameFen.Forms.GD
             }
         }
         /// <summary>
-        /// Reads the grid into a table. When chk_bill_td is unchecked and ten_ctu is blank, P_DON
-        /// is applied to it on so_hieu first. With no statement selected (b_so_id_ctu "0") and zero
-        /// or one rows, a new statement is started. Otherwise, for unit 520 only, the customer code
-        /// of the chosen ten_ctu row is written into each row. Each row also gets ch_ct "1" and has
-        /// its fares recalculated.
-        /// </summary>
-        private void ten_ctu_Leave(object sender, EventArgs e)
-        {
-            DataTable b_dt = Cthuvien.grid2.Fdt_GRID_BANG(gr_lke);
-            if (chk_bill_td.Checked)
-            {
-            }
-            else
-            {
-                if (ten_ctu.Text.ToString().Trim() == "")
-                    Cthuvien.bang.P_DON(ref b_dt, "so_hieu");
-            }
-            if (b_so_id_ctu == "0" && ((b_dt.Rows.Count == 0) || (b_dt.Rows.Count == 1)))
-            {
-                ctu_moi();
-            }
-            else
-            {
-                Cthuvien.se.se_nsd b_nsd = Cthuvien.se.Fse_KTRA();
-                if (b_nsd.ma_dvi == "520")
-                {
-                    string b_khach_hang = ten_ctu.SelectedRow.Cells["ma"].Text;
-                    if (b_dt.Rows.Count > 0)
-                    {
-                        // gr_lke.Rows is indexed by position in b_dt, so the loop relies on the
-                        // two listing rows in the same order.
-                        for (int i = 0; i < b_dt.Rows.Count; i++)
-                        {
-                            gr_lke.Rows[i].Cells["ma_kh"].Value = b_khach_hang;
-                            gr_lke.Rows[i].Cells["ch_ct"].Value = "1";
-                            cuoc_chinh_dong(i);
-                            cuoc_bs_dong(i);
-                        }
-                    }
-                }
-            }
-        }
-        /// <summary>
         /// Imports partner bill numbers from Sheet1 of a chosen workbook. HDR=NO makes the header a
         /// data row, and IMEX=1 with ImportMixedTypes=Text reads mixed columns as text. The first
         /// row supplies names for the first four columns and is then removed. Rows are passed
@@ -706,116 +645,6 @@ namespace QuameFen.Forms.GD
             }
             b_enter = b_enterr;
 
-        }
-        /// <summary>
-        /// Reloads the statement with parcel id "0" and exports its main table. Units 640, 350 and
-        /// 400 get a direct table dump. Other units get a template export: a BK table of the rows
-        /// plus a one-row CH table with the date and statement name. The export is filled through
-        /// BKE_CT.xml, or BKE_CT_360.xml for unit 360, into the output folder.
-        /// </summary>
-        private void btn_excel_Click(object sender, EventArgs e)
-        {
-            Cthuvien.se.se_nsd b_nsd = Cthuvien.se.Fse_KTRA();
-            DataSet b_dt_ctet = new DataSet();
-            DataTable dt = new DataTable();
-            DataTable dt1 = new DataTable();
-            DataTable dt2 = new DataTable();
-            DataSet b_dt_ctet_o = P_CTU_CT(b_so_id_ctu, "0");
-            DataTable b_kq_tong = b_dt_ctet_o.Tables[0];
-            if ((b_nsd.ma_dvi == "640") || (b_nsd.ma_dvi == "350") || (b_nsd.ma_dvi == "400"))
-            {
-                Cthuvien.bang.Excel_FromDataTable(b_kq_tong);
-            }
-            else
-            {
-                // A DataTable can belong to only one DataSet, and b_kq_tong already belongs to
-                // b_dt_ctet_o. Adding it directly to b_dt_ctet would throw, so a copy is renamed
-                // and added instead.
-                dt1 = b_kq_tong.Copy();
-                dt1.TableName = "BK";
-                dt2.TableName = "CH";
-                dt2.Columns.Add("ngay_ht", typeof(string));
-                dt2.Columns.Add("ten_bke", typeof(string));
-                dt2.Rows.Add();
-                dt2.Rows[0]["ngay_ht"] = ngay_nh.Text;
-                dt2.Rows[0]["ten_bke"] = ten_ctu.Text;
-                b_dt_ctet.Tables.Add(dt1);
-                b_dt_ctet.Tables.Add(dt2);
-                string b_kqua = "";
-                string b_xml = "BKE_CT";
-                if (b_nsd.ma_dvi == "360")
-                {
-                    b_xml = "BKE_CT_360";
-                }
-                try
-                {
-                    float a = 0, b = 0;
-                    try
-                    {
-                        a = 0; b = 0;
-                    }
-                    catch { }
-                    // Both numeric arguments a and b are zero at this point, as are the last two
-                    // literals.
-                    c_excelmau.InputExcel(b_dt_ctet, @b_xml + ".xml", @"output/", ref b_kqua, b_nsd.ten_sv, a, b, 0f, 0f);
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.Message);
-                }
-            }
-        }
-        /// <summary>
-        /// After confirmation, deletes the active parcel. A row with an empty so_id was never
-        /// saved, so it is removed from the grid only. Otherwise CPN_BILL_XOA runs first, and the
-        /// grid row is removed only if it succeeds. A database error leaves the row in place. The
-        /// outer catch covers failures such as no active row.
-        /// </summary>
-        private void btn_xoa_bill_Click(object sender, EventArgs e)
-        {
-            if (MessageBox.Show("Lưu ý: Xóa bưu phẩm được chọn", "Xóa bưu phẩm", MessageBoxButtons.YesNo) == DialogResult.Yes)
-            {
-                try
-                {
-                    string b_so_id = gr_lke.ActiveRow.Cells["so_id"].Value.ToString().Trim();
-                    if (b_so_id == "")
-                    {
-                        // b_xoa_dong is "C" for the length of the Delete call and "K" afterwards.
-                        b_xoa_dong = "C";
-                        gr_lke.ActiveRow.Delete();
-                        b_xoa_dong = "K";
-                        return;
-                    }
-                    object[] b = new object[] { b_so_id };
-                    try
-                    {
-                        Cthuvien.dbsql.P_GOIHAM(b, "CPN_BILL_XOA");
-                        b_xoa_dong = "C";
-                        gr_lke.ActiveRow.Delete();
-                        b_xoa_dong = "K";
-                        MessageBox.Show("Xóa bưu phẩm thành công");
-                    }
-                    catch (System.Data.SqlClient.SqlException ex)
-                    {
-                        MessageBox.Show("loi: " + ex.Message);
-                        return;
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show("loi: " + ex.Message);
-                        return;
-                    }
-
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show(ex.Message);
-                }
-            }
-            else
-            {
-
-            }
         }
         private void tn_qt_TextChanged(object sender, EventArgs e)
         {
