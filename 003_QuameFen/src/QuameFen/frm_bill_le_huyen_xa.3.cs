@@ -22,7 +22,6 @@ using Infragistics.Win;
 using static Cthuvien.so;
 using static Cthuvien.kieu;
 using static Cthuvien.se;
-using static Cthuvien.se.se_ctu;
 using static Cthuvien.chuyen;
 using static Cthuvien.dbsql;
 namespace QuameFen
