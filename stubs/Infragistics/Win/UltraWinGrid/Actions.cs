@@ -77,6 +77,43 @@ namespace Infragistics.Win.UltraWinGrid
     }
     public delegate void ClickCellEventHandler(object sender, ClickCellEventArgs e);
 
+    public enum MultiCellOperation { Copy, Cut, Delete, Paste, Undo, Redo }
+    [Flags]
+    public enum AllowMultiCellOperation { Default = 0, None = 1, Copy = 2, CopyWithHeaders = 4, Cut = 8, Delete = 16, Paste = 32, Undo = 64, Redo = 128, All = 254 }
+
+    /// <summary>The block of cells an operation covers.</summary>
+    public class MultiCellOperationCells
+    {
+        public MultiCellOperationCells(int rowCount, int columnCount) { RowCount = rowCount; ColumnCount = columnCount; }
+        public int RowCount { get; }
+        public int ColumnCount { get; }
+    }
+
+    public class BeforeMultiCellOperationEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public BeforeMultiCellOperationEventArgs(MultiCellOperation operation, MultiCellOperationCells cells) { Operation = operation; Cells = cells; }
+        public MultiCellOperation Operation { get; }
+        public MultiCellOperationCells Cells { get; }
+        public bool DisplayPromptMsg { get; set; } = true;
+    }
+    public delegate void BeforeMultiCellOperationEventHandler(object sender, BeforeMultiCellOperationEventArgs e);
+
+    public class MultiCellOperationErrorInfo
+    {
+        public MultiCellOperationErrorInfo(MultiCellOperation operation, Exception exception) { Operation = operation; Exception = exception; }
+        public MultiCellOperation Operation { get; }
+        public Exception Exception { get; }
+    }
+
+    /// <summary>An operation failed; Cancel keeps the grid from showing the message.</summary>
+    public class ErrorEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public ErrorEventArgs(MultiCellOperationErrorInfo info) { MultiCellOperationErrorInfo = info; ErrorText = info.Exception.Message; }
+        public MultiCellOperationErrorInfo MultiCellOperationErrorInfo { get; }
+        public string ErrorText { get; set; }
+    }
+    public delegate void ErrorEventHandler(object sender, ErrorEventArgs e);
+
     public class RowEventArgs : EventArgs
     {
         public RowEventArgs(UltraGridRow row) { Row = row; }

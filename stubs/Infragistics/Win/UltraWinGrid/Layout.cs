@@ -43,6 +43,8 @@ namespace Infragistics.Win.UltraWinGrid
         public AllowColSwapping AllowColSwapping { get; set; }
         public AllowAddNew AllowAddNew { get; set; }
         public DefaultableBoolean AllowUpdate { get { return allowUpdate; } set { allowUpdate = value; grid.ApplyLayout(); } }
+        /// <summary>Which operations on several cells at once the user may do (Paste with Ctrl+V).</summary>
+        public AllowMultiCellOperation AllowMultiCellOperations { get; set; }
         public DefaultableBoolean AllowRowFiltering { get; set; }
         public UIElementBorderStyle BorderStyleCell { get; set; }
         public UIElementBorderStyle BorderStyleRow { get; set; }

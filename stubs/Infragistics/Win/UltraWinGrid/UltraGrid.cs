@@ -58,6 +58,48 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Raised before rows are deleted; a handler may cancel, or turn the prompt off.</summary>
         public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
 
+        /// <summary>Raised before a paste of several cells; a handler may cancel it.</summary>
+        public event BeforeMultiCellOperationEventHandler BeforeMultiCellOperation;
+        /// <summary>Raised when an operation fails; unless cancelled there, the message is shown.</summary>
+        public event ErrorEventHandler Error;
+
+        /// <summary>
+        /// Pastes the clipboard's text (rows on lines, cells split by tabs) into the cells from the active cell
+        /// right and down, when the layout allows pasting. True when the key was taken.
+        /// </summary>
+        internal bool PasteClipboard()
+        {
+            if ((DisplayLayout.Override.AllowMultiCellOperations & AllowMultiCellOperation.Paste) == 0) return false;
+            UltraGridCell anchor = ActiveCell;
+            string text = Clipboard.ContainsText() ? Clipboard.GetText() : "";
+            if (anchor == null || text == "") return false;
+            List<string[]> block = new List<string[]>();
+            foreach (string line in text.Replace("\r\n", "\n").TrimEnd('\n').Split('\n')) block.Add(line.Split('\t'));
+            BeforeMultiCellOperationEventArgs be = new BeforeMultiCellOperationEventArgs(MultiCellOperation.Paste, new MultiCellOperationCells(block.Count, block[0].Length));
+            BeforeMultiCellOperation?.Invoke(this, be);
+            if (be.Cancel) return true;
+            List<UltraGridColumn> cols = new List<UltraGridColumn>();
+            bool from = false;
+            foreach (UltraGridColumn c in DisplayLayout.Bands[0].Columns) { if (c == anchor.Column) from = true; if (from && !c.Hidden) cols.Add(c); }
+            int first = anchor.Row.Index, free = Rows.Count - first;
+            try
+            {
+                if (block.Count > free)
+                    throw new InvalidOperationException("Contents being pasted have more rows than what's available starting from the anchor cell. Paste contents have "
+                        + block.Count + " rows but only " + free + " rows are available.");
+                for (int i = 0; i < block.Count; i++)
+                    for (int j = 0; j < block[i].Length && j < cols.Count; j++) Rows[first + i].Cells[cols[j]].Value = block[i][j];
+            }
+            catch (Exception ex)
+            {
+                ErrorEventArgs ee = new ErrorEventArgs(new MultiCellOperationErrorInfo(MultiCellOperation.Paste, ex));
+                Error?.Invoke(this, ee);
+                if (!ee.Cancel) MessageBox.Show(ee.ErrorText);
+            }
+            View.Refresh();
+            return true;
+        }
+
         /// <summary>Raised before a grid action is done; a handler may cancel it.</summary>
         public event BeforeUltraGridPerformActionEventHandler BeforePerformAction;
         /// <summary>Raised before another row becomes the active row.</summary>
@@ -453,6 +495,7 @@ namespace Infragistics.Win.UltraWinGrid
         protected override bool ProcessDataGridViewKey(KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Tab || e.KeyCode == Keys.Enter) { if (grid.ProcessMappedKey(e.KeyData)) return true; }
+            if (e.KeyData == (Keys.Control | Keys.V) && !IsCurrentCellInEditMode && grid.PasteClipboard()) return true;
             return base.ProcessDataGridViewKey(e);
         }
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
