@@ -3,9 +3,14 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinEditors
 {
+    public class EditorButtonEventArgs : System.EventArgs { }
+    public delegate void EditorButtonEventHandler(object sender, EditorButtonEventArgs e);
+
     /// <summary>A text box whose Appearance sets its colours, font and text alignment.</summary>
     public partial class UltraTextEditor : TextBox
     {
+        /// <summary>Raised when one of the editor's buttons is clicked (the callers add none, so it is not raised).</summary>
+        public event EditorButtonEventHandler EditorButtonClick;
         Appearance appearance;
         public Appearance Appearance
         {

@@ -77,6 +77,10 @@ namespace Infragistics.Win.UltraWinGrid
     }
     public delegate void ClickCellEventHandler(object sender, ClickCellEventArgs e);
 
+    // Parameter types of handlers that the callers declare but do not attach to any event.
+    public class AfterSelectChangeEventArgs : EventArgs { }
+    public class AfterColPosChangedEventArgs : EventArgs { }
+
     public enum MultiCellOperation { Copy, Cut, Delete, Paste, Undo, Redo }
     [Flags]
     public enum AllowMultiCellOperation { Default = 0, None = 1, Copy = 2, CopyWithHeaders = 4, Cut = 8, Delete = 16, Paste = 32, Undo = 64, Redo = 128, All = 254 }
