@@ -66,6 +66,13 @@ namespace Infragistics.Win.UltraWinGrid
         internal ColumnHeader(UltraGridColumn column) { this.column = column; }
         public string Caption { get { return column.Caption; } set { column.Caption = value; } }
         public UltraGridColumn Column { get { return column; } }
+        int position;
+        /// <summary>The column's place among the shown columns (the DataGridView's DisplayIndex once it is shown).</summary>
+        public int VisiblePosition
+        {
+            get { DataGridViewColumn c = column.ViewColumn; return c == null ? position : c.DisplayIndex; }
+            set { position = value; DataGridViewColumn c = column.ViewColumn; if (c != null && value >= 0) c.DisplayIndex = System.Math.Min(value, c.DataGridView.Columns.Count - 1); }
+        }
     }
 
     public partial class ColumnsCollection : Infragistics.Shared.DisposableObjectCollectionBase, IEnumerable<UltraGridColumn>

@@ -13,6 +13,8 @@ namespace Infragistics.Win.UltraWinGrid
             SelectedIndexChanged += (s, e) => RowSelected?.Invoke(this, new RowSelectedEventArgs(ActiveRow));
         }
         public RowsCollection Rows { get { return rows.Rows; } }
+        /// <summary>The layout of the rows' grid: its columns and their look.</summary>
+        public UltraGridLayout DisplayLayout { get { return rows.DisplayLayout; } }
         /// <summary>Raised when the chosen row changes (its Row is null when the choice is cleared).</summary>
         public event RowSelectedEventHandler RowSelected;
         public UltraGridRow SelectedRow { get { return ActiveRow; } set { ActiveRow = value; } }
