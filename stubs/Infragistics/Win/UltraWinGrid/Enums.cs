@@ -19,4 +19,8 @@ namespace Infragistics.Win.UltraWinGrid
     public enum ViewStyleBand { Vertical, Horizontal, OutlookGroupBy }
     public enum SortIndicator { Default, None, Ascending, Descending, Disabled }
     public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
+    public enum CellClickAction { Default, Edit, RowSelect, CellSelect, EditAndSelectText }
+    public enum ScrollBounds { ScrollToLastItem, ScrollToFill }
+    public enum RowSelectorHeaderStyle { Default, None, ExtendFirstColumn, SeparateElement, ColumnChooserButton }
+    public enum TabNavigation { NextCell, NextControl }
 }

@@ -28,6 +28,9 @@ namespace Infragistics.Win.UltraWinGrid
         public int MaxColScrollRegions { get; set; }
         public int MaxRowScrollRegions { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
+        public UIElementBorderStyle BorderStyle { get; set; }
+        public ScrollBounds ScrollBounds { get; set; }
+        public TabNavigation TabNavigation { get; set; }
     }
 
     public partial class UltraGridOverride
@@ -57,6 +60,24 @@ namespace Infragistics.Win.UltraWinGrid
         public SelectType SelectTypeCol { get; set; }
         public SelectType SelectTypeRow { get { return selectTypeRow; } set { selectTypeRow = value; grid.ApplyLayout(); } }
         public TipStyle TipStyleScroll { get; set; }
+        public HeaderStyle HeaderStyle { get; set; }
+        public Appearance ActiveCellAppearance { get; set; } = new Appearance();
+        public Appearance CardAreaAppearance { get; set; } = new Appearance();
+        public Appearance CellAppearance { get; set; } = new Appearance();
+        public Appearance GroupByRowAppearance { get; set; } = new Appearance();
+        public Appearance HeaderAppearance { get; set; } = new Appearance();
+        public Appearance RowAppearance { get; set; } = new Appearance();
+        public Appearance TemplateAddRowAppearance { get; set; } = new Appearance();
+        public int CellPadding { get; set; }
+        public CellClickAction CellClickAction { get; set; }
+        public RowSelectorHeaderStyle RowSelectorHeaderStyle { get; set; }
+        /// <summary>False hides the row selectors (the DataGridView's row headers).</summary>
+        public DefaultableBoolean RowSelectors
+        {
+            get { return rowSelectors; }
+            set { rowSelectors = value; grid.View.RowHeadersVisible = value != DefaultableBoolean.False; }
+        }
+        DefaultableBoolean rowSelectors;
     }
 
     public partial class EmptyRowSettings
@@ -68,6 +89,10 @@ namespace Infragistics.Win.UltraWinGrid
     public partial class GroupByBox
     {
         public bool Hidden { get; set; }
+        public Appearance Appearance { get; set; } = new Appearance();
+        public Appearance BandLabelAppearance { get; set; } = new Appearance();
+        public Appearance PromptAppearance { get; set; } = new Appearance();
+        public UIElementBorderStyle BorderStyle { get; set; }
     }
 
     /// <summary>One level of the data; the stand-in shows a single band (the bound table).</summary>
