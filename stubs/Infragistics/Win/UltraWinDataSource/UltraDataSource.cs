@@ -30,6 +30,30 @@ namespace Infragistics.Win.UltraWinDataSource
         public DataColumn Add(string key) { return t.Columns.Add(key, typeof(string)); }
         public DataColumn Add(string key, Type dataType) { return t.Columns.Add(key, dataType); }
         public void Clear() { t.Columns.Clear(); }
+        /// <summary>Adds the designer's columns (UltraDataColumn objects) to the table, in order.</summary>
+        public void AddRange(object[] columns)
+        {
+            foreach (object o in columns)
+            {
+                UltraDataColumn c = (UltraDataColumn)o;
+                c.Column = t.Columns.Add(c.Key, c.DataType);
+            }
+        }
+    }
+
+    /// <summary>A column the designer declares; it becomes a DataColumn of the data source's table when added.</summary>
+    public partial class UltraDataColumn
+    {
+        Type dataType = typeof(string);
+        public UltraDataColumn(string key) { Key = key; }
+        public string Key { get; }
+        internal DataColumn Column { get; set; }
+        /// <summary>The column's type; it can change while the table has no rows.</summary>
+        public Type DataType
+        {
+            get { return dataType; }
+            set { dataType = value; if (Column != null && Column.Table.Rows.Count == 0) Column.DataType = value; }
+        }
     }
 
     public partial class UltraDataRowsCollection
@@ -40,6 +64,8 @@ namespace Infragistics.Win.UltraWinDataSource
         public DataRow this[int index] { get { return t.Rows[index]; } }
         /// <summary>Adds a row with the values in column order.</summary>
         public DataRow Add(object[] values) { return t.Rows.Add(values); }
+        /// <summary>Adds an empty row.</summary>
+        public DataRow Add() { return t.Rows.Add(); }
         public void Clear() { t.Rows.Clear(); }
         public void RemoveAt(int index) { t.Rows.RemoveAt(index); }
     }
