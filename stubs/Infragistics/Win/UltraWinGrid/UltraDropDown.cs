@@ -28,8 +28,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         int Find(string member, string text)
         {
-            if (text == null || Table == null || !Table.Columns.Contains(Key(member))) return -1;
             string key = Key(member);
+            if (text == null || Table == null || !Table.Columns.Contains(key)) return -1;
             for (int i = 0; i < Rows.Count; i++)
                 if (Convert.ToString(Rows[i].Cells[key].Value) == text) return i;
             return -1;
