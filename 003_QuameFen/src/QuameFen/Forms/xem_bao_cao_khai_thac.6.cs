@@ -732,6 +732,63 @@ namespace QuameFen.Forms
 		}
 
         #endregion
+
+        private Infragistics.Win.Misc.UltraButton btn_excel;
+        private System.Windows.Forms.CheckBox chk_cnhanh;
+        private System.ComponentModel.Container components;
+        private Cthuvien.DR_nhapW ddl_buu_cuc;
+        private Cthuvien.DR_nhapE dr_mau;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_bc37;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_bill_cho_xac_nhan;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_bke_hoan;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_cham_cong;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_den_di_ct;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_kt_den_ct;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_lich_su_goi;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_sl_di_th;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_sl_tong_hop;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_sl_xn_den_ct;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_tt_bill;
+        private Infragistics.Win.UltraWinGrid.UltraGrid gr_xem;
+        private Infragistics.Win.Misc.UltraLabel lbl1;
+        private Infragistics.Win.Misc.UltraLabel lbl2;
+        private Infragistics.Win.Misc.UltraLabel lbl3;
+        private Infragistics.Win.Misc.UltraLabel lbl4;
+        private Infragistics.Win.Misc.UltraLabel lblMa_dvi;
+        private Infragistics.Win.Misc.UltraLabel lbl_ma_cbo;
+        private Infragistics.Win.Misc.UltraLabel lbl_mau;
+        private Infragistics.Win.Misc.UltraLabel lblbuu_cuc;
+        private Infragistics.Win.Misc.UltraLabel lbltong;
+        private Cthuvien.DR_nhapW ma_cbo;
+        private Cthuvien.DR_nhapW ma_dt;
+        private System.Windows.Forms.ComboBox ma_dvi;
+        private Cthuvien.DR_nhapW ma_kh;
+        private System.Windows.Forms.MaskedTextBox ngay_c;
+        private System.Windows.Forms.MaskedTextBox ngay_d;
+        private System.Windows.Forms.TextBox ret_ma_kh;
+        private System.Windows.Forms.TextBox ret_tinh;
+        private System.Windows.Forms.TextBox so_hieu;
+        private Infragistics.Win.Misc.UltraButton tt_ct;
+        private Cthuvien.DR_nhapE tt_knai;
+        private Cthuvien.DR_nhapE tt_phat;
+        private Infragistics.Win.Misc.UltraButton ultraButton1;
+        private Infragistics.Win.Misc.UltraButton ultraButton2;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource1;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource10;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource11;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource2;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource3;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource4;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource5;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource6;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource7;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource8;
+        private Infragistics.Win.UltraWinDataSource.UltraDataSource ultraDataSource9;
+        private Infragistics.Win.UltraWinGrid.ExcelExport.UltraGridExcelExporter ultraGridExcelExporter1;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel1;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel2;
+        private Infragistics.Win.Misc.UltraLabel ultraLabel3;
+        private Infragistics.Win.UltraWinToolTip.UltraToolTipManager ultraToolTipManager1;
     }
 }
 #endregion
