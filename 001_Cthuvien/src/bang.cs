@@ -1203,7 +1203,7 @@ namespace Cthuvien
 			int i=Fi_TIM_COL(b_dt,b_ten);
 			if (i!=-1) b_dt.Columns.RemoveAt(i);
 		}
-		public static void P_BO_COT(ref DataTable b_dt, string[] a_ten)
+		public static void P_BO_COT(ref DataTable b_dt, params string[] a_ten)
 		//=========================================
 		{
 			for (int i=0; i<a_ten.Length;i++)  P_BO_COT(ref b_dt,a_ten[i]);

@@ -34,7 +34,6 @@ namespace Express.Forms.GD
             this.txtPhanTich.ReadOnly = true;
 
             // Giấy phép cho EPPlus v5/v6
-            ExcelPackage.LicenseContext = OfficeOpenXml.LicenseContext.Commercial;
         }
 
         #region UI Helpers

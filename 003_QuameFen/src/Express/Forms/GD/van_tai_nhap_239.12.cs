@@ -9,7 +9,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Net.Http;
 using System.Web.Services.Description;
-using System.Windows;
 using System.Windows.Forms;
 using UltraComboEditor = Infragistics.Win.UltraWinEditors.UltraComboEditor;
 using UltraTextEditor = Infragistics.Win.UltraWinEditors.UltraTextEditor;

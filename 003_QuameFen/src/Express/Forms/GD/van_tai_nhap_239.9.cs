@@ -248,14 +248,14 @@ namespace Express.Forms.GD
             {
                 // The import still runs after this message even when no goods type is selected.
                 if (dr_hang.SelectedValue.ToString() == "") { MessageBox.Show("Vui lòng chọn loại hàng"); }
-                nhap_file_SABECO();
+                nhap_file_BELTALIX();
             }
             else if (tt == "COCACOLA")
             {
             }
             else if (tt == "DHL")
             {
-                nhap_file_DHL();
+                nhap_file_DRAVARIO();
             }
             Get_Data();
         }

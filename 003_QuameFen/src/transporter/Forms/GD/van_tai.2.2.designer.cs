@@ -9,6 +9,8 @@ namespace transporter.Forms.GD
     using Infragistics.Win.UltraWinEditors;
     using Infragistics.Win.UltraWinGrid;
     using Infragistics.Win.UltraWinMaskedEdit;
+    using Appearance = Infragistics.Win.Appearance;
+    using AutoCompleteMode = Infragistics.Win.AutoCompleteMode;
 
     public partial class van_tai : fnhap
     {

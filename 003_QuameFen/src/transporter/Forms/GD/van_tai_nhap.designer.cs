@@ -441,13 +441,13 @@ namespace transporter.Forms.GD
 
                             if (chksieuthi.Checked == true)
                             {
-                                DataTable dt_cuoc_sieuthi = P_CUOC_DV((double)2, ma_kh.Text, "", "SIEUTHI",
+                                DataTable dt_cuoc_sieuthi = P_CUOC_DV(2, ma_kh.Text, "", "SIEUTHI",
                                  ccb_kluong.ToString(), "HNI",
                                   0, 0, "0",
                                  cuoc_chinh.Value.ToString(), "HNI", ngay, ma_loai_xe);
 
 
-                                DataTable dt_cuoc_sieuthi_tp = P_CUOC_DV((double)2, ma_kh.Text, gr, "SIEUTHI",
+                                DataTable dt_cuoc_sieuthi_tp = P_CUOC_DV(2, ma_kh.Text, gr, "SIEUTHI",
                                  ccb_kluong.ToString(), "HNI",
                                   0, 0, "0",
                                  cuoc_chinh.Value.ToString(), "HNI", ngay, ma_loai_xe);
@@ -488,7 +488,7 @@ namespace transporter.Forms.GD
 
                                 try
                                 {
-                                    DataTable dt_cuoc_thukhay = P_CUOC_DV((double)2, ma_kh.Text, "", "THUKHAY",
+                                    DataTable dt_cuoc_thukhay = P_CUOC_DV(2, ma_kh.Text, "", "THUKHAY",
                                      ccb_kluong.ToString(), "TQC",
                                       0, 0, "0",
                                      cuoc.ToString(), "TQC", ngay, ma_loai_xe);
@@ -504,7 +504,7 @@ namespace transporter.Forms.GD
 
                                 try
                                 {
-                                    DataTable dt_cuoc_thukhay_tp = P_CUOC_DV((double)2, ma_kh.Text, gr, "THUKHAY",
+                                    DataTable dt_cuoc_thukhay_tp = P_CUOC_DV(2, ma_kh.Text, gr, "THUKHAY",
                                      ccb_kluong.ToString(), "TQC",
                                       0, 0, "0",
                                      cuoc.ToString(), "TQC", ngay, ma_loai_xe);
@@ -581,14 +581,14 @@ namespace transporter.Forms.GD
 
                                         if (kenh_bx == "HNI")
                                         {
-                                            dt_cuoc_bx = P_CUOC_DV((double)2, ma_kh.Text, "", "BOCXEP",
+                                            dt_cuoc_bx = P_CUOC_DV(2, ma_kh.Text, "", "BOCXEP",
                                             ccb_kluong.ToString(), "HNI",
                                              0, 0, "0",
                                             cuoc_chinh.Value.ToString(), "HNI", ngay, ma_loai_xe);
                                         }
                                         else
                                         {
-                                            dt_cuoc_bx = P_CUOC_DV((double)2, ma_kh.Text, "", "BOCXEP",
+                                            dt_cuoc_bx = P_CUOC_DV(2, ma_kh.Text, "", "BOCXEP",
                                             ccb_kluong.ToString(), "TQC",
                                              0, 0, "0",
                                             cuoc_chinh.Value.ToString(), "TQC", ngay, ma_loai_xe);
@@ -598,7 +598,7 @@ namespace transporter.Forms.GD
                                     }
                                     else
                                     {
-                                        dt_cuoc_bx = P_CUOC_DV((double)2, ma_kh.Text, "", "BOCXEP",
+                                        dt_cuoc_bx = P_CUOC_DV(2, ma_kh.Text, "", "BOCXEP",
                                             ccb_kluong.ToString(), nf,
                                              0, 0, "0",
                                             cuoc_chinh.Value.ToString(), xt_ma_kh, ngay, ma_loai_xe);
@@ -620,14 +620,14 @@ namespace transporter.Forms.GD
                                     DataTable dt_cuoc_bx_tp = new DataTable();
                                     if (kenh_bx == "HNI")
                                     {
-                                        dt_cuoc_bx_tp = P_CUOC_DV((double)2, ma_kh.Text, gr, "BOCXEP",
+                                        dt_cuoc_bx_tp = P_CUOC_DV(2, ma_kh.Text, gr, "BOCXEP",
                                          ccb_kluong.ToString(), "HNI",
                                           0, 0, "0",
                                          cuoc_chinh.Value.ToString(), "HNI", ngay, ma_loai_xe);
                                     }
                                     else
                                     {
-                                        dt_cuoc_bx_tp = P_CUOC_DV((double)2, ma_kh.Text, gr, "BOCXEP",
+                                        dt_cuoc_bx_tp = P_CUOC_DV(2, ma_kh.Text, gr, "BOCXEP",
                                          ccb_kluong.ToString(), "TQC",
                                           0, 0, "0",
                                          cuoc_chinh.Value.ToString(), "TQC", ngay, ma_loai_xe);
@@ -662,7 +662,7 @@ namespace transporter.Forms.GD
 
                                 try
                                 {
-                                    DataTable dt_cuoc_quayxe = P_CUOC_DV((double)2, ma_kh.Text, "", "QUAYXE",
+                                    DataTable dt_cuoc_quayxe = P_CUOC_DV(2, ma_kh.Text, "", "QUAYXE",
                                      ccb_kluong.ToString(), "TQC",
                                       0, 0, "0",
                                      cuoc.ToString(), "TQC", ngay, ma_loai_xe);
@@ -679,7 +679,7 @@ namespace transporter.Forms.GD
 
                                 try
                                 {
-                                    DataTable dt_cuoc_quayxe_tp = P_CUOC_DV((double)2, ma_kh.Text, gr, "QUAYXE",
+                                    DataTable dt_cuoc_quayxe_tp = P_CUOC_DV(2, ma_kh.Text, gr, "QUAYXE",
                                      ccb_kluong.ToString(), "TQC",
                                       0, 0, "0",
                                      cuoc.ToString(), "TQC", ngay, ma_loai_xe);
@@ -707,7 +707,7 @@ namespace transporter.Forms.GD
                             if (gio_thuong.Value.ToString() != "0")
                             {
 
-                                DataTable dt_cuoc_pgdt = P_CUOC_DV((double)2, ma_kh.Text, "", "GIO", gio_thuong.Value.ToString(), nf,
+                                DataTable dt_cuoc_pgdt = P_CUOC_DV(2, ma_kh.Text, "", "GIO", gio_thuong.Value.ToString(), nf,
                                     0, 0, "0", cuoc_chinh.Value.ToString(), xt_ma_kh
                                     , ngay, ma_loai_xe);
                                 gthuong = int.Parse(dt_cuoc_pgdt.Rows[0][0].ToString());
@@ -716,7 +716,7 @@ namespace transporter.Forms.GD
                             if (gio_nghi.Value.ToString() != "0")
                             {
 
-                                DataTable dt_cuoc_pgdn = P_CUOC_DV((double)2, ma_kh.Text, "", "GIO_NGHI", gio_nghi.Value.ToString(),
+                                DataTable dt_cuoc_pgdn = P_CUOC_DV(2, ma_kh.Text, "", "GIO_NGHI", gio_nghi.Value.ToString(),
                                     nf, 0, 0, "0", cuoc_chinh.Value.ToString(),
                                     xt_ma_kh
                                     , ngay, ma_loai_xe);

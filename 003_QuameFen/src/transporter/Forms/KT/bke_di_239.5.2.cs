@@ -517,7 +517,7 @@ namespace transporter.Forms.KT
 					}
 					// Export and print both read "<name>.xml" and use "output/" as the output
 					// folder. An error in either is shown to the user and ends the method.
-					this.c_excelmau.InputExcel(dataSet, text3 + ".xml", "output/", ref text5, se_nsd.ten_sv, num, num2, 0f, 0f);
+					c_excelmau.InputExcel(dataSet, text3 + ".xml", "output/", ref text5, se_nsd.ten_sv, num, num2, 0f, 0f);
 					return;
 				}
 				catch (Exception ex2)
@@ -541,7 +541,7 @@ namespace transporter.Forms.KT
 					catch
 					{
 					}
-					this.c_excelmau.PrintExcel(dataSet, text3 + ".xml", "output/", ref text5, se_nsd.ten_sv, num3, num4, 0f, 0f);
+					c_excelmau.PrintExcel(dataSet, text3 + ".xml", "output/", ref text5, se_nsd.ten_sv, num3, num4, 0f, 0f);
 					return;
 				}
 				catch (Exception ex3)

@@ -505,7 +505,7 @@ namespace transporter.Forms.KT
                     catch { }
                     // Both the template name and the DataSet tables BK and CH must match what the
                     // template expects. The export writes under the output/ folder.
-                    this.c_excelmau.InputExcel(lds, ls_bc + ".xml", @"output/", ref ls_export, _nsd.ten_sv, fTop, fLeft, 0, 0);
+                    c_excelmau.InputExcel(lds, ls_bc + ".xml", @"output/", ref ls_export, _nsd.ten_sv, fTop, fLeft, 0, 0);
                 }
                 catch (Exception ex) { MessageBox.Show(ex.Message); }
             }
@@ -520,7 +520,7 @@ namespace transporter.Forms.KT
                         fLeft = float.Parse(_nsd.ten_dbo);
                     }
                     catch { }
-                    this.c_excelmau.PrintExcel(lds, ls_bc + ".xml", @"output/", ref ls_export, _nsd.ten_sv, fTop, fLeft, 0, 0);
+                    c_excelmau.PrintExcel(lds, ls_bc + ".xml", @"output/", ref ls_export, _nsd.ten_sv, fTop, fLeft, 0, 0);
                 }
                 catch (Exception ex) { MessageBox.Show(ex.Message); }
             }

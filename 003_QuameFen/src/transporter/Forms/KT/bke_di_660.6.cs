@@ -270,7 +270,7 @@ namespace transporter.Forms.KT
                         b_tren = float.Parse(x.ten_dbo);
                     }
                     catch { }
-                    QuameFen.c_excelmau.InputExcel(b_tab, ten_bc + ".xml", "output/", ref bien_excel, x.ten_sv, b_le, b_tren, 0f, 0f);
+                    c_excelmau.InputExcel(b_tab, ten_bc + ".xml", "output/", ref bien_excel, x.ten_sv, b_le, b_tren, 0f, 0f);
                 }
                 catch (Exception b_l)
                 { MessageBox.Show(b_l.Message); }
@@ -287,7 +287,7 @@ namespace transporter.Forms.KT
                         b_tren = float.Parse(x.ten_dbo);
                     }
                     catch { }
-                    QuameFen.c_excelmau.PrintExcel(b_tab, ten_bc + ".xml", "output/", ref bien_excel, x.ten_sv, b_le, b_tren, 0f, 0f);
+                    c_excelmau.PrintExcel(b_tab, ten_bc + ".xml", "output/", ref bien_excel, x.ten_sv, b_le, b_tren, 0f, 0f);
                 }
                 catch (Exception b_l)
                 { MessageBox.Show(b_l.Message); }

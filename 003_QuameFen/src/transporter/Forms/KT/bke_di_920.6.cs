@@ -182,7 +182,7 @@ namespace transporter.Forms.KT
             dtbk.Rows.Add();
             dtbk.Rows[0][0] = dtch.Rows[0][0].ToString();
             dtbk.Rows[0][1] = dtm.Rows.Count;
-            dtbk.Rows[0][2] = ((TextBox)ngay_ht).Text;
+            dtbk.Rows[0][2] = ngay_ht.Text;
             dtbk.Rows[0][3] = ap.ten_dvi;
             dtbk.Rows[0][4] = "BẢN KÊ ĐỐI TÁC";
             dtbk.Rows[0][5] = ((TextBox)so_id_ctu).Text;
@@ -703,7 +703,7 @@ namespace transporter.Forms.KT
 						}
 
 					}
-					int bngay_ht=chuyen.CNG_SO(((TextBox)ngay_ht).Text);
+					int bngay_ht=chuyen.CNG_SO(ngay_ht.Text);
 					try
 					{
 						if (b_dvbs.Trim() != "")
