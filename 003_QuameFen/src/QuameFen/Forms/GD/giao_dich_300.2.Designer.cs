@@ -188,7 +188,7 @@ namespace QuameFen.Forms.GD
             btn_in.TabIndex = 13;
             btn_in.Text = "&Xem";
             btn_in.UseVisualStyleBackColor = true;
-            btn_in.Click += new System.EventHandler(btn_in_Click);
+            btn_in.Click += new System.EventHandler(btn_in_ClickAsync);
             // 
             // button5
             // 

@@ -573,7 +573,7 @@ namespace QuameFen.Forms.GD
                     {
                         string so_id = gr_lke.ActiveRow.Cells["so_id"].Text.Trim();
                         khoi_luong_430 khoi_luong = (khoi_luong_430)form2.Ff_MO("khoi_luong_430");
-                        if (khoi_luong == null) khoi_luong = new transporter.Forms.GD.khoi_luong_430(so_id);
+                        if (khoi_luong == null) khoi_luong = new khoi_luong_430(so_id);
                         {
                             khoi_luong.Owner = this;
                             khoi_luong.Show();
@@ -584,7 +584,7 @@ namespace QuameFen.Forms.GD
                     {
                         string so_id = gr_lke.ActiveRow.Cells["so_id"].Text.Trim();
                         frm_sk khoi_luong = (frm_sk)form2.Ff_MO("frm_sk");
-                        if (khoi_luong == null) khoi_luong = new transporter.Forms.GD.frm_sk(so_id);
+                        if (khoi_luong == null) khoi_luong = new frm_sk(so_id);
                         {
                             khoi_luong.Owner = this;
                             khoi_luong.Show();
@@ -599,7 +599,7 @@ namespace QuameFen.Forms.GD
                     {
                         string so_id = gr_lke.ActiveRow.Cells["so_id"].Text.Trim();
                         khoi_luong_430 khoi_luong = (khoi_luong_430)form2.Ff_MO("khoi_luong_430");
-                        if (khoi_luong == null) khoi_luong = new transporter.Forms.GD.khoi_luong_430(so_id);
+                        if (khoi_luong == null) khoi_luong = new khoi_luong_430(so_id);
                         {
                             khoi_luong.Owner = this;
                             khoi_luong.Show();
@@ -610,7 +610,7 @@ namespace QuameFen.Forms.GD
                     {
                         string so_id = gr_lke.ActiveRow.Cells["so_id"].Text.Trim();
                         frm_sk khoi_luong = (frm_sk)form2.Ff_MO("frm_sk");
-                        if (khoi_luong == null) khoi_luong = new transporter.Forms.GD.frm_sk(so_id);
+                        if (khoi_luong == null) khoi_luong = new frm_sk(so_id);
                         {
                             khoi_luong.Owner = this;
                             khoi_luong.Show();
