@@ -20,6 +20,7 @@ namespace Infragistics.Win
         public Color ForeColor { get { return foreColor; } set { foreColor = value; OnChanged(); } }
         public Color BorderColor { get { return borderColor; } set { borderColor = value; OnChanged(); } }
         public Color BorderColor2 { get; set; } = Color.Empty;
+        public Color BorderColor3DBase { get; set; } = Color.Empty;
         public Color BackColorDisabled { get; set; } = Color.Empty;
         public Color BackColorDisabled2 { get; set; } = Color.Empty;
         public Color ForeColorDisabled { get; set; } = Color.Empty;

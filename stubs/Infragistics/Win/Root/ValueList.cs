@@ -23,7 +23,9 @@ namespace Infragistics.Win
 
         string displayText;
         public object DataValue { get; set; }
-        public string DisplayText { get { return displayText ?? (DataValue == null ? "" : DataValue.ToString()); } set { displayText = value; } }
+        public string DisplayText { get { return displayText ?? (DataValue == null ? "" : DataValue.ToString()); } set { displayText = value; DisplayTextChanged?.Invoke(this, EventArgs.Empty); } }
+        /// <summary>Raised when DisplayText is set, so a list showing the item can redraw it.</summary>
+        internal event EventHandler DisplayTextChanged;
         public CheckState CheckState { get; set; }
         public object Tag { get; set; }
         public bool Enabled { get; set; } = true;
@@ -37,16 +39,21 @@ namespace Infragistics.Win
         /// <summary>Raised after any change of the items.</summary>
         public event EventHandler Changed;
         void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
+        /// <summary>Raised, with the item as sender, when the DisplayText of an item added here changes.</summary>
+        public event EventHandler ItemChanged;
+        void Watch(ValueListItem item) { item.DisplayTextChanged -= OnItemChanged; item.DisplayTextChanged += OnItemChanged; }
+        void OnItemChanged(object sender, EventArgs e) { ItemChanged?.Invoke(sender, e); }
 
         public int Count { get { return list.Count; } }
         public ValueListItem this[int index] { get { return list[index]; } }
-        public ValueListItem Add(ValueListItem item) { list.Add(item); OnChanged(); return item; }
+        public ValueListItem Add(ValueListItem item) { list.Add(item); Watch(item); OnChanged(); return item; }
         public ValueListItem Add(object dataValue) { return Add(new ValueListItem(dataValue)); }
         public ValueListItem Add(object dataValue, string displayText) { return Add(new ValueListItem(dataValue, displayText)); }
-        public void AddRange(ValueListItem[] items) { list.AddRange(items); OnChanged(); }
-        public void Insert(int index, ValueListItem item) { list.Insert(index, item); OnChanged(); }
+        public void AddRange(ValueListItem[] items) { list.AddRange(items); foreach (ValueListItem it in items) Watch(it); OnChanged(); }
+        public void Insert(int index, ValueListItem item) { list.Insert(index, item); Watch(item); OnChanged(); }
         public void Remove(ValueListItem item) { list.Remove(item); OnChanged(); }
         public void RemoveAt(int index) { list.RemoveAt(index); OnChanged(); }
+        public void Remove(int index) { RemoveAt(index); }
         public void Clear() { list.Clear(); OnChanged(); }
         public bool Contains(ValueListItem item) { return list.Contains(item); }
         public int IndexOf(ValueListItem item) { return list.IndexOf(item); }
@@ -54,7 +61,7 @@ namespace Infragistics.Win
         public IEnumerator<ValueListItem> GetEnumerator() { return list.GetEnumerator(); }
         IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
 
-        object IList.this[int index] { get { return list[index]; } set { list[index] = (ValueListItem)value; OnChanged(); } }
+        object IList.this[int index] { get { return list[index]; } set { list[index] = (ValueListItem)value; Watch(list[index]); OnChanged(); } }
         bool IList.IsReadOnly { get { return false; } }
         bool IList.IsFixedSize { get { return false; } }
         int IList.Add(object value) { Add(value as ValueListItem ?? new ValueListItem(value)); return list.Count - 1; }

@@ -68,5 +68,17 @@ namespace Infragistics.Win.UltraWinDataSource
         public DataRow Add() { return t.Rows.Add(); }
         public void Clear() { t.Rows.Clear(); }
         public void RemoveAt(int index) { t.Rows.RemoveAt(index); }
+        /// <summary>Adds the designer's rows (UltraDataRow objects) to the table, in order.</summary>
+        public void AddRange(object[] rows)
+        {
+            foreach (object o in rows) Add(((UltraDataRow)o).Values);
+        }
+    }
+
+    /// <summary>A row the designer declares with its values in column order (fewer values leave the rest empty).</summary>
+    public partial class UltraDataRow
+    {
+        public UltraDataRow(object[] values) { Values = values ?? new object[0]; }
+        internal object[] Values { get; }
     }
 }

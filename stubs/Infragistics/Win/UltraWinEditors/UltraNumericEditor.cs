@@ -1,7 +1,8 @@
-// Stand-in for Infragistics (Infragistics.Win.UltraWinEditors.UltraNumericEditor), written from the callers in this repo.
+// Stand-in for Infragistics (Infragistics.Win.UltraWinEditors.UltraNumericEditor and its bases), written from the callers in this repo.
 using System;
 using System.Globalization;
 using System.Windows.Forms;
+using Infragistics.Win.UltraWinMaskedEdit;
 
 namespace Infragistics.Win.UltraWinEditors
 {
@@ -11,13 +12,28 @@ namespace Infragistics.Win.UltraWinEditors
     /// A text box for numbers. MaskInput ("{LOC}-nnn,nnn.nn": n a digit, "-" allows a sign, "." the decimals)
     /// limits the keys typed; Value is the number typed.
     /// </summary>
-    public partial class UltraNumericEditor : TextBox
+    public partial class UltraNumericEditorBase : UltraWinEditorMaskedControlBase
     {
         Appearance appearance;
         string mask = "";
         public char PromptChar { get; set; } = '_';
         public NumericType NumericType { get; set; }
         public string MaskInput { get { return mask; } set { mask = value ?? ""; } }
+        public MaskMode MaskDisplayMode { get; set; }
+        public MaskMode MaskClipMode { get; set; }
+        public bool AlwaysInEditMode { get; set; }
+        /// <summary>The bounds of Value (null: none); a number outside them is brought back to the bound on leaving.</summary>
+        public object MinValue { get; set; }
+        public object MaxValue { get; set; }
+        /// <summary>Raised when the number shown changes.</summary>
+        public event EventHandler ValueChanged;
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); ValueChanged?.Invoke(this, EventArgs.Empty); }
+        protected override void OnValidating(System.ComponentModel.CancelEventArgs e)
+        {
+            if (MaxValue != null && Convert.ToDecimal(Value) > Convert.ToDecimal(MaxValue)) Value = MaxValue;
+            else if (MinValue != null && Convert.ToDecimal(Value) < Convert.ToDecimal(MinValue)) Value = MinValue;
+            base.OnValidating(e);
+        }
         public Appearance Appearance
         {
             get { if (appearance == null) Appearance = new Appearance(); return appearance; }
@@ -54,4 +70,9 @@ namespace Infragistics.Win.UltraWinEditors
             e.Handled = true;
         }
     }
+
+    /// <summary>The base of the masked editors; ReadOnly is the text box's own.</summary>
+    public partial class UltraWinEditorMaskedControlBase : TextBox { }
+
+    public partial class UltraNumericEditor : UltraNumericEditorBase { }
 }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinMaskedEdit
 {
     public enum MaskMode { Raw, IncludeLiterals, IncludePromptChars, IncludeBoth }
-    public enum EditAsType { UseSpecifiedMask, String, Integer, Double, Currency, DateTime }
+    public enum EditAsType { UseSpecifiedMask, String, Integer, Double, Currency, DateTime, Date, Mask }
     public class MaskChangedEventArgs : System.EventArgs { }
 
     /// <summary>
