@@ -4,7 +4,7 @@ namespace Infragistics.Shared
 {
     public abstract class KeyedSubObjectBase
     {
-        public abstract string Key { get; }
+        public abstract string Key { get; set; }
     }
 
     public abstract class DisposableObjectCollectionBase

@@ -9,7 +9,10 @@ namespace Infragistics.Win.UltraWinGrid
     public enum UltraGridAction
     {
         EnterEditMode, ExitEditMode, AddNewRow, NextCellByTab, PrevCellByTab, NextRowByTab, NextCell, PrevCell,
-        BelowCell, AboveCell, NextRow, PrevRow, FirstRowInBand, LastRowInBand, DeleteRows, UndoCell, CommitRow
+        BelowCell, AboveCell, NextRow, PrevRow, FirstRowInBand, LastRowInBand, DeleteRows, UndoCell, CommitRow,
+        AppendRow, AppendRowBelow, BelowRow, AboveRow, PrevRowInBand, PrevRowFirstCell, LastRowInGrid, FirstRowInGrid, DataRowsScrollToNext,
+        ActivateCell, DeactivateCell, ToggleCellSel, Paste, ShowRowFilters, EnterEditModeAndDropdown, CommitRowIfDataChanged,
+        ActivateAndScrollRowIntoView, DeleteSelectedRows
     }
 
     /// <summary>What the grid is doing, matched against key mappings.</summary>

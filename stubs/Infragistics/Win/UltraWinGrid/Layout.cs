@@ -14,8 +14,14 @@ namespace Infragistics.Win.UltraWinGrid
             Grid = grid;
             Override = new UltraGridOverride(grid);
             Bands = new BandsCollection(new UltraGridBand(grid, 0));
+            BandsSerializer = new BandsSerializer(this);
         }
         public BandsCollection Bands { get; }
+        /// <summary>Takes the bands the designer made: the first one's columns join the grid's band.</summary>
+        public BandsSerializer BandsSerializer { get; }
+        public RowsCollection Rows { get { return Grid.Rows; } }
+        public LoadStyle LoadStyle { get; set; }
+        public UltraWinScrollBar.ScrollBarLook ScrollBarLook { get; set; }
         public UltraGridOverride Override { get; }
         public EmptyRowSettings EmptyRowSettings { get; } = new EmptyRowSettings();
         public GroupByBox GroupByBox { get; } = new GroupByBox();
@@ -41,11 +47,23 @@ namespace Infragistics.Win.UltraWinGrid
         SelectType selectTypeRow;
         internal UltraGridOverride(UltraGrid grid) { this.grid = grid; }
         /// <summary>Look of the active row; shown as the selection colours of the grid.</summary>
-        public Appearance ActiveRowAppearance { get { return activeRow; } set { activeRow = value; grid.ApplyLayout(); } }
+        public Appearance ActiveRowAppearance { get { return activeRow; } set { activeRow = value; grid?.ApplyLayout(); } }
+        /// <summary>False keeps the user from deleting rows.</summary>
+        public DefaultableBoolean AllowDelete { get; set; }
+        /// <summary>None keeps the user from changing column widths.</summary>
+        public AllowColSizing AllowColSizing
+        {
+            get { return allowColSizing; }
+            set { allowColSizing = value; if (grid != null) grid.View.AllowUserToResizeColumns = value != AllowColSizing.None; }
+        }
+        AllowColSizing allowColSizing;
+        public TipStyle TipStyleCell { get; set; }
+        public FilterUIType FilterUIType { get; set; }
+        public FilterOperatorDefaultValue FilterOperatorDefaultValue { get; set; }
         public AllowColMoving AllowColMoving { get; set; }
         public AllowColSwapping AllowColSwapping { get; set; }
         public AllowAddNew AllowAddNew { get; set; }
-        public DefaultableBoolean AllowUpdate { get { return allowUpdate; } set { allowUpdate = value; grid.ApplyLayout(); } }
+        public DefaultableBoolean AllowUpdate { get { return allowUpdate; } set { allowUpdate = value; grid?.ApplyLayout(); } }
         /// <summary>Which operations on several cells at once the user may do (Paste with Ctrl+V).</summary>
         public AllowMultiCellOperation AllowMultiCellOperations { get; set; }
         public DefaultableBoolean AllowRowFiltering { get; set; }
@@ -58,7 +76,7 @@ namespace Infragistics.Win.UltraWinGrid
         public RowSizing RowSizing { get; set; }
         public SelectType SelectTypeCell { get; set; }
         public SelectType SelectTypeCol { get; set; }
-        public SelectType SelectTypeRow { get { return selectTypeRow; } set { selectTypeRow = value; grid.ApplyLayout(); } }
+        public SelectType SelectTypeRow { get { return selectTypeRow; } set { selectTypeRow = value; grid?.ApplyLayout(); } }
         public TipStyle TipStyleScroll { get; set; }
         public HeaderStyle HeaderStyle { get; set; }
         public Appearance ActiveCellAppearance { get; set; } = new Appearance();
@@ -75,7 +93,7 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean RowSelectors
         {
             get { return rowSelectors; }
-            set { rowSelectors = value; grid.View.RowHeadersVisible = value != DefaultableBoolean.False; }
+            set { rowSelectors = value; if (grid != null) grid.View.RowHeadersVisible = value != DefaultableBoolean.False; }
         }
         DefaultableBoolean rowSelectors;
     }
@@ -86,27 +104,74 @@ namespace Infragistics.Win.UltraWinGrid
         public EmptyRowStyle Style { get; set; }
     }
 
-    public partial class GroupByBox
+    public abstract partial class SpecialBoxBase
     {
         public bool Hidden { get; set; }
         public Appearance Appearance { get; set; } = new Appearance();
+        public UIElementBorderStyle BorderStyle { get; set; }
+    }
+
+    public partial class GroupByBox : SpecialBoxBase
+    {
         public Appearance BandLabelAppearance { get; set; } = new Appearance();
         public Appearance PromptAppearance { get; set; } = new Appearance();
-        public UIElementBorderStyle BorderStyle { get; set; }
     }
 
     /// <summary>One level of the data; the stand-in shows a single band (the bound table).</summary>
     public partial class UltraGridBand
     {
-        internal UltraGridBand(UltraGrid grid, int index) { Index = index; Columns = new ColumnsCollection(grid, this); }
-        public int Index { get; }
+        internal UltraGridBand(UltraGrid grid, int index) { Index = index; Key = "Band " + index; Columns = new ColumnsCollection(grid, this); Override = new UltraGridOverride(grid); }
+        /// <summary>A band made by the designer: its columns join a grid through the layout's BandsSerializer.</summary>
+        public UltraGridBand(string key, int parentIndex) : this((UltraGrid)null, 0) { Key = key; ParentIndex = parentIndex; }
+        public string Key { get; }
+        internal int ParentIndex = -1;
+        public int Index { get; internal set; }
         public ColumnsCollection Columns { get; }
+        public UltraGridOverride Override { get; }
+        public bool GroupHeadersVisible { get; set; } = true;
+        public ExcludeFromColumnChooser ExcludeFromColumnChooser { get; set; }
+        public SummarySettingsCollection Summaries { get; } = new SummarySettingsCollection();
+        public string SummaryFooterCaption { get; set; }
+    }
+
+    /// <summary>The designer's way of handing bands to the layout.</summary>
+    public partial class BandsSerializer
+    {
+        readonly UltraGridLayout layout;
+        internal BandsSerializer(UltraGridLayout layout) { this.layout = layout; }
+        /// <summary>The top band's columns join the grid's band (the stand-in shows one band); a child band is kept in Bands.</summary>
+        public void Add(UltraGridBand band)
+        {
+            if (band.ParentIndex < 0) { layout.Bands[0].Columns.TakeAll(band.Columns); layout.Grid.SyncColumns(); }
+            else layout.Bands.Add(band);
+        }
+        public void Add(object band) { if (band is UltraGridBand b) Add(b); }
+    }
+
+    /// <summary>Totals the band shows under its rows.</summary>
+    public partial class SummarySettings
+    {
+        internal SummarySettings(SummaryType type, UltraGridColumn column) { SummaryType = type; SourceColumn = column; }
+        public SummaryType SummaryType { get; }
+        public UltraGridColumn SourceColumn { get; }
+        public SummaryDisplayAreas SummaryDisplayArea { get; set; }
+    }
+
+    public partial class SummarySettingsCollection : IEnumerable<SummarySettings>
+    {
+        readonly List<SummarySettings> list = new List<SummarySettings>();
+        public int Count { get { return list.Count; } }
+        public SummarySettings Add(SummaryType type, UltraGridColumn column) { SummarySettings s = new SummarySettings(type, column); list.Add(s); return s; }
+        public void Clear() { list.Clear(); }
+        public IEnumerator<SummarySettings> GetEnumerator() { return list.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
     }
 
     public partial class BandsCollection : IEnumerable<UltraGridBand>
     {
         readonly List<UltraGridBand> list = new List<UltraGridBand>();
         internal BandsCollection(UltraGridBand first) { list.Add(first); }
+        internal void Add(UltraGridBand band) { band.Index = list.Count; list.Add(band); }
         public int Count { get { return list.Count; } }
         public UltraGridBand this[int index] { get { return list[index]; } }
         public IEnumerator<UltraGridBand> GetEnumerator() { return list.GetEnumerator(); }

@@ -23,10 +23,31 @@ namespace Infragistics.Win.UltraWinGrid
         public int ListIndex { get { return Index; } }
         public bool IsAddRow { get { return false; } }
         public bool IsDataRow { get { return true; } }
-        public Appearance Appearance { get; set; } = new Appearance();
+        Appearance appearance, cellAppearance;
+        /// <summary>Look of the row; its colours and font show on the row's cells.</summary>
+        public Appearance Appearance { get { return Look(ref appearance, null); } set { Look(ref appearance, value); } }
+        /// <summary>Look of the row's cells; over the row's Appearance.</summary>
+        public Appearance CellAppearance { get { return Look(ref cellAppearance, null); } set { Look(ref cellAppearance, value); } }
+        /// <summary>Gets (made on first use) or sets an appearance whose changes repaint the row.</summary>
+        internal Appearance Look(ref Appearance field, Appearance value)
+        {
+            if (value == null && field != null) return field;
+            field = value ?? new Appearance();
+            field.Changed += (s, e) => Refresh();
+            Refresh();
+            return field;
+        }
+        internal bool HasLook { get { return appearance != null || cellAppearance != null; } }
+        internal void ShowLook(System.Windows.Forms.DataGridViewCellStyle st)
+        {
+            if (appearance != null) UltraGridColumn.Show(appearance, st);
+            if (cellAppearance != null) UltraGridColumn.Show(cellAppearance, st);
+        }
         public bool Selected { get { return selected; } set { selected = value; Grid.ShowSelected(this); } }
         public bool Hidden { get { return hidden; } set { hidden = value; Grid.ShowHidden(this); } }
 
+        /// <summary>True when a row follows this one in its collection.</summary>
+        public bool HasNextSibling() { int i = Index; return i >= 0 && i < Grid.Rows.Count - 1; }
         /// <summary>Makes this the active row.</summary>
         public bool Activate() { Grid.ActiveRow = this; return Grid.ActiveRow == this; }
         /// <summary>Deletes the DataRow behind this row from its table.</summary>
@@ -41,6 +62,27 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Ends the edit of the DataRow.</summary>
         public bool Update() { Grid.View.EndEdit(); if (DataRow.RowState != DataRowState.Deleted) DataRow.EndEdit(); return true; }
         public void Refresh() { Grid.View.Invalidate(); }
+    }
+
+    /// <summary>The selected rows of a grid.</summary>
+    public partial class Selected
+    {
+        readonly UltraGrid grid;
+        internal Selected(UltraGrid grid) { this.grid = grid; }
+        public SelectedRowsCollection Rows
+        {
+            get { List<UltraGridRow> l = new List<UltraGridRow>(); foreach (UltraGridRow r in grid.Rows) if (r.Selected) l.Add(r); return new SelectedRowsCollection(l); }
+        }
+    }
+
+    public partial class SelectedRowsCollection : IEnumerable<UltraGridRow>
+    {
+        readonly List<UltraGridRow> list;
+        internal SelectedRowsCollection(List<UltraGridRow> list) { this.list = list; }
+        public int Count { get { return list.Count; } }
+        public UltraGridRow this[int index] { get { return list[index]; } }
+        public IEnumerator<UltraGridRow> GetEnumerator() { return list.GetEnumerator(); }
+        IEnumerator IEnumerable.GetEnumerator() { return list.GetEnumerator(); }
     }
 
     /// <summary>The rows of the grid; built from the bound DataView and rebuilt when the view changes.</summary>
@@ -91,7 +133,16 @@ namespace Infragistics.Win.UltraWinGrid
         public UltraGridRow Row { get; }
         public UltraGridColumn Column { get; }
         public UltraGridBand Band { get { return Column.Band; } }
-        public Appearance Appearance { get; set; } = new Appearance();
+        Appearance appearance;
+        /// <summary>Look of the cell; its colours and font show over the row's.</summary>
+        public Appearance Appearance { get { return Row.Look(ref appearance, null); } set { Row.Look(ref appearance, value); } }
+        /// <summary>Copies the row's and the cell's set looks onto the style the cell is drawn with.</summary>
+        internal void ShowLook(System.Windows.Forms.DataGridViewCellStyle st)
+        {
+            Row.ShowLook(st);
+            if (appearance != null) UltraGridColumn.Show(appearance, st);
+        }
+        internal bool HasLook { get { return appearance != null || Row.HasLook; } }
         public Activation Activation { get; set; }
         public bool Selected { get; set; }
 
@@ -133,6 +184,8 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>The editor of the cell in edit mode (works on the grid's editing text box).</summary>
         public EmbeddableEditorBase EditorResolved { get { return new EmbeddableEditorBase(Row.Grid.EditingBox); } }
         public bool Activate() { Row.Grid.ActiveCell = this; return Row.Grid.ActiveCell == this; }
+        /// <summary>The element that draws the cell: its Rect is where the cell shows in the grid.</summary>
+        public UIElement GetUIElement() { return new UIElement(Row.Grid, Row.Grid.CellRect(this)); }
         public void SetValue(object value, bool storeInUndo) { Value = value; }
 
         static object Convert(object value, Type t)

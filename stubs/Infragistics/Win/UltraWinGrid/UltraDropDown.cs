@@ -5,10 +5,13 @@ using System.Data;
 namespace Infragistics.Win.UltraWinGrid
 {
     /// <summary>A grid of choices that a grid column uses as its ValueList: ValueMember is stored, DisplayMember shown.</summary>
-    public class UltraDropDown : UltraGrid, IValueList
+    public class UltraDropDown : UltraGrid, UltraDropDownBase, IValueList
     {
         public string ValueMember { get; set; } = "";
         public string DisplayMember { get; set; } = "";
+        /// <summary>Width of the opened list; 0 keeps the column's width.</summary>
+        public int DropDownWidth { get; set; }
+        public DropDownSearchMethod DropDownSearchMethod { get; set; }
         /// <summary>The row last chosen (the active row).</summary>
         public UltraGridRow SelectedRow { get { return ActiveRow; } set { ActiveRow = value; } }
 

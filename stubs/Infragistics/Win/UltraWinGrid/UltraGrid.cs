@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinGrid
@@ -11,7 +12,7 @@ namespace Infragistics.Win.UltraWinGrid
     /// A grid that binds a DataTable / DataView / DataSet (+DataMember) / UltraDataSource and shows it in a DataGridView.
     /// Rows are the rows of the bound DataView in view order; cell values read and write the DataRow.
     /// </summary>
-    public partial class UltraGrid : Control
+    public partial class UltraGrid : Control, UltraGridBase
     {
         /// <summary>The DataGridView that shows the data.</summary>
         internal readonly GridView View;
@@ -42,11 +43,45 @@ namespace Infragistics.Win.UltraWinGrid
             View.CellClick += (s, e) => OnClick(e);
             View.CellValueChanged += (s, e) => { UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex); if (c != null) AfterCellUpdate?.Invoke(this, new CellEventArgs(c)); };
             View.CellClick += (s, e) => { UltraGridCell c = e.RowIndex >= 0 ? ActiveCell : null; if (c != null) ClickCell?.Invoke(this, new ClickCellEventArgs(c)); };
+            View.EditingControlShowing += (s, e) => { UltraGridCell c = ActiveCell; if (c != null && e.Control is TextBox tb) c.Column.SetUpEditor(tb); };
+            View.CellMouseEnter += (s, e) => { UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex); if (c != null) MouseEnterElement?.Invoke(this, new UIElementEventArgs(c.GetUIElement())); };
             Controls.Add(View);
             ApplyLayout();
         }
 
         public UltraGridLayout DisplayLayout { get; }
+        public DefaultableBoolean UseOsThemes { get; set; }
+        public DefaultableBoolean UseFlatMode { get; set; }
+        /// <summary>What the grid does when a row's update is cancelled.</summary>
+        public RowUpdateCancelAction RowUpdateCancelAction { get; set; }
+        /// <summary>Raised before the active cell loses activation; a handler may cancel, keeping it active.</summary>
+        public event CancelEventHandler BeforeCellDeactivate;
+        /// <summary>Raised before the active row loses activation; a handler may cancel.</summary>
+        public event CancelEventHandler BeforeRowDeactivate;
+        /// <summary>Raised when the mouse enters a cell.</summary>
+        public event UIElementEventHandler MouseEnterElement;
+
+        /// <summary>Raises BeforeRowDeactivate / BeforeCellDeactivate when the current cell is to move to these view indexes; true when cancelled.</summary>
+        internal bool OnBeforeDeactivate(int rowIndex, int colIndex)
+        {
+            System.Drawing.Point p = View.CurrentCellAddress;
+            if (p.Y < 0 || p.X < 0 || (p.Y == rowIndex && p.X == colIndex)) return false;
+            CancelEventArgs e = new CancelEventArgs();
+            if (p.Y != rowIndex) BeforeRowDeactivate?.Invoke(this, e);
+            if (!e.Cancel) BeforeCellDeactivate?.Invoke(this, e);
+            return e.Cancel;
+        }
+
+        /// <summary>Where a cell shows, in the grid's client area (empty when it is not on screen).</summary>
+        internal System.Drawing.Rectangle CellRect(UltraGridCell cell)
+        {
+            int y = ViewIndex(cell.Row);
+            DataGridViewColumn vc = cell.Column.ViewColumn;
+            if (y < 0 || vc == null) return System.Drawing.Rectangle.Empty;
+            System.Drawing.Rectangle r = View.GetCellDisplayRectangle(vc.Index, y, false);
+            r.Offset(View.Location);
+            return r;
+        }
         public RowsCollection Rows { get; }
         public GridKeyActionMappings KeyActionMappings { get; } = new GridKeyActionMappings();
         /// <summary>Raised after a data source is bound, so the caller can set up columns.</summary>
@@ -283,14 +318,41 @@ namespace Infragistics.Win.UltraWinGrid
             switch (action)
             {
                 case UltraGridAction.EnterEditMode:
+                case UltraGridAction.EnterEditModeAndDropdown:
                     if (cell == null || !cell.CanEnterEditMode) return false;
                     return View.BeginEdit(false);
                 case UltraGridAction.ExitEditMode:
                 case UltraGridAction.CommitRow:
+                case UltraGridAction.CommitRowIfDataChanged:
                     return View.EndEdit();
+                case UltraGridAction.DeactivateCell:
+                    activeCell = null;
+                    return View.EndEdit();
+                case UltraGridAction.ActivateCell:
+                    if (cell != null) return true;
+                    if (ActiveRow == null || FirstColumnIndex() < 0) return false;
+                    ActiveCell = ActiveRow.Cells[FirstColumnIndex()]; return true;
+                case UltraGridAction.ToggleCellSel:
+                    if (cell == null) return false;
+                    cell.Selected = !cell.Selected; return true;
+                case UltraGridAction.Paste:
+                    return PasteClipboard();
+                case UltraGridAction.DataRowsScrollToNext:
+                    if (View.FirstDisplayedScrollingRowIndex < 0 || View.FirstDisplayedScrollingRowIndex >= View.Rows.Count - 1) return false;
+                    View.FirstDisplayedScrollingRowIndex++; return true;
+                case UltraGridAction.ActivateAndScrollRowIntoView:
+                    int ar = ViewIndex(ActiveRow);
+                    if (ar < 0 || !View.Rows[ar].Visible) return false;
+                    View.FirstDisplayedScrollingRowIndex = ar; return true;
+                case UltraGridAction.PrevRowFirstCell:
+                    UltraGridRow pr = ActiveRow;
+                    if (pr == null || pr.Index <= 0 || FirstColumnIndex() < 0) return false;
+                    View.EndEdit(); ActiveCell = Rows[pr.Index - 1].Cells[FirstColumnIndex()]; return true;
                 case UltraGridAction.UndoCell:
                     return View.CancelEdit();
                 case UltraGridAction.AddNewRow:
+                case UltraGridAction.AppendRow:
+                case UltraGridAction.AppendRowBelow:
                     return AddNewRow() != null;
                 case UltraGridAction.NextCellByTab:
                 case UltraGridAction.NextCell:
@@ -301,20 +363,47 @@ namespace Infragistics.Win.UltraWinGrid
                     return MoveCell(cell, -1);
                 case UltraGridAction.BelowCell:
                 case UltraGridAction.NextRow:
+                case UltraGridAction.BelowRow:
                     return MoveRow(cell, +1);
                 case UltraGridAction.AboveCell:
                 case UltraGridAction.PrevRow:
+                case UltraGridAction.AboveRow:
+                case UltraGridAction.PrevRowInBand:
                     return MoveRow(cell, -1);
                 case UltraGridAction.FirstRowInBand:
+                case UltraGridAction.FirstRowInGrid:
                     if (Rows.Count == 0) return false; ActiveRow = Rows[0]; return true;
                 case UltraGridAction.LastRowInBand:
+                case UltraGridAction.LastRowInGrid:
                     if (Rows.Count == 0) return false; ActiveRow = Rows[Rows.Count - 1]; return true;
+                case UltraGridAction.DeleteSelectedRows:
+                    return DeleteSelectedRows(false);
                 case UltraGridAction.DeleteRows:
+                    if (DisplayLayout.Override.AllowDelete == DefaultableBoolean.False) return false;
                     bool any = false;
                     foreach (UltraGridRow r in Rows) if (r.Selected) { r.Delete(false); any = true; }
                     return any;
             }
             return false;
+        }
+
+        /// <summary>Does a grid action; the flags (shift, control held) do not change what the stand-in does.</summary>
+        public bool PerformAction(UltraGridAction action, bool shiftKeyDown, bool ctlKeyDown) { return PerformAction(action); }
+
+        /// <summary>The selected rows.</summary>
+        public Selected Selected { get { return new Selected(this); } }
+
+        /// <summary>Deletes the selected rows after BeforeRowsDeleted (and the user's yes, when a prompt is asked).</summary>
+        public void DeleteSelectedRows() { DeleteSelectedRows(true); }
+        bool DeleteSelectedRows(bool displayPrompt)
+        {
+            if (DisplayLayout.Override.AllowDelete == DefaultableBoolean.False) return false;
+            List<UltraGridRow> sel = new List<UltraGridRow>();
+            foreach (UltraGridRow r in Rows) if (r.Selected) sel.Add(r);
+            if (sel.Count == 0 || OnBeforeRowsDeleted(sel.ToArray(), displayPrompt)) return false;
+            View.EndEdit();
+            foreach (UltraGridRow r in sel) if (r.DataRow.RowState != DataRowState.Deleted && r.DataRow.RowState != DataRowState.Detached) r.DataRow.Delete();
+            return true;
         }
 
         /// <summary>Adds a row to the bound table (repeating the previous row's values when AllowAddNew says so) and activates it.</summary>
@@ -435,7 +524,11 @@ namespace Infragistics.Win.UltraWinGrid
         {
             ColumnsCollection cols = DisplayLayout.Bands[0].Columns;
             foreach (UltraGridColumn c in cols) c.Sync();
-            for (int i = 0; i < cols.Count; i++) { DataGridViewColumn vc = cols[i].ViewColumn; if (vc != null) vc.DisplayIndex = Math.Min(i, View.Columns.Count - 1); }
+            // Shown in collection order, except that a column given a VisiblePosition takes that place.
+            List<UltraGridColumn> order = new List<UltraGridColumn>(cols);
+            order = order.Select((c, i) => new { c, k = c.Header.PositionSet ? c.Header.Position : i, i }).OrderBy(x => x.k).ThenBy(x => x.i).Select(x => x.c).ToList();
+            int n = 0;
+            foreach (UltraGridColumn c in order) { DataGridViewColumn vc = c.ViewColumn; if (vc != null) vc.DisplayIndex = Math.Min(n++, View.Columns.Count - 1); }
         }
 
         /// <summary>Copies the layout settings onto the DataGridView.</summary>
@@ -470,6 +563,7 @@ namespace Infragistics.Win.UltraWinGrid
         void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex);
+            if (c != null && c.HasLook) c.ShowLook(e.CellStyle);
             if (c == null || (c.Column.ValueList == null && string.IsNullOrEmpty(c.Column.Format))) return;
             e.Value = c.Column.TextOf(e.Value); e.FormattingApplied = true;
         }
@@ -500,7 +594,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
         protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
         {
-            if (rowIndex >= 0 && columnIndex >= 0 && grid.OnBeforeCellActivate(rowIndex, columnIndex)) return false;
+            if (rowIndex >= 0 && columnIndex >= 0 && (grid.OnBeforeDeactivate(rowIndex, columnIndex) || grid.OnBeforeCellActivate(rowIndex, columnIndex))) return false;
             return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
         }
     }

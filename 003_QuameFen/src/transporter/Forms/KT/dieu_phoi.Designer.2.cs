@@ -1,0 +1,833 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using Cthuvien;
+using Infragistics.Win.Misc;
+using Infragistics.Win.UltraWinGrid;
+using Infragistics.Win.UltraWinEditors;
+using Infragistics.Win.UltraWinDataSource;
+
+namespace transporter.Forms.KT
+{
+    partial class dieu_phoi
+    {
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.gr_lke = new UltraGrid();
+            this.ultraDataSource1 = new UltraDataSource();
+            this.gr_ctu = new UltraGrid();
+            this.ultraDataSource2 = new UltraDataSource();
+            this.ultraLabel1 = new UltraLabel();
+            this.btn_xn = new UltraButton();
+            this.lbl_ct = new UltraLabel();
+            this.btn_moi = new UltraButton();
+            this.ultraButton3 = new UltraButton();
+            this.ultraLabel5 = new UltraLabel();
+            this.tui_so = new so();
+            this.gr_ctu_xn = new UltraGrid();
+            this.ultraDataSource3 = new UltraDataSource();
+            this.ngay_ht = new ngay();
+            this.so_hieu = new System.Windows.Forms.TextBox();
+            this.ultraLabel3 = new UltraLabel();
+            this.ultraLabel7 = new UltraLabel();
+            this.ten_ctu = new nd();
+            this.btn_ton = new UltraButton();
+            this.chk_lactuyen = new System.Windows.Forms.CheckBox();
+            this.ultraLabel2 = new UltraLabel();
+            this.gio = new nd();
+            this.ultraLabel4 = new UltraLabel();
+            this.so_id_ctu = new ma();
+            this.btn_excel = new UltraButton();
+            this.ngay_dk_den = new ngay();
+            this.ultraLabel6 = new UltraLabel();
+            this.dr_mau = new DR_nhapE();
+            this.lbl_mau = new UltraLabel();
+            this.chk_tn = new System.Windows.Forms.CheckBox();
+            this.dr_den = new UltraDropDown();
+            this.ultraDataSource4 = new UltraDataSource();
+            this.dr_kh = new UltraComboEditor();
+            this.btn_nh_excel = new UltraButton();
+            this.ma_dtac = new DR_nhapW();
+            this.kluong_bke = new so();
+            this.ultraLabel8 = new UltraLabel();
+            this.kluong_phat = new UltraCheckEditor();
+            this.tinh = new UltraCheckEditor();
+            this.huyen = new UltraCheckEditor();
+            this.cod = new UltraCheckEditor();
+            this.ghi_chu = new UltraCheckEditor();
+            this.cuoc_phat = new UltraCheckEditor();
+            this.dv_bs = new UltraCheckEditor();
+            this.cuoc_bs = new UltraCheckEditor();
+            this.loai_bp_phat = new UltraCheckEditor();
+            this.ten_huyen = new UltraLabel();
+            this.bill_dtac = new UltraCheckEditor();
+            this.dchi = new UltraCheckEditor();
+            this.ma_kh = new UltraCheckEditor();
+            this.dR_nhapW1 = new DR_nhapW();
+            this.tong = new UltraCheckEditor();
+            this.dr_dchi_ct = new UltraComboEditor();
+            this.knoi = new System.Windows.Forms.ComboBox();
+            this.lbl_knoi = new UltraLabel();
+            this.phi_kn = new so();
+            this.lbl_phi_kn = new UltraLabel();
+            this.chk_vat = new UltraCheckEditor();
+            this.ultraButton1 = new UltraButton();
+            this.ultraComboEditor1 = new UltraComboEditor();
+            this.loai_tp = new DR_nhapE();
+            this.ultraDataSource5 = new UltraDataSource();
+            this.ultraLabel11 = new UltraLabel();
+            this.ultraLabel12 = new UltraLabel();
+            this.tinh_phat = new DR_nhapE();
+            this.loai_bp = new DR_nhapE();
+            this.btn_luu = new nut();
+            this.panel1 = new System.Windows.Forms.Panel();
+            this.ultraLabel14 = new UltraLabel();
+            this.txtma_bke = new System.Windows.Forms.TextBox();
+            this.ultraLabel13 = new UltraLabel();
+            this.txtbienxe = new nd();
+            this.mau_in = new DR_nhapE();
+            this.btn_in_nhieu = new System.Windows.Forms.Button();
+            this.printDialog1 = new System.Windows.Forms.PrintDialog();
+            this.printDocument1 = new System.Drawing.Printing.PrintDocument();
+            this.btn_bo = new nut();
+            this.btnchon = new nut();
+            this.chkall = new UltraCheckEditor();
+            this.lbltong = new UltraLabel();
+            this.dR_nhapE1 = new DR_nhapE();
+            this.ultraLabel15 = new UltraLabel();
+            this.SuspendLayout();
+            // 
+            // gr_lke
+            // 
+            this.gr_lke.Location = new System.Drawing.Point(10, 260);
+            this.gr_lke.Name = "gr_lke";
+            this.gr_lke.Size = new System.Drawing.Size(1200, 220);
+            this.gr_lke.TabIndex = 0;
+            this.gr_lke.ClickCell += new ClickCellEventHandler(this.gr_lke_ClickCell);
+            this.gr_lke.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gr_lke_KeyDown);
+            this.gr_lke.BeforeCellActivate += new CancelableCellEventHandler(this.gr_lke_BeforeCellActivate);
+            this.gr_lke.InitializeLayout += new InitializeLayoutEventHandler(this.gr_lke_InitializeLayout);
+            this.gr_lke.AfterCellActivate += new System.EventHandler(this.gr_lke_AfterCellActivate);
+            this.gr_lke.Click += new System.EventHandler(this.gr_lke_Click);
+            this.gr_lke.BeforeCellDeactivate += new System.ComponentModel.CancelEventHandler(this.gr_lke_BeforeCellDeactivate);
+            this.gr_lke.BeforeRowDeactivate += new System.ComponentModel.CancelEventHandler(this.gr_lke_BeforeRowDeactivate);
+            this.gr_lke.Leave += new System.EventHandler(this.gr_lke_Leave);
+            // 
+            // ultraDataSource1
+            // 
+            // 
+            // gr_ctu
+            // 
+            this.gr_ctu.Location = new System.Drawing.Point(10, 486);
+            this.gr_ctu.Name = "gr_ctu";
+            this.gr_ctu.Size = new System.Drawing.Size(1200, 220);
+            this.gr_ctu.TabIndex = 1;
+            this.gr_ctu.ClickCell += new ClickCellEventHandler(this.gr_ctu_ClickCell);
+            // 
+            // ultraDataSource2
+            // 
+            // 
+            // ultraLabel1
+            // 
+            this.ultraLabel1.Location = new System.Drawing.Point(10, 10);
+            this.ultraLabel1.Name = "ultraLabel1";
+            this.ultraLabel1.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel1.TabIndex = 2;
+            this.ultraLabel1.Text = "ultraLabel1";
+            // 
+            // btn_xn
+            // 
+            this.btn_xn.Location = new System.Drawing.Point(106, 10);
+            this.btn_xn.Name = "btn_xn";
+            this.btn_xn.Size = new System.Drawing.Size(110, 25);
+            this.btn_xn.TabIndex = 3;
+            this.btn_xn.Text = "btn_xn";
+            this.btn_xn.Click += new System.EventHandler(this.btn_xn_Click);
+            // 
+            // lbl_ct
+            // 
+            this.lbl_ct.Location = new System.Drawing.Point(222, 10);
+            this.lbl_ct.Name = "lbl_ct";
+            this.lbl_ct.Size = new System.Drawing.Size(90, 25);
+            this.lbl_ct.TabIndex = 4;
+            this.lbl_ct.Text = "lbl_ct";
+            // 
+            // btn_moi
+            // 
+            this.btn_moi.Location = new System.Drawing.Point(318, 10);
+            this.btn_moi.Name = "btn_moi";
+            this.btn_moi.Size = new System.Drawing.Size(110, 25);
+            this.btn_moi.TabIndex = 5;
+            this.btn_moi.Text = "btn_moi";
+            this.btn_moi.Click += new System.EventHandler(this.btn_moi_Click);
+            // 
+            // ultraButton3
+            // 
+            this.ultraButton3.Location = new System.Drawing.Point(434, 10);
+            this.ultraButton3.Name = "ultraButton3";
+            this.ultraButton3.Size = new System.Drawing.Size(110, 25);
+            this.ultraButton3.TabIndex = 6;
+            this.ultraButton3.Text = "ultraButton3";
+            this.ultraButton3.Click += new System.EventHandler(this.ultraButton3_Click);
+            // 
+            // ultraLabel5
+            // 
+            this.ultraLabel5.Location = new System.Drawing.Point(550, 10);
+            this.ultraLabel5.Name = "ultraLabel5";
+            this.ultraLabel5.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel5.TabIndex = 7;
+            this.ultraLabel5.Text = "ultraLabel5";
+            // 
+            // tui_so
+            // 
+            this.tui_so.Location = new System.Drawing.Point(646, 10);
+            this.tui_so.Name = "tui_so";
+            this.tui_so.Size = new System.Drawing.Size(130, 25);
+            this.tui_so.TabIndex = 8;
+            // 
+            // gr_ctu_xn
+            // 
+            this.gr_ctu_xn.Location = new System.Drawing.Point(10, 712);
+            this.gr_ctu_xn.Name = "gr_ctu_xn";
+            this.gr_ctu_xn.Size = new System.Drawing.Size(1200, 220);
+            this.gr_ctu_xn.TabIndex = 9;
+            this.gr_ctu_xn.ClickCell += new ClickCellEventHandler(this.gr_ctu_xn_ClickCell);
+            // 
+            // ultraDataSource3
+            // 
+            // 
+            // ngay_ht
+            // 
+            this.ngay_ht.Location = new System.Drawing.Point(782, 10);
+            this.ngay_ht.Name = "ngay_ht";
+            this.ngay_ht.Size = new System.Drawing.Size(130, 25);
+            this.ngay_ht.TabIndex = 10;
+            this.ngay_ht.Leave += new System.EventHandler(this.ngay_ht_Leave);
+            this.ngay_ht.TextChanged += new System.EventHandler(this.ngay_ht_TextChanged);
+            // 
+            // so_hieu
+            // 
+            this.so_hieu.Location = new System.Drawing.Point(918, 10);
+            this.so_hieu.Name = "so_hieu";
+            this.so_hieu.Size = new System.Drawing.Size(130, 25);
+            this.so_hieu.TabIndex = 11;
+            this.so_hieu.KeyDown += new System.Windows.Forms.KeyEventHandler(this.so_hieu_KeyDown);
+            this.so_hieu.Leave += new System.EventHandler(this.so_hieu_Leave);
+            this.so_hieu.TextChanged += new System.EventHandler(this.so_hieu_TextChanged);
+            // 
+            // ultraLabel3
+            // 
+            this.ultraLabel3.Location = new System.Drawing.Point(1054, 10);
+            this.ultraLabel3.Name = "ultraLabel3";
+            this.ultraLabel3.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel3.TabIndex = 12;
+            this.ultraLabel3.Text = "ultraLabel3";
+            // 
+            // ultraLabel7
+            // 
+            this.ultraLabel7.Location = new System.Drawing.Point(10, 40);
+            this.ultraLabel7.Name = "ultraLabel7";
+            this.ultraLabel7.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel7.TabIndex = 13;
+            this.ultraLabel7.Text = "ultraLabel7";
+            // 
+            // ten_ctu
+            // 
+            this.ten_ctu.Location = new System.Drawing.Point(106, 40);
+            this.ten_ctu.Name = "ten_ctu";
+            this.ten_ctu.Size = new System.Drawing.Size(130, 25);
+            this.ten_ctu.TabIndex = 14;
+            this.ten_ctu.Leave += new System.EventHandler(this.ten_ctu_Leave);
+            // 
+            // btn_ton
+            // 
+            this.btn_ton.Location = new System.Drawing.Point(242, 40);
+            this.btn_ton.Name = "btn_ton";
+            this.btn_ton.Size = new System.Drawing.Size(110, 25);
+            this.btn_ton.TabIndex = 15;
+            this.btn_ton.Text = "btn_ton";
+            this.btn_ton.Click += new System.EventHandler(this.btn_ton_Click);
+            // 
+            // chk_lactuyen
+            // 
+            this.chk_lactuyen.Location = new System.Drawing.Point(358, 40);
+            this.chk_lactuyen.Name = "chk_lactuyen";
+            this.chk_lactuyen.Size = new System.Drawing.Size(130, 25);
+            this.chk_lactuyen.TabIndex = 16;
+            this.chk_lactuyen.Text = "chk_lactuyen";
+            // 
+            // ultraLabel2
+            // 
+            this.ultraLabel2.Location = new System.Drawing.Point(494, 40);
+            this.ultraLabel2.Name = "ultraLabel2";
+            this.ultraLabel2.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel2.TabIndex = 17;
+            this.ultraLabel2.Text = "ultraLabel2";
+            // 
+            // gio
+            // 
+            this.gio.Location = new System.Drawing.Point(590, 40);
+            this.gio.Name = "gio";
+            this.gio.Size = new System.Drawing.Size(130, 25);
+            this.gio.TabIndex = 18;
+            // 
+            // ultraLabel4
+            // 
+            this.ultraLabel4.Location = new System.Drawing.Point(726, 40);
+            this.ultraLabel4.Name = "ultraLabel4";
+            this.ultraLabel4.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel4.TabIndex = 19;
+            this.ultraLabel4.Text = "ultraLabel4";
+            // 
+            // so_id_ctu
+            // 
+            this.so_id_ctu.Location = new System.Drawing.Point(822, 40);
+            this.so_id_ctu.Name = "so_id_ctu";
+            this.so_id_ctu.Size = new System.Drawing.Size(130, 25);
+            this.so_id_ctu.TabIndex = 20;
+            // 
+            // btn_excel
+            // 
+            this.btn_excel.Location = new System.Drawing.Point(958, 40);
+            this.btn_excel.Name = "btn_excel";
+            this.btn_excel.Size = new System.Drawing.Size(110, 25);
+            this.btn_excel.TabIndex = 21;
+            this.btn_excel.Text = "btn_excel";
+            this.btn_excel.Click += new System.EventHandler(this.btn_excel_Click);
+            // 
+            // ngay_dk_den
+            // 
+            this.ngay_dk_den.Location = new System.Drawing.Point(10, 70);
+            this.ngay_dk_den.Name = "ngay_dk_den";
+            this.ngay_dk_den.Size = new System.Drawing.Size(130, 25);
+            this.ngay_dk_den.TabIndex = 22;
+            // 
+            // ultraLabel6
+            // 
+            this.ultraLabel6.Location = new System.Drawing.Point(146, 70);
+            this.ultraLabel6.Name = "ultraLabel6";
+            this.ultraLabel6.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel6.TabIndex = 23;
+            this.ultraLabel6.Text = "ultraLabel6";
+            // 
+            // dr_mau
+            // 
+            this.dr_mau.Location = new System.Drawing.Point(242, 70);
+            this.dr_mau.Name = "dr_mau";
+            this.dr_mau.Size = new System.Drawing.Size(130, 25);
+            this.dr_mau.TabIndex = 24;
+            // 
+            // lbl_mau
+            // 
+            this.lbl_mau.Location = new System.Drawing.Point(378, 70);
+            this.lbl_mau.Name = "lbl_mau";
+            this.lbl_mau.Size = new System.Drawing.Size(90, 25);
+            this.lbl_mau.TabIndex = 25;
+            this.lbl_mau.Text = "lbl_mau";
+            // 
+            // chk_tn
+            // 
+            this.chk_tn.Location = new System.Drawing.Point(474, 70);
+            this.chk_tn.Name = "chk_tn";
+            this.chk_tn.Size = new System.Drawing.Size(130, 25);
+            this.chk_tn.TabIndex = 26;
+            this.chk_tn.Text = "chk_tn";
+            this.chk_tn.CheckedChanged += new System.EventHandler(this.chk_tn_CheckedChanged);
+            // 
+            // dr_den
+            // 
+            this.dr_den.Location = new System.Drawing.Point(610, 70);
+            this.dr_den.Name = "dr_den";
+            this.dr_den.Size = new System.Drawing.Size(130, 25);
+            this.dr_den.TabIndex = 27;
+            // 
+            // ultraDataSource4
+            // 
+            // 
+            // dr_kh
+            // 
+            this.dr_kh.Location = new System.Drawing.Point(746, 70);
+            this.dr_kh.Name = "dr_kh";
+            this.dr_kh.Size = new System.Drawing.Size(130, 25);
+            this.dr_kh.TabIndex = 28;
+            // 
+            // btn_nh_excel
+            // 
+            this.btn_nh_excel.Location = new System.Drawing.Point(882, 70);
+            this.btn_nh_excel.Name = "btn_nh_excel";
+            this.btn_nh_excel.Size = new System.Drawing.Size(110, 25);
+            this.btn_nh_excel.TabIndex = 29;
+            this.btn_nh_excel.Text = "btn_nh_excel";
+            this.btn_nh_excel.Click += new System.EventHandler(this.btn_nh_excel_Click);
+            // 
+            // ma_dtac
+            // 
+            this.ma_dtac.Location = new System.Drawing.Point(998, 70);
+            this.ma_dtac.Name = "ma_dtac";
+            this.ma_dtac.Size = new System.Drawing.Size(130, 25);
+            this.ma_dtac.TabIndex = 30;
+            this.ma_dtac.SelectedIndexChanged += new System.EventHandler(this.ma_dtac_SelectedIndexChanged);
+            this.ma_dtac.Leave += new System.EventHandler(this.ma_dtac_Leave);
+            this.ma_dtac.ValueChanged += new System.EventHandler(this.ma_dtac_ValueChanged);
+            // 
+            // kluong_bke
+            // 
+            this.kluong_bke.Location = new System.Drawing.Point(10, 100);
+            this.kluong_bke.Name = "kluong_bke";
+            this.kluong_bke.Size = new System.Drawing.Size(130, 25);
+            this.kluong_bke.TabIndex = 31;
+            // 
+            // ultraLabel8
+            // 
+            this.ultraLabel8.Location = new System.Drawing.Point(146, 100);
+            this.ultraLabel8.Name = "ultraLabel8";
+            this.ultraLabel8.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel8.TabIndex = 32;
+            this.ultraLabel8.Text = "ultraLabel8";
+            this.ultraLabel8.Click += new System.EventHandler(this.ultraLabel8_Click);
+            // 
+            // kluong_phat
+            // 
+            this.kluong_phat.Location = new System.Drawing.Point(242, 100);
+            this.kluong_phat.Name = "kluong_phat";
+            this.kluong_phat.Size = new System.Drawing.Size(130, 25);
+            this.kluong_phat.TabIndex = 33;
+            this.kluong_phat.Text = "kluong_phat";
+            this.kluong_phat.CheckedChanged += new System.EventHandler(this.kluong_phat_CheckedChanged);
+            // 
+            // tinh
+            // 
+            this.tinh.Location = new System.Drawing.Point(378, 100);
+            this.tinh.Name = "tinh";
+            this.tinh.Size = new System.Drawing.Size(130, 25);
+            this.tinh.TabIndex = 34;
+            this.tinh.Text = "tinh";
+            this.tinh.CheckedChanged += new System.EventHandler(this.tinh_CheckedChanged);
+            // 
+            // huyen
+            // 
+            this.huyen.Location = new System.Drawing.Point(514, 100);
+            this.huyen.Name = "huyen";
+            this.huyen.Size = new System.Drawing.Size(130, 25);
+            this.huyen.TabIndex = 35;
+            this.huyen.Text = "huyen";
+            this.huyen.CheckedChanged += new System.EventHandler(this.huyen_CheckedChanged);
+            // 
+            // cod
+            // 
+            this.cod.Location = new System.Drawing.Point(650, 100);
+            this.cod.Name = "cod";
+            this.cod.Size = new System.Drawing.Size(130, 25);
+            this.cod.TabIndex = 36;
+            this.cod.Text = "cod";
+            this.cod.CheckedChanged += new System.EventHandler(this.cod_CheckedChanged);
+            // 
+            // ghi_chu
+            // 
+            this.ghi_chu.Location = new System.Drawing.Point(786, 100);
+            this.ghi_chu.Name = "ghi_chu";
+            this.ghi_chu.Size = new System.Drawing.Size(130, 25);
+            this.ghi_chu.TabIndex = 37;
+            this.ghi_chu.Text = "ghi_chu";
+            this.ghi_chu.CheckedChanged += new System.EventHandler(this.ghi_chu_CheckedChanged);
+            // 
+            // cuoc_phat
+            // 
+            this.cuoc_phat.Location = new System.Drawing.Point(922, 100);
+            this.cuoc_phat.Name = "cuoc_phat";
+            this.cuoc_phat.Size = new System.Drawing.Size(130, 25);
+            this.cuoc_phat.TabIndex = 38;
+            this.cuoc_phat.Text = "cuoc_phat";
+            this.cuoc_phat.CheckedChanged += new System.EventHandler(this.cuoc_phat_CheckedChanged);
+            // 
+            // dv_bs
+            // 
+            this.dv_bs.Location = new System.Drawing.Point(1058, 100);
+            this.dv_bs.Name = "dv_bs";
+            this.dv_bs.Size = new System.Drawing.Size(130, 25);
+            this.dv_bs.TabIndex = 39;
+            this.dv_bs.Text = "dv_bs";
+            this.dv_bs.CheckedChanged += new System.EventHandler(this.dv_bs_CheckedChanged);
+            // 
+            // cuoc_bs
+            // 
+            this.cuoc_bs.Location = new System.Drawing.Point(10, 130);
+            this.cuoc_bs.Name = "cuoc_bs";
+            this.cuoc_bs.Size = new System.Drawing.Size(130, 25);
+            this.cuoc_bs.TabIndex = 40;
+            this.cuoc_bs.Text = "cuoc_bs";
+            this.cuoc_bs.CheckedChanged += new System.EventHandler(this.cuoc_bs_CheckedChanged);
+            // 
+            // loai_bp_phat
+            // 
+            this.loai_bp_phat.Location = new System.Drawing.Point(146, 130);
+            this.loai_bp_phat.Name = "loai_bp_phat";
+            this.loai_bp_phat.Size = new System.Drawing.Size(130, 25);
+            this.loai_bp_phat.TabIndex = 41;
+            this.loai_bp_phat.Text = "loai_bp_phat";
+            this.loai_bp_phat.CheckedChanged += new System.EventHandler(this.loai_bp_phat_CheckedChanged);
+            // 
+            // ten_huyen
+            // 
+            this.ten_huyen.Location = new System.Drawing.Point(282, 130);
+            this.ten_huyen.Name = "ten_huyen";
+            this.ten_huyen.Size = new System.Drawing.Size(90, 25);
+            this.ten_huyen.TabIndex = 42;
+            this.ten_huyen.Text = "ten_huyen";
+            this.ten_huyen.Click += new System.EventHandler(this.ten_huyen_Click);
+            // 
+            // bill_dtac
+            // 
+            this.bill_dtac.Location = new System.Drawing.Point(378, 130);
+            this.bill_dtac.Name = "bill_dtac";
+            this.bill_dtac.Size = new System.Drawing.Size(130, 25);
+            this.bill_dtac.TabIndex = 43;
+            this.bill_dtac.Text = "bill_dtac";
+            this.bill_dtac.CheckedChanged += new System.EventHandler(this.bill_dtac_CheckedChanged);
+            // 
+            // dchi
+            // 
+            this.dchi.Location = new System.Drawing.Point(514, 130);
+            this.dchi.Name = "dchi";
+            this.dchi.Size = new System.Drawing.Size(130, 25);
+            this.dchi.TabIndex = 44;
+            this.dchi.Text = "dchi";
+            this.dchi.CheckedChanged += new System.EventHandler(this.dchi_CheckedChanged);
+            // 
+            // ma_kh
+            // 
+            this.ma_kh.Location = new System.Drawing.Point(650, 130);
+            this.ma_kh.Name = "ma_kh";
+            this.ma_kh.Size = new System.Drawing.Size(130, 25);
+            this.ma_kh.TabIndex = 45;
+            this.ma_kh.Text = "ma_kh";
+            this.ma_kh.CheckedChanged += new System.EventHandler(this.ma_kh_CheckedChanged);
+            // 
+            // dR_nhapW1
+            // 
+            this.dR_nhapW1.Location = new System.Drawing.Point(786, 130);
+            this.dR_nhapW1.Name = "dR_nhapW1";
+            this.dR_nhapW1.Size = new System.Drawing.Size(130, 25);
+            this.dR_nhapW1.TabIndex = 46;
+            // 
+            // tong
+            // 
+            this.tong.Location = new System.Drawing.Point(922, 130);
+            this.tong.Name = "tong";
+            this.tong.Size = new System.Drawing.Size(130, 25);
+            this.tong.TabIndex = 47;
+            this.tong.Text = "tong";
+            this.tong.CheckedChanged += new System.EventHandler(this.tong_CheckedChanged);
+            // 
+            // dr_dchi_ct
+            // 
+            this.dr_dchi_ct.Location = new System.Drawing.Point(1058, 130);
+            this.dr_dchi_ct.Name = "dr_dchi_ct";
+            this.dr_dchi_ct.Size = new System.Drawing.Size(130, 25);
+            this.dr_dchi_ct.TabIndex = 48;
+            // 
+            // knoi
+            // 
+            this.knoi.Location = new System.Drawing.Point(10, 160);
+            this.knoi.Name = "knoi";
+            this.knoi.Size = new System.Drawing.Size(130, 25);
+            this.knoi.TabIndex = 49;
+            // 
+            // lbl_knoi
+            // 
+            this.lbl_knoi.Location = new System.Drawing.Point(146, 160);
+            this.lbl_knoi.Name = "lbl_knoi";
+            this.lbl_knoi.Size = new System.Drawing.Size(90, 25);
+            this.lbl_knoi.TabIndex = 50;
+            this.lbl_knoi.Text = "lbl_knoi";
+            // 
+            // phi_kn
+            // 
+            this.phi_kn.Location = new System.Drawing.Point(242, 160);
+            this.phi_kn.Name = "phi_kn";
+            this.phi_kn.Size = new System.Drawing.Size(130, 25);
+            this.phi_kn.TabIndex = 51;
+            // 
+            // lbl_phi_kn
+            // 
+            this.lbl_phi_kn.Location = new System.Drawing.Point(378, 160);
+            this.lbl_phi_kn.Name = "lbl_phi_kn";
+            this.lbl_phi_kn.Size = new System.Drawing.Size(90, 25);
+            this.lbl_phi_kn.TabIndex = 52;
+            this.lbl_phi_kn.Text = "lbl_phi_kn";
+            // 
+            // chk_vat
+            // 
+            this.chk_vat.Location = new System.Drawing.Point(474, 160);
+            this.chk_vat.Name = "chk_vat";
+            this.chk_vat.Size = new System.Drawing.Size(130, 25);
+            this.chk_vat.TabIndex = 53;
+            this.chk_vat.Text = "chk_vat";
+            // 
+            // ultraButton1
+            // 
+            this.ultraButton1.Location = new System.Drawing.Point(610, 160);
+            this.ultraButton1.Name = "ultraButton1";
+            this.ultraButton1.Size = new System.Drawing.Size(110, 25);
+            this.ultraButton1.TabIndex = 54;
+            this.ultraButton1.Text = "ultraButton1";
+            this.ultraButton1.Click += new System.EventHandler(this.ultraButton1_Click);
+            this.ultraButton1.Click += new System.EventHandler(this.ultraButton1_Click_1);
+            // 
+            // ultraComboEditor1
+            // 
+            this.ultraComboEditor1.Location = new System.Drawing.Point(726, 160);
+            this.ultraComboEditor1.Name = "ultraComboEditor1";
+            this.ultraComboEditor1.Size = new System.Drawing.Size(130, 25);
+            this.ultraComboEditor1.TabIndex = 55;
+            // 
+            // loai_tp
+            // 
+            this.loai_tp.Location = new System.Drawing.Point(862, 160);
+            this.loai_tp.Name = "loai_tp";
+            this.loai_tp.Size = new System.Drawing.Size(130, 25);
+            this.loai_tp.TabIndex = 56;
+            this.loai_tp.ValueChanged += new System.EventHandler(this.loai_tp_ValueChanged);
+            // 
+            // ultraDataSource5
+            // 
+            // 
+            // ultraLabel11
+            // 
+            this.ultraLabel11.Location = new System.Drawing.Point(998, 160);
+            this.ultraLabel11.Name = "ultraLabel11";
+            this.ultraLabel11.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel11.TabIndex = 57;
+            this.ultraLabel11.Text = "ultraLabel11";
+            // 
+            // ultraLabel12
+            // 
+            this.ultraLabel12.Location = new System.Drawing.Point(1094, 160);
+            this.ultraLabel12.Name = "ultraLabel12";
+            this.ultraLabel12.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel12.TabIndex = 58;
+            this.ultraLabel12.Text = "ultraLabel12";
+            // 
+            // tinh_phat
+            // 
+            this.tinh_phat.Location = new System.Drawing.Point(10, 190);
+            this.tinh_phat.Name = "tinh_phat";
+            this.tinh_phat.Size = new System.Drawing.Size(130, 25);
+            this.tinh_phat.TabIndex = 59;
+            this.tinh_phat.Leave += new System.EventHandler(this.tinh_phat_Leave);
+            // 
+            // loai_bp
+            // 
+            this.loai_bp.Location = new System.Drawing.Point(146, 190);
+            this.loai_bp.Name = "loai_bp";
+            this.loai_bp.Size = new System.Drawing.Size(130, 25);
+            this.loai_bp.TabIndex = 60;
+            // 
+            // btn_luu
+            // 
+            this.btn_luu.Location = new System.Drawing.Point(282, 190);
+            this.btn_luu.Name = "btn_luu";
+            this.btn_luu.Size = new System.Drawing.Size(110, 25);
+            this.btn_luu.TabIndex = 61;
+            this.btn_luu.Text = "btn_luu";
+            this.btn_luu.Click += new System.EventHandler(this.btn_luu_Click);
+            // 
+            // panel1
+            // 
+            this.panel1.Location = new System.Drawing.Point(10, 938);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(1200, 60);
+            this.panel1.TabIndex = 62;
+            // 
+            // ultraLabel14
+            // 
+            this.ultraLabel14.Location = new System.Drawing.Point(398, 190);
+            this.ultraLabel14.Name = "ultraLabel14";
+            this.ultraLabel14.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel14.TabIndex = 63;
+            this.ultraLabel14.Text = "ultraLabel14";
+            // 
+            // txtma_bke
+            // 
+            this.txtma_bke.Location = new System.Drawing.Point(494, 190);
+            this.txtma_bke.Name = "txtma_bke";
+            this.txtma_bke.Size = new System.Drawing.Size(130, 25);
+            this.txtma_bke.TabIndex = 64;
+            this.txtma_bke.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtma_bke_KeyDown);
+            // 
+            // ultraLabel13
+            // 
+            this.ultraLabel13.Location = new System.Drawing.Point(630, 190);
+            this.ultraLabel13.Name = "ultraLabel13";
+            this.ultraLabel13.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel13.TabIndex = 65;
+            this.ultraLabel13.Text = "ultraLabel13";
+            // 
+            // txtbienxe
+            // 
+            this.txtbienxe.Location = new System.Drawing.Point(726, 190);
+            this.txtbienxe.Name = "txtbienxe";
+            this.txtbienxe.Size = new System.Drawing.Size(130, 25);
+            this.txtbienxe.TabIndex = 66;
+            // 
+            // mau_in
+            // 
+            this.mau_in.Location = new System.Drawing.Point(862, 190);
+            this.mau_in.Name = "mau_in";
+            this.mau_in.Size = new System.Drawing.Size(130, 25);
+            this.mau_in.TabIndex = 67;
+            // 
+            // btn_in_nhieu
+            // 
+            this.btn_in_nhieu.Location = new System.Drawing.Point(998, 190);
+            this.btn_in_nhieu.Name = "btn_in_nhieu";
+            this.btn_in_nhieu.Size = new System.Drawing.Size(110, 25);
+            this.btn_in_nhieu.TabIndex = 68;
+            this.btn_in_nhieu.Text = "btn_in_nhieu";
+            this.btn_in_nhieu.Click += new System.EventHandler(this.btn_in_nhieu_Click);
+            // 
+            // printDialog1
+            // 
+            // 
+            // printDocument1
+            // 
+            // 
+            // btn_bo
+            // 
+            this.btn_bo.Location = new System.Drawing.Point(10, 220);
+            this.btn_bo.Name = "btn_bo";
+            this.btn_bo.Size = new System.Drawing.Size(110, 25);
+            this.btn_bo.TabIndex = 69;
+            this.btn_bo.Text = "btn_bo";
+            this.btn_bo.Click += new System.EventHandler(this.btn_bo_Click);
+            // 
+            // btnchon
+            // 
+            this.btnchon.Location = new System.Drawing.Point(126, 220);
+            this.btnchon.Name = "btnchon";
+            this.btnchon.Size = new System.Drawing.Size(110, 25);
+            this.btnchon.TabIndex = 70;
+            this.btnchon.Text = "btnchon";
+            this.btnchon.Click += new System.EventHandler(this.btnchon_Click);
+            // 
+            // chkall
+            // 
+            this.chkall.Location = new System.Drawing.Point(242, 220);
+            this.chkall.Name = "chkall";
+            this.chkall.Size = new System.Drawing.Size(130, 25);
+            this.chkall.TabIndex = 71;
+            this.chkall.Text = "chkall";
+            this.chkall.CheckedChanged += new System.EventHandler(this.chkall_CheckedChanged);
+            // 
+            // lbltong
+            // 
+            this.lbltong.Location = new System.Drawing.Point(378, 220);
+            this.lbltong.Name = "lbltong";
+            this.lbltong.Size = new System.Drawing.Size(90, 25);
+            this.lbltong.TabIndex = 72;
+            this.lbltong.Text = "lbltong";
+            // 
+            // dR_nhapE1
+            // 
+            this.dR_nhapE1.Location = new System.Drawing.Point(474, 220);
+            this.dR_nhapE1.Name = "dR_nhapE1";
+            this.dR_nhapE1.Size = new System.Drawing.Size(130, 25);
+            this.dR_nhapE1.TabIndex = 73;
+            // 
+            // ultraLabel15
+            // 
+            this.ultraLabel15.Location = new System.Drawing.Point(610, 220);
+            this.ultraLabel15.Name = "ultraLabel15";
+            this.ultraLabel15.Size = new System.Drawing.Size(90, 25);
+            this.ultraLabel15.TabIndex = 74;
+            this.ultraLabel15.Text = "ultraLabel15";
+            // 
+            // dieu_phoi
+            // 
+            this.ClientSize = new System.Drawing.Size(1220, 1014);
+            this.Controls.Add(this.gr_lke);
+            this.Controls.Add(this.gr_ctu);
+            this.Controls.Add(this.ultraLabel1);
+            this.Controls.Add(this.btn_xn);
+            this.Controls.Add(this.lbl_ct);
+            this.Controls.Add(this.btn_moi);
+            this.Controls.Add(this.ultraButton3);
+            this.Controls.Add(this.ultraLabel5);
+            this.Controls.Add(this.tui_so);
+            this.Controls.Add(this.gr_ctu_xn);
+            this.Controls.Add(this.ngay_ht);
+            this.Controls.Add(this.so_hieu);
+            this.Controls.Add(this.ultraLabel3);
+            this.Controls.Add(this.ultraLabel7);
+            this.Controls.Add(this.ten_ctu);
+            this.Controls.Add(this.btn_ton);
+            this.Controls.Add(this.chk_lactuyen);
+            this.Controls.Add(this.ultraLabel2);
+            this.Controls.Add(this.gio);
+            this.Controls.Add(this.ultraLabel4);
+            this.Controls.Add(this.so_id_ctu);
+            this.Controls.Add(this.btn_excel);
+            this.Controls.Add(this.ngay_dk_den);
+            this.Controls.Add(this.ultraLabel6);
+            this.Controls.Add(this.dr_mau);
+            this.Controls.Add(this.lbl_mau);
+            this.Controls.Add(this.chk_tn);
+            this.Controls.Add(this.dr_den);
+            this.Controls.Add(this.dr_kh);
+            this.Controls.Add(this.btn_nh_excel);
+            this.Controls.Add(this.ma_dtac);
+            this.Controls.Add(this.kluong_bke);
+            this.Controls.Add(this.ultraLabel8);
+            this.Controls.Add(this.kluong_phat);
+            this.Controls.Add(this.tinh);
+            this.Controls.Add(this.huyen);
+            this.Controls.Add(this.cod);
+            this.Controls.Add(this.ghi_chu);
+            this.Controls.Add(this.cuoc_phat);
+            this.Controls.Add(this.dv_bs);
+            this.Controls.Add(this.cuoc_bs);
+            this.Controls.Add(this.loai_bp_phat);
+            this.Controls.Add(this.ten_huyen);
+            this.Controls.Add(this.bill_dtac);
+            this.Controls.Add(this.dchi);
+            this.Controls.Add(this.ma_kh);
+            this.Controls.Add(this.dR_nhapW1);
+            this.Controls.Add(this.tong);
+            this.Controls.Add(this.dr_dchi_ct);
+            this.Controls.Add(this.knoi);
+            this.Controls.Add(this.lbl_knoi);
+            this.Controls.Add(this.phi_kn);
+            this.Controls.Add(this.lbl_phi_kn);
+            this.Controls.Add(this.chk_vat);
+            this.Controls.Add(this.ultraButton1);
+            this.Controls.Add(this.ultraComboEditor1);
+            this.Controls.Add(this.loai_tp);
+            this.Controls.Add(this.ultraLabel11);
+            this.Controls.Add(this.ultraLabel12);
+            this.Controls.Add(this.tinh_phat);
+            this.Controls.Add(this.loai_bp);
+            this.Controls.Add(this.btn_luu);
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.ultraLabel14);
+            this.Controls.Add(this.txtma_bke);
+            this.Controls.Add(this.ultraLabel13);
+            this.Controls.Add(this.txtbienxe);
+            this.Controls.Add(this.mau_in);
+            this.Controls.Add(this.btn_in_nhieu);
+            this.Controls.Add(this.btn_bo);
+            this.Controls.Add(this.btnchon);
+            this.Controls.Add(this.chkall);
+            this.Controls.Add(this.lbltong);
+            this.Controls.Add(this.dR_nhapE1);
+            this.Controls.Add(this.ultraLabel15);
+            this.Name = "dieu_phoi";
+            this.Text = "dieu_phoi";
+            this.Load += new System.EventHandler(this.dieu_phoi_Load);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+
+        }
+    }
+}
