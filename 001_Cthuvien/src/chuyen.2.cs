@@ -193,7 +193,7 @@ namespace Cthuvien
             return b_so < 300000 ? CSO_CTH(b_so.ToString()) : CTH_TRANG();
         }
         //----------------/----------------/----------------/----------------/----------------/
-        public static string SO_CSO(double b_so, int b_tp)
+        public static string SO_CSO(double b_so, int b_tp = 0)
         {
             // Groups thousands with commas and shows up to b_tp decimals, dropping trailing zeros.
             // With two decimals, 1234567.5 gives "1,234,567.5" and 12.0 gives "12". The actual

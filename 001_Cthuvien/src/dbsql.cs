@@ -87,6 +87,14 @@ namespace Cthuvien
             }
         }
 
+        /// <summary>
+        /// The same for a command held by a using statement, which cannot be passed by ref.
+        /// </summary>
+        public static void P_THEM_PAR(SqlCommand b_lenh, string[] a_ten, string a_kieu, string a_huong, object[] a_gtri)
+        {
+            P_THEM_PAR(ref b_lenh, a_ten, a_kieu, a_huong, a_gtri);
+        }
+
         public static DataSet F_TRA_DS(SqlCommand b_lenh)
         {
             DataSet ds = new DataSet();

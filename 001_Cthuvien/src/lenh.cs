@@ -996,5 +996,45 @@ namespace Cthuvien
         }
 
         #endregion xly file
+
+        /// <summary>
+        /// The bill printing pair lives in ReportHelper; 003 calls it through lenh.
+        /// </summary>
+        public static void XuatVaGhepPdf(DataTable b_dt_bill, string b_bc, string kieuInLayout)
+        { ReportHelper.XuatVaGhepPdf(b_dt_bill, b_bc, kieuInLayout); }
+
+        public static void InTrucTiep(DataTable b_dt_bill, string b_bc, string kieuInLayout, string b_printer = "")
+        { ReportHelper.InTrucTiep(b_dt_bill, b_bc, kieuInLayout, b_printer); }
+
+        /// <summary>
+        /// Inserts one row into b_bang: b_truong and b_gtri are '#'-separated lists, value i going
+        /// to field i. Runs in its own transaction like P_NH; a failure is kept in the channel's loi.
+        /// </summary>
+        public static void Exec(string b_nv, string b_bang, string b_truong, string b_gtri)
+        {
+            se.se_nsd ct = se.Fse_KTRA();
+
+            kenh.ckenh dbc = new kenh.ckenh();
+            dbc.dns = ct.dns;
+            dbc.MO();
+            object[] a_gtri = Array.ConvertAll(b_gtri.Split('#'), x => (object)x);
+            try
+            {
+                dbc.BTRAN();
+                try
+                {
+                    dbxly.P_NH(dbc, b_bang, b_truong.Replace('#', ','), a_gtri);
+                }
+                catch (Exception ex)
+                {
+                    dbc.loi = ex.ToString();
+                }
+                dbc.KTRAN();
+            }
+            finally
+            {
+                dbc.DONG();
+            }
+        }
     }
 }

@@ -90,9 +90,13 @@ namespace Cthuvien
             set { _gchu = chuyen.OBJ_S(value); }
         }
 
+        /// <summary>
+        /// yyyymmdd, bin01, so and PT_NN are the stored forms some 003 forms name; form2 keeps the
+        /// text for them as it does for S.
+        /// </summary>
         public enum kieu
         {
-            D, S, I
+            D, S, I, yyyymmdd, bin01, so, PT_NN
         }
 
         protected override void OnKeyUp(System.Windows.Forms.KeyEventArgs e)

@@ -49,7 +49,7 @@ namespace QuameFen
             this.ngay_sl.Text = c_ktra.ngay_kt;
             this.ca_sl.Text = c_ktra.ca_kt;
             // The action button stays visible only when the "CH" permission string contains "3".
-            bool flag = QuameFen.Classes.c_htmansd.P_NSD_NV_KT("CH").IndexOf("3") == -1;
+            bool flag = c_htmansd.P_NSD_NV_KT("CH").IndexOf("3") == -1;
             if (flag)
             {
                 this.ultraButton1.Visible = false;

@@ -3,6 +3,7 @@ using QuameFen.Forms.GD;
 using QuameFen.Forms.KH;
 using QuameFen.Forms.Ma;
 using Cthuvien;
+using static Cthuvien.se;
 using Express.Forms;
 using Express.Forms.GD;
 using Express.Forms.Ma;
@@ -83,8 +84,8 @@ namespace QuameFen
         /// </summary>
         private void truyềnSốLiệuToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Cthuvien.dongbo_sl frm = (dongbo_sl)Cthuvien.form2.Ff_MO("dongbo_sl");
-            if (frm == null) frm = new Cthuvien.dongbo_sl();
+            dongbo_sl frm = (dongbo_sl)Cthuvien.form2.Ff_MO("dongbo_sl");
+            if (frm == null) frm = new dongbo_sl();
             frm.ten_bao_cao = "day_sl";
             frm.MdiParent = this;
             frm.Show();
@@ -97,8 +98,8 @@ namespace QuameFen
         /// </summary>
         private void lấySốLiệuToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Cthuvien.nhan_sl frm = (nhan_sl)Cthuvien.form2.Ff_MO("nhan_sl");
-            if (frm == null) frm = new Cthuvien.nhan_sl();
+            nhan_sl frm = (nhan_sl)Cthuvien.form2.Ff_MO("nhan_sl");
+            if (frm == null) frm = new nhan_sl();
             frm.ten_bao_cao = "lay_sl";
             frm.MdiParent = this;
             frm.Show();
@@ -297,7 +298,7 @@ namespace QuameFen
                 {
                     DataTable T = _dat2.Tables[1].Copy();
                     DataTable _dat = new DataTable();
-                    bang.P_THEM_COL(ref _dat, "CurrencyCode", "CurrencyName", "Buy", "Transfer", "Sell");
+                    bang.P_THEM_COL(ref _dat, new string[] { "CurrencyCode", "CurrencyName", "Buy", "Transfer", "Sell" });
                     for (int i = 0; i < T.Rows.Count; i++)
                     {
                         _dat.Rows.Add();

@@ -114,10 +114,10 @@ namespace QuameFen
                     // xem_bao_cao_chung setup below from also running.
                     if (nd3.ma_dvi == "5900")
                     {
-                        xem_bao_cao_grid tt_cthu_ngay = new xem_bao_cao_grid();
-                        tt_cthu_ngay.ten_bao_cao = "cong_no";
-                        tt_cthu_ngay.MdiParent = this;
-                        tt_cthu_ngay.Show();
+                        xem_bao_cao_grid tt_cthu_ngay_gr = new xem_bao_cao_grid();
+                        tt_cthu_ngay_gr.ten_bao_cao = "cong_no";
+                        tt_cthu_ngay_gr.MdiParent = this;
+                        tt_cthu_ngay_gr.Show();
                         return;
                     }
                     xem_bao_cao_chung tt_cthu_ngay = new xem_bao_cao_chung();
@@ -401,7 +401,7 @@ namespace QuameFen
         {
             Cthuvien.se.se_nsd nd3 = Cthuvien.se.Fse_KTRA();
             if (nd3.ma_dvi == "751")
-                MoFormMdi<Timkiem_751.Timkiem_751>();
+                MoFormMdi<Timkiem_751>();
             else if (nd3.ma_dvi == "850" || nd3.ma_dvi == "851" || nd3.ma_dvi == "200")
                 MoFormMdi<tim_kiem_850>();
             else if (nd3.ma_dvi == "430" || nd3.ma_dvi == "431")

@@ -527,7 +527,7 @@ namespace QuameFen
 
         private void mãĐơnVịToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            MoFormMdi<HT_ma_dvi>();
+            MoFormMdi<QuameFen.Forms.HT_ma_dvi>();
         }
 
         private void mãLoạiDịchVụChínhToolStripMenuItem_Click(object sender, EventArgs e)

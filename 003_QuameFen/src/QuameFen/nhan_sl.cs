@@ -1,4 +1,5 @@
 using Cthuvien;
+using static Cthuvien.se;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System;

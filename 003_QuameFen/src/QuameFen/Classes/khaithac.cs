@@ -51,7 +51,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_dt });
                         sqlCmd.CommandText = "PBP_KT_DONG_KTRA_DT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -94,7 +94,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi" }, "S", "I",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi" }, "S", "I",
                             new object[] { ma_dvi });
                         sqlCmd.CommandText = "PHT_BC_CAP";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -136,7 +136,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_bc" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_bc" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_bc });
                         sqlCmd.CommandText = "PBP_KT_DONG_KTRA_BC";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -176,7 +176,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "loai_bp" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "loai_bp" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, loai_bp });
                         sqlCmd.CommandText = "PBP_KT_DONG_KTRA_LOAI_BP";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -222,7 +222,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSSI", "IIIII", new object[] { se.ma_dvi, se.nsd, se.pas, ngay_kt, ca_kt });
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSSI", "IIIII", new object[] { se.ma_dvi, se.nsd, se.pas, ngay_kt, ca_kt });
                         sqlCmd.CommandText = "PBP_KT_DONG_KTRA_CA_KT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
                         try
@@ -264,7 +264,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSSI", "IIIII", new object[] { se.ma_dvi, se.nsd, se.pas, ngay_kt, ca_kt });
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSSI", "IIIII", new object[] { se.ma_dvi, se.nsd, se.pas, ngay_kt, ca_kt });
                         sqlCmd.CommandText = "PBP_KT_DONG_KTRA_CKT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
                         try
@@ -303,7 +303,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_dt });
                         sqlCmd.CommandText = "PBP_KT_MO_KTRA_DT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -342,7 +342,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ma_bc" }, "SSSSS", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ma_bc" }, "SSSSS", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_dt, ma_bc });
                         sqlCmd.CommandText = "PBP_KT_DONG_KTRA_LHUONG";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -382,7 +382,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ct_id", "ngay_xuat", "ca_xuat" }, "SSSSSS", "IIIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ct_id", "ngay_xuat", "ca_xuat" }, "SSSSSS", "IIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ct_id, ngay_xuat, ca_xuat });
                         sqlCmd.CommandText = "PBP_DONGBO_DAY_SL_HOAN_THANH";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -422,7 +422,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ct_so", "tui_so" }, "SSSSSS", "IIIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ct_so", "tui_so" }, "SSSSSS", "IIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_dt, ct_so, tui_so });
                         sqlCmd.CommandText = "PBP_KT_DONG_TO_MOI";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -462,7 +462,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ct_so" }, "SSSSS", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ct_so" }, "SSSSS", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_dt, ct_so });
                         sqlCmd.CommandText = "PBP_KT_DONG_TUI_MOI";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -505,7 +505,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id_cth", "so_id_tui", "tui_tt", "tui_so", "kl_tui", "klbp_thuong", "ngay_kt", "dong_ct" },
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id_cth", "so_id_tui", "tui_tt", "tui_so", "kl_tui", "klbp_thuong", "ngay_kt", "dong_ct" },
                             "SSSSSSSSSII", "IIIIIIIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, so_id_cth, so_id_tui, tui_tt, tui_so, kl_tui, klbp_thuong, ngay_kt, dong_ct });
                         sqlCmd.CommandText = "PBP_KT_DONG_TUI";
@@ -546,7 +546,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, so_id });
                         sqlCmd.CommandText = "PBP_KT_DONG_MO_CT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -584,7 +584,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, so_id });
                         sqlCmd.CommandText = "PBP_KT_DONG_DONG_CT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -624,7 +624,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ct_so", "tui_so", "to_so" }, "SSSSSSS", "IIIIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ct_so", "tui_so", "to_so" }, "SSSSSSS", "IIIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_dt, ct_so, tui_so, to_so });
                         sqlCmd.CommandText = "PBP_KT_DONG_CTH_ID";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -667,7 +667,7 @@ namespace QuameFen.Classes
                         sqlCmd.Connection = sc;
                         // The "X" type code marks xml_bp as an XML parameter. The other parameters
                         // are strings.
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_bp", "ct_id" }, "SSSXS", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_bp", "ct_id" }, "SSSXS", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, xml_bp, ct_id });
                         sqlCmd.CommandText = "PBP_KT_DONG_HUY_BP_TO";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -709,7 +709,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_hieu", "ptien" }, "SSSSS", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_hieu", "ptien" }, "SSSSS", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, so_hieu, ptien });
                         sqlCmd.CommandText = "PBP_KT_DONG_KTRA_BP";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -749,7 +749,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, so_id });
                         sqlCmd.CommandText = "PBP_KT_DONG_XOA_TO";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -791,7 +791,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "tui_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "tui_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, so_id });
                         sqlCmd.CommandText = "PBP_KT_DONG_XOA_TUI";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -831,7 +831,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "to_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "to_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, to_id });
                         sqlCmd.CommandText = "PBP_KT_DONG_TO_CTIET";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -872,7 +872,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "tui_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "tui_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, tui_id });
                         sqlCmd.CommandText = "PBP_KT_DONG_TO_MAX";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -921,7 +921,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ngay_kt", "ca_kt" }, "SSSSSI", "IIIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ngay_kt", "ca_kt" }, "SSSSSI", "IIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_dt, ngay_kt, ca_kt });
                         sqlCmd.CommandText = "PBP_KT_DONG_TUI_DANG_KT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -961,7 +961,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_ht", "ca_ht" }, "SSSII", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_ht", "ca_ht" }, "SSSII", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ngay_ht, ca_ht });
                         sqlCmd.CommandText = "PBP_KT_DONG_CT_DA_DONG";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1022,7 +1022,7 @@ namespace QuameFen.Classes
                     {
                         sqlCmd.Connection = sc;
                         // The C# value ct_so is sent under the procedure parameter name "so_ct".
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_bp_id", "ngay_kt", "ca_kt", "so_id_to_cu",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_bp_id", "ngay_kt", "ca_kt", "so_id_to_cu",
                             "so_id_tui_cu", "so_id_cth_cu", "ma_dt", "ptien", "so_ct", "tui_so", "to_so", "to_f" }, "SSSXSSSSSSSSSSI", "IIIIIIIIIIIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, xml_bp_id, ngay_kt, ca_kt, so_id_to_cu, so_id_tui_cu, so_id_cth_cu, ma_dt, ptien,
                                 ct_so, tui_so, to_so, to_f });
@@ -1065,7 +1065,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "ma_nsd", "pas", "so_hieu" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "ma_nsd", "pas", "so_hieu" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_so_hieu });
                         sqlCmd.CommandText = "PBP_KT_DONG_BP_CTIET";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1105,7 +1105,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "to_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "to_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, to_id });
                         sqlCmd.CommandText = "PBP_KT_DONG_DAT_TO_DKT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1144,7 +1144,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "to_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "to_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, to_id });
                         sqlCmd.CommandText = "PBP_KT_DONG_CHECK_TO_DKT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1184,7 +1184,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "to_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "to_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, to_id });
                         sqlCmd.CommandText = "PBP_KT_DONG_NHAP_LIEU_TO";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1226,7 +1226,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_dt });
                         sqlCmd.CommandText = "PBP_KT_DONG_SO_CT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1264,7 +1264,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ct_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ct_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_ct_id });
                         sqlCmd.CommandText = "PBP_KT_DONG_XEM_CTH";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1305,7 +1305,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ct_so" }, "SSSSI", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ct_so" }, "SSSSI", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_dt, ct_so });
                         sqlCmd.CommandText = "PBP_KT_DONG_DS_CTH_DD";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1342,7 +1342,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_dt });
                         sqlCmd.CommandText = "PBP_KT_DONG_PTIEN";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1383,7 +1383,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "bc_gui", "ct_so" }, "SSSSI", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "bc_gui", "ct_so" }, "SSSSI", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, bc_gui, ct_so });
                         sqlCmd.CommandText = "PBP_KT_MO_KTRA_CTHU_TAI_DVI";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1420,7 +1420,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma });
                         sqlCmd.CommandText = "PHT_THAMSO_XEM";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1463,7 +1463,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_ct", "xml_tui", "xml_to", "xml_bp", "xml_nh_ch", "xml_cod", "xml_kgia", "xml_vat", "xml_sc",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_ct", "xml_tui", "xml_to", "xml_bp", "xml_nh_ch", "xml_cod", "xml_kgia", "xml_vat", "xml_sc",
                             "nh_ch", "cod", "kgia", "vat", "ngay_ht" }, "SSSXXXXXXXXXIIIII", "IIIIIIIIIIIIIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, xml_ct, xml_tui, xml_to, xml_bp, xml_nh_ch, xml_cod, xml_kgia, xml_vat, xml_sc,
                             nh_ch, cod, kgia, vat, ngay_ht});
@@ -1502,7 +1502,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "bc_goc", "ngay_xuat", "ct_so" }, "SSSSSI", "IIIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "bc_goc", "ngay_xuat", "ct_so" }, "SSSSSI", "IIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, bc_goc, ngay_xuat, ct_so });
                         sqlCmd.CommandText = "PBP_KT_MO_CTHU_DEN";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1544,7 +1544,7 @@ namespace QuameFen.Classes
                     {
                         sqlCmd.Connection = sc;
                         // This procedure uses the b_-prefixed parameter names.
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "b_ma_dvi", "b_nsd", "b_pas", "b_ct_id" }, "SSSSS", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "b_ma_dvi", "b_nsd", "b_pas", "b_ct_id" }, "SSSSS", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_ct_id });
                         sqlCmd.CommandText = "pbp_kt_mo_tui_den";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1582,7 +1582,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "tui_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "tui_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_tui_id });
                         sqlCmd.CommandText = "PBP_KT_MO_DS_TO";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1618,7 +1618,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "to_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "to_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_to_id });
                         sqlCmd.CommandText = "PBP_KT_MO_BP_DEN";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1658,7 +1658,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_tui", "xml_to", "tui", "to", "ngay_kt", "ca_kt" }, "SSSXXIIII", "IIIIIIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_tui", "xml_to", "tui", "to", "ngay_kt", "ca_kt" }, "SSSXXIIII", "IIIIIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_tui_id, b_to_id, b_tui, b_to, ngay_kt, ca_kt });
                         sqlCmd.CommandText = "PBP_KT_MO_XN_SL";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1697,7 +1697,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "tui_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "tui_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_tui_id });
                         sqlCmd.CommandText = "SO_BP_TUI";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1736,7 +1736,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ct_id" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ct_id" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_ct_id });
                         sqlCmd.CommandText = "SO_BP_DXN_CT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1776,7 +1776,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id", "ngay_kt", "ca_kt", "bc_phat", "ct_so", "ngay_ct", "so_tui", "so_bp", "kl_ct","da_xn" },
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id", "ngay_kt", "ca_kt", "bc_phat", "ct_so", "ngay_ct", "so_tui", "so_bp", "kl_ct","da_xn" },
                             "SSSSIISIIIIII", "IIIIIIIIIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, so_id, ngay_kt, ca_kt, bc_phat, ct_so, ngay_ct, so_tui, so_bp, kl_ct,da_xn });
                         sqlCmd.CommandText = "PBP_KT_MO_LUU_SL_TH";
@@ -1816,7 +1816,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id", "ngay_kt", "ca_kt" }, "SSSSII", "IIIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id", "ngay_kt", "ca_kt" }, "SSSSII", "IIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, so_id, b_ngay_kt, b_ca_kt});
                         sqlCmd.CommandText = "PBP_KT_MO_LAY_SL_TH";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1852,7 +1852,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSII", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSII", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ngay_kt, ca_kt});
                         sqlCmd.CommandText = "PBP_KT_MO_LS_SL";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1892,7 +1892,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "b_ma_dvi", "b_nsd", "b_pas", "b_ma_dvi_xem" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "b_ma_dvi", "b_nsd", "b_pas", "b_ma_dvi_xem" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_ma_dvi_xem });
                         sqlCmd.CommandText = "fdt_ten_dvi";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1932,7 +1932,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_hieu" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_hieu" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, so_hieu });
                         sqlCmd.CommandText = "PBP_BD3_KTRA_BP";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -1971,7 +1971,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ct_id", "ngay_xuat" }, "SSSSS", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ct_id", "ngay_xuat" }, "SSSSS", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ct_id, ngay_xuat});
                         sqlCmd.CommandText = "PBP_QUAY_KT_DAY_SL_CT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2010,7 +2010,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_d", "ngay_c" }, "SSSSII", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_d", "ngay_c" }, "SSSSII", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ngay_d, ngay_c });
                         sqlCmd.CommandText = "PBP_KT_DOISOAT_LAY_SL";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2049,7 +2049,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSII", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSII", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ngay_kt, ca_kt });
                         sqlCmd.CommandText = "PBP_DOISOAT_LAY_SL_CA";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2089,7 +2089,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt","chot" }, "SSSII", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt","chot" }, "SSSII", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_kt,chot });
                         sqlCmd.CommandText = "PBP_DOISOAT_XN_SL";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2132,7 +2132,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt","ton","nhap","xuat","ksoat" }, "SSSIIIIIS", "IIIIIIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt","ton","nhap","xuat","ksoat" }, "SSSIIIIIS", "IIIIIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ngay_kt,ca_kt,ton,nhap,xuat,ksoat});
                         sqlCmd.CommandText = "PBP_DOISOAT_CHOT_SL";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2174,7 +2174,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt","ca_kt" }, "SSSII", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt","ca_kt" }, "SSSII", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas,ngay_kt,ca_kt});
                         sqlCmd.CommandText = "PBP_DOISOAT_HUY_CHOT_SL";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2216,7 +2216,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt","ca_kt" }, "SSSII", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt","ca_kt" }, "SSSII", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas,ngay_kt,ca_kt});
                         sqlCmd.CommandText = "PBP_DOISOAT_KTRA_DONG";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2258,7 +2258,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt","ca_kt" }, "SSSII", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt","ca_kt" }, "SSSII", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas,ngay_kt,ca_kt });
                         sqlCmd.CommandText = "PBP_DOISOAT_KTRA_MO";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2298,7 +2298,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_bp", "bc_den", "ct_so","ngay_xuat","ngay_kt","ca_kt" }, 
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_bp", "bc_den", "ct_so","ngay_xuat","ngay_kt","ca_kt" }, 
                             "SSSXSIIII", "IIIIIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, xml_bp, bc_den, ct_so, ngay_xuat, ngay_kt, ca_kt });
                         sqlCmd.CommandText = "PBP_NHAP_THAY_THE";
@@ -2340,7 +2340,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id_cu", "ngay_kt", "ca_kt", "bc_phat", "ngay_ct", "ct_so", "so_tui", "so_to", "so_bp", "kl_ct", "da_xn" },
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_id_cu", "ngay_kt", "ca_kt", "bc_phat", "ngay_ct", "ct_so", "so_tui", "so_to", "so_bp", "kl_ct", "da_xn" },
                             "SSSSIISIIIIIII", "IIIIIIIIIIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, so_id_cu, ngay_kt, ca_kt, bc_phat, ngay_ct, ct_so, so_tui, so_to, so_bp, kl_ct, da_xn});
                         sqlCmd.CommandText = "PBP_BO_SUNG_CT";
@@ -2377,7 +2377,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSII", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSII", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ngay_kt, ca_kt });
                         sqlCmd.CommandText = "PBP_BO_SUNG_CT_XEM";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2416,7 +2416,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_ct" }, "SSSX", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_ct" }, "SSSX", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, xml_ct });
                         sqlCmd.CommandText = "PBP_BO_SUNG_CT_XOA";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2452,7 +2452,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ct_so" }, "SSSSI", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ma_dt", "ct_so" }, "SSSSI", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ma_dt, ct_so });
                         sqlCmd.CommandText = "PBP_NHAP_THAY_THE_XEM";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2492,7 +2492,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_bp","ma_dt","ct_so" }, "SSSXSI", "IIIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "xml_bp","ma_dt","ct_so" }, "SSSXSI", "IIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, xml_bp, ma_dt, ct_so });
                         sqlCmd.CommandText = "PBP_NHAP_THAY_THE_XOA_BP";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2531,7 +2531,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "bc_gui", "ct_so" }, "SSSSI", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "bc_gui", "ct_so" }, "SSSSI", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas,bc_gui,ct_so });
                         sqlCmd.CommandText = "PBP_BAOCAO_BC31";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2570,7 +2570,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "bc_nh", "ct_so" }, "SSSSI", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "bc_nh", "ct_so" }, "SSSSI", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, bc_nh, ct_so });
                         sqlCmd.CommandText = "PBP_BAOCAO_BC37";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2609,7 +2609,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_ht" }, "SSSI", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_ht" }, "SSSI", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_ngay_ht });
                         sqlCmd.CommandText = "PBP_BAOCAO_BC28";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2648,7 +2648,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "thang_ht" }, "SSSI", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "thang_ht" }, "SSSI", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_thang_ht });
                         sqlCmd.CommandText = "PBP_BAOCAO_BC29";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2687,7 +2687,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "thang_ht" }, "SSSI", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "thang_ht" }, "SSSI", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_thang_ht });
                         sqlCmd.CommandText = "PBP_BAOCAO_BC29_GUI";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2727,7 +2727,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "thang_ht" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "thang_ht" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, b_thang_ht });
                         sqlCmd.CommandText = "PBP_BAOCAO_BC30";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2767,7 +2767,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_hieu" }, "SSSS", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_hieu" }, "SSSS", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas,so_hieu });
                         sqlCmd.CommandText = "PBP_DINH_VI_BP";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -2818,7 +2818,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_hieu","loai_bp","bc_phat","ngay_gui_tu","ngay_gui_den","cuoc_tu",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "so_hieu","loai_bp","bc_phat","ngay_gui_tu","ngay_gui_den","cuoc_tu",
                             "cuoc_den","ma_kh"  }, "SSSSSSIIIIS", "IIIIIIIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, so_hieu,a,bc_phat,ngay_gui_tu,ngay_gui_den,cuoc_tu,cuoc_den,b_ma_kh });
 
@@ -3226,7 +3226,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "ngay_ht" }, "SI", "II",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "ngay_ht" }, "SI", "II",
                             new object[] { se.ma_dvi, ngay_ht });
                         if (b_loai == "H" || b_loai == "B")
                         {
@@ -3274,7 +3274,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "ngay_ht" }, "SI", "II",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "ngay_ht" }, "SI", "II",
                             new object[] { se.ma_dvi, ngay_ht });
                         if (b_loai == "B" || b_loai == "H")
                         {
@@ -3323,7 +3323,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_ht" }, "SSSI", "IIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_ht" }, "SSSI", "IIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ngay_ht });
                         sqlCmd.CommandText = "PBP_TKE_BP";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -3363,7 +3363,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "bc_gui", "bc_nhan", "ngay_ct" }, "SSSSSI", "IIIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "bc_gui", "bc_nhan", "ngay_ct" }, "SSSSSI", "IIIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, bc_gui, bc_nhan, ngay_ct });
                         sqlCmd.CommandText = "PBP_LICHSU_TRUYEN_SL";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -3403,7 +3403,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas" }, "SSS", "III",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas" }, "SSS", "III",
                             new object[] { se.ma_dvi, se.nsd, se.pas});
                         sqlCmd.CommandText = "PBP_KHAC_LAY_TEN_NSD";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -3443,7 +3443,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSII", "IIIII",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi", "nsd", "pas", "ngay_kt", "ca_kt" }, "SSSII", "IIIII",
                             new object[] { se.ma_dvi, se.nsd, se.pas, ngay_kt, ca_kt});
                         sqlCmd.CommandText = "PBP_DOI_SOAT_TEN_KSOAT";
                         sqlCmd.CommandType = CommandType.StoredProcedure;
@@ -3483,7 +3483,7 @@ namespace QuameFen.Classes
                     using (SqlCommand sqlCmd = new SqlCommand())
                     {
                         sqlCmd.Connection = sc;
-                        dbsql.P_THEM_PAR(ref sqlCmd, new string[] { "ma_dvi" }, "S", "I",
+                        dbsql.P_THEM_PAR(sqlCmd, new string[] { "ma_dvi" }, "S", "I",
                             new object[] { se.ma_dvi });
                         sqlCmd.CommandText = "PBP_TT_DVI";
                         sqlCmd.CommandType = CommandType.StoredProcedure;

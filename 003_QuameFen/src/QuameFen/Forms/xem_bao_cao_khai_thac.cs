@@ -25,6 +25,22 @@ namespace QuameFen.Forms
 {
 	public partial class xem_bao_cao_khai_thac : Cthuvien.fnhap
 	{
+        string m_lbl1, m_lbl2, m_lbl3;
+        string m_ngay_d, m_ngay_c, m_ten_bao_cao;
+        bool m_visible1 = true, m_visible2 = true, m_visible3 = false, m_visible8 = false;
+        public string ten_bao_cao
+        { get { return m_ten_bao_cao; } set { m_ten_bao_cao = value; } }
+        public string lable1
+        { get { return m_lbl1; } set { m_lbl1 = value; } }
+        public string lable2
+        { get { return m_lbl2; } set { m_lbl2 = value; } }
+        public string lable3
+        { get { return m_lbl3; } set { m_lbl3 = value; } }
+        public bool visible3
+        { get { return m_visible3; } set { m_visible3 = value; } }
+        public bool visible8
+        { get { return m_visible8; } set { m_visible8 = value; } }
+
         /// <summary>
         /// Runs in a fixed order: scale to the screen width, grow the grids, size and place the
         /// form, apply the caller's captions and flags, choose grids per report, then fill the

@@ -8,9 +8,12 @@ namespace Infragistics.Win
     /// <summary>A drawn part of a control (a grid cell, say): the control and the rectangle it takes in the control's client area.</summary>
     public partial class UIElement
     {
-        public UIElement(Control control, Rectangle rect) { Control = control; Rect = rect; }
+        public UIElement(Control control, Rectangle rect, object context = null) { Control = control; Rect = rect; Context = context; }
         public Control Control { get; }
         public Rectangle Rect { get; }
+        object Context { get; }
+        /// <summary>The object of the given type that the element shows (a grid cell, say), or null.</summary>
+        public object GetContext(Type type) { return type.IsInstanceOfType(Context) ? Context : null; }
     }
 
     public class UIElementEventArgs : EventArgs

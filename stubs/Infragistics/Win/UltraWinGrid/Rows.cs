@@ -185,7 +185,7 @@ namespace Infragistics.Win.UltraWinGrid
         public EmbeddableEditorBase EditorResolved { get { return new EmbeddableEditorBase(Row.Grid.EditingBox); } }
         public bool Activate() { Row.Grid.ActiveCell = this; return Row.Grid.ActiveCell == this; }
         /// <summary>The element that draws the cell: its Rect is where the cell shows in the grid.</summary>
-        public UIElement GetUIElement() { return new UIElement(Row.Grid, Row.Grid.CellRect(this)); }
+        public UIElement GetUIElement() { return new UIElement(Row.Grid, Row.Grid.CellRect(this), this); }
         public void SetValue(object value, bool storeInUndo) { Value = value; }
 
         static object Convert(object value, Type t)

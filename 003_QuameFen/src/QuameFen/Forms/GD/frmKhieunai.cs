@@ -1311,7 +1311,7 @@ namespace QuameFen.Forms.GD
             this.ma_kh.DisplayLayout.ScrollBounds = ScrollBounds.ScrollToFill;
             this.ma_kh.DisplayLayout.ScrollStyle = ScrollStyle.Immediate;
             this.ma_kh.DisplayLayout.ViewStyleBand = ViewStyleBand.OutlookGroupBy;
-            this.ma_kh.DropDownButtonDisplayStyle = ButtonDisplayStyle.Always;
+            this.ma_kh.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Always;
             this.ma_kh.kieu = null;
             this.ma_kh.Location = new Point(416, 33);
             this.ma_kh.Name = "ma_kh";

@@ -108,8 +108,8 @@ namespace QuameFen.Forms.GD
             // is ignored.
             try
             {
-                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
-                gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = ColumnStyle.DropDownList;
+                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
+                gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             }
             catch { }
             // Discards any rows in the store, so the grid restarts with exactly one row.
@@ -166,10 +166,10 @@ namespace QuameFen.Forms.GD
                 try
                 {
                     gr.DisplayLayout.Bands[0].Columns[i].CellActivation = Activation.AllowEdit;
-                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
+                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
                     // Unlike gr_nhap, which uses DropDownList, editing uses DropDown for ng_nhan,
                     // so a value can also be typed.
-                    gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = ColumnStyle.DropDown;
+                    gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDown;
                     gr.DisplayLayout.Bands[0].Columns["p_phi"].CellActivation = Activation.NoEdit;
                     gr.DisplayLayout.Bands[0].Columns["vat"].CellActivation = Activation.NoEdit;
                     if (gr.DisplayLayout.Bands[0].Columns[i].Key == "ma_kh")

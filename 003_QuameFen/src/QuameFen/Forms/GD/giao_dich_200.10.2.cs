@@ -462,6 +462,16 @@ namespace QuameFen.Forms.GD
         }
 
         /// <summary>
+        /// Shows the text of the list cell under the mouse as the grid's tool tip, so a value cut off by a narrow column can be read.
+        /// </summary>
+        private void gr_lke_MouseEnterElement(object sender, Infragistics.Win.UIElementEventArgs e)
+        {
+            Infragistics.Win.UltraWinGrid.UltraGridCell b_cell = e.Element.GetContext(typeof(Infragistics.Win.UltraWinGrid.UltraGridCell)) as Infragistics.Win.UltraWinGrid.UltraGridCell;
+            if (b_cell == null) return;
+            ultraToolTipManager1.SetUltraToolTip(gr_lke, new Infragistics.Win.UltraWinToolTip.UltraToolTipInfo(b_cell.Text, Infragistics.Win.ToolTipImage.Default, null, Infragistics.Win.DefaultableBoolean.True));
+        }
+
+        /// <summary>
         /// When Enter is pressed and the number is at least 4 characters (3 at branches 300 and
         /// 990), this loads the waybill and moves the cursor into its row. b_so_hieu_enter is "1"
         /// when the lookup is done, "-1" when the number is too short, and "0" for other keys.

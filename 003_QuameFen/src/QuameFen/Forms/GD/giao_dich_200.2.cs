@@ -58,8 +58,8 @@ namespace QuameFen.Forms.GD
             // layout without them still reaches the row setup below.
             try
             {
-                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
-                gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = ColumnStyle.DropDownList;
+                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
+                gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             }
             catch { }
             // Clearing and adding one row discards whatever the grid held, so gr_nhap always
@@ -109,8 +109,8 @@ namespace QuameFen.Forms.GD
                 try
                 {
                     gr.DisplayLayout.Bands[0].Columns[i].CellActivation = Activation.AllowEdit;
-                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
-                    gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = ColumnStyle.DropDownList;
+                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
+                    gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
                     gr.DisplayLayout.Bands[0].Columns["p_phi"].CellActivation = Activation.NoEdit;
                     gr.DisplayLayout.Bands[0].Columns["vat"].CellActivation = Activation.NoEdit;
                     // ma_kh stays editable only if FQL_HOI_Q("CPN","NBO","M") returns "C";

@@ -51,8 +51,8 @@ namespace QuameFen.Forms.GD
             // the current layout. A failure here is ignored.
             try
             {
-                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
-                gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = ColumnStyle.DropDownList;
+                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
+                gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             }
             catch { }
 
@@ -108,8 +108,8 @@ namespace QuameFen.Forms.GD
                 try
                 {
                     gr.DisplayLayout.Bands[0].Columns[i].CellActivation = Activation.AllowEdit;
-                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
-                    gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = ColumnStyle.DropDownList;
+                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
+                    gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
                     gr.DisplayLayout.Bands[0].Columns["p_phi"].CellActivation = Activation.NoEdit;
                     gr.DisplayLayout.Bands[0].Columns["vat"].CellActivation = Activation.NoEdit;
                     if (gr.DisplayLayout.Bands[0].Columns[i].Key == "ma_kh")

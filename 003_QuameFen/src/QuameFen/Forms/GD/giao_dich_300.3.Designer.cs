@@ -687,5 +687,312 @@ namespace QuameFen.Forms.GD
             this.InitializeComponentPart4();
             this.InitializeComponentPart5();
         }
+
+        private void InitializeComponentPart4()
+        {
+            Infragistics.Win.Appearance appearance1 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance2 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance3 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance4 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance5 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance6 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance7 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance8 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance9 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
+            Infragistics.Win.ValueListItem valueListItem1 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem2 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem3 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem4 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(giao_dich_300));
+            Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance13 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance14 = new Infragistics.Win.Appearance();
+            Infragistics.Win.ValueListItem valueListItem5 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem6 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem7 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
+            // 
+            // dr_dchi
+            // 
+            this.dr_dchi.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance1.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance1.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance1.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance1.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_dchi.DisplayLayout.GroupByBox.PromptAppearance = appearance1;
+            this.dr_dchi.DisplayLayout.LoadStyle = Infragistics.Win.UltraWinGrid.LoadStyle.LoadOnDemand;
+            this.dr_dchi.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_dchi.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance2.BackColor = System.Drawing.SystemColors.Window;
+            appearance2.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_dchi.DisplayLayout.Override.ActiveCellAppearance = appearance2;
+            appearance3.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance3.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_dchi.DisplayLayout.Override.ActiveRowAppearance = appearance3;
+            this.dr_dchi.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_dchi.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance4.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_dchi.DisplayLayout.Override.CardAreaAppearance = appearance4;
+            appearance5.BorderColor = System.Drawing.Color.Silver;
+            appearance5.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_dchi.DisplayLayout.Override.CellAppearance = appearance5;
+            this.dr_dchi.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_dchi.DisplayLayout.Override.CellPadding = 0;
+            appearance6.BackColor = System.Drawing.SystemColors.Control;
+            appearance6.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance6.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance6.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance6.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_dchi.DisplayLayout.Override.GroupByRowAppearance = appearance6;
+            appearance7.TextHAlignAsString = "Left";
+            this.dr_dchi.DisplayLayout.Override.HeaderAppearance = appearance7;
+            this.dr_dchi.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_dchi.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance8.BackColor = System.Drawing.SystemColors.Window;
+            appearance8.BorderColor = System.Drawing.Color.Silver;
+            this.dr_dchi.DisplayLayout.Override.RowAppearance = appearance8;
+            this.dr_dchi.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance9.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_dchi.DisplayLayout.Override.TemplateAddRowAppearance = appearance9;
+            this.dr_dchi.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_dchi.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_dchi.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+
+            this.dr_dchi.DisplayMember = "dchi";
+            this.dr_dchi.DropDownSearchMethod = Infragistics.Win.UltraWinGrid.DropDownSearchMethod.Linear;
+            this.dr_dchi.DropDownWidth = 300;
+            this.dr_dchi.Location = new System.Drawing.Point(797, 528);
+            this.dr_dchi.Name = "dr_dchi";
+            this.dr_dchi.Size = new System.Drawing.Size(16, 32);
+            this.dr_dchi.TabIndex = 199;
+            this.dr_dchi.ValueMember = "dchi";
+            this.dr_dchi.Visible = false;
+            // 
+            // button1
+            // 
+            this.button1.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.button1.Location = new System.Drawing.Point(558, 33);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(103, 21);
+            this.button1.TabIndex = 201;
+            this.button1.Text = "Nhập bill Đ.tác";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // thong_tin_chung
+            // 
+            this.thong_tin_chung.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.thong_tin_chung.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tong_cuoc,
+            this.tong_cuoc_dv,
+            this.tong_ppnl,
+            this.tong_vat,
+            this.tong_dthu});
+            this.thong_tin_chung.Location = new System.Drawing.Point(0, 587);
+            this.thong_tin_chung.Name = "thong_tin_chung";
+            this.thong_tin_chung.Size = new System.Drawing.Size(1344, 22);
+            this.thong_tin_chung.TabIndex = 203;
+            // 
+            // tong_cuoc
+            // 
+            this.tong_cuoc.Name = "tong_cuoc";
+            this.tong_cuoc.Size = new System.Drawing.Size(0, 17);
+            this.tong_cuoc.Click += new System.EventHandler(this.tong_cuoc_Click);
+            // 
+            // tong_cuoc_dv
+            // 
+            this.tong_cuoc_dv.Name = "tong_cuoc_dv";
+            this.tong_cuoc_dv.Size = new System.Drawing.Size(0, 17);
+            // 
+            // tong_ppnl
+            // 
+            this.tong_ppnl.Name = "tong_ppnl";
+            this.tong_ppnl.Size = new System.Drawing.Size(0, 17);
+            // 
+            // tong_vat
+            // 
+            this.tong_vat.Name = "tong_vat";
+            this.tong_vat.Size = new System.Drawing.Size(0, 17);
+            // 
+            // tong_dthu
+            // 
+            this.tong_dthu.Name = "tong_dthu";
+            this.tong_dthu.Size = new System.Drawing.Size(95, 17);
+            this.tong_dthu.Text = "Tổng Doanh Thu";
+            // 
+            // btn_ngay_bke
+            // 
+            this.btn_ngay_bke.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.btn_ngay_bke.Location = new System.Drawing.Point(664, 33);
+            this.btn_ngay_bke.Name = "btn_ngay_bke";
+            this.btn_ngay_bke.Size = new System.Drawing.Size(100, 21);
+            this.btn_ngay_bke.TabIndex = 204;
+            this.btn_ngay_bke.Text = "Lưu sửa C.Từ";
+            this.btn_ngay_bke.UseVisualStyleBackColor = true;
+            this.btn_ngay_bke.Click += new System.EventHandler(this.btn_ngay_bke_Click);
+            // 
+            // cod
+            // 
+            appearance10.FontData.UnderlineAsString = "True";
+            this.cod.Appearance = appearance10;
+            this.cod.Enabled = false;
+            this.cod.Location = new System.Drawing.Point(581, 89);
+            this.cod.Name = "cod";
+            this.cod.Size = new System.Drawing.Size(35, 19);
+            this.cod.TabIndex = 205;
+            this.cod.Text = "9";
+            this.cod.CheckedChanged += new System.EventHandler(this.cod_CheckedChanged);
+            // 
+            // btn_excel
+            // 
+            this.btn_excel.Font = new System.Drawing.Font("Times New Roman", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            this.btn_excel.Location = new System.Drawing.Point(938, 32);
+            this.btn_excel.Name = "btn_excel";
+            this.btn_excel.Size = new System.Drawing.Size(72, 21);
+            this.btn_excel.TabIndex = 206;
+            this.btn_excel.Text = "Xuất Excel";
+            this.btn_excel.UseVisualStyleBackColor = true;
+            this.btn_excel.Click += new System.EventHandler(this.btn_excel_Click);
+            // 
+            // btn_xoa_bill
+            // 
+            this.btn_xoa_bill.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.btn_xoa_bill.Location = new System.Drawing.Point(420, 32);
+            this.btn_xoa_bill.Name = "btn_xoa_bill";
+            this.btn_xoa_bill.Size = new System.Drawing.Size(58, 21);
+            this.btn_xoa_bill.TabIndex = 207;
+            this.btn_xoa_bill.Text = "Xóa bill";
+            this.btn_xoa_bill.UseVisualStyleBackColor = true;
+            this.btn_xoa_bill.Click += new System.EventHandler(this.btn_xoa_bill_Click);
+            // 
+            // so_in
+            // 
+            this.so_in.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Never;
+            this.so_in.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.so_in.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            valueListItem1.DataValue = "1";
+            valueListItem1.DisplayText = "1 liên";
+            valueListItem2.DataValue = "2";
+            valueListItem2.DisplayText = "2 liên";
+            valueListItem3.DataValue = "3";
+            valueListItem3.DisplayText = "3 liên";
+            valueListItem4.DataValue = "4";
+            valueListItem4.DisplayText = "4 liên";
+            this.so_in.Items.AddRange(new Infragistics.Win.ValueListItem[] {
+            valueListItem1,
+            valueListItem2,
+            valueListItem3,
+            valueListItem4});
+            this.so_in.kieu = null;
+            this.so_in.Location = new System.Drawing.Point(163, 33);
+            this.so_in.Name = "so_in";
+            this.so_in.Size = new System.Drawing.Size(44, 25);
+            this.so_in.TabIndex = 208;
+            this.so_in.ten = "";
+            // 
+            // printDialog1
+            // 
+            this.printDialog1.UseEXDialog = true;
+            // 
+            // btnchon
+            // 
+            appearance11.Image = resources.GetObject("appearance12.Image");
+            appearance11.ImageHAlign = Infragistics.Win.HAlign.Center;
+            appearance11.ImageVAlign = Infragistics.Win.VAlign.Middle;
+            this.btnchon.Appearance = appearance11;
+            this.btnchon.ButtonStyle = Infragistics.Win.UIElementButtonStyle.FlatBorderless;
+            this.btnchon.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            appearance13.Image = resources.GetObject("appearance14.Image");
+            this.btnchon.HotTrackAppearance = appearance13;
+            this.btnchon.ImageSize = new System.Drawing.Size(14, 12);
+            this.btnchon.ImageTransparentColor = System.Drawing.Color.White;
+            this.btnchon.Location = new System.Drawing.Point(1184, 3);
+            this.btnchon.Margin = new System.Windows.Forms.Padding(0);
+            this.btnchon.Name = "btnchon";
+            this.btnchon.ShowOutline = false;
+            this.btnchon.Size = new System.Drawing.Size(27, 25);
+            this.btnchon.TabIndex = 209;
+            this.btnchon.Visible = false;
+            this.btnchon.Click += new System.EventHandler(this.btnchon_Click);
+            // 
+            // button3
+            // 
+            this.button3.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.button3.Location = new System.Drawing.Point(1013, 31);
+            this.button3.Name = "button3";
+            this.button3.Size = new System.Drawing.Size(89, 21);
+            this.button3.TabIndex = 210;
+            this.button3.Text = "Phân tích";
+            this.button3.UseVisualStyleBackColor = true;
+            this.button3.Click += new System.EventHandler(this.button3_Click);
+            // 
+            // mau_in
+            // 
+            this.mau_in.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Never;
+            this.mau_in.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.mau_in.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            valueListItem5.DataValue = "0";
+            valueListItem5.DisplayText = "Ánh sáng";
+            valueListItem6.DataValue = "1";
+            valueListItem6.DisplayText = "TDT";
+            valueListItem7.DataValue = "2";
+            this.mau_in.Items.AddRange(new Infragistics.Win.ValueListItem[] {
+            valueListItem5,
+            valueListItem6,
+            valueListItem7});
+            this.mau_in.kieu = null;
+            this.mau_in.Location = new System.Drawing.Point(163, 3);
+            this.mau_in.Name = "mau_in";
+            this.mau_in.Size = new System.Drawing.Size(96, 25);
+            this.mau_in.TabIndex = 211;
+            this.mau_in.ten = "";
+            this.mau_in.Visible = false;
+            this.mau_in.ValueChanged += new System.EventHandler(this.mau_in_ValueChanged);
+            // 
+            // button4
+            // 
+            this.button4.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.button4.Location = new System.Drawing.Point(770, 32);
+            this.button4.Name = "button4";
+            this.button4.Size = new System.Drawing.Size(67, 21);
+            this.button4.TabIndex = 212;
+            this.button4.Text = "BSTT";
+            this.button4.UseVisualStyleBackColor = true;
+            this.button4.Click += new System.EventHandler(this.button4_Click);
+            // 
+            // lbl_den
+            // 
+            this.lbl_den.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_den.Location = new System.Drawing.Point(858, 21);
+            this.lbl_den.Name = "lbl_den";
+            this.lbl_den.Size = new System.Drawing.Size(35, 21);
+            this.lbl_den.TabIndex = 214;
+            this.lbl_den.Text = "Đến";
+            this.lbl_den.Visible = false;
+            // 
+            // btn_bstt
+            // 
+            this.btn_bstt.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.btn_bstt.Location = new System.Drawing.Point(840, 33);
+            this.btn_bstt.Name = "btn_bstt";
+            this.btn_bstt.Size = new System.Drawing.Size(95, 21);
+            this.btn_bstt.TabIndex = 215;
+            this.btn_bstt.Text = "Lưu BSTT";
+            this.btn_bstt.UseVisualStyleBackColor = true;
+            this.btn_bstt.Click += new System.EventHandler(this.btn_bstt_Click);
+            // 
+            // chk_ngay
+            // 
+            appearance15.FontData.UnderlineAsString = "True";
+            this.chk_ngay.Appearance = appearance15;
+            this.chk_ngay.Location = new System.Drawing.Point(5, 5);
+            this.chk_ngay.Name = "chk_ngay";
+            this.chk_ngay.Size = new System.Drawing.Size(109, 19);
+            this.chk_ngay.TabIndex = 216;
+            this.chk_ngay.Text = "Lưu cùng ngày";
+            this.chk_ngay.Visible = false;
+        }
     }
 }

@@ -860,6 +860,16 @@ namespace QuameFen.Forms.GD
             b_enter = false;
         }
 
+        /// <summary>
+        /// Shows the text of the list cell under the mouse as the grid's tool tip, so a value cut off by a narrow column can be read.
+        /// </summary>
+        private void gr_lke_MouseEnterElement(object sender, Infragistics.Win.UIElementEventArgs e)
+        {
+            Infragistics.Win.UltraWinGrid.UltraGridCell b_cell = e.Element.GetContext(typeof(Infragistics.Win.UltraWinGrid.UltraGridCell)) as Infragistics.Win.UltraWinGrid.UltraGridCell;
+            if (b_cell == null) return;
+            ultraToolTipManager1.SetUltraToolTip(gr_lke, new Infragistics.Win.UltraWinToolTip.UltraToolTipInfo(b_cell.Text, Infragistics.Win.ToolTipImage.Default, null, Infragistics.Win.DefaultableBoolean.True));
+        }
+
         private void phong_CheckedChanged(object sender, EventArgs e)
         {
             chon_cot(phong, gr_lke);
@@ -4279,7 +4289,7 @@ namespace QuameFen.Forms.GD
             string b_a5 = "K";
             DataTable b_chon = grid2.Fdt_CTRUC_BANG(gr_lke);
             grid2.P_THEM_CHON(ref b_chon, gr_lke);
-            string b_so_lien = ((TextEditorControlBase)so_in).Value.ToString();
+            string b_so_lien = so_in.Value.ToString();
             // Checked before the progress bar is shown, so an empty selection never leaves it
             // spinning.
             if (b_chon.Rows.Count == 0)

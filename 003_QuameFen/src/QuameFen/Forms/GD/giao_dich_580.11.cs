@@ -562,6 +562,16 @@ namespace QuameFen.Forms.GD
             b_enter = false;
         }
 
+        /// <summary>
+        /// Shows the text of the list cell under the mouse as the grid's tool tip, so a value cut off by a narrow column can be read.
+        /// </summary>
+        private void gr_lke_MouseEnterElement(object sender, Infragistics.Win.UIElementEventArgs e)
+        {
+            Infragistics.Win.UltraWinGrid.UltraGridCell b_cell = e.Element.GetContext(typeof(Infragistics.Win.UltraWinGrid.UltraGridCell)) as Infragistics.Win.UltraWinGrid.UltraGridCell;
+            if (b_cell == null) return;
+            ultraToolTipManager1.SetUltraToolTip(gr_lke, new Infragistics.Win.UltraWinToolTip.UltraToolTipInfo(b_cell.Text, Infragistics.Win.ToolTipImage.Default, null, Infragistics.Win.DefaultableBoolean.True));
+        }
+
         private void gr_lke_ClickCell(object sender, ClickCellEventArgs e)
         {
             b_enter = false;

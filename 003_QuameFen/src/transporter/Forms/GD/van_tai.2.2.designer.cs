@@ -560,7 +560,7 @@ namespace transporter.Forms.GD
             this.gio.DisplayLayout.ScrollBounds = ScrollBounds.ScrollToFill;
             this.gio.DisplayLayout.ScrollStyle = ScrollStyle.Immediate;
             this.gio.DisplayLayout.ViewStyleBand = ViewStyleBand.OutlookGroupBy;
-            this.gio.DropDownButtonDisplayStyle = ButtonDisplayStyle.OnMouseEnter;
+            this.gio.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.OnMouseEnter;
             this.gio.kieu = null;
             this.gio.Location = new Point(0x25e, 0x48);
             this.gio.Name = "gio";
@@ -651,7 +651,7 @@ namespace transporter.Forms.GD
             this.kh_gui.DisplayLayout.ScrollBounds = ScrollBounds.ScrollToFill;
             this.kh_gui.DisplayLayout.ScrollStyle = ScrollStyle.Immediate;
             this.kh_gui.DisplayLayout.ViewStyleBand = ViewStyleBand.OutlookGroupBy;
-            this.kh_gui.DropDownButtonDisplayStyle = ButtonDisplayStyle.OnMouseEnter;
+            this.kh_gui.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.OnMouseEnter;
             this.kh_gui.kieu = null;
             this.kh_gui.Location = new Point(0x47, 0x48);
             this.kh_gui.Name = "kh_gui";

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace QuameFen.Classes
+{
+    /// <summary>
+    /// Text box companion of ngayTB; form1 reads and writes it by Text, matched by control name.
+    /// </summary>
+    public class textTB : TextBox
+    {
+    }
+}
