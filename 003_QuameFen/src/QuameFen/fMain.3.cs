@@ -773,7 +773,7 @@ namespace QuameFen
             System.Data.DataTable dt = P_KTRA_QU("CPN", "NCN", "X");
             if (dt.Rows[0][0].ToString() == "")
             {
-                MoFormMdi<transporter.Forms.KH.cn_noibo>();
+                MoFormMdi<QuameFen.Forms.KH.cn_nb>();
             }
             else
             {

@@ -354,7 +354,7 @@ namespace QuameFen
 
         private void CAP_PHAT_NH_Click(object sender, EventArgs e)
         {
-            MoFormMdi<QuameFen.Forms.ac_ct>();
+            MoFormMdi<Express.Forms.AC.ac_ct_web>();
         }
 
         private void HD_QT_CN_Click(object sender, EventArgs e)

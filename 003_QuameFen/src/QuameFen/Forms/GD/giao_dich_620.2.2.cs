@@ -377,7 +377,7 @@ namespace QuameFen.Forms.GD
 			gr_lke.DisplayLayout.Override.TipStyleCell = TipStyle.Hide;
 
 
-			this.b_xem_cuoc = this.lenh.FQL_HOI_Q("CPN", "NTN", "X");
+			this.b_xem_cuoc = lenh.FQL_HOI_Q("CPN", "NTN", "X");
 
 			this.b_nhap_kh = lenh.FQL_KTRA("nhap_kh");//co the phan biet khachs hang cu moi
 			int so_ngay = chuyen.CNG_SO(ngay_nh.Text);

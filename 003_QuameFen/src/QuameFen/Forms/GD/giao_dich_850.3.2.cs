@@ -26,7 +26,7 @@ namespace QuameFen.Forms.GD
                 try
                 {
                     gr.DisplayLayout.Bands[0].Columns[i].CellActivation = Activation.AllowEdit;
-                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
+                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
 
                     // ma_kh stays editable in edit mode only when the CPN/NBO/M permission returns
                     // "C".

@@ -376,7 +376,7 @@ namespace QuameFen.Forms.GD
                 // Contains-mode suggestions let the user find a customer by typing any part of the
                 // combined code, including the appended cmt.
                 gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoSuggestFilterMode = AutoSuggestFilterMode.Contains;
-                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
             }
             else
             {

@@ -47,7 +47,7 @@ namespace QuameFen.Forms.GD
             }
             try
             {
-                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
+                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             }
             catch { };
               ultraDataSource1.Rows.Clear(); 
@@ -104,7 +104,7 @@ namespace QuameFen.Forms.GD
                 {
                     try { 
                     gr.DisplayLayout.Bands[0].Columns[j].CellActivation = Activation.AllowEdit;
-                        gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
+                        gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
                     if (gr.DisplayLayout.Bands[0].Columns[j].Key == "ma_kh")
                     {
                         // ma_kh stays editable only when the CPN/NBO/M setting is "C".

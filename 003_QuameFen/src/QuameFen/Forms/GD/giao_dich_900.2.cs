@@ -371,7 +371,7 @@ namespace QuameFen.Forms.GD
                 // Contains filtering with suggestions lets the user find a customer by typing any
                 // part of the combined text.
                 gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoSuggestFilterMode = AutoSuggestFilterMode.Contains;
-                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = AutoCompleteMode.Suggest;
+                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Suggest;
             }
             else if (ds.ma_dvi == "156" || ds.ma_dvi == "545" || ds.ma_dvi == "546" || ds.ma_dvi == "547")
             {
@@ -393,7 +393,7 @@ namespace QuameFen.Forms.GD
                     dt.Rows[ii]["ma"] = dt.Rows[ii]["ma"].ToString()+"-"+dt.Rows[ii]["ten"].ToString()+ " " + dt.Rows[ii]["dchi"].ToString();
                 }
                 gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoSuggestFilterMode = AutoSuggestFilterMode.Contains;
-                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = AutoCompleteMode.Suggest;
+                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Suggest;
             }        
             
             // Both customer dropdowns share the same table instance.

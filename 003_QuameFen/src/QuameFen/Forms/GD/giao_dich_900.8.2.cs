@@ -388,6 +388,39 @@ namespace QuameFen.Forms.GD
           NextControl(e);  
         }
 
+        /// <summary>
+        /// Picking a province in the list's drop-down shows its name beside the list, as the province lookup does.
+        /// </summary>
+        private void dr_tinh_RowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
+        {
+            if (e.Row == null) return;
+            ten_huyen.Text = e.Row.Cells["ten"].Text + "  ";
+        }
+
+        /// <summary>
+        /// Picking a district in the list's drop-down shows its name beside the list.
+        /// </summary>
+        private void dr_huyen_RowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
+        {
+            if (e.Row == null) return;
+            ten_huyen.Text = e.Row.Cells["ten"].Text + "  ";
+        }
+
+        private void gio_nh_KeyDown(object sender, KeyEventArgs e)
+        {
+            NextControl(e);
+        }
+
+        private void tn_qt_KeyDown(object sender, KeyEventArgs e)
+        {
+            NextControl(e);
+        }
+
+        private void trang_thai_KeyDown(object sender, KeyEventArgs e)
+        {
+            NextControl(e);
+        }
+
         private void NextControl(KeyEventArgs e)
         {
             try{

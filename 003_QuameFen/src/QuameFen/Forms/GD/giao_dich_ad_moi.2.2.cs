@@ -50,7 +50,7 @@ namespace QuameFen.Forms.GD
             }
             try
             {
-                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
+                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             }
             catch { }
             ultraDataSource1.Rows.Clear();
@@ -99,7 +99,7 @@ namespace QuameFen.Forms.GD
                     gr.DisplayLayout.Bands[0].Columns[i].CellActivation = Activation.AllowEdit;
                     // The whole body sits in one try, so a missing pt_tt or ma_kh column silently
                     // skips the rest of that loop pass.
-                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
+                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
                     if (gr.DisplayLayout.Bands[0].Columns[i].Key == "ma_kh")
                     {
                         // Customer code stays editable only when the CPN/NBO/M permission returns

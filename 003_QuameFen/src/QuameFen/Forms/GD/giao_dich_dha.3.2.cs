@@ -44,7 +44,7 @@ namespace QuameFen.Forms.GD
       try
       {
         // The try/catch lets this run on a grid layout that has no pt_tt column.
-        gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownValidate;
+        gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownValidate;
       }
       catch
       {
@@ -93,7 +93,7 @@ namespace QuameFen.Forms.GD
         try
         {
           gr.DisplayLayout.Bands[0].Columns[index].CellActivation = Activation.AllowEdit;
-          gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownValidate;
+          gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownValidate;
           // ma_kh stays editable only when the server answers "C" to this query; any other answer
           // disables the column for the whole band.
           if (gr.DisplayLayout.Bands[0].Columns[index].Key == "ma_kh" && lenh.FQL_HOI_Q("CPN", "NBO", "M") != "C")

@@ -420,6 +420,24 @@ using System.Web;
             NextControl(e);
         }
         /// <summary>
+        /// Picking a province in the list's drop-down shows its name beside the list, as the province lookup does.
+        /// </summary>
+        private void dr_tinh_RowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
+        {
+            if (e.Row == null) return;
+            ten_huyen.Text = e.Row.Cells["ten"].Text + "  ";
+        }
+
+        /// <summary>
+        /// Picking a district in the list's drop-down shows its name beside the list.
+        /// </summary>
+        private void dr_huyen_RowSelected(object sender, Infragistics.Win.UltraWinGrid.RowSelectedEventArgs e)
+        {
+            if (e.Row == null) return;
+            ten_huyen.Text = e.Row.Cells["ten"].Text + "  ";
+        }
+
+        /// <summary>
         /// Enter works like Tab. SuppressKeyPress keeps the key from reaching the current control,
         /// and SelectNextControl moves forward through tab stops, including nested controls, and
         /// wraps around at the end.

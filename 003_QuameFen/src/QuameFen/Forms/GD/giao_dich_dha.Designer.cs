@@ -9,6 +9,1381 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_dha : Cthuvien.fnhap
     {
+        private void InitializeComponentPart2()
+        {
+            Infragistics.Win.Appearance appearance901 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance902 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance903 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance904 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance905 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance906 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance907 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance908 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance909 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance910 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance911 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance912 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance913 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance914 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance915 = new Infragistics.Win.Appearance();
+            Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand916 = new Infragistics.Win.UltraWinGrid.UltraGridBand("Band 0", -1);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn917 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ten_ctu");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn918 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("so_id_ctu");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn919 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("ma_tke");
+            Infragistics.Win.Appearance appearance920 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance921 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance922 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance923 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance924 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance925 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance926 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance927 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance928 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance929 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance930 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance931 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance932 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance933 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance934 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance935 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance936 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance937 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance938 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance939 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance940 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance941 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance942 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance943 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance944 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance945 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance946 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance947 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance948 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance949 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance950 = new Infragistics.Win.Appearance();
+            // 
+            // vung_sau
+            // 
+            appearance901.FontData.UnderlineAsString = "True";
+            this.vung_sau.Appearance = appearance901;
+            this.vung_sau.Checked = true;
+            this.vung_sau.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.vung_sau.Enabled = false;
+            this.vung_sau.Location = new System.Drawing.Point(547, 89);
+            this.vung_sau.Name = "vung_sau";
+            this.vung_sau.Size = new System.Drawing.Size(35, 19);
+            this.vung_sau.TabIndex = 21;
+            this.vung_sau.Text = "8";
+            this.vung_sau.CheckedChanged += new System.EventHandler(this.vung_sau_CheckedChanged);
+            // 
+            // dchi
+            // 
+            appearance902.FontData.UnderlineAsString = "True";
+            this.dchi.Appearance = appearance902;
+            this.dchi.Checked = true;
+            this.dchi.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.dchi.Enabled = false;
+            this.dchi.Location = new System.Drawing.Point(396, 89);
+            this.dchi.Name = "dchi";
+            this.dchi.Size = new System.Drawing.Size(35, 19);
+            this.dchi.TabIndex = 19;
+            this.dchi.Text = "5";
+            this.dchi.CheckedChanged += new System.EventHandler(this.dchi_CheckedChanged);
+            // 
+            // ultraLabel6
+            // 
+            this.ultraLabel6.Font = new System.Drawing.Font("Times New Roman", 11F);
+            this.ultraLabel6.Location = new System.Drawing.Point(145, 17);
+            this.ultraLabel6.Name = "ultraLabel6";
+            this.ultraLabel6.Size = new System.Drawing.Size(96, 21);
+            this.ultraLabel6.TabIndex = 120;
+            this.ultraLabel6.Text = "Ngày nhận";
+            // 
+            // ma_bcuoc
+            // 
+            this.ma_bcuoc.DisplayMember = "ten";
+            this.ma_bcuoc.FormattingEnabled = true;
+            this.ma_bcuoc.Location = new System.Drawing.Point(452, 17);
+            this.ma_bcuoc.Name = "ma_bcuoc";
+            this.ma_bcuoc.Size = new System.Drawing.Size(123, 21);
+            this.ma_bcuoc.TabIndex = 3;
+            this.ma_bcuoc.ValueMember = "ma";
+            this.ma_bcuoc.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ma_bcuoc_KeyDown);
+            // 
+            // lbl_tp
+            // 
+            this.lbl_tp.Font = new System.Drawing.Font("Times New Roman", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_tp.Location = new System.Drawing.Point(376, 17);
+            this.lbl_tp.Name = "lbl_tp";
+            this.lbl_tp.Size = new System.Drawing.Size(77, 21);
+            this.lbl_tp.TabIndex = 122;
+            this.lbl_tp.Text = "Tuyến phát";
+            // 
+            // lbl_ct
+            // 
+            this.lbl_ct.Font = new System.Drawing.Font("Times New Roman", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_ct.Location = new System.Drawing.Point(1087, 18);
+            this.lbl_ct.Name = "lbl_ct";
+            this.lbl_ct.Size = new System.Drawing.Size(101, 21);
+            this.lbl_ct.TabIndex = 124;
+            this.lbl_ct.Text = "Chứng từ";
+            // 
+            // ten_kh
+            // 
+            appearance903.FontData.UnderlineAsString = "True";
+            this.ten_kh.Appearance = appearance903;
+            this.ten_kh.Enabled = false;
+            this.ten_kh.Location = new System.Drawing.Point(75, 65);
+            this.ten_kh.Name = "ten_kh";
+            this.ten_kh.Size = new System.Drawing.Size(35, 19);
+            this.ten_kh.TabIndex = 16;
+            this.ten_kh.Text = "3";
+            this.ten_kh.Visible = false;
+            this.ten_kh.CheckedChanged += new System.EventHandler(this.ten_kh_CheckedChanged);
+            // 
+            // gr_ctu
+            // 
+            this.gr_ctu.DataSource = this.ultraDataSource2;
+            appearance909.BackColor = System.Drawing.SystemColors.Window;
+            appearance909.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.gr_ctu.DisplayLayout.Appearance = appearance909;
+            ultraGridColumn917.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Append;
+            ultraGridColumn917.CellActivation = Infragistics.Win.UltraWinGrid.Activation.NoEdit;
+            ultraGridColumn917.Header.Caption = "Tên chứng từ";
+            ultraGridColumn917.Header.VisiblePosition = 0;
+            ultraGridColumn917.SortIndicator = Infragistics.Win.UltraWinGrid.SortIndicator.Disabled;
+            ultraGridColumn917.Width = 100;
+            ultraGridColumn918.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Append;
+            ultraGridColumn918.Header.VisiblePosition = 1;
+            ultraGridColumn918.Hidden = true;
+            ultraGridColumn919.Header.VisiblePosition = 2;
+            ultraGridColumn919.Hidden = true;
+            ultraGridBand916.Columns.AddRange(new object[] {
+            ultraGridColumn917,
+            ultraGridColumn918,
+            ultraGridColumn919});
+            this.gr_ctu.DisplayLayout.BandsSerializer.Add(ultraGridBand916);
+            this.gr_ctu.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.gr_ctu.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            this.gr_ctu.DisplayLayout.EmptyRowSettings.ShowEmptyRows = true;
+            appearance910.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance910.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance910.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance910.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu.DisplayLayout.GroupByBox.Appearance = appearance910;
+            appearance911.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_ctu.DisplayLayout.GroupByBox.BandLabelAppearance = appearance911;
+            this.gr_ctu.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance912.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance912.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance912.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance912.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.gr_ctu.DisplayLayout.GroupByBox.PromptAppearance = appearance912;
+            this.gr_ctu.DisplayLayout.MaxColScrollRegions = 1;
+            this.gr_ctu.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance913.BackColor = System.Drawing.SystemColors.Window;
+            appearance913.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.gr_ctu.DisplayLayout.Override.ActiveCellAppearance = appearance913;
+            appearance914.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance914.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.gr_ctu.DisplayLayout.Override.ActiveRowAppearance = appearance914;
+            this.gr_ctu.DisplayLayout.Override.AllowDelete = Infragistics.Win.DefaultableBoolean.True;
+            this.gr_ctu.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.gr_ctu.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance915.BackColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu.DisplayLayout.Override.CardAreaAppearance = appearance915;
+            appearance904.BorderColor = System.Drawing.Color.Silver;
+            appearance904.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.gr_ctu.DisplayLayout.Override.CellAppearance = appearance904;
+            this.gr_ctu.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.gr_ctu.DisplayLayout.Override.CellPadding = 0;
+            appearance905.BackColor = System.Drawing.SystemColors.Control;
+            appearance905.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance905.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance905.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance905.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_ctu.DisplayLayout.Override.GroupByRowAppearance = appearance905;
+            appearance906.TextHAlignAsString = "Left";
+            this.gr_ctu.DisplayLayout.Override.HeaderAppearance = appearance906;
+            this.gr_ctu.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.gr_ctu.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance907.BackColor = System.Drawing.SystemColors.Window;
+            appearance907.BorderColor = System.Drawing.Color.Silver;
+            this.gr_ctu.DisplayLayout.Override.RowAppearance = appearance907;
+            this.gr_ctu.DisplayLayout.Override.RowSelectorHeaderStyle = Infragistics.Win.UltraWinGrid.RowSelectorHeaderStyle.SeparateElement;
+            this.gr_ctu.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            this.gr_ctu.DisplayLayout.Override.SelectTypeCell = Infragistics.Win.UltraWinGrid.SelectType.Single;
+            this.gr_ctu.DisplayLayout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Extended;
+            appearance908.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.gr_ctu.DisplayLayout.Override.TemplateAddRowAppearance = appearance908;
+            this.gr_ctu.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.gr_ctu.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.gr_ctu.DisplayLayout.TabNavigation = Infragistics.Win.UltraWinGrid.TabNavigation.NextControl;
+            this.gr_ctu.Font = new System.Drawing.Font("Times New Roman", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.gr_ctu.Location = new System.Drawing.Point(1233, 105);
+            this.gr_ctu.Name = "gr_ctu";
+            this.gr_ctu.Size = new System.Drawing.Size(120, 362);
+            this.gr_ctu.TabIndex = 131;
+            this.gr_ctu.Text = "gr_bp";
+            this.gr_ctu.BeforeRowsDeleted += new Infragistics.Win.UltraWinGrid.BeforeRowsDeletedEventHandler(this.gr_ctu_BeforeRowsDeleted);
+            this.gr_ctu.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gr_ctu_KeyDown);
+            // 
+            // ma_kh
+            // 
+            appearance920.FontData.UnderlineAsString = "True";
+            this.ma_kh.Appearance = appearance920;
+            this.ma_kh.Checked = true;
+            this.ma_kh.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.ma_kh.Enabled = false;
+            this.ma_kh.Location = new System.Drawing.Point(243, 89);
+            this.ma_kh.Name = "ma_kh";
+            this.ma_kh.Size = new System.Drawing.Size(35, 19);
+            this.ma_kh.TabIndex = 9;
+            this.ma_kh.Text = "2";
+            this.ma_kh.CheckedChanged += new System.EventHandler(this.ma_kh_CheckedChanged);
+            // 
+            // loai_bp
+            // 
+            appearance921.FontData.UnderlineAsString = "True";
+            this.loai_bp.Appearance = appearance921;
+            this.loai_bp.Checked = true;
+            this.loai_bp.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.loai_bp.Enabled = false;
+            this.loai_bp.Location = new System.Drawing.Point(207, 89);
+            this.loai_bp.Name = "loai_bp";
+            this.loai_bp.Size = new System.Drawing.Size(35, 19);
+            this.loai_bp.TabIndex = 14;
+            this.loai_bp.Text = "1";
+            this.loai_bp.CheckedChanged += new System.EventHandler(this.loai_bp_CheckedChanged);
+            // 
+            // ngay_nh
+            // 
+            this.ngay_nh.Location = new System.Drawing.Point(218, 17);
+            this.ngay_nh.Mask = "00/00/0000";
+            this.ngay_nh.Name = "ngay_nh";
+            this.ngay_nh.Size = new System.Drawing.Size(68, 20);
+            this.ngay_nh.TabIndex = 1;
+            this.ngay_nh.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            this.ngay_nh.ValidatingType = typeof(System.DateTime);
+            this.ngay_nh.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ngay_nh_KeyDown);
+            this.ngay_nh.Leave += new System.EventHandler(this.ngay_nh_Leave);
+            // 
+            // ret_ma_kh
+            // 
+            this.ret_ma_kh.Location = new System.Drawing.Point(412, 533);
+            this.ret_ma_kh.Name = "ret_ma_kh";
+            this.ret_ma_kh.Size = new System.Drawing.Size(100, 20);
+            this.ret_ma_kh.TabIndex = 145;
+            this.ret_ma_kh.Visible = false;
+            this.ret_ma_kh.TextChanged += new System.EventHandler(this.ret_ma_kh_TextChanged);
+            // 
+            // ret_tinh
+            // 
+            this.ret_tinh.Location = new System.Drawing.Point(1077, 520);
+            this.ret_tinh.Name = "ret_tinh";
+            this.ret_tinh.Size = new System.Drawing.Size(100, 20);
+            this.ret_tinh.TabIndex = 146;
+            this.ret_tinh.Visible = false;
+            this.ret_tinh.TextChanged += new System.EventHandler(this.ret_tinh_TextChanged);
+            // 
+            // lbl_cso
+            // 
+            this.lbl_cso.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_cso.Location = new System.Drawing.Point(747, 17);
+            this.lbl_cso.Name = "lbl_cso";
+            this.lbl_cso.Size = new System.Drawing.Size(66, 21);
+            this.lbl_cso.TabIndex = 148;
+            this.lbl_cso.Text = "Chuyến số";
+            // 
+            // ten_huyen
+            // 
+            this.ten_huyen.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            this.ten_huyen.Location = new System.Drawing.Point(3, 45);
+            this.ten_huyen.Name = "ten_huyen";
+            this.ten_huyen.Size = new System.Drawing.Size(1177, 38);
+            this.ten_huyen.TabIndex = 5;
+            this.ten_huyen.Text = "Thông tin:";
+            // 
+            // dr_kh_cu
+            // 
+            appearance922.BackColor = System.Drawing.SystemColors.Window;
+            appearance922.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_kh_cu.DisplayLayout.Appearance = appearance922;
+            this.dr_kh_cu.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_kh_cu.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance923.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance923.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance923.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance923.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_kh_cu.DisplayLayout.GroupByBox.Appearance = appearance923;
+            appearance924.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_kh_cu.DisplayLayout.GroupByBox.BandLabelAppearance = appearance924;
+            this.dr_kh_cu.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance925.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance925.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance925.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance925.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_kh_cu.DisplayLayout.GroupByBox.PromptAppearance = appearance925;
+            this.dr_kh_cu.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_kh_cu.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance926.BackColor = System.Drawing.SystemColors.Window;
+            appearance926.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_kh_cu.DisplayLayout.Override.ActiveCellAppearance = appearance926;
+            appearance927.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance927.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_kh_cu.DisplayLayout.Override.ActiveRowAppearance = appearance927;
+            this.dr_kh_cu.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_kh_cu.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance928.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_kh_cu.DisplayLayout.Override.CardAreaAppearance = appearance928;
+            appearance929.BorderColor = System.Drawing.Color.Silver;
+            appearance929.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_kh_cu.DisplayLayout.Override.CellAppearance = appearance929;
+            this.dr_kh_cu.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_kh_cu.DisplayLayout.Override.CellPadding = 0;
+            appearance930.BackColor = System.Drawing.SystemColors.Control;
+            appearance930.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance930.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance930.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance930.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_kh_cu.DisplayLayout.Override.GroupByRowAppearance = appearance930;
+            appearance931.TextHAlignAsString = "Left";
+            this.dr_kh_cu.DisplayLayout.Override.HeaderAppearance = appearance931;
+            this.dr_kh_cu.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_kh_cu.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance932.BackColor = System.Drawing.SystemColors.Window;
+            appearance932.BorderColor = System.Drawing.Color.Silver;
+            this.dr_kh_cu.DisplayLayout.Override.RowAppearance = appearance932;
+            this.dr_kh_cu.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance933.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_kh_cu.DisplayLayout.Override.TemplateAddRowAppearance = appearance933;
+            this.dr_kh_cu.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_kh_cu.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_kh_cu.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_kh_cu.DisplayMember = "ma";
+            this.dr_kh_cu.Location = new System.Drawing.Point(1189, 487);
+            this.dr_kh_cu.Name = "dr_kh_cu";
+            this.dr_kh_cu.Size = new System.Drawing.Size(16, 32);
+            this.dr_kh_cu.TabIndex = 151;
+            this.dr_kh_cu.ValueMember = "ma";
+            this.dr_kh_cu.Visible = false;
+            // 
+            // dr_phong
+            // 
+            appearance934.BackColor = System.Drawing.SystemColors.Window;
+            appearance934.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_phong.DisplayLayout.Appearance = appearance934;
+            this.dr_phong.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_phong.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance938.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance938.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance938.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance938.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_phong.DisplayLayout.GroupByBox.Appearance = appearance938;
+            appearance939.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_phong.DisplayLayout.GroupByBox.BandLabelAppearance = appearance939;
+            this.dr_phong.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance940.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance940.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance940.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance940.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_phong.DisplayLayout.GroupByBox.PromptAppearance = appearance940;
+            this.dr_phong.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_phong.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance941.BackColor = System.Drawing.SystemColors.Window;
+            appearance941.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_phong.DisplayLayout.Override.ActiveCellAppearance = appearance941;
+            appearance942.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance942.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_phong.DisplayLayout.Override.ActiveRowAppearance = appearance942;
+            this.dr_phong.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_phong.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance943.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_phong.DisplayLayout.Override.CardAreaAppearance = appearance943;
+            appearance944.BorderColor = System.Drawing.Color.Silver;
+            appearance944.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_phong.DisplayLayout.Override.CellAppearance = appearance944;
+            this.dr_phong.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_phong.DisplayLayout.Override.CellPadding = 0;
+            appearance945.BackColor = System.Drawing.SystemColors.Control;
+            appearance945.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance945.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance945.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance945.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_phong.DisplayLayout.Override.GroupByRowAppearance = appearance945;
+            appearance935.TextHAlignAsString = "Left";
+            this.dr_phong.DisplayLayout.Override.HeaderAppearance = appearance935;
+            this.dr_phong.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortSingle;
+            this.dr_phong.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance936.BackColor = System.Drawing.SystemColors.Window;
+            appearance936.BorderColor = System.Drawing.Color.Silver;
+            this.dr_phong.DisplayLayout.Override.RowAppearance = appearance936;
+            this.dr_phong.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance937.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_phong.DisplayLayout.Override.TemplateAddRowAppearance = appearance937;
+            this.dr_phong.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_phong.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_phong.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_phong.DisplayMember = "ma_phong";
+            this.dr_phong.Location = new System.Drawing.Point(1127, 651);
+            this.dr_phong.Margin = new System.Windows.Forms.Padding(4);
+            this.dr_phong.Name = "dr_phong";
+            this.dr_phong.Size = new System.Drawing.Size(16, 39);
+            this.dr_phong.TabIndex = 152;
+            this.dr_phong.ValueMember = "ma_phong";
+            this.dr_phong.Visible = false;
+            // 
+            // chk_nt
+            // 
+            appearance946.FontData.UnderlineAsString = "True";
+            chk_nt.Appearance = appearance946;
+            chk_nt.Checked = true;
+            chk_nt.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chk_nt.Location = new System.Drawing.Point(996, 651);
+            this.chk_nt.Margin = new System.Windows.Forms.Padding(4);
+            this.chk_nt.Name = "chk_nt";
+            this.chk_nt.Size = new System.Drawing.Size(76, 23);
+            this.chk_nt.TabIndex = 14;
+            this.chk_nt.Text = "VND";
+            this.chk_nt.Visible = false;
+            // 
+            // tui_so
+            // 
+            appearance947.TextHAlignAsString = "Right";
+            this.tui_so.Appearance = appearance947;
+            this.tui_so.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.tui_so.gchu = "";
+            this.tui_so.Location = new System.Drawing.Point(1335, 688);
+            this.tui_so.Margin = new System.Windows.Forms.Padding(4);
+            this.tui_so.MaskInput = "{LOC}n,nnn,nnn,nnn,nnn";
+            this.tui_so.Name = "tui_so";
+            this.tui_so.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Integer;
+            this.tui_so.PromptChar = ' ';
+            this.tui_so.Size = new System.Drawing.Size(48, 29);
+            this.tui_so.so_nguyen = 13;
+            this.tui_so.TabIndex = 5;
+            this.tui_so.Visible = false;
+            // 
+            // cuoc_tong
+            // 
+            appearance948.TextHAlignAsString = "Right";
+            this.cuoc_tong.Appearance = appearance948;
+            this.cuoc_tong.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.cuoc_tong.gchu = "";
+            this.cuoc_tong.Location = new System.Drawing.Point(1329, 650);
+            this.cuoc_tong.Margin = new System.Windows.Forms.Padding(4);
+            this.cuoc_tong.MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
+            this.cuoc_tong.MaskInput = "{LOC}n,nnn,nnn,nnn,nnn";
+            this.cuoc_tong.Name = "cuoc_tong";
+            this.cuoc_tong.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
+            this.cuoc_tong.PromptChar = ' ';
+            this.cuoc_tong.Size = new System.Drawing.Size(137, 29);
+            this.cuoc_tong.so_nguyen = 13;
+            this.cuoc_tong.TabIndex = 159;
+            this.cuoc_tong.Visible = false;
+            // 
+            // bs_tong
+            // 
+            appearance949.TextHAlignAsString = "Right";
+            this.bs_tong.Appearance = appearance949;
+            this.bs_tong.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.bs_tong.gchu = "";
+            this.bs_tong.Location = new System.Drawing.Point(1397, 631);
+            this.bs_tong.Margin = new System.Windows.Forms.Padding(4);
+            this.bs_tong.MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
+            this.bs_tong.MaskInput = "{LOC}n,nnn,nnn,nnn,nnn";
+            this.bs_tong.Name = "bs_tong";
+            this.bs_tong.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
+            this.bs_tong.PromptChar = ' ';
+            this.bs_tong.Size = new System.Drawing.Size(87, 29);
+            this.bs_tong.so_nguyen = 13;
+            this.bs_tong.TabIndex = 158;
+            this.bs_tong.Visible = false;
+            // 
+            // cc_tong
+            // 
+            appearance950.TextHAlignAsString = "Right";
+            this.cc_tong.Appearance = appearance950;
+            this.cc_tong.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            cc_tong.gchu = "";
+            this.cc_tong.Location = new System.Drawing.Point(856, 656);
+            this.cc_tong.Margin = new System.Windows.Forms.Padding(4);
+            this.cc_tong.MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
+            this.cc_tong.MaskInput = "{LOC}n,nnn,nnn,nnn,nnn";
+            this.cc_tong.Name = "cc_tong";
+            this.cc_tong.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
+            this.cc_tong.PromptChar = ' ';
+            this.cc_tong.Size = new System.Drawing.Size(124, 29);
+            cc_tong.so_nguyen = 13;
+            this.cc_tong.TabIndex = 157;
+            this.cc_tong.Visible = false;
+        }
+
+        private void InitializeComponentPart3()
+        {
+            Infragistics.Win.Appearance appearance951 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance952 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance953 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance954 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance955 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance956 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance957 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance958 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance959 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance960 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance961 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance962 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance963 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance964 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance965 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance966 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance967 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance968 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance969 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance970 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance971 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance972 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance973 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance974 = new Infragistics.Win.Appearance();
+            // 
+            // kl_tong
+            // 
+            appearance951.TextHAlignAsString = "Right";
+            this.kl_tong.Appearance = appearance951;
+            this.kl_tong.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            kl_tong.gchu = "";
+            this.kl_tong.Location = new System.Drawing.Point(1399, 631);
+            this.kl_tong.Margin = new System.Windows.Forms.Padding(4);
+            this.kl_tong.MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
+            this.kl_tong.MaskInput = "{LOC}n,nnn,nnn,nnn,nnn";
+            this.kl_tong.Name = "kl_tong";
+            this.kl_tong.NumericType = Infragistics.Win.UltraWinEditors.NumericType.Double;
+            this.kl_tong.PromptChar = ' ';
+            this.kl_tong.Size = new System.Drawing.Size(100, 29);
+            this.kl_tong.so_nguyen = 13;
+            this.kl_tong.TabIndex = 156;
+            this.kl_tong.Visible = false;
+            // 
+            // ret_cod
+            // 
+            this.ret_cod.Location = new System.Drawing.Point(1391, 608);
+            this.ret_cod.Margin = new System.Windows.Forms.Padding(4);
+            this.ret_cod.Name = "ret_cod";
+            this.ret_cod.Size = new System.Drawing.Size(132, 22);
+            this.ret_cod.TabIndex = 160;
+            this.ret_cod.Visible = false;
+            // 
+            // lbl_nsd
+            // 
+            this.lbl_nsd.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.75F);
+            this.lbl_nsd.Location = new System.Drawing.Point(1633, 1);
+            this.lbl_nsd.Margin = new System.Windows.Forms.Padding(4);
+            this.lbl_nsd.Name = "lbl_nsd";
+            this.lbl_nsd.Size = new System.Drawing.Size(171, 26);
+            this.lbl_nsd.TabIndex = 161;
+            // 
+            // nguoi_nhan
+            // 
+            this.nguoi_nhan.DisplayMember = "ten";
+            this.nguoi_nhan.FormattingEnabled = true;
+            this.nguoi_nhan.Location = new System.Drawing.Point(1741, 582);
+            this.nguoi_nhan.Margin = new System.Windows.Forms.Padding(4);
+            this.nguoi_nhan.Name = "nguoi_nhan";
+            this.nguoi_nhan.Size = new System.Drawing.Size(81, 24);
+            this.nguoi_nhan.TabIndex = 0;
+            this.nguoi_nhan.ValueMember = "ma";
+            this.nguoi_nhan.Visible = false;
+            // 
+            // lbl_gnhan
+            // 
+            this.lbl_gnhan.Font = new System.Drawing.Font("Times New Roman", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_gnhan.Location = new System.Drawing.Point(1663, 591);
+            this.lbl_gnhan.Margin = new System.Windows.Forms.Padding(4);
+            this.lbl_gnhan.Name = "lbl_gnhan";
+            this.lbl_gnhan.Size = new System.Drawing.Size(103, 26);
+            this.lbl_gnhan.TabIndex = 165;
+            this.lbl_gnhan.Text = "Người nhận";
+            this.lbl_gnhan.Visible = false;
+            // 
+            // bill_dtac
+            // 
+            appearance952.FontData.UnderlineAsString = "True";
+            this.bill_dtac.Appearance = appearance952;
+            this.bill_dtac.Enabled = false;
+            this.bill_dtac.Location = new System.Drawing.Point(171, 110);
+            this.bill_dtac.Margin = new System.Windows.Forms.Padding(4);
+            this.bill_dtac.Name = "bill_dtac";
+            this.bill_dtac.Size = new System.Drawing.Size(47, 23);
+            this.bill_dtac.TabIndex = 13;
+            this.bill_dtac.Text = "0";
+            // 
+            // phong
+            // 
+            appearance953.FontData.UnderlineAsString = "True";
+            this.phong.Appearance = appearance953;
+            this.phong.Enabled = false;
+            this.phong.Location = new System.Drawing.Point(385, 110);
+            this.phong.Margin = new System.Windows.Forms.Padding(4);
+            this.phong.Name = "phong";
+            this.phong.Size = new System.Drawing.Size(47, 23);
+            this.phong.TabIndex = 17;
+            this.phong.Text = "3";
+            // 
+            // lbl_tg
+            // 
+            this.lbl_tg.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_tg.Location = new System.Drawing.Point(7, 549);
+            this.lbl_tg.Margin = new System.Windows.Forms.Padding(4);
+            this.lbl_tg.Name = "lbl_tg";
+            this.lbl_tg.Size = new System.Drawing.Size(52, 26);
+            this.lbl_tg.TabIndex = 168;
+            this.lbl_tg.Text = "Tỷ giá";
+            this.lbl_tg.Visible = false;
+            // 
+            // ty_gia
+            // 
+            this.ty_gia.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.ty_gia.Location = new System.Drawing.Point(76, 545);
+            this.ty_gia.Margin = new System.Windows.Forms.Padding(4);
+            this.ty_gia.Name = "ty_gia";
+            this.ty_gia.Size = new System.Drawing.Size(52, 26);
+            this.ty_gia.TabIndex = 169;
+            this.ty_gia.Visible = false;
+            // 
+            // chk_vat
+            // 
+            appearance954.FontData.UnderlineAsString = "True";
+            this.chk_vat.Appearance = appearance954;
+            this.chk_vat.Checked = true;
+            this.chk_vat.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chk_vat.Location = new System.Drawing.Point(791, 18);
+            this.chk_vat.Margin = new System.Windows.Forms.Padding(4);
+            this.chk_vat.Name = "chk_vat";
+            this.chk_vat.Size = new System.Drawing.Size(71, 23);
+            this.chk_vat.TabIndex = 8;
+            this.chk_vat.Text = "VAT";
+            // 
+            // lbl_nte
+            // 
+            this.lbl_nte.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_nte.Location = new System.Drawing.Point(636, 22);
+            this.lbl_nte.Margin = new System.Windows.Forms.Padding(4);
+            this.lbl_nte.Name = "lbl_nte";
+            this.lbl_nte.Size = new System.Drawing.Size(93, 26);
+            this.lbl_nte.TabIndex = 172;
+            this.lbl_nte.Text = "Nguyên tệ";
+            // 
+            // ma_nt
+            // 
+            appearance955.TextHAlignAsString = "Center";
+            this.ma_nt.Appearance = appearance955;
+            this.ma_nt.lke = "VND;USD";
+            this.ma_nt.Location = new System.Drawing.Point(725, 18);
+            this.ma_nt.Margin = new System.Windows.Forms.Padding(4);
+            this.ma_nt.Name = "ma_nt";
+            this.ma_nt.Size = new System.Drawing.Size(47, 24);
+            this.ma_nt.TabIndex = 7;
+            this.ma_nt.Tag = 0;
+            this.ma_nt.ten = "";
+            this.ma_nt.Text = "VND";
+            // 
+            // dthu
+            // 
+            appearance956.FontData.UnderlineAsString = "True";
+            this.dthu.Appearance = appearance956;
+            this.dthu.Enabled = false;
+            this.dthu.Location = new System.Drawing.Point(1359, 110);
+            this.dthu.Margin = new System.Windows.Forms.Padding(4);
+            this.dthu.Name = "dthu";
+            this.dthu.Size = new System.Drawing.Size(47, 23);
+            this.dthu.TabIndex = 173;
+            this.dthu.Text = "13";
+            // 
+            // ultraLabel3
+            // 
+            this.ultraLabel3.Font = new System.Drawing.Font("Times New Roman", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ultraLabel3.Location = new System.Drawing.Point(1609, 105);
+            this.ultraLabel3.Margin = new System.Windows.Forms.Padding(4);
+            this.ultraLabel3.Name = "ultraLabel3";
+            this.ultraLabel3.Size = new System.Drawing.Size(43, 26);
+            this.ultraLabel3.TabIndex = 175;
+            this.ultraLabel3.Text = "Bill";
+            // 
+            // tu_dvi
+            // 
+            appearance957.FontData.UnderlineAsString = "True";
+            this.tu_dvi.Appearance = appearance957;
+            this.tu_dvi.Checked = true;
+            this.tu_dvi.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.tu_dvi.Location = new System.Drawing.Point(1676, 622);
+            this.tu_dvi.Margin = new System.Windows.Forms.Padding(4);
+            this.tu_dvi.Name = "tu_dvi";
+            this.tu_dvi.Size = new System.Drawing.Size(112, 23);
+            this.tu_dvi.TabIndex = 176;
+            this.tu_dvi.Text = "Gửi từ ĐVI";
+            this.tu_dvi.Visible = false;
+            // 
+            // pt_tt
+            // 
+            appearance958.FontData.UnderlineAsString = "True";
+            this.pt_tt.Appearance = appearance958;
+            this.pt_tt.Checked = true;
+            this.pt_tt.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.pt_tt.Location = new System.Drawing.Point(1512, 110);
+            this.pt_tt.Margin = new System.Windows.Forms.Padding(4);
+            this.pt_tt.Name = "pt_tt";
+            this.pt_tt.Size = new System.Drawing.Size(47, 23);
+            this.pt_tt.TabIndex = 177;
+            this.pt_tt.Text = "15";
+            // 
+            // dr_ttoan
+            // 
+            appearance959.BackColor = System.Drawing.SystemColors.Window;
+            appearance959.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_ttoan.DisplayLayout.Appearance = appearance959;
+            this.dr_ttoan.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_ttoan.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance960.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance960.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance960.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance960.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_ttoan.DisplayLayout.GroupByBox.Appearance = appearance960;
+            appearance961.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_ttoan.DisplayLayout.GroupByBox.BandLabelAppearance = appearance961;
+            this.dr_ttoan.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance962.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance962.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance962.BackGradientStyle = Infragistics.Win.GradientStyle.Elliptical;
+            appearance962.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_ttoan.DisplayLayout.GroupByBox.PromptAppearance = appearance962;
+            this.dr_ttoan.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_ttoan.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance963.BackColor = System.Drawing.SystemColors.Window;
+            appearance963.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_ttoan.DisplayLayout.Override.ActiveCellAppearance = appearance963;
+            appearance964.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance964.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_ttoan.DisplayLayout.Override.ActiveRowAppearance = appearance964;
+            this.dr_ttoan.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_ttoan.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance965.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_ttoan.DisplayLayout.Override.CardAreaAppearance = appearance965;
+            appearance966.BorderColor = System.Drawing.Color.Silver;
+            appearance966.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_ttoan.DisplayLayout.Override.CellAppearance = appearance966;
+            this.dr_ttoan.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_ttoan.DisplayLayout.Override.CellPadding = 0;
+            appearance967.BackColor = System.Drawing.SystemColors.Control;
+            appearance967.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance967.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance967.BackGradientStyle = Infragistics.Win.GradientStyle.Elliptical;
+            appearance967.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_ttoan.DisplayLayout.Override.GroupByRowAppearance = appearance967;
+            appearance968.TextHAlignAsString = "Left";
+            this.dr_ttoan.DisplayLayout.Override.HeaderAppearance = appearance968;
+            this.dr_ttoan.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortSingle;
+            this.dr_ttoan.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance969.BackColor = System.Drawing.SystemColors.Window;
+            appearance969.BorderColor = System.Drawing.Color.Silver;
+            this.dr_ttoan.DisplayLayout.Override.RowAppearance = appearance969;
+            this.dr_ttoan.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance970.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_ttoan.DisplayLayout.Override.TemplateAddRowAppearance = appearance970;
+            this.dr_ttoan.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_ttoan.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_ttoan.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_ttoan.DisplayMember = "ma";
+            this.dr_ttoan.Font = new System.Drawing.Font("Times New Roman", 8.25F);
+            this.dr_ttoan.Location = new System.Drawing.Point(759, 651);
+            this.dr_ttoan.Margin = new System.Windows.Forms.Padding(4);
+            this.dr_ttoan.Name = "dr_ttoan";
+            this.dr_ttoan.Size = new System.Drawing.Size(37, 39);
+            this.dr_ttoan.TabIndex = 178;
+            this.dr_ttoan.ValueMember = "ma";
+            this.dr_ttoan.Visible = false;
+            // 
+            // ultraLabel7
+            // 
+            this.ultraLabel7.Font = new System.Drawing.Font("Times New Roman", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.ultraLabel7.Location = new System.Drawing.Point(5, 21);
+            this.ultraLabel7.Margin = new System.Windows.Forms.Padding(4);
+            this.ultraLabel7.Name = "ultraLabel7";
+            this.ultraLabel7.Size = new System.Drawing.Size(97, 26);
+            this.ultraLabel7.TabIndex = 180;
+            this.ultraLabel7.Text = "Trạng thái";
+            // 
+            // trang_thai
+            // 
+            appearance971.TextHAlignAsString = "Center";
+            this.trang_thai.Appearance = appearance971;
+            this.trang_thai.lke = "Hoàn thành;Treo";
+            this.trang_thai.Location = new System.Drawing.Point(97, 21);
+            this.trang_thai.Margin = new System.Windows.Forms.Padding(4);
+            this.trang_thai.Name = "trang_thai";
+            this.trang_thai.ReadOnly = true;
+            this.trang_thai.Size = new System.Drawing.Size(93, 24);
+            this.trang_thai.TabIndex = 0;
+            this.trang_thai.Tag = 0;
+            this.trang_thai.ten = "";
+            this.trang_thai.Text = "Hoàn thành";
+            // 
+            // ghi_chu
+            // 
+            appearance972.FontData.UnderlineAsString = "True";
+            this.ghi_chu.Appearance = appearance972;
+            this.ghi_chu.Checked = true;
+            this.ghi_chu.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.ghi_chu.Location = new System.Drawing.Point(1436, 110);
+            this.ghi_chu.Margin = new System.Windows.Forms.Padding(4);
+            this.ghi_chu.Name = "ghi_chu";
+            this.ghi_chu.Size = new System.Drawing.Size(47, 23);
+            this.ghi_chu.TabIndex = 183;
+            this.ghi_chu.Text = "14";
+            // 
+            // huyen
+            // 
+            appearance973.FontData.UnderlineAsString = "True";
+            this.huyen.Appearance = appearance973;
+            this.huyen.Checked = true;
+            this.huyen.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.huyen.Location = new System.Drawing.Point(839, 110);
+            this.huyen.Margin = new System.Windows.Forms.Padding(4);
+            this.huyen.Name = "huyen";
+            this.huyen.Size = new System.Drawing.Size(47, 23);
+            this.huyen.TabIndex = 182;
+            this.huyen.Text = "6";
+            // 
+            // chk_bill_td
+            // 
+            appearance974.FontData.UnderlineAsString = "True";
+            this.chk_bill_td.Appearance = appearance974;
+            this.chk_bill_td.Location = new System.Drawing.Point(7, 105);
+            this.chk_bill_td.Margin = new System.Windows.Forms.Padding(4);
+            this.chk_bill_td.Name = "chk_bill_td";
+            this.chk_bill_td.Size = new System.Drawing.Size(145, 23);
+            this.chk_bill_td.TabIndex = 184;
+            this.chk_bill_td.Text = "Bill tự động";
+        }
+
+        private void InitializeComponentPart4()
+        {
+            Infragistics.Win.Appearance appearance975 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance976 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance977 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance978 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance979 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance980 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance981 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance982 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance983 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance984 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance985 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance986 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance987 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance988 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance989 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance990 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance991 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance992 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance993 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance994 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance995 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance996 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance997 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance998 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance999 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1000 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1001 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1002 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1003 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1004 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1005 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1006 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1007 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1008 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1009 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1010 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1011 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1012 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1013 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1014 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1015 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1016 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1017 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1018 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1019 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1020 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1021 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance1022 = new Infragistics.Win.Appearance();
+            // 
+            // dr_den
+            // 
+            this.dr_den.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Suggest;
+            this.dr_den.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance975.BackColor = System.Drawing.SystemColors.Window;
+            appearance975.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_den.DisplayLayout.Appearance = appearance975;
+            this.dr_den.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_den.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance976.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance976.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance976.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance976.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_den.DisplayLayout.GroupByBox.Appearance = appearance976;
+            appearance977.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_den.DisplayLayout.GroupByBox.BandLabelAppearance = appearance977;
+            this.dr_den.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance978.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance978.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance978.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance978.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_den.DisplayLayout.GroupByBox.PromptAppearance = appearance978;
+            this.dr_den.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_den.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance979.BackColor = System.Drawing.SystemColors.Window;
+            appearance979.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_den.DisplayLayout.Override.ActiveCellAppearance = appearance979;
+            appearance980.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance980.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_den.DisplayLayout.Override.ActiveRowAppearance = appearance980;
+            this.dr_den.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_den.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance981.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_den.DisplayLayout.Override.CardAreaAppearance = appearance981;
+            appearance982.BorderColor = System.Drawing.Color.Silver;
+            appearance982.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_den.DisplayLayout.Override.CellAppearance = appearance982;
+            this.dr_den.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_den.DisplayLayout.Override.CellPadding = 0;
+            appearance983.BackColor = System.Drawing.SystemColors.Control;
+            appearance983.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance983.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance983.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance983.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_den.DisplayLayout.Override.GroupByRowAppearance = appearance983;
+            appearance984.TextHAlignAsString = "Left";
+            this.dr_den.DisplayLayout.Override.HeaderAppearance = appearance984;
+            this.dr_den.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_den.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance985.BackColor = System.Drawing.SystemColors.Window;
+            appearance985.BorderColor = System.Drawing.Color.Silver;
+            this.dr_den.DisplayLayout.Override.RowAppearance = appearance985;
+            this.dr_den.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance986.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_den.DisplayLayout.Override.TemplateAddRowAppearance = appearance986;
+            this.dr_den.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_den.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_den.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_den.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Never;
+            this.dr_den.kieu = null;
+            this.dr_den.Location = new System.Drawing.Point(220, 532);
+            this.dr_den.Name = "dr_den";
+            this.dr_den.Size = new System.Drawing.Size(108, 22);
+            this.dr_den.TabIndex = 185;
+            this.dr_den.ten = "";
+            this.dr_den.Visible = false;
+            // 
+            // btn_ktra_bill
+            // 
+            this.btn_ktra_bill.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.btn_ktra_bill.Location = new System.Drawing.Point(492, 654);
+            this.btn_ktra_bill.Margin = new System.Windows.Forms.Padding(4);
+            this.btn_ktra_bill.Name = "btn_ktra_bill";
+            this.btn_ktra_bill.Size = new System.Drawing.Size(100, 26);
+            this.btn_ktra_bill.TabIndex = 186;
+            this.btn_ktra_bill.Text = "&Check";
+            this.btn_ktra_bill.UseVisualStyleBackColor = true;
+            this.btn_ktra_bill.Visible = false;
+            // 
+            // so_hieu
+            // 
+            this.so_hieu.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.so_hieu.Location = new System.Drawing.Point(1644, 100);
+            this.so_hieu.Margin = new System.Windows.Forms.Padding(4);
+            this.so_hieu.Name = "so_hieu";
+            this.so_hieu.Size = new System.Drawing.Size(131, 24);
+            this.so_hieu.TabIndex = 187;
+            // 
+            // ng_phat
+            // 
+            appearance987.FontData.UnderlineAsString = "True";
+            this.ng_phat.Appearance = appearance987;
+            this.ng_phat.Checked = true;
+            this.ng_phat.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.ng_phat.Location = new System.Drawing.Point(1676, 666);
+            this.ng_phat.Margin = new System.Windows.Forms.Padding(4);
+            this.ng_phat.Name = "ng_phat";
+            this.ng_phat.Size = new System.Drawing.Size(47, 23);
+            this.ng_phat.TabIndex = 190;
+            this.ng_phat.Text = "17";
+            this.ng_phat.Visible = false;
+            // 
+            // ng_nhan
+            // 
+            appearance988.FontData.UnderlineAsString = "True";
+            this.ng_nhan.Appearance = appearance988;
+            this.ng_nhan.Checked = true;
+            this.ng_nhan.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.ng_nhan.Location = new System.Drawing.Point(1555, 110);
+            this.ng_nhan.Margin = new System.Windows.Forms.Padding(4);
+            this.ng_nhan.Name = "ng_nhan";
+            this.ng_nhan.Size = new System.Drawing.Size(47, 23);
+            this.ng_nhan.TabIndex = 189;
+            this.ng_nhan.Text = "16";
+            // 
+            // kluong_qd
+            // 
+            appearance989.FontData.UnderlineAsString = "True";
+            this.kluong_qd.Appearance = appearance989;
+            this.kluong_qd.Checked = true;
+            this.kluong_qd.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.kluong_qd.Location = new System.Drawing.Point(1719, 654);
+            this.kluong_qd.Margin = new System.Windows.Forms.Padding(4);
+            this.kluong_qd.Name = "kluong_qd";
+            this.kluong_qd.Size = new System.Drawing.Size(47, 23);
+            this.kluong_qd.TabIndex = 188;
+            this.kluong_qd.Text = "15";
+            this.kluong_qd.Visible = false;
+            // 
+            // tinh_gui
+            // 
+            appearance990.ForeColor = System.Drawing.Color.MediumBlue;
+            appearance990.TextHAlignAsString = "Center";
+            this.tinh_gui.Appearance = appearance990;
+            this.tinh_gui.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.tinh_gui.f_sht_tkhao = "";
+            this.tinh_gui.f_tkhao = "";
+            this.tinh_gui.gchu = "";
+            this.tinh_gui.kt_loc = "/:";
+            this.tinh_gui.ktra = "";
+            this.tinh_gui.lke = "";
+            this.tinh_gui.Location = new System.Drawing.Point(1701, 48);
+            this.tinh_gui.Margin = new System.Windows.Forms.Padding(4);
+            this.tinh_gui.Name = "tinh_gui";
+            this.tinh_gui.Size = new System.Drawing.Size(59, 24);
+            this.tinh_gui.TabIndex = 10;
+            this.tinh_gui.ten = "";
+            this.tinh_gui.Visible = false;
+            // 
+            // lbl20
+            // 
+            this.lbl20.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl20.Location = new System.Drawing.Point(1644, 53);
+            this.lbl20.Margin = new System.Windows.Forms.Padding(4);
+            this.lbl20.Name = "lbl20";
+            this.lbl20.Size = new System.Drawing.Size(64, 26);
+            this.lbl20.TabIndex = 192;
+            this.lbl20.Text = "Gửi từ";
+            this.lbl20.Visible = false;
+            // 
+            // knoi
+            // 
+            this.knoi.DisplayMember = "ten";
+            this.knoi.FormattingEnabled = true;
+            this.knoi.Location = new System.Drawing.Point(1105, 688);
+            this.knoi.Margin = new System.Windows.Forms.Padding(4);
+            this.knoi.Name = "knoi";
+            this.knoi.Size = new System.Drawing.Size(147, 24);
+            this.knoi.TabIndex = 4;
+            this.knoi.ValueMember = "ma";
+            this.knoi.Visible = false;
+            // 
+            // lbl_knoi
+            // 
+            this.lbl_knoi.Font = new System.Drawing.Font("Times New Roman", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_knoi.Location = new System.Drawing.Point(1036, 688);
+            this.lbl_knoi.Margin = new System.Windows.Forms.Padding(4);
+            this.lbl_knoi.Name = "lbl_knoi";
+            this.lbl_knoi.Size = new System.Drawing.Size(79, 26);
+            this.lbl_knoi.TabIndex = 194;
+            this.lbl_knoi.Text = "Kết nối";
+            this.lbl_knoi.Visible = false;
+            // 
+            // chk_dtac
+            // 
+            this.chk_dtac.AutoSize = true;
+            this.chk_dtac.Checked = true;
+            this.chk_dtac.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chk_dtac.Location = new System.Drawing.Point(1648, 74);
+            this.chk_dtac.Margin = new System.Windows.Forms.Padding(4);
+            this.chk_dtac.Name = "chk_dtac";
+            this.chk_dtac.Size = new System.Drawing.Size(102, 21);
+            this.chk_dtac.TabIndex = 196;
+            this.chk_dtac.Text = "Tuyến phát";
+            this.chk_dtac.UseVisualStyleBackColor = true;
+            // 
+            // ultraLabel8
+            // 
+            this.ultraLabel8.Font = new System.Drawing.Font("Times New Roman", 11F);
+            this.ultraLabel8.Location = new System.Drawing.Point(391, 21);
+            this.ultraLabel8.Margin = new System.Windows.Forms.Padding(4);
+            this.ultraLabel8.Name = "ultraLabel8";
+            this.ultraLabel8.Size = new System.Drawing.Size(84, 26);
+            this.ultraLabel8.TabIndex = 197;
+            this.ultraLabel8.Text = "Giờ";
+            // 
+            // gio_nh
+            // 
+            this.gio_nh.f_sht_tkhao = "";
+            this.gio_nh.f_tkhao = "";
+            this.gio_nh.ktc = "C";
+            this.gio_nh.Location = new System.Drawing.Point(433, 21);
+            this.gio_nh.Margin = new System.Windows.Forms.Padding(4);
+            this.gio_nh.Name = "gio_nh";
+            this.gio_nh.Size = new System.Drawing.Size(67, 24);
+            this.gio_nh.TabIndex = 2;
+            // 
+            // ten_ctu
+            // 
+            this.ten_ctu.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.ten_ctu.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance991.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance991.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance991.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance991.BorderColor = System.Drawing.SystemColors.Window;
+            this.ten_ctu.DisplayLayout.GroupByBox.Appearance = appearance991;
+            appearance992.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.ten_ctu.DisplayLayout.GroupByBox.BandLabelAppearance = appearance992;
+            this.ten_ctu.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance993.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance993.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance993.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance993.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.ten_ctu.DisplayLayout.GroupByBox.PromptAppearance = appearance993;
+            this.ten_ctu.DisplayLayout.MaxColScrollRegions = 1;
+            this.ten_ctu.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance994.BackColor = System.Drawing.SystemColors.Window;
+            appearance994.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ten_ctu.DisplayLayout.Override.ActiveCellAppearance = appearance994;
+            appearance995.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance995.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.ten_ctu.DisplayLayout.Override.ActiveRowAppearance = appearance995;
+            this.ten_ctu.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.ten_ctu.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance996.BackColor = System.Drawing.SystemColors.Window;
+            this.ten_ctu.DisplayLayout.Override.CardAreaAppearance = appearance996;
+            appearance997.BorderColor = System.Drawing.Color.Silver;
+            appearance997.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.ten_ctu.DisplayLayout.Override.CellAppearance = appearance997;
+            this.ten_ctu.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.ten_ctu.DisplayLayout.Override.CellPadding = 0;
+            appearance998.BackColor = System.Drawing.SystemColors.Control;
+            appearance998.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance998.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance998.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance998.BorderColor = System.Drawing.SystemColors.Window;
+            this.ten_ctu.DisplayLayout.Override.GroupByRowAppearance = appearance998;
+            appearance999.TextHAlignAsString = "Left";
+            this.ten_ctu.DisplayLayout.Override.HeaderAppearance = appearance999;
+            this.ten_ctu.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.ten_ctu.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance1000.BackColor = System.Drawing.SystemColors.Window;
+            appearance1000.BorderColor = System.Drawing.Color.Silver;
+            this.ten_ctu.DisplayLayout.Override.RowAppearance = appearance1000;
+            this.ten_ctu.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance1001.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.ten_ctu.DisplayLayout.Override.TemplateAddRowAppearance = appearance1001;
+            this.ten_ctu.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.ten_ctu.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.ten_ctu.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.ten_ctu.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Never;
+            this.ten_ctu.kieu = null;
+            this.ten_ctu.Location = new System.Drawing.Point(1150, 17);
+            this.ten_ctu.Name = "ten_ctu";
+            this.ten_ctu.Size = new System.Drawing.Size(111, 22);
+            this.ten_ctu.TabIndex = 9;
+            this.ten_ctu.ten = "";
+            this.ten_ctu.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ten_ctu_KeyDown);
+            // 
+            // dr_dchi
+            // 
+            appearance1002.BackColor = System.Drawing.SystemColors.Window;
+            appearance1002.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_dchi.DisplayLayout.Appearance = appearance1002;
+            this.dr_dchi.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ResizeAllColumns;
+            this.dr_dchi.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_dchi.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance1003.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance1003.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance1003.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance1003.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_dchi.DisplayLayout.GroupByBox.Appearance = appearance1003;
+            appearance1004.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_dchi.DisplayLayout.GroupByBox.BandLabelAppearance = appearance1004;
+            this.dr_dchi.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance1005.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance1005.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance1005.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance1005.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_dchi.DisplayLayout.GroupByBox.PromptAppearance = appearance1005;
+            this.dr_dchi.DisplayLayout.LoadStyle = Infragistics.Win.UltraWinGrid.LoadStyle.LoadOnDemand;
+            this.dr_dchi.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_dchi.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance1006.BackColor = System.Drawing.SystemColors.Window;
+            appearance1006.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_dchi.DisplayLayout.Override.ActiveCellAppearance = appearance1006;
+            appearance1007.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance1007.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_dchi.DisplayLayout.Override.ActiveRowAppearance = appearance1007;
+            this.dr_dchi.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_dchi.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance1008.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_dchi.DisplayLayout.Override.CardAreaAppearance = appearance1008;
+            appearance1009.BorderColor = System.Drawing.Color.Silver;
+            appearance1009.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_dchi.DisplayLayout.Override.CellAppearance = appearance1009;
+            this.dr_dchi.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_dchi.DisplayLayout.Override.CellPadding = 0;
+            appearance1010.BackColor = System.Drawing.SystemColors.Control;
+            appearance1010.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance1010.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance1010.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance1010.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_dchi.DisplayLayout.Override.GroupByRowAppearance = appearance1010;
+            appearance1011.TextHAlignAsString = "Left";
+            this.dr_dchi.DisplayLayout.Override.HeaderAppearance = appearance1011;
+            this.dr_dchi.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_dchi.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance1012.BackColor = System.Drawing.SystemColors.Window;
+            appearance1012.BorderColor = System.Drawing.Color.Silver;
+            this.dr_dchi.DisplayLayout.Override.RowAppearance = appearance1012;
+            this.dr_dchi.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance1013.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_dchi.DisplayLayout.Override.TemplateAddRowAppearance = appearance1013;
+            this.dr_dchi.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_dchi.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_dchi.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_dchi.DisplayMember = "dchi";
+            this.dr_dchi.DropDownSearchMethod = Infragistics.Win.UltraWinGrid.DropDownSearchMethod.Linear;
+            this.dr_dchi.DropDownWidth = 300;
+            this.dr_dchi.Location = new System.Drawing.Point(797, 528);
+            this.dr_dchi.Name = "dr_dchi";
+            this.dr_dchi.Size = new System.Drawing.Size(16, 32);
+            this.dr_dchi.TabIndex = 199;
+            this.dr_dchi.ValueMember = "dchi";
+            this.dr_dchi.Visible = false;
+            appearance1014.FontData.UnderlineAsString = "True";
+            // 
+            // gr_lke
+            // 
+            appearance1015.BackColor = System.Drawing.SystemColors.Window;
+            this.gr_lke.DisplayLayout.Override.CardAreaAppearance = appearance1015;
+            appearance1016.BorderColor = System.Drawing.Color.Silver;
+            appearance1016.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.gr_lke.DisplayLayout.Override.CellAppearance = appearance1016;
+            this.gr_lke.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.gr_lke.DisplayLayout.Override.CellPadding = 0;
+            appearance1017.BackColor = System.Drawing.SystemColors.Control;
+            appearance1017.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance1017.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance1017.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance1017.BorderColor = System.Drawing.SystemColors.Window;
+            this.gr_lke.DisplayLayout.Override.GroupByRowAppearance = appearance1017;
+            appearance1018.TextHAlignAsString = "Left";
+            this.gr_lke.DisplayLayout.Override.HeaderAppearance = appearance1018;
+            this.gr_lke.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.gr_lke.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance1019.BackColor = System.Drawing.SystemColors.Window;
+            appearance1019.BorderColor = System.Drawing.Color.Silver;
+            this.gr_lke.DisplayLayout.Override.RowAppearance = appearance1019;
+            this.gr_lke.DisplayLayout.Override.RowSelectorHeaderStyle = Infragistics.Win.UltraWinGrid.RowSelectorHeaderStyle.SeparateElement;
+            this.gr_lke.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.True;
+            this.gr_lke.DisplayLayout.Override.SelectTypeCell = Infragistics.Win.UltraWinGrid.SelectType.Single;
+            this.gr_lke.DisplayLayout.Override.SelectTypeRow = Infragistics.Win.UltraWinGrid.SelectType.Extended;
+            appearance1020.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.gr_lke.DisplayLayout.Override.TemplateAddRowAppearance = appearance1020;
+            this.gr_lke.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.gr_lke.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.gr_lke.DisplayLayout.TabNavigation = Infragistics.Win.UltraWinGrid.TabNavigation.NextControl;
+            this.gr_lke.Enabled = false;
+            this.gr_lke.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.gr_lke.Location = new System.Drawing.Point(3, 130);
+            this.gr_lke.Margin = new System.Windows.Forms.Padding(4);
+            this.gr_lke.Name = "gr_lke";
+            this.gr_lke.Size = new System.Drawing.Size(1641, 444);
+            this.gr_lke.TabIndex = 9;
+            this.gr_lke.Text = "l";
+            gr_lke.AfterCellActivate += new System.EventHandler(gr_lke_AfterCellActivate);
+            this.gr_lke.BeforeRowsDeleted += new Infragistics.Win.UltraWinGrid.BeforeRowsDeletedEventHandler(this.gr_lke_BeforeRowsDeleted);
+            this.gr_lke.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gr_lke_KeyDown);
+            // 
+            // thong_tin_chung
+            // 
+            this.thong_tin_chung.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.thong_tin_chung.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tong_cuoc,
+            this.tong_cuoc_dv,
+            this.tong_ppnl,
+            this.tong_vat,
+            this.tong_dthu});
+            this.thong_tin_chung.Location = new System.Drawing.Point(0, 587);
+            this.thong_tin_chung.Name = "thong_tin_chung";
+            this.thong_tin_chung.Size = new System.Drawing.Size(1344, 22);
+            this.thong_tin_chung.TabIndex = 203;
+            // 
+            // tn_qt
+            // 
+            appearance1021.TextHAlignAsString = "Center";
+            this.tn_qt.Appearance = appearance1021;
+            this.tn_qt.lke = "TN;QT";
+            this.tn_qt.Location = new System.Drawing.Point(568, 20);
+            this.tn_qt.Margin = new System.Windows.Forms.Padding(4);
+            this.tn_qt.Name = "tn_qt";
+            this.tn_qt.Size = new System.Drawing.Size(47, 24);
+            this.tn_qt.TabIndex = 6;
+            this.tn_qt.Tag = 0;
+            this.tn_qt.ten = "";
+            this.tn_qt.Text = "TN";
+            this.tn_qt.Visible = false;
+            // 
+            // cod
+            // 
+            appearance1022.FontData.UnderlineAsString = "True";
+            this.cod.Appearance = appearance1022;
+            this.cod.Enabled = false;
+            this.cod.Location = new System.Drawing.Point(581, 89);
+            this.cod.Name = "cod";
+            this.cod.Size = new System.Drawing.Size(35, 19);
+            this.cod.TabIndex = 205;
+            this.cod.Text = "9";
+            // 
+            // lbl_den
+            // 
+            this.lbl_den.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_den.Location = new System.Drawing.Point(858, 21);
+            this.lbl_den.Name = "lbl_den";
+            this.lbl_den.Size = new System.Drawing.Size(35, 21);
+            this.lbl_den.TabIndex = 214;
+            this.lbl_den.Text = "Đến";
+            this.lbl_den.Visible = false;
+            // 
+            // panel1
+            // 
+            this.panel1.Controls.Add(chk_ngay);
+            this.panel1.Controls.Add(this.btn_excel);
+            this.panel1.Controls.Add(so_in);
+            this.panel1.Controls.Add(this.btn_ngay_bke);
+            this.panel1.Controls.Add(this.btn_xoa_bill);
+            this.panel1.Controls.Add(this.btnchon);
+            this.panel1.Controls.Add(this.button1);
+            this.panel1.Controls.Add(this.button3);
+            this.panel1.Controls.Add(this.btn_mau);
+            this.panel1.Controls.Add(this.mau_in);
+            this.panel1.Controls.Add(this.btn_in_nhieu);
+            this.panel1.Controls.Add(this.button4);
+            this.panel1.Controls.Add(this.button6);
+            this.panel1.Controls.Add(this.btn_bstt);
+            this.panel1.Controls.Add(this.button5);
+            this.panel1.Controls.Add(this.btn_nhap_file);
+            this.panel1.Controls.Add(this.btn_in);
+            this.panel1.Controls.Add(this.button2);
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel1.Location = new System.Drawing.Point(0, 498);
+            this.panel1.Name = "panel1";
+            this.panel1.Size = new System.Drawing.Size(1301, 70);
+            this.panel1.TabIndex = 217;
+        }
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

@@ -375,7 +375,7 @@ namespace QuameFen.Forms.GD
                 }
                 bang.P_BO_COT(ref dtKh, new string[] { "cmt" });
                 gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoSuggestFilterMode = AutoSuggestFilterMode.Contains;
-                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
             }
             else if (((fse_KTRA.ma_dvi == "545") || (fse_KTRA.ma_dvi == "546")) || (fse_KTRA.ma_dvi == "547"))
             {
@@ -403,7 +403,7 @@ namespace QuameFen.Forms.GD
                     idxKhTen++;
                 }
                 gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoSuggestFilterMode = AutoSuggestFilterMode.Contains;
-                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
             }
             // Both customer dropdowns are bound to the same trimmed table.
             dr_kh_cu.DataSource = dtKh;

@@ -652,7 +652,7 @@ namespace QuameFen.Forms.GD
             }
             try
             {
-                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
+                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
             }
             catch { }
             // Rebinding clears any rows already entered. The grid always restarts with one blank
@@ -714,7 +714,7 @@ namespace QuameFen.Forms.GD
                     // Setting the pt_tt style on every pass is harmless repetition. If there is no
                     // pt_tt column it throws, the catch skips the rest of that pass, and that
                     // pass's ma_kh lock is skipped too.
-                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownList;
+                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownList;
                     if (gr.DisplayLayout.Bands[0].Columns[so].Key == "ma_kh")
                     {
                         // Customer code stays editable only for users whose CPN/NBO/M right

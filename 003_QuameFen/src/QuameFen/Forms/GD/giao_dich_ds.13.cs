@@ -2,6 +2,669 @@ namespace QuameFen.Forms.GD
 {
     public partial class giao_dich_ds : Cthuvien.fnhap
     {
+        private void InitializeComponentPart3()
+        {
+            Infragistics.Win.Appearance appearance901 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance902 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance903 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance904 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance905 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance906 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance907 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance908 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance909 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance910 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance911 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance912 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance913 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance914 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance915 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance916 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance917 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance918 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance919 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance920 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance921 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance922 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance923 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance924 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance925 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance926 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance927 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance928 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance929 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance930 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance931 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance932 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance933 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance934 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance935 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance936 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance937 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance938 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance939 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance940 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance941 = new Infragistics.Win.Appearance();
+            Infragistics.Win.ValueListItem valueListItem942 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem943 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem944 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem945 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.Appearance appearance946 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance947 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance948 = new Infragistics.Win.Appearance();
+            Infragistics.Win.Appearance appearance949 = new Infragistics.Win.Appearance();
+            Infragistics.Win.ValueListItem valueListItem950 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem951 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.ValueListItem valueListItem952 = new Infragistics.Win.ValueListItem();
+            Infragistics.Win.Appearance appearance953 = new Infragistics.Win.Appearance();
+            // 
+            // dr_den
+            // 
+            this.dr_den.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Suggest;
+            this.dr_den.AutoSuggestFilterMode = Infragistics.Win.AutoSuggestFilterMode.Contains;
+            appearance901.BackColor = System.Drawing.SystemColors.Window;
+            appearance901.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_den.DisplayLayout.Appearance = appearance901;
+            this.dr_den.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_den.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance902.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance902.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance902.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance902.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_den.DisplayLayout.GroupByBox.Appearance = appearance902;
+            appearance903.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_den.DisplayLayout.GroupByBox.BandLabelAppearance = appearance903;
+            this.dr_den.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance904.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance904.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance904.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance904.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_den.DisplayLayout.GroupByBox.PromptAppearance = appearance904;
+            this.dr_den.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_den.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance905.BackColor = System.Drawing.SystemColors.Window;
+            appearance905.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_den.DisplayLayout.Override.ActiveCellAppearance = appearance905;
+            appearance906.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance906.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_den.DisplayLayout.Override.ActiveRowAppearance = appearance906;
+            this.dr_den.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_den.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance907.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_den.DisplayLayout.Override.CardAreaAppearance = appearance907;
+            appearance908.BorderColor = System.Drawing.Color.Silver;
+            appearance908.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_den.DisplayLayout.Override.CellAppearance = appearance908;
+            this.dr_den.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_den.DisplayLayout.Override.CellPadding = 0;
+            appearance909.BackColor = System.Drawing.SystemColors.Control;
+            appearance909.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance909.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance909.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance909.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_den.DisplayLayout.Override.GroupByRowAppearance = appearance909;
+            appearance910.TextHAlignAsString = "Left";
+            this.dr_den.DisplayLayout.Override.HeaderAppearance = appearance910;
+            this.dr_den.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_den.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance911.BackColor = System.Drawing.SystemColors.Window;
+            appearance911.BorderColor = System.Drawing.Color.Silver;
+            this.dr_den.DisplayLayout.Override.RowAppearance = appearance911;
+            this.dr_den.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance912.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_den.DisplayLayout.Override.TemplateAddRowAppearance = appearance912;
+            this.dr_den.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_den.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_den.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_den.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Never;
+            this.dr_den.kieu = null;
+            this.dr_den.Location = new System.Drawing.Point(220, 532);
+            this.dr_den.Name = "dr_den";
+            this.dr_den.Size = new System.Drawing.Size(108, 22);
+            this.dr_den.TabIndex = 185;
+            this.dr_den.ten = "";
+            this.dr_den.Visible = false;
+            // 
+            // btn_ktra_bill
+            // 
+            this.btn_ktra_bill.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.btn_ktra_bill.Location = new System.Drawing.Point(492, 654);
+            this.btn_ktra_bill.Margin = new System.Windows.Forms.Padding(4);
+            this.btn_ktra_bill.Name = "btn_ktra_bill";
+            this.btn_ktra_bill.Size = new System.Drawing.Size(100, 26);
+            this.btn_ktra_bill.TabIndex = 186;
+            this.btn_ktra_bill.Text = "&Check";
+            this.btn_ktra_bill.UseVisualStyleBackColor = true;
+            this.btn_ktra_bill.Visible = false;
+            // 
+            // so_hieu
+            // 
+            this.so_hieu.Font = new System.Drawing.Font("Microsoft Sans Serif", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.so_hieu.Location = new System.Drawing.Point(1644, 100);
+            this.so_hieu.Margin = new System.Windows.Forms.Padding(4);
+            this.so_hieu.Name = "so_hieu";
+            this.so_hieu.Size = new System.Drawing.Size(131, 24);
+            this.so_hieu.TabIndex = 187;
+            this.so_hieu.Click += new System.EventHandler(this.so_hieu_Click);
+            this.so_hieu.TextChanged += new System.EventHandler(this.so_hieu_TextChanged);
+            this.so_hieu.KeyDown += new System.Windows.Forms.KeyEventHandler(this.so_hieu_KeyDown);
+            this.so_hieu.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.so_hieu_KeyPress);
+            this.so_hieu.Leave += new System.EventHandler(this.so_hieu_Leave);
+            // 
+            // ng_phat
+            // 
+            appearance913.FontData.UnderlineAsString = "True";
+            this.ng_phat.Appearance = appearance913;
+            this.ng_phat.Checked = true;
+            this.ng_phat.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.ng_phat.Location = new System.Drawing.Point(1676, 666);
+            this.ng_phat.Margin = new System.Windows.Forms.Padding(4);
+            this.ng_phat.Name = "ng_phat";
+            this.ng_phat.Size = new System.Drawing.Size(47, 23);
+            this.ng_phat.TabIndex = 190;
+            this.ng_phat.Text = "17";
+            this.ng_phat.Visible = false;
+            this.ng_phat.CheckedChanged += new System.EventHandler(this.ng_phat_CheckedChanged);
+            // 
+            // ng_nhan
+            // 
+            appearance914.FontData.UnderlineAsString = "True";
+            this.ng_nhan.Appearance = appearance914;
+            this.ng_nhan.Checked = true;
+            this.ng_nhan.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.ng_nhan.Location = new System.Drawing.Point(1555, 110);
+            this.ng_nhan.Margin = new System.Windows.Forms.Padding(4);
+            this.ng_nhan.Name = "ng_nhan";
+            this.ng_nhan.Size = new System.Drawing.Size(47, 23);
+            this.ng_nhan.TabIndex = 189;
+            this.ng_nhan.Text = "16";
+            this.ng_nhan.CheckedChanged += new System.EventHandler(this.ng_nhan_CheckedChanged);
+            // 
+            // kluong_qd
+            // 
+            appearance915.FontData.UnderlineAsString = "True";
+            this.kluong_qd.Appearance = appearance915;
+            this.kluong_qd.Checked = true;
+            this.kluong_qd.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.kluong_qd.Location = new System.Drawing.Point(1719, 654);
+            this.kluong_qd.Margin = new System.Windows.Forms.Padding(4);
+            this.kluong_qd.Name = "kluong_qd";
+            this.kluong_qd.Size = new System.Drawing.Size(47, 23);
+            this.kluong_qd.TabIndex = 188;
+            this.kluong_qd.Text = "15";
+            this.kluong_qd.Visible = false;
+            this.kluong_qd.CheckedChanged += new System.EventHandler(this.kluong_qd_CheckedChanged);
+            // 
+            // tinh_gui
+            // 
+            appearance916.ForeColor = System.Drawing.Color.MediumBlue;
+            appearance916.TextHAlignAsString = "Center";
+            this.tinh_gui.Appearance = appearance916;
+            this.tinh_gui.CharacterCasing = System.Windows.Forms.CharacterCasing.Upper;
+            this.tinh_gui.f_sht_tkhao = "";
+            this.tinh_gui.f_tkhao = "";
+            this.tinh_gui.gchu = "";
+            this.tinh_gui.kt_loc = "/:";
+            this.tinh_gui.ktra = "";
+            this.tinh_gui.lke = "";
+            this.tinh_gui.Location = new System.Drawing.Point(1701, 48);
+            this.tinh_gui.Margin = new System.Windows.Forms.Padding(4);
+            this.tinh_gui.Name = "tinh_gui";
+            this.tinh_gui.Size = new System.Drawing.Size(59, 24);
+            this.tinh_gui.TabIndex = 10;
+            this.tinh_gui.ten = "";
+            this.tinh_gui.Visible = false;
+            this.tinh_gui.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tinh_gui_KeyDown);
+            // 
+            // lbl20
+            // 
+            this.lbl20.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl20.Location = new System.Drawing.Point(1644, 53);
+            this.lbl20.Margin = new System.Windows.Forms.Padding(4);
+            this.lbl20.Name = "lbl20";
+            this.lbl20.Size = new System.Drawing.Size(64, 26);
+            this.lbl20.TabIndex = 192;
+            this.lbl20.Text = "Gửi từ";
+            this.lbl20.Visible = false;
+            // 
+            // knoi
+            // 
+            this.knoi.DisplayMember = "ten";
+            this.knoi.FormattingEnabled = true;
+            this.knoi.Location = new System.Drawing.Point(1105, 688);
+            this.knoi.Margin = new System.Windows.Forms.Padding(4);
+            this.knoi.Name = "knoi";
+            this.knoi.Size = new System.Drawing.Size(147, 24);
+            this.knoi.TabIndex = 4;
+            this.knoi.ValueMember = "ma";
+            this.knoi.Visible = false;
+            // 
+            // lbl_knoi
+            // 
+            this.lbl_knoi.Font = new System.Drawing.Font("Times New Roman", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lbl_knoi.Location = new System.Drawing.Point(1036, 688);
+            this.lbl_knoi.Margin = new System.Windows.Forms.Padding(4);
+            this.lbl_knoi.Name = "lbl_knoi";
+            this.lbl_knoi.Size = new System.Drawing.Size(79, 26);
+            this.lbl_knoi.TabIndex = 194;
+            this.lbl_knoi.Text = "Kết nối";
+            this.lbl_knoi.Visible = false;
+            // 
+            // btn_mau
+            // 
+            this.btn_mau.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.btn_mau.Location = new System.Drawing.Point(481, 32);
+            this.btn_mau.Name = "btn_mau";
+            this.btn_mau.Size = new System.Drawing.Size(74, 21);
+            this.btn_mau.TabIndex = 195;
+            this.btn_mau.Text = "File Mẫ&u";
+            this.btn_mau.UseVisualStyleBackColor = true;
+            this.btn_mau.Click += new System.EventHandler(this.btn_mau_Click);
+            // 
+            // chk_dtac
+            // 
+            this.chk_dtac.AutoSize = true;
+            this.chk_dtac.Checked = true;
+            this.chk_dtac.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.chk_dtac.Location = new System.Drawing.Point(1648, 74);
+            this.chk_dtac.Margin = new System.Windows.Forms.Padding(4);
+            this.chk_dtac.Name = "chk_dtac";
+            this.chk_dtac.Size = new System.Drawing.Size(102, 21);
+            this.chk_dtac.TabIndex = 196;
+            this.chk_dtac.Text = "Tuyến phát";
+            this.chk_dtac.UseVisualStyleBackColor = true;
+            this.chk_dtac.CheckedChanged += new System.EventHandler(this.chk_dtac_CheckedChanged);
+            // 
+            // ultraLabel8
+            // 
+            this.ultraLabel8.Font = new System.Drawing.Font("Times New Roman", 11F);
+            this.ultraLabel8.Location = new System.Drawing.Point(391, 21);
+            this.ultraLabel8.Margin = new System.Windows.Forms.Padding(4);
+            this.ultraLabel8.Name = "ultraLabel8";
+            this.ultraLabel8.Size = new System.Drawing.Size(84, 26);
+            this.ultraLabel8.TabIndex = 197;
+            this.ultraLabel8.Text = "Giờ";
+            // 
+            // gio_nh
+            // 
+            this.gio_nh.f_sht_tkhao = "";
+            this.gio_nh.f_tkhao = "";
+            this.gio_nh.ktc = "C";
+            this.gio_nh.Location = new System.Drawing.Point(433, 21);
+            this.gio_nh.Margin = new System.Windows.Forms.Padding(4);
+            this.gio_nh.Name = "gio_nh";
+            this.gio_nh.Size = new System.Drawing.Size(67, 24);
+            this.gio_nh.TabIndex = 2;
+            // 
+            // ten_ctu
+            // 
+            this.ten_ctu.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.ten_ctu.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance917.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance917.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance917.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance917.BorderColor = System.Drawing.SystemColors.Window;
+            this.ten_ctu.DisplayLayout.GroupByBox.Appearance = appearance917;
+            appearance918.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.ten_ctu.DisplayLayout.GroupByBox.BandLabelAppearance = appearance918;
+            this.ten_ctu.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance919.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance919.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance919.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance919.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.ten_ctu.DisplayLayout.GroupByBox.PromptAppearance = appearance919;
+            this.ten_ctu.DisplayLayout.MaxColScrollRegions = 1;
+            this.ten_ctu.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance920.BackColor = System.Drawing.SystemColors.Window;
+            appearance920.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.ten_ctu.DisplayLayout.Override.ActiveCellAppearance = appearance920;
+            appearance921.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance921.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.ten_ctu.DisplayLayout.Override.ActiveRowAppearance = appearance921;
+            this.ten_ctu.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.ten_ctu.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance922.BackColor = System.Drawing.SystemColors.Window;
+            this.ten_ctu.DisplayLayout.Override.CardAreaAppearance = appearance922;
+            appearance923.BorderColor = System.Drawing.Color.Silver;
+            appearance923.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.ten_ctu.DisplayLayout.Override.CellAppearance = appearance923;
+            this.ten_ctu.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.ten_ctu.DisplayLayout.Override.CellPadding = 0;
+            appearance924.BackColor = System.Drawing.SystemColors.Control;
+            appearance924.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance924.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance924.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance924.BorderColor = System.Drawing.SystemColors.Window;
+            this.ten_ctu.DisplayLayout.Override.GroupByRowAppearance = appearance924;
+            appearance925.TextHAlignAsString = "Left";
+            this.ten_ctu.DisplayLayout.Override.HeaderAppearance = appearance925;
+            this.ten_ctu.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.ten_ctu.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance926.BackColor = System.Drawing.SystemColors.Window;
+            appearance926.BorderColor = System.Drawing.Color.Silver;
+            this.ten_ctu.DisplayLayout.Override.RowAppearance = appearance926;
+            this.ten_ctu.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance927.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.ten_ctu.DisplayLayout.Override.TemplateAddRowAppearance = appearance927;
+            this.ten_ctu.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.ten_ctu.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.ten_ctu.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.ten_ctu.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Never;
+            this.ten_ctu.kieu = null;
+            this.ten_ctu.Location = new System.Drawing.Point(1150, 17);
+            this.ten_ctu.Name = "ten_ctu";
+            this.ten_ctu.Size = new System.Drawing.Size(111, 22);
+            this.ten_ctu.TabIndex = 9;
+            this.ten_ctu.ten = "";
+            this.ten_ctu.KeyDown += new System.Windows.Forms.KeyEventHandler(this.ten_ctu_KeyDown);
+            this.ten_ctu.Leave += new System.EventHandler(this.ten_ctu_Leave);
+            // 
+            // dr_dchi
+            // 
+            appearance928.BackColor = System.Drawing.SystemColors.Window;
+            appearance928.BorderColor = System.Drawing.SystemColors.InactiveCaption;
+            this.dr_dchi.DisplayLayout.Appearance = appearance928;
+            this.dr_dchi.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ResizeAllColumns;
+            this.dr_dchi.DisplayLayout.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            this.dr_dchi.DisplayLayout.CaptionVisible = Infragistics.Win.DefaultableBoolean.False;
+            appearance929.BackColor = System.Drawing.SystemColors.ActiveBorder;
+            appearance929.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance929.BackGradientStyle = Infragistics.Win.GradientStyle.Horizontal;
+            appearance929.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_dchi.DisplayLayout.GroupByBox.Appearance = appearance929;
+            appearance930.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_dchi.DisplayLayout.GroupByBox.BandLabelAppearance = appearance930;
+            this.dr_dchi.DisplayLayout.GroupByBox.BorderStyle = Infragistics.Win.UIElementBorderStyle.Solid;
+            appearance931.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            appearance931.BackColor2 = System.Drawing.SystemColors.Control;
+            appearance931.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance931.ForeColor = System.Drawing.SystemColors.GrayText;
+            this.dr_dchi.DisplayLayout.GroupByBox.PromptAppearance = appearance931;
+            this.dr_dchi.DisplayLayout.LoadStyle = Infragistics.Win.UltraWinGrid.LoadStyle.LoadOnDemand;
+            this.dr_dchi.DisplayLayout.MaxColScrollRegions = 1;
+            this.dr_dchi.DisplayLayout.MaxRowScrollRegions = 1;
+            appearance932.BackColor = System.Drawing.SystemColors.Window;
+            appearance932.ForeColor = System.Drawing.SystemColors.ControlText;
+            this.dr_dchi.DisplayLayout.Override.ActiveCellAppearance = appearance932;
+            appearance933.BackColor = System.Drawing.SystemColors.Highlight;
+            appearance933.ForeColor = System.Drawing.SystemColors.HighlightText;
+            this.dr_dchi.DisplayLayout.Override.ActiveRowAppearance = appearance933;
+            this.dr_dchi.DisplayLayout.Override.BorderStyleCell = Infragistics.Win.UIElementBorderStyle.Dotted;
+            this.dr_dchi.DisplayLayout.Override.BorderStyleRow = Infragistics.Win.UIElementBorderStyle.Dotted;
+            appearance934.BackColor = System.Drawing.SystemColors.Window;
+            this.dr_dchi.DisplayLayout.Override.CardAreaAppearance = appearance934;
+            appearance935.BorderColor = System.Drawing.Color.Silver;
+            appearance935.TextTrimming = Infragistics.Win.TextTrimming.EllipsisCharacter;
+            this.dr_dchi.DisplayLayout.Override.CellAppearance = appearance935;
+            this.dr_dchi.DisplayLayout.Override.CellClickAction = Infragistics.Win.UltraWinGrid.CellClickAction.EditAndSelectText;
+            this.dr_dchi.DisplayLayout.Override.CellPadding = 0;
+            appearance936.BackColor = System.Drawing.SystemColors.Control;
+            appearance936.BackColor2 = System.Drawing.SystemColors.ControlDark;
+            appearance936.BackGradientAlignment = Infragistics.Win.GradientAlignment.Element;
+            appearance936.BackGradientStyle = Infragistics.Win.GradientStyle.Vertical;
+            appearance936.BorderColor = System.Drawing.SystemColors.Window;
+            this.dr_dchi.DisplayLayout.Override.GroupByRowAppearance = appearance936;
+            appearance937.TextHAlignAsString = "Left";
+            this.dr_dchi.DisplayLayout.Override.HeaderAppearance = appearance937;
+            this.dr_dchi.DisplayLayout.Override.HeaderClickAction = Infragistics.Win.UltraWinGrid.HeaderClickAction.SortMulti;
+            this.dr_dchi.DisplayLayout.Override.HeaderStyle = Infragistics.Win.HeaderStyle.WindowsXPCommand;
+            appearance938.BackColor = System.Drawing.SystemColors.Window;
+            appearance938.BorderColor = System.Drawing.Color.Silver;
+            this.dr_dchi.DisplayLayout.Override.RowAppearance = appearance938;
+            this.dr_dchi.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
+            appearance939.BackColor = System.Drawing.SystemColors.ControlLight;
+            this.dr_dchi.DisplayLayout.Override.TemplateAddRowAppearance = appearance939;
+            this.dr_dchi.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
+            this.dr_dchi.DisplayLayout.ScrollStyle = Infragistics.Win.UltraWinGrid.ScrollStyle.Immediate;
+            this.dr_dchi.DisplayLayout.ViewStyleBand = Infragistics.Win.UltraWinGrid.ViewStyleBand.OutlookGroupBy;
+            this.dr_dchi.DisplayMember = "dchi";
+            this.dr_dchi.DropDownSearchMethod = Infragistics.Win.UltraWinGrid.DropDownSearchMethod.Linear;
+            this.dr_dchi.DropDownWidth = 300;
+            this.dr_dchi.Location = new System.Drawing.Point(797, 528);
+            this.dr_dchi.Name = "dr_dchi";
+            this.dr_dchi.Size = new System.Drawing.Size(16, 32);
+            this.dr_dchi.TabIndex = 199;
+            this.dr_dchi.ValueMember = "dchi";
+            this.dr_dchi.Visible = false;
+            appearance940.FontData.UnderlineAsString = "True";
+            // 
+            // button1
+            // 
+            this.button1.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.button1.Location = new System.Drawing.Point(558, 33);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(103, 21);
+            this.button1.TabIndex = 201;
+            this.button1.Text = "Nhập bill Đ.tác";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            // 
+            // thong_tin_chung
+            // 
+            this.thong_tin_chung.ImageScalingSize = new System.Drawing.Size(20, 20);
+            this.thong_tin_chung.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tong_cuoc,
+            this.tong_cuoc_dv,
+            this.tong_ppnl,
+            this.tong_vat,
+            this.tong_dthu});
+            this.thong_tin_chung.Location = new System.Drawing.Point(0, 587);
+            this.thong_tin_chung.Name = "thong_tin_chung";
+            this.thong_tin_chung.Size = new System.Drawing.Size(1344, 22);
+            this.thong_tin_chung.TabIndex = 203;
+            // 
+            // tong_cuoc_dv
+            // 
+            this.tong_cuoc_dv.Name = "tong_cuoc_dv";
+            this.tong_cuoc_dv.Size = new System.Drawing.Size(0, 17);
+            // 
+            // tong_ppnl
+            // 
+            this.tong_ppnl.Name = "tong_ppnl";
+            this.tong_ppnl.Size = new System.Drawing.Size(0, 17);
+            // 
+            // tong_vat
+            // 
+            this.tong_vat.Name = "tong_vat";
+            this.tong_vat.Size = new System.Drawing.Size(0, 17);
+            // 
+            // btn_ngay_bke
+            // 
+            this.btn_ngay_bke.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.btn_ngay_bke.Location = new System.Drawing.Point(664, 33);
+            this.btn_ngay_bke.Name = "btn_ngay_bke";
+            this.btn_ngay_bke.Size = new System.Drawing.Size(100, 21);
+            this.btn_ngay_bke.TabIndex = 204;
+            this.btn_ngay_bke.Text = "Lưu sửa C.Từ";
+            this.btn_ngay_bke.UseVisualStyleBackColor = true;
+            this.btn_ngay_bke.Click += new System.EventHandler(this.btn_ngay_bke_Click);
+            // 
+            // cod
+            // 
+            appearance941.FontData.UnderlineAsString = "True";
+            this.cod.Appearance = appearance941;
+            this.cod.Enabled = false;
+            this.cod.Location = new System.Drawing.Point(581, 89);
+            this.cod.Name = "cod";
+            this.cod.Size = new System.Drawing.Size(35, 19);
+            this.cod.TabIndex = 205;
+            this.cod.Text = "9";
+            this.cod.CheckedChanged += new System.EventHandler(this.cod_CheckedChanged);
+            // 
+            // btn_excel
+            // 
+            this.btn_excel.Font = new System.Drawing.Font("Times New Roman", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            this.btn_excel.Location = new System.Drawing.Point(938, 32);
+            this.btn_excel.Name = "btn_excel";
+            this.btn_excel.Size = new System.Drawing.Size(72, 21);
+            this.btn_excel.TabIndex = 206;
+            this.btn_excel.Text = "Xuất Excel";
+            this.btn_excel.UseVisualStyleBackColor = true;
+            this.btn_excel.Click += new System.EventHandler(this.btn_excel_Click);
+            // 
+            // btn_xoa_bill
+            // 
+            this.btn_xoa_bill.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.btn_xoa_bill.Location = new System.Drawing.Point(420, 32);
+            this.btn_xoa_bill.Name = "btn_xoa_bill";
+            this.btn_xoa_bill.Size = new System.Drawing.Size(58, 21);
+            this.btn_xoa_bill.TabIndex = 207;
+            this.btn_xoa_bill.Text = "Xóa bill";
+            this.btn_xoa_bill.UseVisualStyleBackColor = true;
+            this.btn_xoa_bill.Click += new System.EventHandler(this.btn_xoa_bill_Click);
+            // 
+            // so_in
+            // 
+            this.so_in.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Never;
+            this.so_in.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.so_in.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            valueListItem942.DataValue = "1";
+            valueListItem942.DisplayText = "1 liên";
+            valueListItem943.DataValue = "2";
+            valueListItem943.DisplayText = "2 liên";
+            valueListItem944.DataValue = "3";
+            valueListItem944.DisplayText = "3 liên";
+            valueListItem945.DataValue = "4";
+            valueListItem945.DisplayText = "4 liên";
+            this.so_in.Items.AddRange(new Infragistics.Win.ValueListItem[] {
+            valueListItem942,
+            valueListItem943,
+            valueListItem944,
+            valueListItem945});
+            this.so_in.kieu = null;
+            this.so_in.Location = new System.Drawing.Point(163, 33);
+            this.so_in.Name = "so_in";
+            this.so_in.Size = new System.Drawing.Size(44, 25);
+            this.so_in.TabIndex = 208;
+            this.so_in.ten = "";
+            // 
+            // btnchon
+            // 
+            appearance948.ImageHAlign = Infragistics.Win.HAlign.Center;
+            appearance948.ImageVAlign = Infragistics.Win.VAlign.Middle;
+            this.btnchon.Appearance = appearance948;
+            this.btnchon.ButtonStyle = Infragistics.Win.UIElementButtonStyle.FlatBorderless;
+            this.btnchon.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            this.btnchon.HotTrackAppearance = appearance949;
+            this.btnchon.ImageSize = new System.Drawing.Size(14, 12);
+            this.btnchon.ImageTransparentColor = System.Drawing.Color.White;
+            this.btnchon.Location = new System.Drawing.Point(1184, 3);
+            this.btnchon.Margin = new System.Windows.Forms.Padding(0);
+            this.btnchon.Name = "btnchon";
+            this.btnchon.ShowOutline = false;
+            this.btnchon.Size = new System.Drawing.Size(27, 25);
+            this.btnchon.TabIndex = 209;
+            this.btnchon.Visible = false;
+            this.btnchon.Click += new System.EventHandler(this.btnchon_Click);
+            // 
+            // button3
+            // 
+            this.button3.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.button3.Location = new System.Drawing.Point(1013, 31);
+            this.button3.Name = "button3";
+            this.button3.Size = new System.Drawing.Size(89, 21);
+            this.button3.TabIndex = 210;
+            this.button3.Text = "Phân tích";
+            this.button3.UseVisualStyleBackColor = true;
+            this.button3.Click += new System.EventHandler(this.button3_Click);
+            // 
+            // mau_in
+            // 
+            this.mau_in.DropDownButtonDisplayStyle = Infragistics.Win.ButtonDisplayStyle.Never;
+            this.mau_in.DropDownStyle = Infragistics.Win.DropDownStyle.DropDown;
+            this.mau_in.Font = new System.Drawing.Font("Microsoft Sans Serif", 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+            valueListItem950.DataValue = "0";
+            valueListItem950.DisplayText = "Ánh sáng";
+            valueListItem951.DataValue = "1";
+            valueListItem951.DisplayText = "TDT";
+            valueListItem952.DataValue = "2";
+            this.mau_in.Items.AddRange(new Infragistics.Win.ValueListItem[] {
+            valueListItem950,
+            valueListItem951,
+            valueListItem952});
+            this.mau_in.kieu = null;
+            this.mau_in.Location = new System.Drawing.Point(163, 3);
+            this.mau_in.Name = "mau_in";
+            this.mau_in.Size = new System.Drawing.Size(96, 25);
+            this.mau_in.TabIndex = 211;
+            this.mau_in.ten = "";
+            this.mau_in.Visible = false;
+            this.mau_in.ValueChanged += new System.EventHandler(this.mau_in_ValueChanged);
+            // 
+            // button4
+            // 
+            this.button4.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.button4.Location = new System.Drawing.Point(770, 32);
+            this.button4.Name = "button4";
+            this.button4.Size = new System.Drawing.Size(67, 21);
+            this.button4.TabIndex = 212;
+            this.button4.Text = "BSTT";
+            this.button4.UseVisualStyleBackColor = true;
+            this.button4.Click += new System.EventHandler(this.button4_Click);
+            // 
+            // lbl_den
+            // 
+            this.lbl_den.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_den.Location = new System.Drawing.Point(858, 21);
+            this.lbl_den.Name = "lbl_den";
+            this.lbl_den.Size = new System.Drawing.Size(35, 21);
+            this.lbl_den.TabIndex = 214;
+            this.lbl_den.Text = "Đến";
+            this.lbl_den.Visible = false;
+            // 
+            // btn_bstt
+            // 
+            this.btn_bstt.Font = new System.Drawing.Font("Times New Roman", 13F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+            this.btn_bstt.Location = new System.Drawing.Point(840, 33);
+            this.btn_bstt.Name = "btn_bstt";
+            this.btn_bstt.Size = new System.Drawing.Size(95, 21);
+            this.btn_bstt.TabIndex = 215;
+            this.btn_bstt.Text = "Lưu BSTT";
+            this.btn_bstt.UseVisualStyleBackColor = true;
+            this.btn_bstt.Click += new System.EventHandler(this.btn_bstt_Click);
+            // 
+            // chk_ngay
+            // 
+            appearance953.FontData.UnderlineAsString = "True";
+            this.chk_ngay.Appearance = appearance953;
+            this.chk_ngay.Location = new System.Drawing.Point(5, 5);
+            this.chk_ngay.Name = "chk_ngay";
+            this.chk_ngay.Size = new System.Drawing.Size(109, 19);
+            this.chk_ngay.TabIndex = 216;
+            this.chk_ngay.Text = "Lưu cùng ngày";
+            this.chk_ngay.Visible = false;
+            this.Controls.Add(this.dr_den);
+            this.Controls.Add(this.btn_ktra_bill);
+            this.Controls.Add(this.so_hieu);
+            this.Controls.Add(this.ng_phat);
+            this.Controls.Add(this.ng_nhan);
+            this.Controls.Add(this.kluong_qd);
+            this.Controls.Add(this.tinh_gui);
+            this.Controls.Add(this.lbl20);
+            this.Controls.Add(this.knoi);
+            this.Controls.Add(this.lbl_knoi);
+            this.Controls.Add(this.btn_mau);
+            this.Controls.Add(this.chk_dtac);
+            this.Controls.Add(this.ultraLabel8);
+            this.Controls.Add(this.gio_nh);
+            this.Controls.Add(this.ten_ctu);
+            this.Controls.Add(this.dr_dchi);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.thong_tin_chung);
+            this.Controls.Add(this.btn_ngay_bke);
+            this.Controls.Add(this.cod);
+            this.Controls.Add(this.btn_excel);
+            this.Controls.Add(this.btn_xoa_bill);
+            this.Controls.Add(this.so_in);
+            this.Controls.Add(this.btnchon);
+            this.Controls.Add(this.button3);
+            this.Controls.Add(this.mau_in);
+            this.Controls.Add(this.button4);
+            this.Controls.Add(this.lbl_den);
+            this.Controls.Add(this.btn_bstt);
+            this.Controls.Add(this.chk_ngay);
+        }
+
         /// <summary>
         /// Creates the controls and begins their setup; InitializeComponentPart2 to Part5 continue
         /// it.

@@ -63,8 +63,8 @@ namespace QuameFen.Forms.GD
             {
                 // If the pt_tt or ng_nhan column is missing, the exception is swallowed and setup
                 // carries on without the drop-down styles.
-                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownValidate;
-                gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = ColumnStyle.DropDownValidate;
+                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownValidate;
+                gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownValidate;
             }
             catch { }
 
@@ -121,8 +121,8 @@ namespace QuameFen.Forms.GD
                 try
                 {
                     gr.DisplayLayout.Bands[0].Columns[i].CellActivation = Activation.AllowEdit;
-                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.DropDownValidate;
-                    gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = ColumnStyle.DropDownValidate;
+                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownValidate;
+                    gr.DisplayLayout.Bands[0].Columns["ng_nhan"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.DropDownValidate;
                     gr.DisplayLayout.Bands[0].Columns["p_phi"].CellActivation = Activation.Disabled;
                     gr.DisplayLayout.Bands[0].Columns["vat"].CellActivation = Activation.Disabled;
                     // ma_kh is set to NoEdit unless lenh.FQL_HOI_Q("CPN", "NBO", "M") returns "C".

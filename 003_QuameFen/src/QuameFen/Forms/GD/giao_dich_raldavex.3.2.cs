@@ -34,7 +34,7 @@ namespace QuameFen.Forms.GD
             }
             try
             {
-                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.CheckBox;
+                gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox;
             }
             catch { }
             // The data source is cleared and given one row before it is bound, so Rows[0] exists
@@ -88,7 +88,7 @@ namespace QuameFen.Forms.GD
                     gr.DisplayLayout.Bands[0].Columns[i].CellActivation = Activation.AllowEdit;
                     // This runs on every pass of the loop. If the column is missing, the catch
                     // skips only that pass.
-                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = ColumnStyle.CheckBox;
+                    gr.DisplayLayout.Bands[0].Columns["pt_tt"].Style = Infragistics.Win.UltraWinGrid.ColumnStyle.CheckBox;
                     //
                     if (gr.DisplayLayout.Bands[0].Columns[i].Key == "ma_kh")
                     {

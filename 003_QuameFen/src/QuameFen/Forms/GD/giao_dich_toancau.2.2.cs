@@ -283,7 +283,7 @@ namespace QuameFen.Forms.GD
                 }
                 Cthuvien.bang.P_BO_COT(ref dt_kh, new string[] { "cmt"});
                 gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoSuggestFilterMode = AutoSuggestFilterMode.Contains;
-                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
             }
             else if(chdo.ma_dvi == "190")
             {
@@ -298,7 +298,7 @@ namespace QuameFen.Forms.GD
                 }
                 Cthuvien.bang.P_BO_COT(ref dt_kh, new string[] { "ten_tat" });
                 gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoSuggestFilterMode = AutoSuggestFilterMode.Contains;
-                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+                gr_lke.DisplayLayout.Bands[0].Columns["ma_kh"].AutoCompleteMode = Infragistics.Win.AutoCompleteMode.SuggestAppend;
             } else
             {
                 Cthuvien.bang.P_BO_COT(ref dt_kh, new string[] { "ma_dvi","dchi","mst","so_dt","cmt", "ma_nh", "tk_nh","ck","ma_ct","hoahong","ten_npt", 
