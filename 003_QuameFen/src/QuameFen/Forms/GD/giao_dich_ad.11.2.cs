@@ -119,9 +119,9 @@ namespace QuameFen.Forms.GD
 
                     this.progressBar1.Visible = false;
 
-                    if (!result.Success)
+                    if (!result.ThanhCong)
                     {
-                        MessageBox.Show(result.ErrorMessage, "Lỗi hệ thống", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(result.ThongBao, "Lỗi hệ thống", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 } catch (Exception ex) { }
             }
@@ -284,9 +284,9 @@ namespace QuameFen.Forms.GD
 
                     this.progressBar1.Visible = false;
 
-                    if (!result.Success)
+                    if (!result.ThanhCong)
                     {
-                        MessageBox.Show(result.ErrorMessage, "Lỗi hệ thống", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(result.ThongBao, "Lỗi hệ thống", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 catch (Exception ex) { }

@@ -94,7 +94,7 @@ namespace QuameFen.Forms.GD
             else
             {
 
-                snappy.norrodor sp = new snappy.norrodor();
+                Express.snappy.norrodor sp = new Express.snappy.norrodor();
                 string str = "";
                 string ten_kt = "";
                 string so_id_e = gr_lke.Rows[b_chon].Cells["so_id"].Value.ToString();

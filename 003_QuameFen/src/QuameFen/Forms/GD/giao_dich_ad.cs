@@ -209,7 +209,7 @@ namespace QuameFen.Forms.GD
 
                 // The document is loaded before the loop below, so the search runs over the rows
                 // present after this call.
-                CHUYEN_HANG(b_so_id_ctu);
+                CHUYEN_HANG(b_so_id_ctu, "0");
 
                 // Activates cell 1 of the row whose so_id equals the owner's number and starts
                 // editing it. If several rows match, each is activated in turn and the last one
@@ -338,10 +338,10 @@ namespace QuameFen.Forms.GD
             tinh_gui.Text = v_se.kvuc;
             // "K" hides the multi-print button; any other value leaves it as designed.
             if (lenh.FQL_KTRA("thanh_toan") == "K") btn_in_nhieu.Visible = false;
-            b_vat = lenh.FQL_HOI("vat");//%vat
-            b_vat_dv = lenh.FQL_HOI("vat_dv");//%vat_dv
-            b_tg = lenh.FQL_HOI("ty_gia");// %tygia
-            b_kluong_kg = lenh.FQL_HOI("kluong_kg").ToString(); // % quy doi kl
+            b_vat = lenh.FQL_HOI("vat", "1", "", "", "");//%vat
+            b_vat_dv = lenh.FQL_HOI("vat_dv", "1", "", "", "");//%vat_dv
+            b_tg = lenh.FQL_HOI("ty_gia", "1", "", "", "");// %tygia
+            b_kluong_kg = lenh.FQL_HOI("kluong_kg", "1", "", "", "").ToString(); // % quy doi kl
             // One table is shared by both destination drop-downs, so any change to it shows in
             // both.
             DataTable dt = dbsql.Fdt_LKE("CPN_NUOC_LKE");

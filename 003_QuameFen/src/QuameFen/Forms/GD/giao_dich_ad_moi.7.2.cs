@@ -41,7 +41,7 @@ namespace QuameFen.Forms.GD
 				// When b_kluong_kg is "1", both weights are multiplied by 1000 before saving, so
 				// 1.25 becomes 1250. Otherwise the text is stripped of thousands commas and zero
 				// decimal tails.
-				if (giao_dich_ad_moi.b_kluong_kg == "1")
+				if (this.b_kluong_kg == "1")
 				{
 					dataTable.Rows[i]["kluong_qd"] = double.Parse(dataTable.Rows[i]["kluong_qd"].ToString()) * 1000.0;
 					dataTable.Rows[i]["kluong"] = double.Parse(dataTable.Rows[i]["kluong"].ToString()) * 1000.0;
@@ -101,7 +101,7 @@ namespace QuameFen.Forms.GD
 			// earlier match wins. Branch "530" is in both the TUPHAT list and the VIPTP list, so
 			// it ends with TUPHAT.
 			string text2 = "";
-			if (se_KTRA.ma_dvi == "650" || se_KTRA.ma_dvi == "680" || se_KTRA.ma_dvi == "681" || se_KTRA.ma_dvi == "682" || se_KTRA.ma_dvi == "683" || se_KTRA.ma_dvi == "160" || se_KTRA.ma_dvi == "260" || se_KTRA.ma_dvi == "261" || se_KTRA.ma_dvi == "262" || se_KTRA.ma_dvi == "710" || se_KTRA.ma_dvi == "720" || se_KTRA.ma_dvi == "730" || se_KTRA.ma_dvi == "740" || se_KTRA.ma_dvi == "170" || se_KTRA.ma_dvi == "171" || se_KTRA.ma_dvi == "172" || se_KTRA.ma_dvi == "680" || se_KTRA.ma_dvi == "681" || se_KTRA.ma_dvi == "682" || se_KTRA.ma_dvi == "683" || se_KTRA.ma_dvi == "684" || se_KTRA.ma_dvi == "685" || se_KTRA.ma_dvi == "686" || se_KTRA.ma_dvi == "687" || se_KTRA.ma_dvi == "688" || se_KTRA.ma_dvi == "689" || se_KTRA.ma_dvi == "690" || se_KTRA.ma_dvi == "691" || se_KTRA.ma_dvi == "760" || se_KTRA.ma_dvi == "144" || se_KTRA.ma_dvi == "141" || se_KTRA.ma_dvi == "140" || se_KTRA.ma_dvi == "180" || se_KTRA.ma_dvi == "181" || se_KTRA.ma_dvi == "182" || se_KTRA.ma_dvi == "183" || se_KTRA.ma_dvi == "184" || se_KTRA.ma_dvi == "110" || se_KTRA.ma_dvi == "120" || se_KTRA.ma_dvi == "150" || se_KTRA.ma_dvi == "190" || se_KTRA.ma_dvi == "641" || se_KTRA.ma_dvi == "280" || se_KTRA.ma_dvi == "300" || se_KTRA.ma_dvi == "260" || se_KTRA.ma_dvi == "310" || se_KTRA.ma_dvi == "320" || se_KTRA.ma_dvi == "330" || se_KTRA.ma_dvi == "350" || se_KTRA.ma_dvi == "642" || se_KTRA.ma_dvi == "380" || se_KTRA.ma_dvi == "390" || se_KTRA.ma_dvi == "400" || se_KTRA.ma_dvi == "290" || se_KTRA.ma_dvi == "420" || se_KTRA.ma_dvi == "430" || se_KTRA.ma_dvi == "440" || se_KTRA.ma_dvi == "460" || se_KTRA.ma_dvi == "500" || se_KTRA.ma_dvi == "220" || se_KTRA.ma_dvi == "340" || se_KTRA.ma_dvi == "660" || se_KTRA.ma_dvi == "631" || se_KTRA.ma_dvi == "550" || se_KTRA.ma_dvi == "510" || se_KTRA.ma_dvi == "580" || se_KTRA.ma_dvi == "240" || se_KTRA.ma_dvi == "590" || se_KTRA.ma_dvi == "570" || se_KTRA.ma_dvi == "100" || se_KTRA.ma_dvi == "820" || se_KTRA.ma_dvi == "531" || se_KTRA.ma_dvi == "480" || se_KTRA.ma_dvi == "150" || giao_dich_ad_moi.b_kieu_cty == "560")
+			if (se_KTRA.ma_dvi == "650" || se_KTRA.ma_dvi == "680" || se_KTRA.ma_dvi == "681" || se_KTRA.ma_dvi == "682" || se_KTRA.ma_dvi == "683" || se_KTRA.ma_dvi == "160" || se_KTRA.ma_dvi == "260" || se_KTRA.ma_dvi == "261" || se_KTRA.ma_dvi == "262" || se_KTRA.ma_dvi == "710" || se_KTRA.ma_dvi == "720" || se_KTRA.ma_dvi == "730" || se_KTRA.ma_dvi == "740" || se_KTRA.ma_dvi == "170" || se_KTRA.ma_dvi == "171" || se_KTRA.ma_dvi == "172" || se_KTRA.ma_dvi == "680" || se_KTRA.ma_dvi == "681" || se_KTRA.ma_dvi == "682" || se_KTRA.ma_dvi == "683" || se_KTRA.ma_dvi == "684" || se_KTRA.ma_dvi == "685" || se_KTRA.ma_dvi == "686" || se_KTRA.ma_dvi == "687" || se_KTRA.ma_dvi == "688" || se_KTRA.ma_dvi == "689" || se_KTRA.ma_dvi == "690" || se_KTRA.ma_dvi == "691" || se_KTRA.ma_dvi == "760" || se_KTRA.ma_dvi == "144" || se_KTRA.ma_dvi == "141" || se_KTRA.ma_dvi == "140" || se_KTRA.ma_dvi == "180" || se_KTRA.ma_dvi == "181" || se_KTRA.ma_dvi == "182" || se_KTRA.ma_dvi == "183" || se_KTRA.ma_dvi == "184" || se_KTRA.ma_dvi == "110" || se_KTRA.ma_dvi == "120" || se_KTRA.ma_dvi == "150" || se_KTRA.ma_dvi == "190" || se_KTRA.ma_dvi == "641" || se_KTRA.ma_dvi == "280" || se_KTRA.ma_dvi == "300" || se_KTRA.ma_dvi == "260" || se_KTRA.ma_dvi == "310" || se_KTRA.ma_dvi == "320" || se_KTRA.ma_dvi == "330" || se_KTRA.ma_dvi == "350" || se_KTRA.ma_dvi == "642" || se_KTRA.ma_dvi == "380" || se_KTRA.ma_dvi == "390" || se_KTRA.ma_dvi == "400" || se_KTRA.ma_dvi == "290" || se_KTRA.ma_dvi == "420" || se_KTRA.ma_dvi == "430" || se_KTRA.ma_dvi == "440" || se_KTRA.ma_dvi == "460" || se_KTRA.ma_dvi == "500" || se_KTRA.ma_dvi == "220" || se_KTRA.ma_dvi == "340" || se_KTRA.ma_dvi == "660" || se_KTRA.ma_dvi == "631" || se_KTRA.ma_dvi == "550" || se_KTRA.ma_dvi == "510" || se_KTRA.ma_dvi == "580" || se_KTRA.ma_dvi == "240" || se_KTRA.ma_dvi == "590" || se_KTRA.ma_dvi == "570" || se_KTRA.ma_dvi == "100" || se_KTRA.ma_dvi == "820" || se_KTRA.ma_dvi == "531" || se_KTRA.ma_dvi == "480" || se_KTRA.ma_dvi == "150" || this.b_kieu_cty == "560")
 			{
 				if (text2 == "" || text2 == "0")
 				{
@@ -136,9 +136,9 @@ namespace QuameFen.Forms.GD
 			}
 			try
 			{
-				if (giao_dich_ad_moi.b_dt_dv_cd.Rows.Count > 0)
+				if (this.b_dt_dv_cd.Rows.Count > 0)
 				{
-					bang.P_THEM_HANG(ref dataTable2, giao_dich_ad_moi.b_dt_dv_cd);
+					bang.P_THEM_HANG(ref dataTable2, this.b_dt_dv_cd);
 				}
 			}
 			catch
@@ -194,15 +194,15 @@ namespace QuameFen.Forms.GD
 			// below.
 			for (int i = 0; i < dataTable.Rows.Count; i++)
 			{
-				if (ma_nt.Text == "VND" & giao_dich_ad_moi.b_cuoc_qt_vnd == "K")
+				if (ma_nt.Text == "VND" & this.b_cuoc_qt_vnd == "K")
 				{
 					dataTable.Rows[i]["tinh"] = dataTable.Rows[i]["ma_tinh"].ToString();
 				}
-				if (tn_qt.Text == "TN" & giao_dich_ad_moi.b_cuoc_qt_vnd == "C")
+				if (tn_qt.Text == "TN" & this.b_cuoc_qt_vnd == "C")
 				{
 					dataTable.Rows[i]["tinh"] = dataTable.Rows[i]["ma_tinh"].ToString();
 				}
-				if (tn_qt.Text == "QT" & giao_dich_ad_moi.b_cuoc_qt_vnd == "C")
+				if (tn_qt.Text == "QT" & this.b_cuoc_qt_vnd == "C")
 				{
 					dataTable.Rows[i]["ma_tinh"] = dataTable.Rows[i]["tinh"].ToString();
 				}
@@ -303,7 +303,7 @@ namespace QuameFen.Forms.GD
 			string text10 = "0";
 			// Flags an edit-in-place save when a correction id is set; CHUYEN_HANG resets that id
 			// to "0".
-			if (giao_dich_ad_moi.b_so_id_sdbs != "0")
+			if (this.b_so_id_sdbs != "0")
 			{
 				text10 = "1";
 			}
@@ -316,7 +316,7 @@ namespace QuameFen.Forms.GD
 				text3,
 				b_n_ngay_nh,
 				this.ten_ctu.Text,
-				giao_dich_ad_moi.b_so_id_ctu,
+				this.b_so_id_ctu,
 				num2,
 				text9,
 				text,
@@ -331,7 +331,7 @@ namespace QuameFen.Forms.GD
 				text4,
 				b_n_ngay_nh,
 				this.ten_ctu.Text,
-				giao_dich_ad_moi.b_so_id_ctu,
+				this.b_so_id_ctu,
 				num2,
 				text9,
 				text,
@@ -345,7 +345,7 @@ namespace QuameFen.Forms.GD
 				text3,
 				b_n_ngay_nh,
 				this.ten_ctu.Text,
-				giao_dich_ad_moi.b_so_id_ctu,
+				this.b_so_id_ctu,
 				num2,
 				text9,
 				text,
@@ -382,7 +382,7 @@ namespace QuameFen.Forms.GD
 				{
 					dbsql.P_GOIHAM(array3, "CPN_GD_BP_LUU_570");
 				}
-				else if (giao_dich_ad_moi.b_kieu_cty == "560")
+				else if (this.b_kieu_cty == "560")
 				{
 					dbsql.P_GOIHAM(array3, "CPN_GD_BP_LUU_560");
 				}
@@ -398,7 +398,7 @@ namespace QuameFen.Forms.GD
 				this.P_LKE();
 				// Resetting the voucher id makes the next save create a new voucher and not
 				// overwrite this one.
-				giao_dich_ad_moi.b_so_id_ctu = "0";
+				this.b_so_id_ctu = "0";
 				this.button5.Focus();
 			}
 			catch (global::System.Data.SqlClient.SqlException ex2)
@@ -424,7 +424,7 @@ namespace QuameFen.Forms.GD
 		{
 			se.se_nsd se_KTRA = se.Fse_KTRA();
 			se.b_dt_sk = null;
-			giao_dich_ad_moi.b_id_dong_moi = 10001;
+			this.b_id_dong_moi = 10001;
 			if (se_KTRA.ma_dvi != "520")
 			{
 				this.HIEN_CHK();
@@ -434,7 +434,7 @@ namespace QuameFen.Forms.GD
 				this.cod.Enabled = true;
 				this.cod.Checked = true;
 			}
-			giao_dich_ad_moi.b_so_id_sdbs = "0";
+			this.b_so_id_sdbs = "0";
 			this.b_nhap_kh = lenh.FQL_KTRA("nhap_kh");
 			int num = chuyen.CNG_SO(this.ngay_nh.Text);
 			// Customer-entry mode is turned off for dates before 20140915, and also when the "M"
@@ -452,13 +452,13 @@ namespace QuameFen.Forms.GD
 				this.gr_lke.Enabled = true;
 				if (b_id_ctu == "0")
 				{
-					giao_dich_ad_moi.b_so_id_ctu = this.gr_ctu.ActiveRow.Cells["so_id_ctu"].Value.ToString().Trim();
+					this.b_so_id_ctu = this.gr_ctu.ActiveRow.Cells["so_id_ctu"].Value.ToString().Trim();
 				}
 				else
 				{
-					giao_dich_ad_moi.b_so_id_ctu = b_id_ctu;
+					this.b_so_id_ctu = b_id_ctu;
 				}
-				DataSet dataSet = this.P_CTU_CT(giao_dich_ad_moi.b_so_id_ctu, b_so_id);
+				DataSet dataSet = this.P_CTU_CT(this.b_so_id_ctu, b_so_id);
 				DataTable dataTable = dataSet.Tables[0];
 				try
 				{
@@ -555,7 +555,7 @@ namespace QuameFen.Forms.GD
 					this.gr_lke.DisplayLayout.Bands[0].Columns["vat"].Format = text2;
 					this.gr_lke.DisplayLayout.Bands[0].Columns["dthu"].Format = text2;
 				}
-				if (giao_dich_ad_moi.b_kluong_kg == "1")
+				if (this.b_kluong_kg == "1")
 				{
 					string text3 = ".###";
 					this.gr_lke.DisplayLayout.Bands[0].Columns["kluong"].Format = text3;
@@ -718,8 +718,8 @@ namespace QuameFen.Forms.GD
 						index--;
 					}
 				}
-				giao_dich_ad_moi.b_so_id_ctu = this.gr_ctu.Rows[index].Cells["so_id_ctu"].Value.ToString().Trim();
-				this.CHUYEN_HANG(giao_dich_ad_moi.b_so_id_ctu, "0");
+				this.b_so_id_ctu = this.gr_ctu.Rows[index].Cells["so_id_ctu"].Value.ToString().Trim();
+				this.CHUYEN_HANG(this.b_so_id_ctu, "0");
 			}
 		}
 
@@ -732,11 +732,11 @@ namespace QuameFen.Forms.GD
 			try
 			{
 				// With no voucher loaded (id "0"), delete does nothing after the user confirms.
-				if (!(giao_dich_ad_moi.b_so_id_ctu == "0"))
+				if (!(this.b_so_id_ctu == "0"))
 				{
 					object[] parameter = new object[]
 					{
-						giao_dich_ad_moi.b_so_id_ctu
+						this.b_so_id_ctu
 					};
 					try
 					{

@@ -59,7 +59,7 @@ namespace QuameFen.Forms.GD
 
                     string huyen_den = gr_lke.ActiveRow.Cells["huyen"].Text.Trim();
 
-                    string tinh_gui = ((UltraCombo)this.tinh_gui).Text;
+                    string tinh_gui = this.tinh_gui.Text;
 
                     // An open frm_dvgt is reused as it is. The values gathered above go only into
                     // a newly created form.
@@ -496,7 +496,7 @@ namespace QuameFen.Forms.GD
 
             string huyen = gr_lke.ActiveRow.Cells["huyen"].Text;
             string loai_bp = gr_lke.ActiveRow.Cells["loai_bp"].Text;
-            string tinh_gui = ((UltraCombo)this.tinh_gui).Text;
+            string tinh_gui = this.tinh_gui.Text;
 
             object[] mang = { ma_kh, loai_bp, tinh, huyen, tinh_gui };
             DataTable dt = new DataTable();
@@ -682,7 +682,7 @@ namespace QuameFen.Forms.GD
             gr_lke.ActiveRow.Cells["cuoc_chinh"].Value = 0;
 
 
-            string tinh_gui = ((UltraCombo)this.tinh_gui).Text;
+            string tinh_gui = this.tinh_gui.Text;
             int so_ctu = Cthuvien.chuyen.CNG_SO(ngay_nh.Text);
 
 
@@ -857,7 +857,7 @@ namespace QuameFen.Forms.GD
             gr_lke.Rows[b_dong].Cells["cuoc_chinh"].Value = 0;
 
 
-            string tinh_gui = ((UltraCombo)this.tinh_gui).Text;
+            string tinh_gui = this.tinh_gui.Text;
             int so_ctu = Cthuvien.chuyen.CNG_SO(ngay_nh.Text);
             Cthuvien.se.se_nsd b_nsd = Cthuvien.se.Fse_KTRA();
 

@@ -99,7 +99,7 @@ namespace QuameFen.Forms.GD
                     object[] parameters = new object[] { b_ma_kh, b_tien_cod, b_tinh, b_huyen, b_ban_cuoc };
                     // parameters_ (with the entry date) is built but not passed to either lookup
                     // below.
-                    object[] parameters_ = new object[] { b_ma_kh, b_tien_cod, b_tinh, b_huyen, b_ban_cuoc, ngay_nh.Text.CNG_SO() };
+                    object[] parameters_ = new object[] { b_ma_kh, b_tien_cod, b_tinh, b_huyen, b_ban_cuoc, chuyen.CNG_SO(ngay_nh.Text) };
                     object[] parameters_b = new object[] { b_ma_kh, b_tien_cod, b_tinh, b_huyen, b_ban_cuoc, b_lbp };
 
                     // These branches price COD by service type too (loai_bp is the extra sixth
@@ -169,7 +169,7 @@ namespace QuameFen.Forms.GD
                     if (b_kieu_cty == "740" || b_kieu_cty == "200")
                     {
                         // These company types write the full formatted amount into the note.
-                        ghi_chu = " Thu " + gr_lke.ActiveRow.Cells["tien_hd"].Value.ToString().CH_CSO(-1) + "; ";
+                        ghi_chu = " Thu " + chuyen.CH_CSO(gr_lke.ActiveRow.Cells["tien_hd"].Value.ToString(), -1) + "; ";
                         // The Contains check keeps repeated recalculation from prefixing the same
                         // note twice. Branches 150 and 550 never get the prefix.
                         if (!gr_lke.ActiveRow.Cells["ghi_chu"].Value.ToString().Contains(ghi_chu))

@@ -825,7 +825,7 @@ namespace QuameFen.Forms.GD
 
                 if (frm == null)
                 {
-                    frm = new GD.BP_MA_CN_KH();
+                    frm = new BP_MA_CN_KH();
                 }
                 frm.Owner = this;
                 frm.Show();
