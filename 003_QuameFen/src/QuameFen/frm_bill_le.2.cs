@@ -474,6 +474,42 @@ namespace QuameFen
 
             return dt;
         }
+        /// <summary>
+        /// Prices the extra service whose code is in dvu, as the twin forms do, unless the weight
+        /// is "0". This form has no declared-value field, so "0" is sent for it. A loi row zeroes
+        /// cuoc_dvu, shows the message and moves focus to dai.
+        /// </summary>
+        private void Get_cuoc_dvu()
+        {
+            string b_madvu = dvu.Text.Trim();
+            if (kluong.Value.ToString() == "0") return;
+            try
+            {
+                DataTable dt = new DataTable();
+                if (b_madvu != "" && b_madvu != "0")
+                {
+                    int d_qte = (ma_nt.Text == "USD" || tn_qt.Text == "QT") ? 1 : 0;
+                    se.se_nsd b_user = new se.se_nsd();
+                    object[] p = { 2, ma_kh.Value.ToString(), "", b_madvu, kluong.Value.ToString(), ddl_noiphat.Value.ToString(), drhuyenxa.Text, d_qte, "0", cuoc_chinh.Text.Trim().Replace(",", ""), b_user.kvuc };
+                    try { dt = dbsql.Fdt_LKE(p, "CPN_GTRI_CUOC_DV_TEN_HUYEN"); }
+                    catch (Exception ex) { dt.Columns.Add("loi"); dt.Rows.Add(ex.Message); }
+                }
+                string d_loi = (dt.Rows.Count > 0 && dt.Columns.Contains("loi")) ? dt.Rows[0]["loi"].ToString() : "";
+                if (dt.Rows.Count == 0) cuoc_dvu.Value = "0";
+                else if (d_loi == "")
+                {
+                    cuoc_dvu.Value = bang.Fn_TIM_TONG(dt, "cuoc");
+                    tong_cuoc1();
+                }
+                else
+                {
+                    cuoc_dvu.Value = "0";
+                    MessageBox.Show(d_loi);
+                    dai.Focus();
+                }
+            }
+            catch (Exception) { cuoc_dvu.Value = 0; }
+        }
         private void btn_luu_Click(object sender, EventArgs e)
         {
             se.se_nsd v_se_nsd = new se.se_nsd();
