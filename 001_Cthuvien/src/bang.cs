@@ -505,7 +505,7 @@ namespace Cthuvien
 		/// Same as bang_ultra with b_them, but no columns are removed, so the data source must have
 		/// as many columns as b_dt.
 		/// </summary>
-		public static void bang_ultra_all(ref UltraDataSource b_datasource, DataTable b_dt, int b_them)
+		public static void bang_ultra_all(ref UltraDataSource b_datasource, DataTable b_dt, int b_them = 0)
 		//============================================
 		{
 			if(b_them==0)
@@ -878,7 +878,7 @@ namespace Cthuvien
 			for (int i=0; i<b_dt.Rows.Count;i++) b_dt.Rows[i][b_truong]=b_gtri;
 			b_dt.AcceptChanges();
 		}
-		public static void P_THEM_COL(ref DataTable b_dt, string[] a_truong)
+		public static void P_THEM_COL(ref DataTable b_dt, params string[] a_truong)
 		//=======================
 		{
 			for (int i=0; i<a_truong.Length;i++) P_THEM_COL(ref b_dt,a_truong[i],"");
@@ -1179,7 +1179,7 @@ namespace Cthuvien
 			b_dt.AcceptChanges();
 		}
 		//========================
-		public static void P_CHEN_HANG(ref DataTable b_dt_m, DataTable b_dt_c, int b_hang)
+		public static void P_CHEN_HANG(ref DataTable b_dt_m, DataTable b_dt_c, int b_hang = 0)
 		//======================================
 		{
 		int cot_tri;
@@ -1278,6 +1278,15 @@ namespace Cthuvien
 		//=================================================
 		{
 			foreach( DataRow dr  in b_dt_t.Rows)  P_BO_HANG(ref b_dt, b_ten, dr[b_ten_t]);
+		}
+
+		public static void P_BO_HANG(ref  DataTable b_dt,  string b_ten)
+		//=================================================
+		{
+			System.Collections.Generic.HashSet<string> a_gtri=new System.Collections.Generic.HashSet<string>();
+			for (int i=0;i<b_dt.Rows.Count;i++)
+				if (!a_gtri.Add(chuyen.OBJ_S(b_dt.Rows[i][b_ten]))) { b_dt.Rows.RemoveAt(i); i--; }
+			b_dt.AcceptChanges();
 		}
 
 		/// <summary>

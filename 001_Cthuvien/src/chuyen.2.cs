@@ -213,7 +213,7 @@ namespace Cthuvien
             return d_kq;
         }
         //----------------/----------------/
-        public static string CH_CSO(string b_so, int b_tp)
+        public static string CH_CSO(string b_so, int b_tp = 0)
         {
             string d_kq = "0";
             try

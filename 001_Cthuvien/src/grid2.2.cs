@@ -328,7 +328,7 @@ namespace Cthuvien {
             P_THEM_BANG(ref dt, b_gr);
             return dt;
         }
-        static public DataTable Fdt_GRID_BANG(UltraGrid b_gr, string[] a_ten) {
+        static public DataTable Fdt_GRID_BANG(UltraGrid b_gr, params string[] a_ten) {
             DataTable dt = Fdt_CTRUC_BANG(b_gr, a_ten);
             P_THEM_BANG(ref dt, b_gr);
             return dt;

@@ -359,7 +359,7 @@ public class c_excelmau
 
     }
 
-    public static void InputExcel(DataSet ds, string b_ten, string b_tmout, ref string b_tenout, string b_logo, float b_width, float b_height, float b_left, float b_top)
+    public static void InputExcel(DataSet ds, string b_ten, string b_tmout, ref string b_tenout, string b_logo, float b_width, float b_height, float b_left = 0, float b_top = 0)
     {
         // hiển thị báo cáo ra excel theo file mẫu
         b_tenout = Application.StartupPath + @"\output\baocao" + DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss") + ".xls";
@@ -486,7 +486,7 @@ public class c_excelmau
     /// <param name="b_height">H</param>
     /// <param name="b_left">Tọa độ X</param>
     /// <param name="b_top">Tọa độ Y</param>
-    public static void PrintExcel(DataSet ds, string b_ten, string b_tmout, ref string b_tenout, string b_logo, float b_width, float b_height, float b_left, float b_top)
+    public static void PrintExcel(DataSet ds, string b_ten, string b_tmout, ref string b_tenout, string b_logo, float b_width, float b_height, float b_left = 0, float b_top = 0)
     {
         string param1 = Application.StartupPath + @"\BC\" + b_ten;
         b_tenout = Application.StartupPath + @"\output\baocao" + DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss") + ".xls";

@@ -83,6 +83,8 @@ namespace Infragistics.Win.UltraWinGrid
     // Parameter types of handlers that the callers declare but do not attach to any event.
     public class AfterSelectChangeEventArgs : EventArgs { }
     public class AfterColPosChangedEventArgs : EventArgs { }
+    /// <summary>Handler of UltraGrid.AfterSelectChange.</summary>
+    public delegate void AfterSelectChangeEventHandler(object sender, AfterSelectChangeEventArgs e);
 
     public enum MultiCellOperation { Copy, Cut, Delete, Paste, Undo, Redo }
     [Flags]

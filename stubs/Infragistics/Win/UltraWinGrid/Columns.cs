@@ -311,7 +311,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
 
         /// <summary>Makes the columns follow the fields of the bound table, keeping the settings of columns that stay.</summary>
-        internal void Rebuild(System.Data.DataTable table)
+        internal void Rebuild(System.Data.DataTable table, bool hideNew = false)
         {
             List<UltraGridColumn> old = new List<UltraGridColumn>(list);
             list.Clear();
@@ -321,6 +321,7 @@ namespace Infragistics.Win.UltraWinGrid
                     UltraGridColumn c = old.Find(o => string.Equals(o.Key, dc.ColumnName, StringComparison.OrdinalIgnoreCase))
                         ?? designed.Find(o => string.Equals(o.Key, dc.ColumnName, StringComparison.OrdinalIgnoreCase));
                     list.Add(c ?? new UltraGridColumn(grid, band, dc.ColumnName));
+                    if (c == null && hideNew) list[list.Count - 1].Hidden = true;
                 }
             foreach (UltraGridColumn c in old) if (c.Unbound && !list.Contains(c)) list.Add(c);
         }

@@ -41,6 +41,7 @@ namespace Infragistics.Win.UltraWinGrid
             View.Leave += (s, e) => OnLeave(e);
             View.CellDoubleClick += (s, e) => OnDoubleClick(e);
             View.CellClick += (s, e) => OnClick(e);
+            View.SelectionChanged += (s, e) => AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs());
             View.CellValueChanged += (s, e) => { UltraGridCell c = CellAt(e.RowIndex, e.ColumnIndex); if (c != null) AfterCellUpdate?.Invoke(this, new CellEventArgs(c)); };
             View.CellClick += (s, e) => { UltraGridCell c = e.RowIndex >= 0 ? ActiveCell : null; if (c != null) ClickCell?.Invoke(this, new ClickCellEventArgs(c)); };
             View.EditingControlShowing += (s, e) => { UltraGridCell c = ActiveCell; if (c != null && e.Control is TextBox tb) c.Column.SetUpEditor(tb); };
@@ -92,6 +93,8 @@ namespace Infragistics.Win.UltraWinGrid
         public event ClickCellEventHandler ClickCell;
         /// <summary>Raised before rows are deleted; a handler may cancel, or turn the prompt off.</summary>
         public event BeforeRowsDeletedEventHandler BeforeRowsDeleted;
+        /// <summary>Raised after the selected rows or cells change.</summary>
+        public event AfterSelectChangeEventHandler AfterSelectChange;
 
         /// <summary>Raised before a paste of several cells; a handler may cancel it.</summary>
         public event BeforeMultiCellOperationEventHandler BeforeMultiCellOperation;
@@ -173,7 +176,7 @@ namespace Infragistics.Win.UltraWinGrid
         [DefaultValue("")]
         public string DataMember { get { return dataMember; } set { SetDataBinding(dataSource, value); } }
 
-        public void SetDataBinding(object source, string member)
+        public void SetDataBinding(object source, string member, bool hideNewColumns = false)
         {
             if (DataView != null) DataView.ListChanged -= DataView_ListChanged;
             dataSource = source; dataMember = member ?? "";
@@ -181,7 +184,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (DataView != null) DataView.ListChanged += DataView_ListChanged;
             activeRow = null; activeCell = null;
             rowOf.Clear(); rowsDirty = true;
-            DisplayLayout.Bands[0].Columns.Rebuild(Table);
+            DisplayLayout.Bands[0].Columns.Rebuild(Table, hideNewColumns);
             View.DataSource = DataView;
             foreach (UltraGridColumn c in DisplayLayout.Bands[0].Columns) if (c.Unbound) ShowColumn(c);
             SyncColumns();

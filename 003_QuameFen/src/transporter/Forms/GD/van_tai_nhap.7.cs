@@ -349,7 +349,7 @@ namespace transporter.Forms.GD
                         Microsoft.Office.Interop.Excel._Workbook xcel = excel.Workbooks.Open(b_file,
                         Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
                         Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing,
-                        Type.Missing, Type.Missing, Type.Missing);
+                        Type.Missing, Type.Missing);
                         excel.Visible = true;
                         excel.ActiveWindow.Zoom = 100;
                         excel.ActiveWindow.WindowState = Microsoft.Office.Interop.Excel.XlWindowState.xlMaximized;
