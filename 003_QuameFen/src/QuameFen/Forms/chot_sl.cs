@@ -27,7 +27,7 @@ namespace QuameFen.Forms
             
             thong_tin_ca();
             // Hides the lock button unless the user's "CH" rights string contains "3".
-            if ((Cthuvien.c_htmansd.P_NSD_NV_KT("CH").IndexOf("3")) == -1)
+            if ((c_htmansd.P_NSD_NV_KT("CH").IndexOf("3")) == -1)
             {
                 bt_chot_sl.Visible = false;
             }

@@ -493,7 +493,7 @@ namespace QuameFen.Forms
             // A non-numeric bag number is ignored.
             try { tui_so = int.Parse(this.tui_so.Text); }
             catch { }
-            string s_matinh = TRAN_KT.ma_tinh_bchinh(ma_kh.Text);
+            string s_matinh = transporter.Classes.TRAN_KT.ma_tinh_bchinh(ma_kh.Text);
             object[] tbd1 = { chuyen.CNG_SO(ngay_d.Text), chuyen.CNG_SO(ngay_c.Text) };
             try
             {

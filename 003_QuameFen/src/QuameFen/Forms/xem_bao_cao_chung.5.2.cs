@@ -377,7 +377,7 @@ namespace QuameFen.Forms
                 }
                 // If the province lookup throws, tinh3 keeps whatever was assigned before the
                 // exception, which may be the raw text or an empty string.
-                tinh3 = TRAN_KT.ma_tinh_bchinh(tinh3);
+                tinh3 = transporter.Classes.TRAN_KT.ma_tinh_bchinh(tinh3);
             }
             catch
             {

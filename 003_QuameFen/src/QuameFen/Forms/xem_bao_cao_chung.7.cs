@@ -34,7 +34,7 @@ namespace QuameFen.Forms
             catch
             {
             }
-            string ma_tinh = TRAN_KT.ma_tinh_bchinh(this.tinh.Text);
+            string ma_tinh = transporter.Classes.TRAN_KT.ma_tinh_bchinh(this.tinh.Text);
             // The short codes are turned into the numeric province codes, because the permission
             // check below and the query both compare against "700000".
             if (ma_tinh == "HCM") ma_tinh = "700000";
@@ -654,7 +654,7 @@ namespace QuameFen.Forms
             {
 
             }
-            string ma_tinh = TRAN_KT.ma_tinh_bchinh(this.ma_kh.Text);
+            string ma_tinh = transporter.Classes.TRAN_KT.ma_tinh_bchinh(this.ma_kh.Text);
             object[] pls = new object[]{
                                 chuyen.CNG_SO(ngay_d.Text),
                                 chuyen.CNG_SO(ngay_c.Text)

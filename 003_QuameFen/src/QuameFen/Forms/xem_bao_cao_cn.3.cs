@@ -635,7 +635,7 @@ namespace QuameFen.Forms
                     // With the service selector hidden, the province comes from noi_den. If that
                     // conversion throws, the province stays empty.
                     text2 = noi_den.Text;
-                    text2 = TRAN_KT.ma_tinh_bchinh(text2);
+                    text2 = transporter.Classes.TRAN_KT.ma_tinh_bchinh(text2);
                 }
             }
             catch

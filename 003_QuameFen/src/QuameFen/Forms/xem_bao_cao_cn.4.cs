@@ -44,7 +44,7 @@ namespace QuameFen.Forms
                     ma_tinh_p = noi_den.Text;
                     // On this path the destination text goes through TRAN_KT.ma_tinh_bchinh. The
                     // tinh value in the branch above does not.
-                    ma_tinh_p = TRAN_KT.ma_tinh_bchinh(ma_tinh_p);
+                    ma_tinh_p = transporter.Classes.TRAN_KT.ma_tinh_bchinh(ma_tinh_p);
                 }
             }
             catch { }
@@ -470,7 +470,7 @@ namespace QuameFen.Forms
                 }
                 // Here ma_tinh_bchinh is applied on both paths. Unlike the other reports, HCM and
                 // DNG are not swapped.
-                ma_tinh_p = TRAN_KT.ma_tinh_bchinh(ma_tinh_p);
+                ma_tinh_p = transporter.Classes.TRAN_KT.ma_tinh_bchinh(ma_tinh_p);
             }
             catch { }
             string bk_tui_so = "";

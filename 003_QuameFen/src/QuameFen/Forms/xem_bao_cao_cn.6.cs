@@ -519,7 +519,7 @@ namespace QuameFen.Forms
             {
             }
 
-            string ma_tg = TRAN_KT.ma_tinh_bchinh(tinh_den.Text);
+            string ma_tg = transporter.Classes.TRAN_KT.ma_tinh_bchinh(tinh_den.Text);
             string gio_tg = "";
             // A hidden time selector is sent as "-1" rather than as a chosen time.
             if (gio.Visible == true)
@@ -711,7 +711,7 @@ namespace QuameFen.Forms
             catch
             {
             }
-            string ma_tg = TRAN_KT.ma_tinh_bchinh(tinh.Text);
+            string ma_tg = transporter.Classes.TRAN_KT.ma_tinh_bchinh(tinh.Text);
             // The short province codes are mapped to numeric codes before the unit 370 check, so
             // an HCM entry passes the check as 700000.
             if (ma_tg == "HCM")

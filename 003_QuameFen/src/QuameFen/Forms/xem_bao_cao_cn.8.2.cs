@@ -460,7 +460,7 @@ namespace QuameFen.Forms
             }
             catch { }
             // ma_tinh and so_tui are computed here but never passed to the query.
-            string ma_tinh = TRAN_KT.ma_tinh_bchinh(ma_kh.Text);
+            string ma_tinh = transporter.Classes.TRAN_KT.ma_tinh_bchinh(ma_kh.Text);
             object[] oo = { chuyen.CNG_SO(ngay_d.Text), chuyen.CNG_SO(ngay_c.Text) };
 
             try

@@ -7,7 +7,7 @@ using Cthuvien;
 using transporter.Classes;
 namespace QuameFen.Forms
 {
-    public partial class xem_bao_cao_cn : Cthuvien.fnhap
+    public partial class xem_bao_cao : Cthuvien.fnhap
     {  
         // KHDN
         void  cong_no_nvkd(string b_kieu)

@@ -356,7 +356,7 @@ namespace QuameFen.Forms
                 }
                 catch
                 { }
-                QuameFen.Forms.BC_KT f = new QuameFen.Forms.BC_KT(ds1, ten_bk + ".rpt", "");
+                BC_KT f = new BC_KT(ds1, ten_bk + ".rpt", "");
                 f.Show();
             }
         }
@@ -402,7 +402,7 @@ namespace QuameFen.Forms
             ch.AcceptChanges();
             ds1.Tables.Add(ch);
 
-            QuameFen.Forms.BC_KT f = new QuameFen.Forms.BC_KT(ds1, "r_cn_thop_noite_lke.rpt", "");
+            BC_KT f = new BC_KT(ds1, "r_cn_thop_noite_lke.rpt", "");
             f.Show();
         }
         private void cn_kh_th(String b_kieu_in)
@@ -515,12 +515,12 @@ namespace QuameFen.Forms
                     // template receives data shaped for it.
                     if (bp.ma_dvi == "370" & loai_dt.Text == "C")
                     {
-                        QuameFen.Forms.BC_KT f = new QuameFen.Forms.BC_KT(ds6, "r_cn_thop_noite_lke_370.rpt", "");
+                        BC_KT f = new BC_KT(ds6, "r_cn_thop_noite_lke_370.rpt", "");
                         f.Show();
                     }
                     else
                     {
-                        QuameFen.Forms.BC_KT f = new QuameFen.Forms.BC_KT(ds6, "r_cn_thop_noite_lke.rpt", "");
+                        BC_KT f = new BC_KT(ds6, "r_cn_thop_noite_lke.rpt", "");
                         f.Show();
                     }
                 }
@@ -581,12 +581,12 @@ namespace QuameFen.Forms
             ds6.Tables.Add(ch);
             if (bp.ma_dvi == "370" & loai_dt.Text == "C")
             {
-                QuameFen.Forms.BC_KT f = new QuameFen.Forms.BC_KT(ds6, "r_cn_thop_noite_lke_370.rpt", "");
+                BC_KT f = new BC_KT(ds6, "r_cn_thop_noite_lke_370.rpt", "");
                 f.Show();
             }
             else
             {
-                QuameFen.Forms.BC_KT f = new QuameFen.Forms.BC_KT(ds6, "r_cn_thop_noite_lke.rpt", "");
+                BC_KT f = new BC_KT(ds6, "r_cn_thop_noite_lke.rpt", "");
                 f.Show();
             }
         }
@@ -643,12 +643,12 @@ namespace QuameFen.Forms
             ds6.Tables.Add(ch);
             if (bp.ma_dvi == "370" & loai_dt.Text == "C")
             {
-                QuameFen.Forms.BC_KT f = new QuameFen.Forms.BC_KT(ds6, "r_cn_thop_noite_lke_370.rpt", "");
+                BC_KT f = new BC_KT(ds6, "r_cn_thop_noite_lke_370.rpt", "");
                 f.Show();
             }
             else
             {
-                QuameFen.Forms.BC_KT f = new QuameFen.Forms.BC_KT(ds6, "r_cn_thop_noite_lke_tct.rpt", "");
+                BC_KT f = new BC_KT(ds6, "r_cn_thop_noite_lke_tct.rpt", "");
                 f.Show();
             }
         }
@@ -805,7 +805,7 @@ namespace QuameFen.Forms
             }
             else
             {
-                BC_KT f = new Forms.BC_KT(ds5, _ten_bk + ".rpt", "");
+                BC_KT f = new BC_KT(ds5, _ten_bk + ".rpt", "");
                 f.Show();
             }
 

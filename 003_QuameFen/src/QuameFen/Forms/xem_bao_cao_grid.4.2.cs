@@ -612,7 +612,7 @@ namespace QuameFen.Forms
                     // When the service picker is hidden, the destination typed by the user is
                     // converted by TRAN_KT.ma_tinh_bchinh before it is sent.
                     tinh_dc = noi_den.Text;
-                    tinh_dc = TRAN_KT.ma_tinh_bchinh(tinh_dc);
+                    tinh_dc = transporter.Classes.TRAN_KT.ma_tinh_bchinh(tinh_dc);
                 }
             }
             catch
