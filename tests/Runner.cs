@@ -33,6 +33,7 @@ namespace Tests
                     {
                         bad++;
                         Console.WriteLine("FAIL " + name + ": " + e.InnerException.Message);
+                        if (Environment.GetEnvironmentVariable("TEST_TRACE") != null) Console.WriteLine(e.InnerException);
                     }
                 }
             }

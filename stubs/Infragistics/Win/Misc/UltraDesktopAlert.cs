@@ -23,8 +23,10 @@ namespace Infragistics.Win.Misc
     /// The desktop notice component: Show opens a small top-most window at the bottom right of the screen (later ones
     /// cascade up), closed by its dismiss link, or after DisplayTime milliseconds unless AutoClose is False or DisplayTime 0.
     /// </summary>
-    public partial class UltraDesktopAlert : Component
+    public partial class UltraDesktopAlert : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         readonly List<Form> windows = new List<Form>();
         public UltraDesktopAlert() { }
         public UltraDesktopAlert(IContainer container) { container?.Add(this); }

@@ -6,8 +6,11 @@ using System.Data;
 namespace Infragistics.Win.UltraWinDataSource
 {
     /// <summary>A data source for grids whose columns and rows are set in code; kept in a DataTable a grid binds to.</summary>
-    public partial class UltraDataSource : Component
+    public partial class UltraDataSource : Component, System.ComponentModel.ISupportInitialize
     {
+        // The designer brackets its settings with these; the stand-in applies each setting as it is made.
+        public void BeginInit() { }
+        public void EndInit() { }
         public UltraDataSource() { Band = new UltraDataBand(Table); Rows = new UltraDataRowsCollection(Table); }
         public UltraDataSource(IContainer container) : this() { container?.Add(this); }
         /// <summary>The table that holds the columns and rows.</summary>

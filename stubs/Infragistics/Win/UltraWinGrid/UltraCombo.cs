@@ -6,8 +6,11 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinGrid
 {
     /// <summary>A drop down over a bound table (ComboBox with DataSource/ValueMember/DisplayMember); its rows are grid rows of that table.</summary>
-    public partial class UltraCombo : ComboBox, UltraDropDownBase, IValueList
+    public partial class UltraCombo : ComboBox, UltraDropDownBase, IValueList, System.ComponentModel.ISupportInitialize
     {
+        // The designer brackets its settings with these; the stand-in applies each setting as it is made.
+        public void BeginInit() { }
+        public void EndInit() { }
         readonly UltraGrid rows = new UltraGrid();
         AutoCompleteMode autoComplete;
         public UltraCombo()

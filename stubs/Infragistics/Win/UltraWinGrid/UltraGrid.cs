@@ -12,8 +12,11 @@ namespace Infragistics.Win.UltraWinGrid
     /// A grid that binds a DataTable / DataView / DataSet (+DataMember) / UltraDataSource and shows it in a DataGridView.
     /// Rows are the rows of the bound DataView in view order; cell values read and write the DataRow.
     /// </summary>
-    public partial class UltraGrid : Control, UltraGridBase
+    public partial class UltraGrid : Control, UltraGridBase, System.ComponentModel.ISupportInitialize
     {
+        // The designer brackets its settings with these; the stand-in applies each setting as it is made.
+        public void BeginInit() { }
+        public void EndInit() { }
         /// <summary>The DataGridView that shows the data.</summary>
         internal readonly GridView View;
         object dataSource;
