@@ -7,7 +7,7 @@ using System.Linq;
 
 namespace SqlServerStandIn
 {
-    public class Kho
+    public partial class Kho
     {
         DataSet ds = new DataSet(), ban_luu;
         readonly object khoa = new object();
@@ -49,7 +49,11 @@ namespace SqlServerStandIn
                 b.AcceptChanges();
                 return Mot("kq", "1");
             });
+            ThemDongbo();
         }
+
+        // The procedures of the web service 002_GardenixWS (Procs.Dongbo.cs).
+        partial void ThemDongbo();
 
         void Them(string ten, string ts, Func<Dictionary<string, object>, List<DataTable>> than)
         {

@@ -4,8 +4,11 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinEditors
 {
     /// <summary>A check box with an Appearance.</summary>
-    public class UltraCheckEditor : CheckBox
+    public class UltraCheckEditor : CheckBox, System.ComponentModel.ISupportInitialize
     {
+        // The designer brackets its settings with these; the stand-in applies each setting as it is made.
+        public void BeginInit() { }
+        public void EndInit() { }
         Appearance appearance;
         public Appearance Appearance
         {

@@ -5,8 +5,11 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinEditors
 {
     /// <summary>A combo box whose items are ValueListItems (data value + display text); Value is the data value of the chosen item.</summary>
-    public partial class UltraComboEditor : ComboBox, TextEditorControlBase
+    public partial class UltraComboEditor : ComboBox, TextEditorControlBase, System.ComponentModel.ISupportInitialize
     {
+        // The designer brackets its settings with these; the stand-in applies each setting as it is made.
+        public void BeginInit() { }
+        public void EndInit() { }
         DropDownStyle style;
         Appearance appearance;
         object lastValue;

@@ -72,7 +72,12 @@ namespace Infragistics.Win.UltraWinEditors
     }
 
     /// <summary>The base of the masked editors; ReadOnly is the text box's own.</summary>
-    public partial class UltraWinEditorMaskedControlBase : TextBox { }
+    public partial class UltraWinEditorMaskedControlBase : TextBox, System.ComponentModel.ISupportInitialize
+    {
+        // The designer brackets its settings with these; the stand-in applies each setting as it is made.
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
 
     public partial class UltraNumericEditor : UltraNumericEditorBase { }
 }

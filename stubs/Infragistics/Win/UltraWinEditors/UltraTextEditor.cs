@@ -7,8 +7,11 @@ namespace Infragistics.Win.UltraWinEditors
     public delegate void EditorButtonEventHandler(object sender, EditorButtonEventArgs e);
 
     /// <summary>A text box whose Appearance sets its colours, font and text alignment.</summary>
-    public partial class UltraTextEditor : TextBox, TextEditorControlBase
+    public partial class UltraTextEditor : TextBox, TextEditorControlBase, System.ComponentModel.ISupportInitialize
     {
+        // The designer brackets its settings with these; the stand-in applies each setting as it is made.
+        public void BeginInit() { }
+        public void EndInit() { }
         /// <summary>Raised when one of the editor's buttons is clicked (the callers add none, so it is not raised).</summary>
         public event EditorButtonEventHandler EditorButtonClick;
         Appearance appearance;
