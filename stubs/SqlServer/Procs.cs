@@ -49,6 +49,41 @@ namespace SqlServerStandIn
                 b.AcceptChanges();
                 return Mot("kq", "1");
             });
+            Them("CPN_MA_LOAI_SP_XEM", NSD.TrimEnd(','), a => { KtraNsd(a); return new List<DataTable> { Loc("sp") }; });
+            // The session's lookup tables: customers, customer departments, provinces, products.
+            Them("CPN_CBI_SL_LOGIN", NSD.TrimEnd(','), a => { KtraNsd(a); return new List<DataTable> { Loc("kh"), Loc("phong_kh"), Loc("tinh"), Loc("sp") }; });
+            Them("CPN_TRACKING_TT_BILL", NSD + "so_hieu", a => { KtraNsd(a); return new List<DataTable> { Chon(Loc("tracking", "so_hieu", a["so_hieu"]), "stt,ngay,trang_thai,nsd") }; });
+            // COD fee tiers: listed by rate table, zone, product and service; saved ("N", so_id 0 adds) or deleted ("X").
+            const string COD = "so_id,ma_bcuoc,ma_nt,th_pt,th_tthieu,tien_d,tien_c,pt,tthieu,tien_tt,phi_tt,ngay_hl,ma_vung,pt_tt,ma_sp,loai";
+            Them("CPN_MA_COD_CT_XEM_2", NSD + "ma_bcuoc,ma_vung,ma_sp,loai", a =>
+            {
+                KtraNsd(a);
+                DataTable b = Loc("cod_ct", "ma_bcuoc", a["ma_bcuoc"], "ma_vung", a["ma_vung"], "ma_sp", a["ma_sp"], "loai", a["loai"]);
+                return new List<DataTable> { Chon(b, "so_id,ma_bcuoc,th_pt,th_tthieu,tien_d,tien_c,pt,tthieu,tien_tt,phi_tt,ma_vung,pt_tt,ma_sp,loai") };
+            });
+            Them("CPN_MA_COD_CT_NH", NSD + "nx," + COD, a =>
+            {
+                KtraNsd(a);
+                DataTable b = ds.Tables["cod_ct"];
+                DataRow r = Tim("cod_ct", "so_id", a["so_id"]);
+                if (S(a["nx"]) == "X")
+                {
+                    if (r == null) throw new Exception("loi:Mức " + S(a["so_id"]) + " chưa có:loi");
+                    b.Rows.Remove(r);
+                }
+                else
+                {
+                    if (r == null)
+                    {
+                        r = b.NewRow();
+                        a["so_id"] = (b.Rows.Cast<DataRow>().Select(x => int.Parse(S(x["so_id"]))).DefaultIfEmpty(0).Max() + 1).ToString();
+                        b.Rows.Add(r);
+                    }
+                    foreach (string c in COD.Split(',')) r[c] = S(a[c]);
+                }
+                b.AcceptChanges();
+                return Mot("kq", "1");
+            });
             ThemDongbo();
         }
 
@@ -127,6 +162,9 @@ namespace SqlServerStandIn
             }
             return b;
         }
+
+        // The columns a procedure selects, in its order.
+        static DataTable Chon(DataTable b, string cot) { return b.DefaultView.ToTable(false, cot.Split(',')); }
 
         static List<DataTable> Mot(string cot, string gtri)
         {
