@@ -49,6 +49,12 @@ namespace SqlServerStandIn
                 b.AcceptChanges();
                 return Mot("kq", "1");
             });
+            // Rights: an empty answer allows; the user's grants for a module (md) and task (nv) list the rights letters.
+            Them("CPN_MA_NSD_HOI_Q", NSD + "md,nv,quyen", a =>
+            {
+                DataRow r = Tim("nsd_q", "ma_dvi", a["ma_dvi"], "nsd", a["nsd"], "md", a["md"], "nv", a["nv"]);
+                return Mot("kq", r != null && S(a["quyen"]) != "" && S(r["quyen"]).Contains(S(a["quyen"])) ? "" : "loi:Không có quyền:loi");
+            });
             Them("CPN_MA_LOAI_SP_XEM", NSD.TrimEnd(','), a => { KtraNsd(a); return new List<DataTable> { Loc("sp") }; });
             // The session's lookup tables: customers, customer departments, provinces, products.
             Them("CPN_CBI_SL_LOGIN", NSD.TrimEnd(','), a => { KtraNsd(a); return new List<DataTable> { Loc("kh"), Loc("phong_kh"), Loc("tinh"), Loc("sp") }; });
