@@ -156,7 +156,10 @@ namespace Infragistics.Win.UltraWinGrid
             UltraGridCell c = BeforeCellActivate == null ? null : CellAt(rowIndex, colIndex);
             if (c == null) return false;
             CancelableCellEventArgs e = new CancelableCellEventArgs(c);
-            BeforeCellActivate(this, e);
+            // The cell's row is already the active row while the handlers run.
+            rowActivating = c.Row;
+            try { BeforeCellActivate(this, e); }
+            finally { rowActivating = null; }
             return e.Cancel;
         }
 
@@ -249,10 +252,12 @@ namespace Infragistics.Win.UltraWinGrid
             return i >= 0 && i < View.Rows.Count ? i : -1;
         }
 
+        UltraGridRow rowActivating;
         public UltraGridRow ActiveRow
         {
             get
             {
+                if (rowActivating != null) return rowActivating;
                 int y = View.CurrentCellAddress.Y;
                 if (y >= 0 && y < Rows.Count) return Rows[y];
                 return activeRow != null && activeRow.Index >= 0 ? activeRow : null;
