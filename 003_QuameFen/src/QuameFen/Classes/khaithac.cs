@@ -2990,6 +2990,8 @@ namespace QuameFen.Classes
                 xml_tomo = xml_tomo.Replace("\r\n", "");
                 string xml_bpmo = sw12.ToString().Replace(" ", "");
                 xml_bpmo = xml_bpmo.Replace("\r\n", "");
+                re = new wsDongbo().Fds_DONGBO_DAY_SL_DKY(ma_dvi, xml_ct, xml_tui, xml_to, xml_bp, xml_nh_ch, xml_cod, xml_kgia, xml_vat, xml_sc,
+                    xml_ctmo, xml_tuimo, xml_tomo, xml_bpmo, is_nh, is_cod, is_kgia, is_vat);
                 if (re == 1)
                 {
                     int da_day = 0;
@@ -3034,6 +3036,7 @@ namespace QuameFen.Classes
             {
                 loai_dvi = 1;
             }
+            sl = new wsDongbo().Fds_DONGBO_LAY_SL_DKY(ma_dvi, ngay_ht, loai_dvi);
             if (sl.Tables.Count > 0)
             {
                 DataTable bp = new DataTable();
