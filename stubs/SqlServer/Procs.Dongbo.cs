@@ -36,31 +36,39 @@ namespace SqlServerStandIn
                     string k = "xml_" + (b == "nhan_ch" ? "nh_ch" : b == "chuyen_thu" ? "ct" : b);
                     // The flags say which of the optional tables carry rows.
                     if ((b == "nhan_ch" || b == "cod" || b == "kgia" || b == "vat") && S(a[b == "nhan_ch" ? "nh_ch" : b]) == "0") continue;
-                    LuuDongbo(b, S(a[k]), S(a["ma_dvi"]), S(a["bc_nhan"]));
+                    LuuDongbo(b, S(a[k]), S(a["ma_dvi"]), S(a["bc_nhan"]), "dongbo_");
                 }
                 return Mot("kq", "1");
             });
             // The nine tables a unit reads back for a day (cap, the unit's level, narrows nothing here).
             Them("PBP_DONGBO_LAY_SL_CTREN_DKY", "ma_dvi,ngay_ht,cap", a => LayDongbo(S(a["ma_dvi"]), S(a["ngay_ht"]), null, 9));
+            // The unit's own data: its level (column 1), and the nine tables it pulled, kept as received.
+            Them("PBP_TT_DVI", "ma_dvi", a => new List<DataTable> { Chon(Loc("dvi", "ma", a["ma_dvi"]), "ma,cap") });
+            Them("PBP_DONGBO_LUU_SL_DVI_DKY", "ma_dvi," + string.Join(",", BANG_DAY.Take(9).Select(b => "xml_" + (b == "nhan_ch" ? "nh_ch" : b == "chuyen_thu" ? "ct" : b))) + ",nh_ch,cod,kgia,vat", a =>
+            {
+                foreach (string b in BANG_DAY.Take(9))
+                    LuuDongbo(b, S(a["xml_" + (b == "nhan_ch" ? "nh_ch" : b == "chuyen_thu" ? "ct" : b)]), "", S(a["ma_dvi"]), "nhan_");
+                return Mot("kq", "1");
+            });
         }
 
-        void LuuDongbo(string bang, string xml, string bc_gui, string bc_nhan)
+        void LuuDongbo(string bang, string xml, string bc_gui, string bc_nhan, string kho)
         {
             if (xml == "") return;
             DataSet vao = new DataSet();
             vao.ReadXml(new StringReader(xml));
             if (!vao.Tables.Contains(bang)) return;
-            DataTable den = ds.Tables["dongbo_" + bang] ?? ds.Tables.Add("dongbo_" + bang);
+            DataTable den = ds.Tables[kho + bang] ?? ds.Tables.Add(kho + bang);
             foreach (string c in new[] { "so_id", "bc_gui", "bc_nhan" }.Concat(vao.Tables[bang].Columns.Cast<DataColumn>().Select(x => x.ColumnName)))
                 if (!den.Columns.Contains(c)) den.Columns.Add(c, typeof(string));
             foreach (DataRow r in vao.Tables[bang].Rows)
             {
                 // A row pushed again (same unit, same so_id) replaces the one kept before.
                 if (r.Table.Columns.Contains("so_id") && bang == "chuyen_thu")
-                    foreach (DataRow cu in den.Select().Where(x => S(x["bc_gui"]) == bc_gui && S(x["so_id"]) == S(r["so_id"])).ToList()) den.Rows.Remove(cu);
+                    foreach (DataRow cu in den.Select().Where(x => S(x["bc_gui"]) == S(r.Table.Columns.Contains("bc_gui") ? r["bc_gui"] : bc_gui) && S(x["so_id"]) == S(r["so_id"])).ToList()) den.Rows.Remove(cu);
                 DataRow m = den.NewRow();
                 foreach (DataColumn c in r.Table.Columns) m[c.ColumnName] = S(r[c]);
-                m["bc_gui"] = bc_gui;
+                if (S(m["bc_gui"]) == "") m["bc_gui"] = bc_gui;
                 if (S(m["bc_nhan"]) == "") m["bc_nhan"] = bc_nhan;
                 den.Rows.Add(m);
             }

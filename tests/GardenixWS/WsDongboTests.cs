@@ -47,7 +47,8 @@ namespace Tests.GardenixWS
                 File.WriteAllText(Path.Combine(site, "Web.config"), File.ReadAllText(Path.Combine(goc, "002_GardenixWS/Web.config")).Replace("127.0.0.1,14330", "127.0.0.1," + cong));
                 foreach (string f in Directory.GetFiles(Path.Combine(goc, "002_GardenixWS/bin"))) File.Copy(f, Path.Combine(site, "bin", Path.GetFileName(f)));
 
-                var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
+                // The port of the program's setting (tests/App.config), so that its sync calls reach this host.
+                int port = new Uri(System.Configuration.ConfigurationManager.AppSettings["QuameFen_wsDongbo"]).Port;
                 host = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(site, "bin/AsmxHost.exe") + "\" " + port + " \"" + site + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
                 Assert.That(host.StandardOutput.ReadLine(), Does.StartWith("Serving "));
                 url = "http://127.0.0.1:" + port + "/wsDongbo.asmx";
@@ -68,6 +69,11 @@ namespace Tests.GardenixWS
                     Does.Contain("<so_id>7</so_id>").And.Contain("<so_tui>T1</so_tui>"));
                 Assert.That(Soap("Fds_DONGBO_LAY_SL_DKY", "<ma_dvi>001</ma_dvi><ngay_ht>20261224</ngay_ht><cap>1</cap>"), Does.Not.Contain("<so_id>7</so_id>"));
                 Assert.That(Soap("Fds_DONGBO_SL_CT", nsd + "<bc_gui>002</bc_gui><ngay_ht>20261225</ngay_ht>"), Does.Contain("<so_id>7</so_id>").And.Contain("<bc_gui>002</bc_gui>"));
+
+                // The program's periodic pull (khaithac) reaches the service through its setting and keeps what it gets.
+                new DbsqlTests().Mo();
+                Cthuvien.se.nsd = new Cthuvien.se.se_nsd { ma_dvi = "001", nsd = "admin", pas = "123", dns = "TEST" };
+                Assert.AreEqual(1, QuameFen.Classes.khaithac.PBP_DONGBO_LAY_SL_DKY("001", 20261225));
             }
             finally
             {
