@@ -28,15 +28,14 @@ namespace SqlServerStandIn
                 return LayDongbo(S(a["ma_dvi"]), S(a["ngay_ht"]), S(a["bc_gui"]), 4);
             });
             // A unit's push: thirteen tables as XML, saved for the units they are addressed to.
-            string luu = "ma_dvi," + string.Join(",", BANG_DAY.Select(b => "xml_" + (b == "nhan_ch" ? "nh_ch" : b == "chuyen_thu" ? "ct" : b))) + ",nh_ch,cod,kgia,vat,bc_nhan";
+            string luu = "ma_dvi," + string.Join(",", BANG_DAY.Select(b => Xml(b))) + ",nh_ch,cod,kgia,vat,bc_nhan";
             Them("PBP_DONGBO_LUU_SL_CTREN_DKY", luu, a =>
             {
                 foreach (string b in BANG_DAY)
                 {
-                    string k = "xml_" + (b == "nhan_ch" ? "nh_ch" : b == "chuyen_thu" ? "ct" : b);
                     // The flags say which of the optional tables carry rows.
                     if ((b == "nhan_ch" || b == "cod" || b == "kgia" || b == "vat") && S(a[b == "nhan_ch" ? "nh_ch" : b]) == "0") continue;
-                    LuuDongbo(b, S(a[k]), S(a["ma_dvi"]), S(a["bc_nhan"]), "dongbo_");
+                    LuuDongbo(b, S(a[Xml(b)]), S(a["ma_dvi"]), S(a["bc_nhan"]), "dongbo_");
                 }
                 return Mot("kq", "1");
             });
@@ -44,13 +43,16 @@ namespace SqlServerStandIn
             Them("PBP_DONGBO_LAY_SL_CTREN_DKY", "ma_dvi,ngay_ht,cap", a => LayDongbo(S(a["ma_dvi"]), S(a["ngay_ht"]), null, 9));
             // The unit's own data: its level (column 1), and the nine tables it pulled, kept as received.
             Them("PBP_TT_DVI", "ma_dvi", a => new List<DataTable> { Chon(Loc("dvi", "ma", a["ma_dvi"]), "ma,cap") });
-            Them("PBP_DONGBO_LUU_SL_DVI_DKY", "ma_dvi," + string.Join(",", BANG_DAY.Take(9).Select(b => "xml_" + (b == "nhan_ch" ? "nh_ch" : b == "chuyen_thu" ? "ct" : b))) + ",nh_ch,cod,kgia,vat", a =>
+            Them("PBP_DONGBO_LUU_SL_DVI_DKY", "ma_dvi," + string.Join(",", BANG_DAY.Take(9).Select(b => Xml(b))) + ",nh_ch,cod,kgia,vat", a =>
             {
                 foreach (string b in BANG_DAY.Take(9))
-                    LuuDongbo(b, S(a["xml_" + (b == "nhan_ch" ? "nh_ch" : b == "chuyen_thu" ? "ct" : b)]), "", S(a["ma_dvi"]), "nhan_");
+                    LuuDongbo(b, S(a[Xml(b)]), "", S(a["ma_dvi"]), "nhan_");
                 return Mot("kq", "1");
             });
         }
+
+        // The parameter that carries a table's XML: xml_ct for chuyen_thu, xml_nh_ch for nhan_ch.
+        static string Xml(string b) { return "xml_" + (b == "nhan_ch" ? "nh_ch" : b == "chuyen_thu" ? "ct" : b); }
 
         void LuuDongbo(string bang, string xml, string bc_gui, string bc_nhan, string kho)
         {
